@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+using ZalmeLin.Framework.CommonUtils;
+using System.Resources;
+using ZalmeLin.Framework.Configuration;
+
+namespace ZalmeLin.Framework.Binding
+{
+	public class BindableControlMemberNotFoundException: BaseException
+	{
+        public BindableControlMemberNotFoundException(string name, Control control) : 
+            base("Member with name \"" + name + "\" was not found in \"" + control + "\".")
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZalmeLin.Framework.EditFlow {
+    using System.Collections;
+
+	public interface INavigationGroupItem:INavigationItem{
+		ICollection Items{get;}
+	}
+}

@@ -1,0 +1,5 @@
+namespace ZalmeLin.Framework.EditFlow {
+	public interface INavigationPaneFactory{
+		INavigationPane Create(Task task);
+	}
+}

@@ -1,0 +1,5 @@
+namespace ZalmeLin.Framework.EditFlow {
+	public interface ITaskHandler{
+		bool Handle(ITask task);
+	}
+}

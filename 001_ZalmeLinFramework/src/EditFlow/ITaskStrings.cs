@@ -1,0 +1,8 @@
+using System.Collections;
+using ZalmeLin.Framework.EntityFlow;
+
+namespace ZalmeLin.Framework.EditFlow{
+	public interface ITaskStrings:IListEntityObject, IEnumerable{
+		string this[string key]{get;}
+	}
+}

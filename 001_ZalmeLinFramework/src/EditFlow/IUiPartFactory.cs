@@ -1,0 +1,6 @@
+namespace ZalmeLin.Framework.EditFlow
+{
+	public interface IUiPartFactory{
+		IUiPart Create();
+	}
+}

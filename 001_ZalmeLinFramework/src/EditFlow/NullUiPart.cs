@@ -1,0 +1,62 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace ZalmeLin.Framework.EditFlow
+{
+	/// <summary>
+	/// Summary description for NullUiPart.
+	/// </summary>
+	public class NullUiPart : UiPart
+	{
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.Container components = null;
+
+		public NullUiPart()
+		{
+			// This call is required by the Windows.Forms Designer.
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Component Designer generated code
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+		}
+		#endregion
+		
+		protected override void LoadInPlace()
+		{
+			Place.Visible = false;
+		}
+		
+		protected override void UnloadFromPlace()
+		{
+			Place.Visible = true;
+		}
+		
+		public override void Bind(object model)
+		{
+		}
+	}
+}

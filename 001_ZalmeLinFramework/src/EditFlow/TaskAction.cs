@@ -1,0 +1,5 @@
+namespace ZalmeLin.Framework.EditFlow {
+	public enum TaskAction{
+		Root, Create, Edit, ChildrenEdit, Delete, AutoSaveEdit, View, Default
+	}
+}

@@ -1,0 +1,5 @@
+namespace ZalmeLin.Framework.EditFlow{
+	public enum TaskResult{
+		Alive, Finished, Canceled, None
+	}
+}

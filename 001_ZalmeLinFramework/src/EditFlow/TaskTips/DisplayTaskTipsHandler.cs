@@ -1,0 +1,3 @@
+namespace ZalmeLin.Framework.EditFlow.TaskTips{
+	public delegate void DisplayTaskTipsHandler(object sender, DisplayTaskTipsArgs e);
+}

@@ -1,0 +1,5 @@
+namespace ZalmeLin.Framework.EditFlow{
+	public enum TaskUiPartName{
+		Top, Left, Right, Bottom, Center, TaskTips, ButtonBarTask
+	}
+}

@@ -1,0 +1,6 @@
+namespace ZalmeLin.Framework.EntityFlow{
+	public interface IAttachedResourcesOwner{
+		void ReleaseUnusedAttachedResources();
+		string AttachedResourcesOwnerId { get; }
+	}
+}

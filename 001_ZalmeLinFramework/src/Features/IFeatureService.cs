@@ -1,0 +1,5 @@
+namespace ZalmeLin.Framework.Features {
+	public interface IFeatureService{
+		void Initialize(IFeatures featuresOwner);
+	}
+}

@@ -1,0 +1,6 @@
+namespace ZalmeLin.Framework.Features{
+	public enum SupportRequestType{
+		EmailOnly,
+		Http
+	}
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace ZalmeLin.Framework.HtmlEditorService{
+	public interface IHyperlinkTypeResolver{
+		Type HyperlinkType{get;}
+		bool IsAnchorCreatedByThisFactory(IHtmlAttributeCollection anchorAttributes);
+	}
+}

@@ -1,0 +1,6 @@
+namespace ZalmeLin.Framework.LongTimeOperations{
+	public enum ShowingMessage {
+		ProgressMessage,
+		OperationName
+	}
+}

@@ -1,0 +1,8 @@
+using ZalmeLin.Framework.EntityFlow;
+
+namespace ZalmeLin.Framework.MediaLibraryService{
+	public interface IMediaFormatCollection : IListEntityObject{
+		IMediaFormat FindByExtension(string extension);
+		IMediaFormat this[string descriptorId] {get;}
+	}
+}

@@ -1,0 +1,14 @@
+using System.Drawing.Imaging;
+using ZalmeLin.Framework.EntityFlow;
+using ZalmeLin.Framework.Relations;
+using ZalmeLin.Framework.Validator;
+
+namespace ZalmeLin.Framework.MediaLibraryService{
+	public interface IMediaModel : IEntityObject{
+		void CheckOutOfData();
+
+		[IgnoreStoring]
+		IMediaFile MediaFileOwner {get; set;}
+		IMediaFormat Format {get;}
+	}
+}

@@ -1,0 +1,6 @@
+namespace ZalmeLin.Framework.MediaLibraryService {
+	public enum LocationMode{
+		Embedded,
+		AbsoluteFolder
+	}
+}

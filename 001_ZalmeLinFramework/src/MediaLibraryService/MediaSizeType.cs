@@ -1,0 +1,7 @@
+namespace ZalmeLin.Framework.MediaLibraryService {
+	public enum MediaSizeType{
+		Default,
+		Thumbnail,
+		FullSize
+	}
+}

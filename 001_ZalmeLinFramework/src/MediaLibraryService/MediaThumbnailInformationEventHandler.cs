@@ -1,0 +1,3 @@
+namespace ZalmeLin.Framework.MediaLibraryService {
+	public delegate void MediaThumbnailInformationEventHandler(object sender, MediaThumbnailInformationEventArgs e);
+}

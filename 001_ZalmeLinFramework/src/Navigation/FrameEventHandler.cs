@@ -1,0 +1,3 @@
+namespace ZalmeLin.Framework.Navigation{
+	public delegate void FrameEventHandler(object sender, FrameEventArgs e);
+}

@@ -1,0 +1,3 @@
+namespace ZalmeLin.Framework.NavigationHistory{
+	public delegate void HistoryItemEventHandler(object sender, HistoryItemEventArgs e);
+}

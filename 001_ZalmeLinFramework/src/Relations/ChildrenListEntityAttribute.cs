@@ -1,0 +1,11 @@
+using System;
+
+namespace ZalmeLin.Framework.Relations
+{
+	public class ChildrenListEntityAttribute : Attribute
+	{
+		public ChildrenListEntityAttribute()
+		{
+		}
+	}
+}

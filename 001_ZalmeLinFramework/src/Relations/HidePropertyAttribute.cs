@@ -1,0 +1,13 @@
+using System;
+
+namespace ZalmeLin.Framework.Relations
+{
+	[AttributeUsage(AttributeTargets.Property)] 
+	public class HidePropertyAttribute : Attribute
+	{
+		public HidePropertyAttribute()
+		{
+			
+		}
+	}
+}

@@ -1,0 +1,30 @@
+/*
+ * Opens the editor's link prompt with the media hyperlink task.
+ */
+using ZalmeLin.Framework.EditFlow;
+using ZalmeLin.Framework.FeatureSet.Features;
+using ZalmeLin.Framework.HtmlEditorService.Hyperlinks;
+using ZalmeLin.Framework.MediaLibraryService;
+
+namespace ZalmeLin.HtmlEditor.CustomHtmlEditor.Actions
+{
+	public class InsertMediaLinkAction : AbstractToolBarAction
+	{
+		public InsertMediaLinkAction() : base(string.Empty)
+		{}
+
+		/// <summary>
+		/// The action is registered and found under this key, while CommandName stays empty because
+		/// the constructor passes string.Empty.
+		/// </summary>
+		public override string Key
+		{
+			get { return "InsertMediaLink"; }
+		}
+
+		protected override void PerformExecute()
+		{
+			CurrentEditor.InsertLinkPrompt(HtmlFeatures.CreateMediaHyperlinkTask());
+		}
+	}
+}

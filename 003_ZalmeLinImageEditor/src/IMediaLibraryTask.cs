@@ -1,0 +1,9 @@
+namespace ZalmeLin.ImageEditor
+{
+    public interface IMediaLibraryTask
+    {
+        void SetImageCatalogue(IImageCatalogue imageCatalogue);
+        void SetSelectedMediaFileId(string selectedMediaFileId);
+        string PathToSelectedMediaFile { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZalmeLin.OrderManagement {
+    public enum OrderErrors:int {
+        ProductNotFound = 0,
+        QuantityInStock = 1,
+        Empty = 2
+    }
+}

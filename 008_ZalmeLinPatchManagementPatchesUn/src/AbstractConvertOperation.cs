@@ -1,0 +1,51 @@
+using System.Xml;
+using System.Xml.Xsl;
+using ZalmeLin.Framework.AttachedFiles;
+using ZalmeLin.Framework.CommonUtils.Operations;
+using ZalmeLin.Framework.CommonUtils.Xslt;
+using ZalmeLin.Framework.CommonUtils.Files;
+using ZalmeLin.Framework.CommonUtils;
+
+namespace ZalmeLin.PatchManagement.Patches.UniWebsite
+{
+    public abstract class AbstractConvertOperation : AbstractOperation
+    {
+        private static XslTransform srcToMediaIdTransform = null;
+
+        private SrcToMediaFileIdConverter srcToMediaFileIdConverter = new SrcToMediaFileIdConverter();
+
+        public string ConvertText(string html)
+        {
+            string result = html;
+            XmlDocument xhtml = XmlUtils.CreateXHtml(html);
+            XslTransform transform = SrcToMediaIdTransform;
+            result = XsltTransformHelper.Transform(xhtml, transform, new XsltTransformExtensionObject("urn:htmlOwner", srcToMediaFileIdConverter));
+
+            return result;
+        }
+
+        private static XslTransform SrcToMediaIdTransform
+        {
+            get
+            {
+                if (srcToMediaIdTransform == null)
+                {
+                    XmlDocument transform = new XmlDocument();
+                    transform.Load(new System.IO.StreamReader(FileUtils.RequireAttachedFile(typeof(AbstractConvertOperation), "ZalmeLin.PatchManagement.Patches.UniWebsite.ConvertSrcToMediaFileId.xslt")));
+                    srcToMediaIdTransform = new XslTransform();
+                    srcToMediaIdTransform.Load(transform, null, null);
+                }
+                return srcToMediaIdTransform;
+            }
+        }
+
+        protected void UpdateImagesOwner(ZalmeLin.ImageEditor.IAttachedImagesOwner owner)
+        {
+            foreach (string imageId in owner.UsedImagesIds)
+            {
+                AttachedFileInformation fileInformation = owner.ImageCatalogue.RequireFileInformation(imageId);
+                fileInformation.Owner = owner.AttachedResourcesOwnerId;
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace ZalmeLin.ProductManagement
+{
+	public enum DbRowEntityAction
+	{
+		None = 0,
+		Edit = 1,
+		Insert = 2
+	}
+
+	public delegate void DbRowEntityChangeEventHandler( object sender, DbRowEntityChangeEventArgs e );
+}

@@ -1,0 +1,20 @@
+using System;
+
+using ZalmeLin.Framework;
+
+namespace ZalmeLin.ProductManagement
+{
+    /// <summary>
+    /// Summary description for SecureServiceProviderCollection.
+    /// </summary>
+    public class SecureServiceProviderCollection : AbstractDbObjectEntity
+    {
+
+        private static readonly string ROW_CLASS_NAME = "ZalmeLin.ProductManagement.SecureServiceProvider, ZalmeLin.ProductManagement, Version=1.0.1997.24705, Culture=neutral, PublicKeyToken=null";
+
+        protected override string RowClassName
+        {
+            get { return ROW_CLASS_NAME; }
+        }
+    }
+}

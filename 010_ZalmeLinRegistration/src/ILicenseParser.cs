@@ -1,0 +1,9 @@
+using ZalmeLin.Framework.XmlRpcFlow;
+
+namespace ZalmeLin.Registration
+{
+	public interface ILicenseParser
+	{
+		ILicense ParseLicenseStream(string licenseStream);
+	}
+}

@@ -1,0 +1,8 @@
+namespace ZalmeLin.Registration
+{
+	public interface IRegistrator
+	{
+		ILicense Register();    
+		ILicense Register(string key);		
+	}
+}

@@ -1,0 +1,8 @@
+namespace ZalmeLin.ReportManagement
+{
+	public interface IReportEditor
+	{
+        void Print();
+        void PrintPreview();
+	}
+}

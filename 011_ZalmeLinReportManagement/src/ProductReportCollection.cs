@@ -1,0 +1,34 @@
+using ZalmeLin.Framework;
+using ZalmeLin.ProductManagement;
+using ZalmeLin.ProductManagement.Common;
+
+namespace ZalmeLin.ReportManagement
+{
+    /// <summary>
+    /// Summary description for ProductReportCollection.
+    /// </summary>
+    public class ProductReportCollection : AbstractDbObjectEntity
+    {
+        public ProductReportCollection()
+        {
+            
+        }
+
+        #region Accobpared methods
+
+        protected override string RowClassName
+        {
+            get { return (typeof(ProductReport).FullName); }
+        }
+
+        protected override string GetDefaultSelectQuery()
+        {
+            return base.GetDefaultSelectQuery() +
+                string.Format(" where (ProductSellingTypeId={0} or ProductSellingTypeId={1}) ",
+                              Catalogue.NormalProductSellingTypeId,
+                              Catalogue.FeaturedProductSellingTypeId);
+        }
+
+        #endregion Accobpared methods
+    }
+}

@@ -1,0 +1,10 @@
+namespace ZalmeLin.ReportManagement
+{
+    enum State
+    {
+        Start,
+        FirstDocument,
+        SecondDocument,
+        End
+    }
+}

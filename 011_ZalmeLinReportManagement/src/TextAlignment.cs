@@ -1,0 +1,8 @@
+namespace ZalmeLin.ReportManagement
+{
+    public enum TextAlignment
+    {
+        Left,
+        Right,
+    }
+}

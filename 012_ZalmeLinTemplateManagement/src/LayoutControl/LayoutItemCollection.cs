@@ -1,0 +1,100 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+
+using ZalmeLin.TemplateManagement.Layout;
+
+namespace ZalmeLin.TemplateManagement.LayoutControl
+{
+	/// <summary>
+	/// Summary description for LayoutItemCollection.
+	/// </summary>
+	public class LayoutItemCollection
+	{
+		private LayoutItemContainer owner;
+		private System.Collections.ArrayList items;
+
+		public LayoutItemCollection(LayoutItemContainer owner)
+		{
+			this.owner = owner;
+			this.items = new ArrayList();
+		}
+
+		public int Add(LayoutItem item)
+		{
+			if(item.Parent!=null)
+				item.Parent.Children.Remove(item);
+			item.SetParent(owner);
+			int T = items.Add(item);
+			if(owner.RootContainer!=null)
+				owner.RootContainer.NotifyItemInserted(owner, item, T);
+			return T;
+		}
+
+		public void Remove(LayoutItem item)
+		{
+			if(item.Parent==null)
+				return;
+			if(item.Parent!=owner)
+				throw new ArgumentException("Item has another parent. ", "item");
+			int T = items.IndexOf(item);
+			items.Remove(item);
+			item.SetParent(null);
+			if(owner.RootContainer!=null)
+				owner.RootContainer.NotifyItemRemoved(owner, item, T);
+		}
+
+		public LayoutItem this[int index]
+		{
+			get
+			{
+				return (LayoutItem) items[index];
+			}
+			set
+			{
+				items[index] = value;
+			}
+		}
+
+		public int Count
+		{
+			get{return items.Count;}
+		}
+
+		public System.Collections.IEnumerator GetEnumerator()
+		{
+			return items.GetEnumerator();
+		}
+
+		public int IndexOf(LayoutItem item)
+		{
+			return items.IndexOf(item);
+		}
+
+		public void Insert(int index, LayoutItem item)
+		{
+			if(item.Parent!=null)
+				item.Parent.Children.Remove(item);
+			item.SetParent(owner);
+			items.Insert(index, item);
+			if(owner.RootContainer!=null)
+				owner.RootContainer.NotifyItemInserted(owner, item, index);
+		}
+
+		public int GetInsertIndexFor(int placeIndex)
+		{
+			for(int T=0; T<items.Count; T++)
+			{
+				LayoutItem item = (LayoutItem) items[T];
+				LayoutItemPlace place = owner.RootContainer.PlaceProvider.GetPlaceFor(item.Description, this.owner.Description);
+				if(place==null)
+					continue;
+				if(place.Index==placeIndex)
+					return -1;
+				if((place.Index>placeIndex)||place.AnyIndex)
+					return T;
+			}
+			return items.Count;
+		}
+	}
+}

@@ -1,0 +1,37 @@
+using ZalmeLin.Framework;
+using ZalmeLin.Framework.Relations;
+using ZalmeLin.Framework.MediaLibraryService;
+using ZalmeLin.Framework.FeatureSet;
+
+namespace ZalmeLin.WebsiteManagement.ContentBlockManagement
+{
+	public abstract class AbstractSharedContentBlock : ContentBlockWithAttachedImages
+	{
+		public AbstractSharedContentBlock()
+		{
+		}
+		
+		protected void SetSharedValue(string propertyName, string value)
+		{
+			Website tmp = Website;
+			if (tmp == null)
+				return;
+			tmp.SharedValues[this.GetType(), propertyName] = value;
+		}
+		
+		protected object GetSharedValue(string propertyName)
+		{
+			Website tmp = Website;
+			if (tmp == null)
+				return null;
+			return tmp.SharedValues[this.GetType(), propertyName];
+		}
+
+		protected override string CalcContentBlockId()
+		{
+			return string.Format("shared_{0}",SharedBlockId);
+		}
+
+		public abstract string SharedBlockId{get;}
+	}
+}

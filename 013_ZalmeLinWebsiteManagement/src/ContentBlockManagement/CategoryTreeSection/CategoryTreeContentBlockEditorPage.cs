@@ -1,0 +1,165 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using ZalmeLin.Framework.UICommon;
+using ZalmeLin.Framework.UICommon.Controls;
+using ZalmeLin.Framework.UICommon.Resources;
+
+using ZalmeLin.BusinessOwnerUI.Common.Controls;
+using ZalmeLin.BusinessOwnerUI.Common.Controls.LiveText;
+using ZalmeLin.BusinessOwnerUI.Common.Controls.Toolbars;
+
+using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
+using ZalmeLin.Shops.UICommon;
+using ZalmeLin.Shops.UIControls;
+
+namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.CategoryTreeSection
+{
+	public class CategoryTreeContentBlockEditorPage : ContentBlockEditorPage
+	{ 
+		#region Window Form Designer generated code
+
+		/// <summary> 
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.Container components = null;
+
+
+		#region Constructor & Destructor
+		public CategoryTreeContentBlockEditorPage()
+		{
+			// This call is required by the Windows.Forms Designer.
+			InitializeComponent();
+						
+			InitMainTab();
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+					components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+		#endregion
+
+		#region Component Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(CategoryTreeContentBlockEditorPage));
+			this.ebTitle = new Janus.Windows.GridEX.EditControls.EditBox();
+			this.lblTitle = new System.Windows.Forms.Label();
+			this.lblIntro = new System.Windows.Forms.Label();
+			this.label1 = new System.Windows.Forms.Label();
+			((System.ComponentModel.ISupportInitialize)(this.tcMain)).BeginInit();
+			this.tcMain.SuspendLayout();
+			this.tpCommon.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// tcMain
+			// 
+			this.tcMain.Name = "tcMain";
+			this.tcMain.TabsStateStyles.PressedFormatStyle.ForeColor = System.Drawing.Color.Transparent;
+			this.tcMain.TabsStateStyles.SelectedFormatStyle.BackgroundImageDrawMode = Janus.Windows.UI.BackgroundImageDrawMode.Stretch;
+			this.tcMain.TabsStateStyles.SelectedFormatStyle.ForeColor = System.Drawing.Color.Transparent;
+			// 
+			// tpCommon
+			// 
+			this.tpCommon.Controls.Add(this.lblIntro);
+			this.tpCommon.Controls.Add(this.label1);
+			this.tpCommon.Controls.Add(this.ebTitle);
+			this.tpCommon.Controls.Add(this.lblTitle);
+			this.tpCommon.Location = new System.Drawing.Point(1, 22);
+			this.tpCommon.Name = "tpCommon";
+			this.tpCommon.Size = new System.Drawing.Size(508, 327);
+			this.tpCommon.StateStyles.SelectedFormatStyle.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("tpCommon.StateStyles.SelectedFormatStyle.BackgroundImage")));
+			// 
+			// ebTitle
+			// 
+			this.ebTitle.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
+			this.ebTitle.AutoScroll = false;
+			this.ebTitle.AutoScrollMargin = new System.Drawing.Size(0, 0);
+			this.ebTitle.AutoScrollMinSize = new System.Drawing.Size(0, 0);
+			this.ebTitle.AutoScrollPosition = new System.Drawing.Point(0, 0);
+			this.ebTitle.BorderStyle = Janus.Windows.GridEX.BorderStyle.Flat;
+			this.ebTitle.ControlThemedAreas = Janus.Windows.GridEX.ControlThemedAreas.None;
+			this.ebTitle.FlatBorderColor = System.Drawing.Color.FromArgb(((System.Byte)(114)), ((System.Byte)(152)), ((System.Byte)(189)));
+			this.ebTitle.Location = new System.Drawing.Point(8, 24);
+			this.ebTitle.Name = "ebTitle";
+			this.ebTitle.Size = new System.Drawing.Size(488, 21);
+			this.ebTitle.TabIndex = 1;
+			this.ebTitle.TextAlignment = Janus.Windows.GridEX.TextAlignment.Far;
+			// 
+			// lblTitle
+			// 
+			this.lblTitle.AutoSize = true;
+			this.lblTitle.BackColor = System.Drawing.Color.Transparent;
+			this.lblTitle.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(204)));
+			this.lblTitle.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(74)), ((System.Byte)(74)), ((System.Byte)(72)));
+			this.lblTitle.Location = new System.Drawing.Point(8, 8);
+			this.lblTitle.Name = "lblTitle";
+			this.lblTitle.Size = new System.Drawing.Size(29, 17);
+			this.lblTitle.TabIndex = 0;
+			this.lblTitle.Text = "Title";
+			// 
+			// lblIntro
+			// 
+			this.lblIntro.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
+			this.lblIntro.BackColor = System.Drawing.Color.Transparent;
+			this.lblIntro.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(204)));
+			this.lblIntro.Location = new System.Drawing.Point(8, 56);
+			this.lblIntro.Name = "lblIntro";
+			this.lblIntro.Size = new System.Drawing.Size(488, 32);
+			this.lblIntro.TabIndex = 4;
+			this.lblIntro.Text = "Please enter the heading Title for Categories page section.  A product can be ass" +
+				"ociated with a Category in the Catalogue.  Please go to Catalogue to associate a" +
+				" product with a Category.";
+			// 
+			// label1
+			// 
+			this.label1.Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
+			this.label1.BackColor = System.Drawing.Color.Transparent;
+			this.label1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(204)));
+			this.label1.Location = new System.Drawing.Point(8, 96);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(488, 32);
+			this.label1.TabIndex = 3;
+			this.label1.Text = "To create a Category, please go to Catalogue to add a Category.";
+			// 
+			// CategoryTreeContentBlockEditorPage
+			// 
+			this.Name = "CategoryTreeContentBlockEditorPage";
+			((System.ComponentModel.ISupportInitialize)(this.tcMain)).EndInit();
+			this.tcMain.ResumeLayout(false);
+			this.tpCommon.ResumeLayout(false);
+			this.ResumeLayout(false);
+
+		}
+		#endregion
+
+		private Janus.Windows.GridEX.EditControls.EditBox ebTitle;
+		#endregion
+
+		protected System.Windows.Forms.Label lblIntro;
+		protected System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label lblTitle;
+
+		protected override void BindControls()
+		{
+			base.BindControls();
+
+			BindMember(ebTitle, "Text", "Title");
+		}
+	}
+}

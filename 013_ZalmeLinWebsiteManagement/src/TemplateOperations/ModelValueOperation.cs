@@ -1,0 +1,16 @@
+using ZalmeLin.TemplateManagement.CssModel;
+using ZalmeLin.Framework.UI.Delegates;
+
+namespace ZalmeLin.WebsiteManagement.TemplateOperations
+{
+    public class ModelValueOperation : AttributeValueOperations
+    {
+        public ModelValueOperation(CustomizeTemplateStylesTask task):base(task)
+        {}
+
+        protected override void ValueOperation(ICssAttribute attribute)
+        {
+            PropertyObjectsStore.SetPropertyForModel(attribute);
+        }
+    }
+}
