@@ -432,7 +432,7 @@ namespace ZalmeLin.Framework
 			}
 		protected override void AddDeleteXml(ref XmlElement parent, IEntityMaper maper) 
 			{
-			if (maper.UpdateType==UpdateType.FullUpdate)
+			if (maper.UpdateType==UpdateType.Full)
 				XmlUtils.AddAttributes(parent=XmlUtils.CreateElement(maper.GenerateAs), "deleteAll", "true");
 			else throw new NotImplementedException("To Developer: Not implemented Incremental Update.");
 			}

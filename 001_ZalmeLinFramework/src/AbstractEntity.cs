@@ -593,7 +593,7 @@ using System.Text;
             /// <param name="parent">the parent element</param>
             /// <param name="maper">the SIMapper</param>
             protected virtual void AddInsertXml(ref System.Xml.XmlElement parent, ZalmeLin.Framework.Syncronization.IEntityMaper maper) {
-                if (maper.UpdateType == UpdateType.All) {
+                if (maper.UpdateType == UpdateType.Full) {
                     if (maper.GenerateAsElement) {
                         parent = CommonUtils.XmlUtils.CreateElement(maper.GenerateAs);
                         foreach (AttributeMaper atm in maper.Attributes) {
@@ -628,7 +628,7 @@ using System.Text;
             /// <param name="parent">the parent element</param>
             /// <param name="maper">the SIMapper</param>
             protected virtual void AddUpdateXml(ref System.Xml.XmlElement parent, ZalmeLin.Framework.Syncronization.IEntityMaper maper) {
-                if (maper.UpdateType != UpdateType.All) {
+                if (maper.UpdateType != UpdateType.Full) {
                     this.AddInsertXml(ref parent, maper);
                 }
             }
@@ -639,7 +639,7 @@ using System.Text;
             /// <param name="parent">the parent element</param>
             /// <param name="maper">the SIMapper</param>
             protected virtual void AddDeleteXml(ref System.Xml.XmlElement parent, ZalmeLin.Framework.Syncronization.IEntityMaper maper) {
-            if (maper.UpdateType == UpdateType.All) {
+            if (maper.UpdateType == UpdateType.Full) {
                     System.Xml.XmlElement propValue;
                     if (maper.GenerateAsElement) {
                         parent = CommonUtils.XmlUtils.CreateElement(maper.GenerateAs);

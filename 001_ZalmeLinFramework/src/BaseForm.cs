@@ -307,7 +307,7 @@ namespace ZalmeLin.Framework
 		/// Intended for a using block. The previous cursor is captured in the constructor and
 		/// restored in Dispose, so nested instances unwind in reverse order.
 		/// </summary>
-		protected class CxWaitCursor : IDisposable
+		public class CxWaitCursor : IDisposable
 		{
 			private Cursor m_Cursor;
 

@@ -27,7 +27,7 @@ namespace ZalmeLin.Framework
 		/// </summary>
 		/// <param name="connection">Connection to the database</param>
 		/// <param name="query">query to read data from database</param>
-		/// <param name="param">parameters for the query. Note, that paramers names must be started from "$". For example " where prarameter1 = $parameter1".</param>
+		/// <param name="param">parameters for the query, one value per :name parameter in the order the names first appear. For example " where parameter1 = :parameter1".</param>
 		/// <param name="dontReadComplexValues"> should be set to true to load enitities without composite property</param>
 		public DBReader(IConnection connection, string query, Object[] param, bool dontReadComplexValues)
 			: this(connection, query, param)
@@ -56,8 +56,8 @@ namespace ZalmeLin.Framework
 		/// </summary>
 		/// <param name="connection">Connection to the database</param>
 		/// <param name="query">query to read data from database</param>
-		/// <param name="param">parameters for the query. Note, that paramers names must be started from "$". For example " where prarameter1 = $parameter1".</param>
-		public DBReader(IConnection connection, string query, Object[] param)
+		/// <param name="param">parameters for the query, one value per :name parameter in the order the names first appear. For example " where parameter1 = :parameter1".</param>
+		public DBReader(IConnection connection, string query, params Object[] param)
 		{
 			this.connection = connection;
 			this.query = query;
@@ -86,7 +86,7 @@ namespace ZalmeLin.Framework
 		/// 
 		///  if (connectionObject != null) 
 		///  {
-		///   DBReader dbReader = new DBReader(  connectionObject, "Select * From Currency where CurrencyId = $CurrencyId", new object[] {1});
+		///   DBReader dbReader = new DBReader(  connectionObject, "Select * From Currency where CurrencyId = :CurrencyId", new object[] {1});
 		///   Currency currency = new Currency();
 		///   dbReader.ReadData(currency);
 		///

@@ -14,11 +14,6 @@ using ZalmeLin.Framework.DataSource;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.EditFlow.Descriptions;
 using ZalmeLin.Framework.Navigation;
-using ZalmeLin.Framework.Navigation.Descriptions;
-using ZalmeLin.Framework.Navigation.Dialogs;
-using ZalmeLin.Framework.Operations;
-using ZalmeLin.Framework.Reporting;
-using ZalmeLin.Framework.Resources;
 
 namespace ZalmeLin.Framework
 {
@@ -42,7 +37,7 @@ namespace ZalmeLin.Framework
 	public delegate void FileSynchronizedEventHandler(object sender, FileSynchronizeEventArgs args);
 
 	public delegate bool FixingDeedDelegate(PlannedException originalException);
-	public enum GenerationTypes { LocalPreview = 0, PublishStaticPage = 1, PublishXslt = 2 }
+	public enum GenerationTypes { LocalPreview = 0, PublishStaticPage = 1, PublishXslt = 2, Draft = 3, EmptyTemplate = 4, ServerPage = 5 }
 
 	public delegate void HttpRequestProgressChangedDelegate(object sender, FileSynchronizeEventArgs args);
 
@@ -169,10 +164,6 @@ namespace ZalmeLin.Framework
 	public enum StorageState { Storable = 0, NotStorable = 1, Default = 2 }
 	public delegate void SynchronizedEventHandler(object sender, SynchronizeEventArgs args);
 	public enum UpdateType {Full, Incremental}
-}
-namespace ZalmeLin.Framework.Asynchronized
-{
-	public delegate void AsynchroneTaskEventHandler(object sender, AsynchroneTaskEndedEventArgs e);
 }
 namespace ZalmeLin.Framework.AttachedFiles
 {
@@ -320,7 +311,10 @@ namespace ZalmeLin.Framework.CmsService
 	public enum GenerationMode
 	{
 		Publish,
-		Local
+		Local,
+		ForEditing,
+		Design,
+		LocalPreview
 	}
 	
 	public interface ICmsGeneratorContext
@@ -457,48 +451,6 @@ namespace ZalmeLin.Framework.CommonUtils.PrimeTimeAccessors
 		IPropertyAccessor CreatePropertyAccessor(Type componentType, string propertyName);
 	}
 }
-namespace ZalmeLin.Framework.CommonUtils.PrimeTimeAccessors.Reflection
-{
-	public interface IObjectFactory
-	{
-		object CreateInstance(TypeAccessor typeAccessor, InitContext context);
-	}
-	public delegate bool IsNullHandler(object obj);
-	public delegate object NullValueProvider(Type type);
-}
-namespace ZalmeLin.Framework.CommonUtils.PrimeTimeAccessors.TypeBuilder
-{
-	[PropertyChanged]
-	public interface IPropertyChanged
-	{
-		void OnPropertyChanged(System.Reflection.PropertyInfo propertyInfo);
-	}
-}
-namespace ZalmeLin.Framework.CommonUtils.PrimeTimeAccessors.TypeBuilder.Builders
-{
-	public enum BuildElement
-	{
-		Type = 0,
-		AbstractGetter = 1, AbstractSetter = 2, AbstractMethod = 3,
-		VirtualGetter = 4, VirtualSetter = 5, VirtualMethod = 6,
-		InterfaceMethod = 7
-	}
-    public enum BuildStep {Before, Build, After}
-    public interface IAbstractTypeBuilder
-	{
-		System.Type[] GetInterfaces();
-		bool IsCompatible(BuildContext context, IAbstractTypeBuilder typeBuilder);
-		bool IsApplied(BuildContext context);
-		int GetPriority(BuildContext context);
-		void Build(BuildContext context);
-		object TargetElement {get; set;}
-	}
-	public interface ITypeBuilder
-	{
-		string AssemblyNameSuffix {get;}
-        Type Build(Type sourceType, ZalmeLin.Framework.CommonUtils.PrimeTimeAccessors.Reflection.Emit.AssemblyBuilderHelper assemblyBuilder);
-	}
-}
 namespace ZalmeLin.Framework.CommonUtils.Settings
 {
 	public interface IApplicationSettings
@@ -561,7 +513,7 @@ namespace ZalmeLin.Framework.CommonUtils.Settings
 }
 namespace ZalmeLin.Framework.CommonUtils.Xslt
 {
-	public enum DocumentType {None, Xhtml}
+	public enum DocumentType {None, Xhtml, CompleteHtml, Fragment}
 	public interface IXsltTransformArg
 	{
 		void CollectInformation(System.Xml.Xsl.XsltArgumentList args);
@@ -592,7 +544,7 @@ namespace ZalmeLin.Framework.Components
 }
 namespace ZalmeLin.Framework.DB
 {
-	public enum DataProviderTypes {Unknown, OleDb}
+	public enum DataProviderTypes {Unknown, OleDb, JET}
 }
 namespace ZalmeLin.Framework.DataFlow
 {

@@ -46,7 +46,7 @@ namespace ZalmeLin.Framework
                     InternetConnectionUtils.CreateInternetConnector(
                         InternetConnectorActionOpenBehavior.OpenAndKeepAliveWithMessages))
             {
-                if (connector.GetConnectionStatus() == ConnectionStatus.Connected)
+                if (connector.GetConnectionStatus() == InternetConnectionStatus.Alive)
                 {
                     NavigateTo(uriString);
                 }

@@ -28,7 +28,7 @@ namespace ZalmeLin.Framework
                 case InternetConnectorActionOpenBehavior.OpenAndKeepAlive:
                 case InternetConnectorActionOpenBehavior.OpenAndKeepAliveWithMessages:
                     if (actionOpenBehavior == InternetConnectorActionOpenBehavior.OpenAndKeepAliveWithMessages &&
-                        connector.GetConnectionStatus() != ConnectionStatus.Connected
+                        connector.GetConnectionStatus() != InternetConnectionStatus.Alive
                         && (DialogResult.Yes != 
                         ZalmeLin.Framework.DialogUtils.ShowYesNoDialog(string.Format(
                         "Internet connection is required for this action to proceed. Would you like {0} to connect to the Internet?" ,

@@ -21,7 +21,7 @@ namespace ZalmeLin.Framework
 
 		public const string LOG_EXT = "log";
 
-		public const string DIR_SEPARATOR = @"\";
+		public static readonly string DIR_SEPARATOR = Path.DirectorySeparatorChar.ToString();
 	    public const string REGISTRY_SOFTWARE_PATH = "Software";
 
 		private static readonly string CollectionItemTagName = "Item";

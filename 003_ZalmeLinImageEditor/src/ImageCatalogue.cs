@@ -19,7 +19,7 @@ using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.CommonUtils.Operations;
 using ZalmeLin.Framework.CommonUtils.Zip;
 using ZalmeLin.Framework.DataSource;
-using ZalmeLin.Framework.FeatureSet;
+using static ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.Framework.LongTimeOperations;
 using ZalmeLin.ImageEditor.CopyFileOperation;
 using CopyOriginalImageCatalogueAndAdjustFilesOperation=ZalmeLin.ImageEditor.CopyFileOperation.CopyOriginalImageCatalogueAndAdjustFilesOperation;

@@ -4,11 +4,7 @@ using NLog;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.Syncronization;
-using ZalmeLin.Framework.Configuration;
-using ZalmeLin.Framework.Persistence;
-using ZalmeLin.ProductManagement.Providers;
 using ZalmeLin.Registration;
-using ZalmeLin.Framework.CommonUtils.ExceptionUtils;
 
 namespace ZalmeLin.ProductManagement
 {

@@ -14,7 +14,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.AttributeHandler;
 
 namespace ZalmeLin.ProductManagement
 {
@@ -208,7 +207,7 @@ namespace ZalmeLin.ProductManagement
 			this.lnkDelete.DisabledLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(29)), ((System.Byte)(68)), ((System.Byte)(107)));
 			this.lnkDelete.Font = new System.Drawing.Font("Tahoma", 8.45F);
 			this.lnkDelete.Image = ((System.Drawing.Image)(resources.GetObject("lnkDelete.Image")));
-			this.lnkDelete.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.MiddleLeft;
+			this.lnkDelete.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.lnkDelete.ImageList = this.ilMain;
 			this.lnkDelete.ImageSize = new System.Drawing.Size(16, 16);
 			this.lnkDelete.ImageTextSpacing = 3;
@@ -220,7 +219,7 @@ namespace ZalmeLin.ProductManagement
 			this.lnkDelete.Name = "lnkDelete";
 			this.lnkDelete.Size = new System.Drawing.Size(56, 17);
 			this.lnkDelete.TabIndex = 2;
-			this.lnkDelete.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.MiddleLeft;
+			this.lnkDelete.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Left;
 			this.lnkDelete.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			this.lnkDelete.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkDelete_LinkClicked);
 			// 
@@ -231,7 +230,7 @@ namespace ZalmeLin.ProductManagement
 			this.lnkUpdate.DisabledLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(29)), ((System.Byte)(68)), ((System.Byte)(107)));
 			this.lnkUpdate.Font = new System.Drawing.Font("Tahoma", 8.45F);
 			this.lnkUpdate.Image = ((System.Drawing.Image)(resources.GetObject("lnkUpdate.Image")));
-			this.lnkUpdate.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.MiddleLeft;
+			this.lnkUpdate.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.lnkUpdate.ImageList = this.ilMain;
 			this.lnkUpdate.ImageSize = new System.Drawing.Size(16, 16);
 			this.lnkUpdate.ImageTextSpacing = 3;
@@ -243,7 +242,7 @@ namespace ZalmeLin.ProductManagement
 			this.lnkUpdate.Name = "lnkUpdate";
 			this.lnkUpdate.Size = new System.Drawing.Size(43, 17);
 			this.lnkUpdate.TabIndex = 1;
-			this.lnkUpdate.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.MiddleLeft;
+			this.lnkUpdate.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Left;
 			this.lnkUpdate.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			this.lnkUpdate.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkUpdate_LinkClicked);
 			// 
@@ -254,7 +253,7 @@ namespace ZalmeLin.ProductManagement
 			this.lnkInsert.DisabledLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(29)), ((System.Byte)(68)), ((System.Byte)(107)));
 			this.lnkInsert.Font = new System.Drawing.Font("Tahoma", 8.45F);
 			this.lnkInsert.Image = ((System.Drawing.Image)(resources.GetObject("lnkInsert.Image")));
-			this.lnkInsert.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.MiddleLeft;
+			this.lnkInsert.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.lnkInsert.ImageList = this.ilMain;
 			this.lnkInsert.ImageSize = new System.Drawing.Size(16, 16);
 			this.lnkInsert.ImageTextSpacing = 3;
@@ -266,7 +265,7 @@ namespace ZalmeLin.ProductManagement
 			this.lnkInsert.Name = "lnkInsert";
 			this.lnkInsert.Size = new System.Drawing.Size(69, 17);
 			this.lnkInsert.TabIndex = 0;
-			this.lnkInsert.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.MiddleLeft;
+			this.lnkInsert.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Left;
 			this.lnkInsert.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			this.lnkInsert.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkInsert_LinkClicked);
 			// 
@@ -278,7 +277,7 @@ namespace ZalmeLin.ProductManagement
 			this.lnkMoveUp.DisabledLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(29)), ((System.Byte)(68)), ((System.Byte)(107)));
 			this.lnkMoveUp.Font = new System.Drawing.Font("Tahoma", 8.45F);
 			this.lnkMoveUp.Image = ((System.Drawing.Image)(resources.GetObject("lnkMoveUp.Image")));
-			this.lnkMoveUp.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.MiddleLeft;
+			this.lnkMoveUp.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.lnkMoveUp.ImageSize = new System.Drawing.Size(16, 16);
 			this.lnkMoveUp.ImageTextSpacing = 3;
 			this.lnkMoveUp.LinkArea = new System.Windows.Forms.LinkArea(0, 7);
@@ -289,7 +288,7 @@ namespace ZalmeLin.ProductManagement
 			this.lnkMoveUp.Name = "lnkMoveUp";
 			this.lnkMoveUp.Size = new System.Drawing.Size(68, 17);
 			this.lnkMoveUp.TabIndex = 3;
-			this.lnkMoveUp.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.MiddleLeft;
+			this.lnkMoveUp.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Left;
 			this.lnkMoveUp.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			// 
 			// lnkMoveDown
@@ -300,7 +299,7 @@ namespace ZalmeLin.ProductManagement
 			this.lnkMoveDown.DisabledLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(29)), ((System.Byte)(68)), ((System.Byte)(107)));
 			this.lnkMoveDown.Font = new System.Drawing.Font("Tahoma", 8.45F);
 			this.lnkMoveDown.Image = ((System.Drawing.Image)(resources.GetObject("lnkMoveDown.Image")));
-			this.lnkMoveDown.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.MiddleLeft;
+			this.lnkMoveDown.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.lnkMoveDown.ImageSize = new System.Drawing.Size(16, 16);
 			this.lnkMoveDown.ImageTextSpacing = 3;
 			this.lnkMoveDown.LinkArea = new System.Windows.Forms.LinkArea(0, 9);
@@ -311,7 +310,7 @@ namespace ZalmeLin.ProductManagement
 			this.lnkMoveDown.Name = "lnkMoveDown";
 			this.lnkMoveDown.Size = new System.Drawing.Size(83, 17);
 			this.lnkMoveDown.TabIndex = 4;
-			this.lnkMoveDown.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.MiddleLeft;
+			this.lnkMoveDown.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Left;
 			this.lnkMoveDown.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			// 
 			// pnlDummyColor

@@ -174,7 +174,7 @@ namespace ZalmeLin.ProductManagement
 		///	<summary>
 		/// Gets the collection of all categories.
 		///	</summary>
-		[StorageAttributeState(StorageState.WriteFalse)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public CategoryCollection AllCategories
 		{
 			get

@@ -45,7 +45,7 @@ namespace ZalmeLin.ProductManagement
 		///	<summary>
 		/// Gets or sets region for this.
 		///	</summary>
-		[StorageAttributeState(StorageState.WriteFalse)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public Region Region
 		{
 			get
@@ -65,7 +65,7 @@ namespace ZalmeLin.ProductManagement
 		///	<summary>
 		/// Gets or sets country for this.
 		///	</summary>
-		[StorageAttributeState(StorageState.WriteFalse)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public Country Country
 		{
 			get

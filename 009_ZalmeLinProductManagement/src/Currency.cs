@@ -15,14 +15,10 @@ using System.Windows.Forms;
 using Janus.Windows.UI.CommandBars;
 using NLog;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.ContainerFlow.EditorParts;
-using ZalmeLin.Framework.DB.SelectFlow;
-using ZalmeLin.Framework.DB.DBRequestTransmit;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.Navigation;
-using ZalmeLin.Framework.OptionsFlow;
-using ZalmeLin.Framework.ViewManagment;
 using ZalmeLin.Framework.CommonUtils;
+using ZalmeLin.ProductManagement.Common;
 
 namespace ZalmeLin.ProductManagement {
     /// <summary>

@@ -6,6 +6,4 @@ namespace ZalmeLin.ProductManagement
 		Edit = 1,
 		Insert = 2
 	}
-
-	public delegate void DbRowEntityChangeEventHandler( object sender, DbRowEntityChangeEventArgs e );
 }

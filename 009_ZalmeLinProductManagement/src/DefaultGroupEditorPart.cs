@@ -3,14 +3,9 @@
  * InitializeComponent and released on disposal.
  */
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.AddressFlow.BuiltInSSP;
-using ZalmeLin.Framework.AddressFlow.StandardGroupEditor;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.ContainerFlow.EditorParts;
-using ZalmeLin.Framework.DB.SelectFlow;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.ViewManagment;
 
 namespace ZalmeLin.ProductManagement {
     public class DefaultGroupEditorPart : UiPart {

@@ -53,49 +53,49 @@ namespace ZalmeLin.ProductManagement {
         /// <summary>
         /// These properties have no setters, so only the ProductId setter fills them.
         /// </summary>
-        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.NotVisible)]
+        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.Show)]
         public string ProductStockItemId {
             get {
                 return productStockItemId;
             }
         }
 
-        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.NotVisible)]
+        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.Show)]
         public string ProductName {
             get {
                 return productName;
             }
         }
 
-        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.NotVisible)]
+        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.Show)]
         public int ProductQuantity {
             get {
                 return productQuantity;
             }
         }
 
-        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.NotVisible)]
+        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.Show)]
         public double ProductWeight {
             get {
                 return productWeight;
             }
         }
 
-        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.NotVisible)]
+        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.Show)]
         public int ProductDeliveryTime {
             get {
                 return productDeliveryTime;
             }
         }
 
-        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.NotVisible)]
+        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.Show)]
         public double ProductPrice {
             get {
                 return productPrice;
             }
         }
 
-        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.NotVisible)]
+        [ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.Show)]
         public int ProductMinQuantityInStock {
             get {
                 return productMinQuantityInStock;

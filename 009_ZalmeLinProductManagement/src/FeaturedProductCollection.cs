@@ -4,9 +4,6 @@
 using System;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.DB.SelectFlow;
-using ZalmeLin.Framework.DB.DBRequestTransmit;
-using ZalmeLin.Framework.Errors;
 
 namespace ZalmeLin.ProductManagement {
     public class FeaturedProductCollection : AbstractDbObjectEntity {

@@ -6,8 +6,6 @@ using System.Collections;
 using System.Reflection;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.DB.SelectFlow;
-using ZalmeLin.Framework.DB.DBRequestTransmit;
 
 namespace ZalmeLin.ProductManagement {
     public class MeasureUnit : EntityWithName {

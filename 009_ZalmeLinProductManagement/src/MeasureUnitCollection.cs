@@ -6,9 +6,6 @@ using System;
 using System.Collections;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.DB.SelectFlow;
-using ZalmeLin.Framework.DB.DBRequestTransmit;
-using ZalmeLin.Framework.Errors;
 
 namespace ZalmeLin.ProductManagement {
     public class MeasureUnitCollection : AbstractDbObjectEntity {

@@ -164,7 +164,7 @@ namespace ZalmeLin.ProductManagement {
         /// </summary>
         public override void Validate() {
             base.Validate();
-            if (Strict && Status == EntityStatus.MarkedForDelete) {
+            if (Strict && Status == EntityStatus.Deleted) {
                 throw new PlannedException(string.Format(ResourceMgr.GetRS(GetType(), "payment_method_cannot_be_deleted"), Name));
             }
         }

@@ -6,9 +6,6 @@ using System;
 using System.Data.OleDb;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.DB.SelectFlow;
-using ZalmeLin.Framework.DB.DBRequestTransmit;
-using ZalmeLin.Framework.Errors;
 
 namespace ZalmeLin.ProductManagement {
     public class PaymentMethodCollection : AbstractDbObjectEntity {

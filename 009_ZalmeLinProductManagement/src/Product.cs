@@ -6,11 +6,8 @@ using System.Reflection;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.Binding;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.CommonUtils.Html;
-using ZalmeLin.Framework.List;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.Framework.Binding.PropertyTypeBridge;
-using ZalmeLin.Framework.Binding.ListWrapper;
 
 namespace ZalmeLin.ProductManagement
 {
@@ -76,7 +73,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 
-		[StorageAttributeState(StorageState.ReadOnly)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public Category Category
 		{
 			get
@@ -111,7 +108,7 @@ namespace ZalmeLin.ProductManagement
 			set { forSale = value; }
 		}
 
-		[StorageAttributeState(StorageState.ReadOnly)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public Brand Brand
 		{
 			get
@@ -145,7 +142,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 
-		[StorageAttributeState(StorageState.ReadOnly)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public MeasureUnit MeasureUnit
 		{
 			get
@@ -284,7 +281,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 
-		[StorageAttributeState(StorageState.ReadOnly)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public MonitoringType IsMonitoredItemTyped
 		{
 			get
@@ -334,7 +331,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 
-		[StorageAttributeState(StorageState.ReadOnly)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public ProductOption[] Options
 		{
 			get
@@ -383,7 +380,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 
-		[StorageAttributeState(StorageState.ReadOnly)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public Shipping[] Shippings
 		{
 			get
@@ -635,7 +632,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 
-		[StorageAttributeState(StorageState.ReadOnly)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public int QuantityInProduct
 		{
 			get
@@ -645,7 +642,7 @@ namespace ZalmeLin.ProductManagement
 			set { quantityInProduct = value; }
 		}
 
-		[StorageAttributeState(StorageState.ReadOnly)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public ProductComponentPriceRule ProductComponentPriceRule
 		{
 			get { return productComponentPriceRule; }
@@ -667,7 +664,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 
-		[StorageAttributeState(StorageState.ReadOnly)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public string ProductSellingType
 		{
 			get { return productSellingType; }
@@ -819,8 +816,8 @@ namespace ZalmeLin.ProductManagement
 		/// <summary>
 		/// Stock control alert flag.
 		/// </summary>
-		[StorageAttributeState(StorageState.ReadOnly)]
-		[ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.AlwaysVisible)]			
+		[StorageAttributeState(StorageState.NotStorable)]
+		[ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.Show)]			
 		public bool StockControlAlert
 		{
 			get

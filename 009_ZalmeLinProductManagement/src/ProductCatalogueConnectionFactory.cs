@@ -9,10 +9,7 @@ using System.Data.OleDb;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.DB;
-using ZalmeLin.Framework.DB.SelectFlow;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.DB.DBRequestTransmit;
-using ZalmeLin.Framework.Version;
 
 namespace ZalmeLin.ProductManagement {
     public class ProductCatalogueConnectionFactory : EntityObject {
@@ -48,7 +45,7 @@ namespace ZalmeLin.ProductManagement {
         /// </summary>
         public IConnection Create(string productCatalogueFile) {
             string connStr = String.Format(ConnectionTemplate, productCatalogueFile);
-            return factory.CreateConnection(ConnectionId, DataProviderTypes.JET, connStr);
+            return factory.CreateConnection(ConnectionId, DataProviderTypes.OleDb, connStr);
         }
     }
 }

@@ -11,8 +11,6 @@ using System.Text;
 using System.Windows.Forms;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.DB.SelectFlow;
-using ZalmeLin.Framework.DB.DBRequestTransmit;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.ProductManagement.Common;
 

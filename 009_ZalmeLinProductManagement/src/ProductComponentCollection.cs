@@ -7,10 +7,7 @@
 using System;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.DB.SelectFlow;
-using ZalmeLin.Framework.DB.DBRequestTransmit;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.Errors;
 
 namespace ZalmeLin.ProductManagement {
     public class ProductComponentCollection : AbstractDbObjectEntity {

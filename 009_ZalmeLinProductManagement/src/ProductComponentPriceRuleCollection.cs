@@ -5,8 +5,6 @@
 using System;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.DB.SelectFlow;
-using ZalmeLin.Framework.DB.DBRequestTransmit;
 
 namespace ZalmeLin.ProductManagement {
     public class ProductComponentPriceRuleCollection : AbstractDbObjectEntity {

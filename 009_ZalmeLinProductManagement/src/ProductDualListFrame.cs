@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 
-using ZalmeLin.Framework.Components.XPTable.Models;
-using ZalmeLin.Framework.Components.Helpers;
 
 namespace ZalmeLin.ProductManagement
 {

@@ -2,7 +2,6 @@ namespace ZalmeLin.ProductManagement
 {
 using System;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.UxModelGridLib.Additionals;
 using System.Collections;
     
 public class ProductImageCollection : AbstractDbObjectEntity {
@@ -57,7 +56,7 @@ public class ProductImageCollection : AbstractDbObjectEntity {
             Logger.Debug("FindImageByImageSizeType in rows, count {0}", rows.Count);
             foreach (ProductImage image in rows) 
             {
-                if (image.TypeImage == sizeType && image.Status != EntityStatus.Removed)
+                if (image.TypeImage == sizeType && image.Status != EntityStatus.Deleted)
                 {
                     Logger.Debug("Have found image, id {0}", image.ProductId);
                     return image;
@@ -74,7 +73,7 @@ public class ProductImageCollection : AbstractDbObjectEntity {
             ArrayList result = new ArrayList();
             foreach (ProductImage image in rows) 
             {
-                if (image.TypeImage == sizeType && image.Status != EntityStatus.Removed)
+                if (image.TypeImage == sizeType && image.Status != EntityStatus.Deleted)
                 {
                     result.Add(image);
                 }

@@ -5,10 +5,8 @@ using System;
 using System.Data;
 using System.Drawing;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.UxModelGridLib.Additionals;
 using System.Collections;
 using ZalmeLin.HtmlEditor;
-using ZalmeLin.Framework.Security;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.Framework.AttachedImages;
 using ZalmeLin.Framework.CommonUtils;
@@ -85,7 +83,7 @@ public enum ImageSizeType
 
 }
     
-[StorageAttributeState(StorageState.NotImportedAndNotExported)]
+[StorageAttributeState(StorageState.NotStorable)]
 public ImageSizeType TypeImage
 {
 	get
@@ -142,7 +140,7 @@ public int ListPosition {
 	}
 }
 
-[StorageAttributeState(StorageState.NotImportedAndNotExported)]
+[StorageAttributeState(StorageState.NotStorable)]
 public Product Product {
 	get {
         if (ProductId != int.MinValue) {
@@ -266,7 +264,7 @@ public override IList GetPkNames() {
         {
             get
             {
-                return StringUtils.IsEmpty(ImageId)||(Status == EntityStatus.Removed) ;
+                return StringUtils.IsEmpty(ImageId)||(Status == EntityStatus.Deleted) ;
             }
         }
         
@@ -274,7 +272,7 @@ public override IList GetPkNames() {
         {
             get
             {
-                return ObjectUtils.NotEmpty(ImageId) && Status != EntityStatus.Removed;
+                return ObjectUtils.NotEmpty(ImageId) && Status != EntityStatus.Deleted;
             }
         }
         

@@ -2,7 +2,6 @@ namespace ZalmeLin.ProductManagement
 {
 using ZalmeLin.Framework;
 using System.Text;
-using ZalmeLin.Framework.UxModelGridLib.Additionals;
 
 public class ProductInCategoryCollection : ProductCollection {
 		

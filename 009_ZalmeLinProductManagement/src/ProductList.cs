@@ -4,7 +4,6 @@ using System;
 using ZalmeLin.Framework;
 using ZalmeLin.ProductManagement.Common;
 using System.Collections;
-using ZalmeLin.ProductManagement.DAO;
 using ZalmeLin.Framework.CommonUtils;
 
 public class ProductList : ZalmeLin.ProductManagement.Common.DbRowEntity {
@@ -178,7 +177,7 @@ public class ProductList : ZalmeLin.ProductManagement.Common.DbRowEntity {
 	}
 
         
-		    [StorageAttributeState(StorageState.NotImportedAndNotExported)]
+		    [StorageAttributeState(StorageState.NotStorable)]
     public object[] ProductsInList {
 		get {
 			return (object[])productListProducts.GetExternalItems(typeof(object));

@@ -40,7 +40,7 @@ public string FeaturedOnlySelectedQuery (int id)
     IEntity row = CreateEmptyRow();
 string names = ObjectUtils.ComposeWithSeparator(((AbstractEntity)row).SimpleStorablePropertyNames, ", ");
 string getProductsFeaturedQuery = string.Format("select {0} from [{1}] WHERE ProductId={2} AND ProductListId={3}", names, DbObject, id, 
-                                         ProductManagement.Common.Catalogue.FeaturedProductListId );
+                                         ProductManagement.Catalogue.FeaturedProductListId );
 
     return FixOrderWithWhereSelectBug(getProductsFeaturedQuery);
 }
@@ -53,7 +53,7 @@ public ProductList ProductList {
 	}
     
 public ProductListProduct GetProductListProduct(IEntity extenalItem) {
-		return (ProductListProduct)SelectFirst(new DictionaryEntry("ProductId", ((Product)extenalItem).Id), true);
+		return (ProductListProduct)SelectFirst(new DictionaryEntry[] {new DictionaryEntry("ProductId", ((Product)extenalItem).Id)}, true);
 }
 
 	protected override IEntity GetCollectionItem(IEntity extenalItem, bool createIfNotExist, int index) {
@@ -88,7 +88,7 @@ public ProductListProduct GetProductListProduct(IEntity extenalItem) {
 		ArrayList temp = new ArrayList(rows.Count);
 		
 		foreach (IEntity row in Rows) {
-			if (row.Status != EntityStatus.Removed) {
+			if (row.Status != EntityStatus.Deleted) {
 				IEntity extenalItem = GetExternalItem(row);
 				if (extenalItem != null) {
 					temp.Add(extenalItem);

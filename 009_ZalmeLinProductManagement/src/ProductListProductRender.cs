@@ -1,4 +1,3 @@
-using Component;
 using ZalmeLin.Framework.Binding.ControlsRender;
 
 namespace ZalmeLin.ProductManagement

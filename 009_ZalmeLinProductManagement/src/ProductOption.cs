@@ -7,8 +7,6 @@ using System.Xml;
 using NLog;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.ProductManagement.ProductOptions;
-using ZalmeLin.Framework.UxModelGridLib.Additionals;
-using ZalmeLin.Framework.Security;
 
 public class ProductOption : ZalmeLin.ProductManagement.Common.DbRowEntity {
 
@@ -65,7 +63,7 @@ public string OptionType {
     }
 }
 
-[StorageAttributeState(StorageState.NotImportedAndNotExported)]
+[StorageAttributeState(StorageState.NotStorable)]
 public ZalmeLin.ProductManagement.OptionType TypeOfOption
 {
 	get

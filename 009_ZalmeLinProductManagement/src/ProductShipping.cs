@@ -27,7 +27,7 @@ public class ProductShipping : ZalmeLin.ProductManagement.Common.DbRowEntity {
 			}
 		}
 	
-[StorageAttributeState(StorageState.NotImportedAndNotExported)]
+[StorageAttributeState(StorageState.NotStorable)]
 	public Product Product {
 		get {
 			if (ProductId != int.MinValue) {
@@ -42,7 +42,7 @@ public class ProductShipping : ZalmeLin.ProductManagement.Common.DbRowEntity {
 				ProductId = value.Id;
 		}
 	}
-[StorageAttributeState(StorageState.NotImportedAndNotExported)]
+[StorageAttributeState(StorageState.NotStorable)]
 	public Shipping Shipping {
 		get {
 			if (ShippingId != int.MinValue) {

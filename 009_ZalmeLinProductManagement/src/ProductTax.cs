@@ -27,7 +27,7 @@ public class ProductTax : AbstractTax {
 			}
 		}
 	
-[StorageAttributeState(StorageState.NotImportedAndNotExported)]
+[StorageAttributeState(StorageState.NotStorable)]
 	public Product Product {
 		get {
 			if (ProductId != int.MinValue) {
@@ -42,7 +42,7 @@ public class ProductTax : AbstractTax {
 				ProductId = value.Id;
 		}
 	}
-[StorageAttributeState(StorageState.NotImportedAndNotExported)]
+[StorageAttributeState(StorageState.NotStorable)]
 	public Tax Tax {
 		get {
 			if (TaxId != int.MinValue) {

@@ -4,7 +4,6 @@ using System.Collections;
 using ZalmeLin.ProductManagement.Common;
 using ZalmeLin.ProductManagement.Exceptions;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Exceptions;
 using ZalmeLin.Framework.CommonUtils;
 
 namespace ZalmeLin.ProductManagement
@@ -98,7 +97,7 @@ namespace ZalmeLin.ProductManagement
             }
         }
 
-        [StorageAttributeState(StorageState.Ignore)]
+        [StorageAttributeState(StorageState.NotStorable)]
         public Country[] Countries
         {
             get

@@ -1,13 +1,10 @@
 using System;
 using System.Collections;
 
-using Config = ZalmeLin.Framework.Configuration.Config;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Search;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.Gui;
 using ZalmeLin.ProductManagement.Common;
-using ZalmeLin.Framework.Exceptions;
 using NLog;
 using ZalmeLin.Framework.Syncronization;
 

@@ -3,7 +3,6 @@ using System.Collections;
 
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.Exceptions;
 using ZalmeLin.Framework.Syncronization;
 using ZalmeLin.ProductManagement.Common;
 using ZalmeLin.ProductManagement.ProductCatalogueSettings;
@@ -371,7 +370,7 @@ namespace ZalmeLin.ProductManagement
         protected override void AddInsertXml(ref System.Xml.XmlElement parent, IEntityMaper maper)
         {
 
-            if (maper.UpdateType == UpdateType.FullUpdate)
+            if (maper.UpdateType == UpdateType.Full)
             {
                 parent = XmlUtils.CreateElement(maper.GenerateAs);
 
@@ -394,7 +393,7 @@ namespace ZalmeLin.ProductManagement
 
         protected override void AddDeleteXml(ref System.Xml.XmlElement parent, IEntityMaper maper)
         {
-            if (maper.UpdateType == UpdateType.FullUpdate)
+            if (maper.UpdateType == UpdateType.Full)
             {
                 parent = XmlUtils.CreateElement(maper.GenerateAs);
                 XmlUtils.AddAttributes(parent, new string[2] { "deleteAll", "true" });

@@ -83,7 +83,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 
-		[StorageAttributeState(StorageState.Dynamic)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public ShippingType Type
 		{
 			get
@@ -116,7 +116,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 
-		[ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.ForceInvisble)]
+		[ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.Show)]
 		public string ShippingTypeName 
 		{
 			get
@@ -271,7 +271,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 
-		[StorageAttributeState(StorageState.Dynamic)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public Region[] Regions
 		{
 			get
@@ -342,7 +342,7 @@ namespace ZalmeLin.ProductManagement
 		}
 
 
-		[StorageAttributeState(StorageState.Dynamic)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public Tax[] Taxes
 		{
 			get

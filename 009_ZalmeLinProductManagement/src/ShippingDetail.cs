@@ -77,7 +77,7 @@ namespace ZalmeLin.ProductManagement
 		}
 		
 		
-		[StorageAttributeState(StorageState.Dynamic)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public Shipping Shipping
 		{
 			get

@@ -34,7 +34,7 @@ namespace ZalmeLin.ProductManagement
 		}
 		
 		
-		[StorageAttributeState(StorageState.Dynamic)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public Shipping Shipping
 		{
 			get
@@ -58,7 +58,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 		
-		[StorageAttributeState(StorageState.Dynamic)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public Tax Tax
 		{
 			get

@@ -71,7 +71,7 @@ namespace ZalmeLin.ProductManagement
 			}			
 		}
 		
-		[ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.ForceInvisble)]
+		[ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.Show)]
 		public string ProductStockItemId
 		{
 			get
@@ -80,7 +80,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 		
-		[ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.ForceInvisble)]
+		[ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.Show)]
 		public string ProductName
 		{
 			get
@@ -89,7 +89,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 
-		[ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.ForceInvisble)]
+		[ExtraDataColumnVisibilityState(ExtraDataColumnVisibilityState.Show)]
 		public string SpecialOfferDescription
 		{
 			get

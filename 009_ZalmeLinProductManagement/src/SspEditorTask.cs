@@ -5,7 +5,6 @@
  */
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.ServiceBase;
 
 namespace ZalmeLin.ProductManagement
 {

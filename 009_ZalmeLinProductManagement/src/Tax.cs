@@ -33,7 +33,7 @@ namespace ZalmeLin.ProductManagement
 			set{ this.selectedRegions = value;}
 		}
 
-		[StorageAttributeState(StorageState.External)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public Region[] Regions
 		{
 			get
@@ -81,7 +81,7 @@ namespace ZalmeLin.ProductManagement
 							exists = true;
 							if( taxRegion.Status == EntityStatus.Deleted )
 							{
-								taxRegion.SetStatus( EntityStatus.Unchanged );
+								taxRegion.SetStatus( EntityStatus.Identical );
 							}
 							break;
 						}

@@ -26,7 +26,7 @@ namespace ZalmeLin.ProductManagement
 			set{ regionId = value;}
 		}
 
-		[StorageAttributeState(StorageState.External)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public Tax Tax
 		{
 			get
@@ -45,7 +45,7 @@ namespace ZalmeLin.ProductManagement
 			}
 		}
 
-		[StorageAttributeState(StorageState.External)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public Region Region
 		{
 			get

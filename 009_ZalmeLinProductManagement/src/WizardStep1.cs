@@ -1,7 +1,5 @@
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.AddIns;
-using ZalmeLin.Framework.Context;
 
 namespace ZalmeLin.ProductManagement
 {

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.AddIns;
-using ZalmeLin.Framework.Context;
 
 namespace ZalmeLin.ProductManagement
 {

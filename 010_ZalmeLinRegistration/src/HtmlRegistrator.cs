@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using ZalmeLin.Framework.NetworkSupport;
-using ZalmeLin.Framework.FeatureSet;
+using ZalmeLin.Framework;
 
 namespace ZalmeLin.Registration 
 {

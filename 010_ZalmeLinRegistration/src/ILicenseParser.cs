@@ -1,4 +1,3 @@
-using ZalmeLin.Framework.XmlRpcFlow;
 
 namespace ZalmeLin.Registration
 {

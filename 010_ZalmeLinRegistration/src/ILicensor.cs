@@ -1,4 +1,3 @@
-using ZalmeLin.Framework.XmlRpcFlow;
 using ZalmeLin.Framework.CommonUtils;
 
 namespace ZalmeLin.Registration

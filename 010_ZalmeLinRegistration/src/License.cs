@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.FeatureSet;
+using static ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.Framework.CommonUtils;
 using ICloneable = System.ICloneable;
 

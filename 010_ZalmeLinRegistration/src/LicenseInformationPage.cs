@@ -8,10 +8,7 @@ namespace ZalmeLin.Registration
 	using System.Windows.Forms;
 	using ZalmeLin.Framework.CommonUtils;
 	using ZalmeLin.Framework.EditFlow;
-	using ZalmeLin.Framework.SqlFlow;
-	using ZalmeLin.Framework.ViewManagement;
 	using ZalmeLin.Framework.EntityFlow;
-	using ZalmeLin.Framework.BusinessObjects;
 	
 	/// <summary>
 	/// Summary description for LicenseInformationPage.

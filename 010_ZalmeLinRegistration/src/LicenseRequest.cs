@@ -3,8 +3,6 @@ using System.Security;
 using NLog;
 
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.SearchFlow;
-using ZalmeLin.Framework.XmlRpcFlow;
 
 namespace ZalmeLin.Registration
 {

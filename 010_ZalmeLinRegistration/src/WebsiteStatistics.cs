@@ -1,7 +1,6 @@
 using System;
 
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.PersistenceFlow;
 
 namespace ZalmeLin.Registration
 {

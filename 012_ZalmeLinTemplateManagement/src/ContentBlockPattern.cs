@@ -8,20 +8,13 @@ using NLog;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.Relations;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.Optimization;
-using ZalmeLin.TemplateManagement.Config;
-using ZalmeLin.TemplateManagement.ContentOptimization;
 
 using ZalmeLin.TemplateManagement.DynamicXslt;
 using ZalmeLin.TemplateManagement.Layout;
-using ZalmeLin.TemplateManagement.XsltEmit;
 
-using ZalmeLin.TemplateManagement.Requirements;
 using ZalmeLin.TemplateManagement.Cms;
-using ZalmeLin.TemplateManagement.Config;
 using ZalmeLin.TemplateManagement;
 using ZalmeLin.Framework.CommonUtils.Files;
-using ZalmeLin.Framework.CommonUtils.Xml.ManagedXmlNode;
 
 namespace ZalmeLin.TemplateManagement 
 {	/// <summary> A ContentBlockPattern. </summary>

@@ -6,7 +6,6 @@ using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.DataFlow;
 using ZalmeLin.TemplateManagement.Cms;
-using ZalmeLin.TemplateManagement.Config;
 using ZalmeLin.TemplateManagement;
 using ZalmeLin.TemplateManagement.DynamicXslt;
 

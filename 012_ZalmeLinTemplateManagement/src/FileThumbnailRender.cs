@@ -1,6 +1,5 @@
 using ZalmeLin.TemplateManagement.Cms;
 
-using ZalmeLin.Framework.GuiFlow;
 using ZalmeLin.Framework.Binding.ControlsRender;
 
 namespace ZalmeLin.TemplateManagement 

@@ -3,9 +3,6 @@ using ZalmeLin.Framework.DataFlow;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.Exceptions;
-using ZalmeLin.Framework.FormFlow;
-using ZalmeLin.Framework.Localization;
-using ZalmeLin.Framework.Serialization;
 
 using ZalmeLin.TemplateManagement.Layout;
 

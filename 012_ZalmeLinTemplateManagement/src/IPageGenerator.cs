@@ -1,15 +1,11 @@
 using System.Collections;
 using System.Xml;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.ApplicationFlow;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.DataFlow;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.Exceptions;
-using ZalmeLin.Framework.Localization;
-using ZalmeLin.Framework.Serialization;
 
-using ZalmeLin.TemplateManagement.TemplateBuilding;
 
 namespace ZalmeLin.TemplateManagement
 {

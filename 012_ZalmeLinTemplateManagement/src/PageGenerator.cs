@@ -11,7 +11,6 @@ using ZalmeLin.TemplateManagement.DynamicXslt;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Xslt;
-using ZalmeLin.Framework.CommonUtils.Xml.ManagedXmlNode;
 
 
 using ZalmeLin.TemplateManagement.Cms;

@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Xml;
 using System.Xml.XPath;
 using System.Xml.Xsl;
-using ZalmeLin.Common;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.CommonUtils;
@@ -16,7 +15,6 @@ using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.TemplateManagement.Cms;
 using ZalmeLin.TemplateManagement.Layout;
 using ZalmeLin.TemplateManagement.TemplateScheme;
-using TempFileNames = ZalmeLin.Framework.CommonUtils.TempFileNames;
 
 namespace ZalmeLin.TemplateManagement
 {

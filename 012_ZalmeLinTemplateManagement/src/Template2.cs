@@ -293,10 +293,7 @@ namespace ZalmeLin.TemplateManagement
 			
 			int adjustment = ColourSchema.GetRelativeAdjustment(ColourSchema.CurrentSchemaName);
 
-			if (StyleScheme is Scheme)  
-			{
-				StyleScheme.Reset();
-			}
+			StyleScheme.Reset();
 
 			StyleScheme.Adjust(adjustment);
 		}
@@ -354,8 +351,7 @@ namespace ZalmeLin.TemplateManagement
 
 			if (styleScheme is Scheme2)
 			{
-				Scheme2 css = new Scheme2();
-				css.Parse(info.CssText);
+				Scheme2 css = new Scheme2(info.CssText);
 				styleScheme = css;
 			}
 			else
@@ -418,7 +414,7 @@ namespace ZalmeLin.TemplateManagement
 			ArrayList	filteredPatterns = new ArrayList(ContentBlockPatterns.Count);
 			foreach (IContentBlockPattern pattern in ContentBlockPatterns)
 			{
-				if (pattern.CoreLayoutInformation.DataType             != ContentBlockDataType.Container &&
+				if (!pattern.CoreLayoutInformation.Container &&
 					pattern.TemplateLayoutInformation == ZalmeLin.TemplateManagement.Layout.TemplateLayoutInformation.NullTemplateLayoutInformation)
 				{
 					filteredPatterns.Add(pattern);

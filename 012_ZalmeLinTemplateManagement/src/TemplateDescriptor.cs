@@ -5,18 +5,13 @@ using System.Xml.Serialization;
 using NLog;
 
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.Optimization;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.PathUtils;
 
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.CommonUtils.Zip;
 using ZalmeLin.TemplateManagement.Cms;
 using ZalmeLin.TemplateManagement.TemplateScheme;
 using ZalmeLin.TemplateManagement;
-using ZalmeLin.TemplateManagement.Requirements;
-using ZalmeLin.TemplateManagement.ContentOptimization;
-using ZalmeLin.TemplateManagement.Config;
 
 namespace ZalmeLin.TemplateManagement 
 {	/// <summary>
@@ -214,6 +209,18 @@ namespace ZalmeLin.TemplateManagement
 
                 return this.files;
             }
+        }
+
+        /// <summary> Creates the files of the template; a described template has none. </summary>
+        protected virtual TemplateFiles CreateTemplateFiles()
+        {
+            return null;
+        }
+
+        /// <summary> Reads the preview image; a described template has none. </summary>
+        protected virtual Image GetPreviewImage()
+        {
+            return null;
         }
 
         /// <summary> Determines if we compatible with the specified instance. </summary>

@@ -10,20 +10,15 @@ using ZalmeLin.Framework.CommonUtils.Zip;
 using ZalmeLin.Framework.DataFlow;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.Exceptions;
-using ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.ApplicationFlow;
-using ZalmeLin.Framework.FormFlow;
-using ZalmeLin.Framework.WindowFlow;
 
 using ZalmeLin.TemplateManagement.Exceptions;
-using ZalmeLin.TemplateManagement.Shared;
 using ZalmeLin.TemplateManagement.ViewOnlineGallery;
 
 
 namespace ZalmeLin.TemplateManagement
 {
-    public class TemplateManager
+    public class TemplateManager : ITemplateManager
     {
         #region field
         private static NLog.Logger Logger = LogUtils.GetEnabledLoggerFor(typeof (TemplateManager));
@@ -96,7 +91,7 @@ namespace ZalmeLin.TemplateManagement
                 )
             {
                 throw new LocalTemplateGalleryException(string.Format("ZalmeLin Template Gallery is not found. Please repair {0} installation using Add/Remove programs in Control Panel.",
-                        Features.DisplayProductName),
+                        FeatureSet.Features.DisplayProductName),
                     new Exception("Can not initialize TemplateManager."));
             }
 
@@ -411,7 +406,7 @@ namespace ZalmeLin.TemplateManagement
             if (((ITemplateFileDescriptor)TemplateDescriptor).DescriptorStateOf == EnumTemplateFileDescriptorState.IsValid)
             {
                 isNeedDelete = true;
-                unPackedFolder = FileUtils.CombineFolderPath(LocationUtils.TempFolder, string.Format(@"ExtractedTemplate\{0}", Guid.NewGuid()));
+                unPackedFolder = FileUtils.CombineFolderPath(LocationUtils.TempFolder, string.Format("ExtractedTemplate{0}{1}", Path.DirectorySeparatorChar, Guid.NewGuid()));
                 FileUtils.EnsureFolderIsClear(unPackedFolder);
                 ZipUtils.DecompressZip(((ITemplateFileDescriptor)TemplateDescriptor).StorageFullName, unPackedFolder);
             }

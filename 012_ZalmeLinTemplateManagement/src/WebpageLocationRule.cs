@@ -3,11 +3,8 @@ using System.Net.Mime;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.Exceptions;
-using ZalmeLin.Framework.FormFlow;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.Relations;
-using ZalmeLin.Framework.SchemaFlow;
-using ZalmeLin.Framework.SchemaFlow.WindowModel;
 
 namespace ZalmeLin.TemplateManagement
 {

@@ -8,14 +8,9 @@ using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.DataFlow;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.Exceptions;
-using ZalmeLin.Framework.FormFlow;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.Serialization;
-using ZalmeLin.Framework.XmlFormFlow;
 using ZalmeLin.Framework.Relations;
 
-using ZalmeLin.TemplateManagement.TemplateBuilding;
-using ZalmeLin.TemplateManagement.Xslt;
 
 namespace ZalmeLin.TemplateManagement
 {

@@ -5,9 +5,7 @@ using ZalmeLin.Framework.DataFlow;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.Exceptions;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.MoneyFlow;
 
-using ZalmeLin.TemplateManagement.TemplateBuilding;
 
 namespace ZalmeLin.TemplateManagement
 {

@@ -10,12 +10,6 @@ using NLog;
 using ZalmeLin.Framework;
 namespace ZalmeLin.Framework.AttachedFiles
 {
-	public enum FilesStorageMode
-	{
-		Embedded = 0,
-		Explicit = 1,
-	}
-	
 	public class AttachedFileNotFoundException : ZalmeLin.Framework.BaseException
 	{
 		public AttachedFileNotFoundException(string id) :

@@ -8,7 +8,6 @@ using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.CommonUtils.ImageManipulation;
-using ZalmeLin.Framework.CommonUtils.Mvc;
 using ZalmeLin.Framework.DataSource;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.AttachedFiles;
@@ -104,7 +103,7 @@ namespace ZalmeLin.Framework.AttachedImages
 		{
 			get 
 			{
-				if (StorageMode == StorageModes.Embeded && !StringUtils.IsEmpty(ExpliciteFilesFolder))
+				if (StorageMode == FilesStorageMode.Folder && !StringUtils.IsEmpty(ExpliciteFilesFolder))
 					return ExpliciteFilesFolder;
 				if (files == null)
 				    throw new InvalidOperationException("Files is null");

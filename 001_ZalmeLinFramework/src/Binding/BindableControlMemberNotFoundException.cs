@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using ZalmeLin.Framework.CommonUtils;
 using System.Resources;
-using ZalmeLin.Framework.Configuration;
 
 namespace ZalmeLin.Framework.Binding
 {

@@ -1,6 +1,5 @@
 using ZalmeLin.Framework.CommonUtils;
 using System.Resources;
-using ZalmeLin.Framework.Configuration;
 
 namespace ZalmeLin.Framework.Binding
 {

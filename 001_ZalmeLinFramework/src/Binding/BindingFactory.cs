@@ -50,7 +50,7 @@ namespace ZalmeLin.Framework.Binding
 			}
 		}
 
-		public IBinding CreateListPropertyBinding(
+		public AbstractPropertyBinding CreateListPropertyBinding(
 			IComponent control,
 			string controlPropertyName,
 			object model,
@@ -61,7 +61,7 @@ namespace ZalmeLin.Framework.Binding
 			return new ListPropertyBinding(control, controlPropertyName, model, modelPropertyName, viewFormatter, propertyBindingFlags);
 		}
 
-		public IBinding CreatePropertyBinding(
+		public AbstractPropertyBinding CreatePropertyBinding(
 			IComponent control, 
 			string controlPropertyName, 
 			object model, 

@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.CommonUtils.CollectionUtils;
 
 
 namespace ZalmeLin.Framework.Binding

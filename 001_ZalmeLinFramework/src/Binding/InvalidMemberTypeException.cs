@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using ZalmeLin.Framework.CommonUtils;
 using System.Resources;
-using ZalmeLin.Framework.Configuration;
 
 namespace ZalmeLin.Framework.Binding
 {

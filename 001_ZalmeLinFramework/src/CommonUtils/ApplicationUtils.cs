@@ -1,6 +1,5 @@
 using System.Threading;
 
-using ZalmeLin.Framework.FeatureManagement;
 
 namespace ZalmeLin.Framework.CommonUtils
 {

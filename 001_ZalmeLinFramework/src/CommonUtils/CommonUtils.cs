@@ -26,8 +26,6 @@ using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using System.Xml.Serialization;
 using System.Web;
-using ZalmeLin.Framework.Helpers;
-using ZalmeLin.Framework.Core;
 
 
 namespace ZalmeLin.Framework.CommonUtils
@@ -889,6 +887,29 @@ namespace ZalmeLin.Framework.CommonUtils
         public static bool IsDesignMode(IComponent control)
         {
             return DesignerDetector.IsComponentInDesignMode(control);
+        }
+
+        /// <summary>
+        /// Turns on double buffering for the control and for every user control beneath it.
+        /// </summary>
+        public static void EnableAllUserCotrolsDoubleBuffer(Control control)
+        {
+            System.Reflection.PropertyInfo doubleBuffered = typeof(Control).GetProperty("DoubleBuffered",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            doubleBuffered.SetValue(control, true, null);
+            EnableChildUserControlsDoubleBuffer(control, doubleBuffered);
+        }
+
+        private static void EnableChildUserControlsDoubleBuffer(Control control, System.Reflection.PropertyInfo doubleBuffered)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (child is UserControl)
+                {
+                    doubleBuffered.SetValue(child, true, null);
+                }
+                EnableChildUserControlsDoubleBuffer(child, doubleBuffered);
+            }
         }
         #endregion
 

@@ -20,7 +20,9 @@ namespace ZalmeLin.Framework.CommonUtils {
         protected const string DATA_TAG = "_encryptedData";
         private static Logger Logger = LogUtils.GetEnabledLoggerFor(typeof(XmlUtils));
         private static XmlDocument factoryDoc = CreateDocument();
-        private static IHtmlOwner htmlOwnerForPublish;
+        private static IHtmlOwner htmlOwnerForPublish = new ZalmeLin.Framework.HtmlEditorService.DefaultHtmlOwner();
+        private static NameTable htmlNameTable = new NameTable();
+        private static SgmlDtd htmlDtd = null;
         private static XmlDocument CreateDocument() {
             XmlDocument xmlDoc = new XmlDocument();
             return xmlDoc;
@@ -49,8 +51,29 @@ namespace ZalmeLin.Framework.CommonUtils {
         }
 
         private static string CreateXhtmlStrictly(string html) {
+            lock (htmlNameTable) {
+                return CreateXhtmlStrictly(html, HtmlDtd);
+            }
+        }
+
+        /// <summary>
+        /// The HTML DTD that comes with SgmlReader, read once: naming the doc type alone doesn't load it.
+        /// </summary>
+        private static SgmlDtd HtmlDtd {
+            get {
+                if (htmlDtd == null) {
+                    using (StreamReader reader = new StreamReader(typeof (SgmlReader).Assembly.GetManifestResourceStream("Html.dtd"))) {
+                        htmlDtd = SgmlDtd.Parse(null, "HTML", reader, null, null, htmlNameTable);
+                    }
+                }
+                return htmlDtd;
+            }
+        }
+
+        private static string CreateXhtmlStrictly(string html, SgmlDtd dtd) {
             html = "<html>" + html + "</html>";
-            SgmlReader sgmlReader = new SgmlReader();
+            SgmlReader sgmlReader = new SgmlReader(htmlNameTable);
+            sgmlReader.Dtd = dtd;
             sgmlReader.DocType = "html";
 
             StringReader s = new StringReader(html);

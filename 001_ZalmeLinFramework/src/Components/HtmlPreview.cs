@@ -589,7 +589,7 @@ namespace ZalmeLin.Framework.Components
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
-			if (!IsDisposed)
+			if (disposing && !IsDisposed)
 			{
 				this.Visible = false;
 			}

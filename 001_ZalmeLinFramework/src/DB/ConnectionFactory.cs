@@ -7,6 +7,7 @@ namespace ZalmeLin.Framework.DB {
             IConnection conn = null;
             switch (providerType) {
                 case DataProviderTypes.OleDb:
+                case DataProviderTypes.JET:
                     conn = new OleDBConnection(connectionId, providerType, connectionString);
                     break;
                 default:

@@ -4,7 +4,7 @@
  * question-mark markers OLE DB expects.
  */
 using System.Data;
-using System.Data.OleDb;
+using Stub.Jet.OleDb;
 
 namespace ZalmeLin.Framework.DB
 {
@@ -15,7 +15,7 @@ namespace ZalmeLin.Framework.DB
 		}
 		protected internal OleDBConnection(string id, DataProviderTypes providerType, string connectionString) : base(id, providerType, connectionString)
 		{
-			connection = new System.Data.OleDb.OleDbConnection();
+			connection = new OleDbConnection();
 			connection.ConnectionString = connectionString;
 		}
 

@@ -3,7 +3,6 @@ using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Operations;
 using ZalmeLin.Framework.DataSource.Exceptions;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.EntityFlow.PropertyRegistry;
 using ZalmeLin.Framework.LongTimeOperations;
 using ZalmeLin.Framework.Relations;
 using NLog;

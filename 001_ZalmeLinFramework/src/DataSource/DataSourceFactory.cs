@@ -1,7 +1,6 @@
 using System;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.EntityFlow.PropertyRegistry;
 
 namespace ZalmeLin.Framework.DataSource
 {

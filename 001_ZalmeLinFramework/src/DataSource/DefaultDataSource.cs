@@ -97,7 +97,7 @@ namespace ZalmeLin.Framework.DataSource
 		public bool IsPatched
 		{
 			get { return isPatched; }
-			set { isPatched = true; }
+			set { isPatched = value; }
 		}
 	}
 }

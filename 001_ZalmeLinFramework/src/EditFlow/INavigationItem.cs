@@ -1,7 +1,7 @@
 using System;
 
 namespace ZalmeLin.Framework.EditFlow{
-	public interface INavigationItem:IControlItemDescription{
+	public interface INavigationItem:IControlItemDescription, ITaskDependedObject{
 		event EventHandler Navigated;
 
 		bool Navigate();

@@ -22,6 +22,7 @@ namespace ZalmeLin.Framework.EditFlow
 			Add(TaskAction.Delete, typeof(EditInteractionStrategy));
 			Add(TaskAction.AutoSaveEdit, typeof(AutoSaveEditInteractionStrategy));
 			Add(TaskAction.View, typeof(DefaultInteractionStrategy));    
+			Add(TaskAction.Default, typeof(DefaultInteractionStrategy));
 		}
 
 		private static void Add(TaskAction taskAction, Type interactionStrategyType)

@@ -19,11 +19,8 @@ using Janus.Windows.EditControls;
 
 using ZalmeLin.Framework.Components;
 using ZalmeLin.Framework.Components.LookAndFeel;
-using ZalmeLin.Framework.Commands;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.CommonControls;
-using ZalmeLin.Framework.EntryFlow.Components;
 
 namespace ZalmeLin.Framework.EditFlow
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using NLog;
 using ZalmeLin.Framework.Asynchronized;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.Dal;
 using ZalmeLin.Framework.EditFlow.Exceptions;
 using ZalmeLin.Framework.Gui;
 

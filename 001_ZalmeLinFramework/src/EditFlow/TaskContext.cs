@@ -15,13 +15,9 @@ using NLog;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.Commands;
 using ZalmeLin.Framework.Relations;
 using ZalmeLin.Framework.DataFlow;
-using ZalmeLin.Framework.EditFlow.DataExchange;
-using ZalmeLin.Framework.EditFlow.TaskResources;
 using ZalmeLin.Framework.EditFlow.TaskTips;
-using ZalmeLin.Framework.EditFlow.CommandBinding;
 
 namespace ZalmeLin.Framework.EditFlow
 {
@@ -39,8 +35,8 @@ namespace ZalmeLin.Framework.EditFlow
 		public TaskContext(
 			Type taskType, 
 			object taskModelObject, 
-			Task parentTask, 
-			RootTask rootTask, 
+			ITask parentTask, 
+			IRootTask rootTask, 
 			ITaskUiContext taskUiContext) 
 			: this(
 				taskType, 
@@ -61,8 +57,8 @@ namespace ZalmeLin.Framework.EditFlow
 		public TaskContext(
 			Type taskType, 
 			object taskModelObject, 
-			Task parentTask, 
-			RootTask rootTask, 
+			ITask parentTask, 
+			IRootTask rootTask, 
 			ITaskUiContext taskUiContext,
 			TaskAction taskAction)
 		{
@@ -99,8 +95,8 @@ namespace ZalmeLin.Framework.EditFlow
 		private ITaskUiContext taskUiContext;
 		
 		//task instance data :
-		private Task parentTask;
-		internal RootTask rootTask;
+		private ITask parentTask;
+		internal IRootTask rootTask;
 		private IObjectEditor objectEditor;
 			
 		#region Load

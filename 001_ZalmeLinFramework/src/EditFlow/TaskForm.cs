@@ -12,7 +12,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.Commands;
 
 namespace ZalmeLin.Framework.EditFlow
 {

@@ -3,6 +3,7 @@
  * panel to fill the control. TaskForm docks it, listens for its Installed event and applies
  * PrefferedSize as its client size.
  */
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -11,8 +12,6 @@ using NLog;
 
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.Components.LookAndFeel;
-using ZalmeLin.Framework.Events;
-using ZalmeLin.Framework.CommonControls;
 
 namespace ZalmeLin.Framework.EditFlow
 {
@@ -91,6 +90,25 @@ namespace ZalmeLin.Framework.EditFlow
 			{
 				return prefferedSize;
 			}
+		}
+
+		protected override void RegistryTargetUis()
+		{
+			base.RegistryTargetUis();
+			this.RegistryTargetUi(TaskUiPartName.Center, this.pnlMain);
+		}
+
+		/// <summary>
+		/// The window takes the size the main part has before it is docked into the panel.
+		/// </summary>
+		protected override void OnInstalling(EventArgs e)
+		{
+			IUiPart mainPart = TaskUi.Parts.MainPart;
+			if (mainPart != null)
+			{
+				prefferedSize = mainPart.Control.Size;
+			}
+			base.OnInstalling(e);
 		}
 	}
 }

@@ -12,7 +12,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ZalmeLin.Framework.CommonUtils;
 using NLog;
-using ZalmeLin.Framework.Security;
 
 namespace ZalmeLin.Framework.EditFlow
 {
@@ -44,8 +43,6 @@ namespace ZalmeLin.Framework.EditFlow
 		{
 			description = uiDescription;
 		}
-
-		~TaskUi() { Dispose(); }
 
 		#endregion
 

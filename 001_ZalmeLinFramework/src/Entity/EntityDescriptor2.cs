@@ -80,7 +80,7 @@ namespace ZalmeLin.Framework.Entity
             bool ret = false;
 
             StorageState state = EntityDescriptor2.GetPropertyStorableState(property);
-            if(state == StorageState.Default)
+            if(state == StorageState.Storable)
             {
                ret = true;
             }
@@ -88,7 +88,7 @@ namespace ZalmeLin.Framework.Entity
             {
                 ret = false;
             }
-            else if (state != StorageState.Default)
+            else
             {
                ret = property.GetGetMethod() != null 
 			    && property.GetSetMethod() != null

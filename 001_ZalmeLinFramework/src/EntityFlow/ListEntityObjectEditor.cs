@@ -71,19 +71,12 @@ namespace ZalmeLin.Framework.EntityFlow
             CheckContainsItem(item);
             int itemIndex = IndexOf(item);
             int shiftedIndex = checked(itemIndex + desireShift);
-            if (shiftedIndex > Count || shiftedIndex < 0)
+            if (shiftedIndex >= Count || shiftedIndex < 0)
             {
                 return;
             }
             Remove(item);
-            if (desireShift > 0)
-            {
-                Insert(itemIndex, item);
-            }
-            else
-            {
-                Insert(shiftedIndex, item);
-            }
+            Insert(shiftedIndex, item);
         }
 
         public int Count

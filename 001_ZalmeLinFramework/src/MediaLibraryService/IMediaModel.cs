@@ -1,7 +1,6 @@
 using System.Drawing.Imaging;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.Relations;
-using ZalmeLin.Framework.Validator;
 
 namespace ZalmeLin.Framework.MediaLibraryService{
 	public interface IMediaModel : IEntityObject{

@@ -5,7 +5,6 @@
  * goes through the MediaUsage setter, whether it is set directly, by id or by cloning. So
  * MediaUsageChanged fires once per real change and not when the same usage is assigned again.
  */
-using ZalmeLin.Framework.CommonUtils.CollectionsUtils;
 using ZalmeLin.Framework.EditFlow.Descriptions;
 using ZalmeLin.Framework.MediaLibraryService.Descriptions;
 

@@ -6,7 +6,6 @@
  * usages.
  */
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.HtmlEditorDataStorage;
 using ZalmeLin.Framework.HtmlEditorService;
 using ZalmeLin.Framework.MediaLibraryService.Descriptions;
 using System.Collections;

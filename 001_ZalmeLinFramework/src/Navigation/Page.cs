@@ -15,7 +15,6 @@ using Janus.Windows.UI;
 using Janus.Windows.GridEX;
 using ZalmeLin.Framework.Binding;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.CommonUtils.RegistryStore;
 
 namespace ZalmeLin.Framework.Navigation
 {

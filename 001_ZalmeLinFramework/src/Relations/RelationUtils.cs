@@ -1,7 +1,6 @@
 using System;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.ValidationRules;
 
 namespace ZalmeLin.Framework.Relations
 {

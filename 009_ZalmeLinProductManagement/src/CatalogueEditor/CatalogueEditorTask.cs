@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using ZalmeLin.Framework.Binding;
-using ZalmeLin.Framework.Design;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.Components;
 using ZalmeLin.Framework.Binding.PropertyTypeBridge;

@@ -16,10 +16,7 @@ using ZalmeLin.Framework.Binding;
 using ZalmeLin.Framework.Components;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.Gui;
-using ZalmeLin.Framework.LayoutService;
 using ZalmeLin.Framework.NavigationHistory;
-using ZalmeLin.ProductManagement.Products.Editors.Manage.Task;
-using ZalmeLin.ProductManagement.Products.Editors.Manage.Context;
 using ZalmeLin.Registration;
 
 namespace ZalmeLin.ProductManagement.CategoryEditors
@@ -273,9 +270,9 @@ namespace ZalmeLin.ProductManagement.CategoryEditors
 		{
 			CategoryEditorTask	editTask = new CategoryEditorTask();
 
-			// True only for TaskResult.OK; a cancelled or failed editor gives false and the caller
+			// True only for TaskResult.Finished; a cancelled or failed editor gives false and the caller
 			// raises no event.
-			return ( editTask.StartModal( CreateChildTaskContext(editTask, category)) == TaskResult.OK);
+			return ( editTask.StartModal( CreateChildTaskContext(editTask, category)) == TaskResult.Finished);
 		}
 
 		private void NotifyCategoryInserted(Category category)

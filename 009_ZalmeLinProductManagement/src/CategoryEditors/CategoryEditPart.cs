@@ -11,7 +11,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ZalmeLin.Framework.Components;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.LayoutService;
 using ZalmeLin.Framework.Components.LookAndFeel;
 
 namespace ZalmeLin.ProductManagement.CategoryEditors

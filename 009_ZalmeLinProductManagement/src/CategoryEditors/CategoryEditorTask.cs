@@ -9,12 +9,9 @@ using System;
 using System.Windows.Forms;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.Binding;
-using ZalmeLin.Framework.Utils;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.LayoutService;
 using ZalmeLin.Framework.Components;
 using ZalmeLin.ProductManagement.CategoryEditors;
-using ZalmeLin.Framework.Configuration;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.ProductManagement.Common;
 

@@ -19,7 +19,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
 			CsvDataDelimiter value = (CsvDataDelimiter)obj;
 			switch (value)
 			{
-				case CsvDataDelimiter.CommaDelimited:
+				case CsvDataDelimiter.CSVDelimited:
 					return "CSV delimiter";
 				case CsvDataDelimiter.TabDelimited:
 					return "Tab delimiter";

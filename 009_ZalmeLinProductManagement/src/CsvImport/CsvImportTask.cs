@@ -53,7 +53,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
 		Int32Converter quantConverter = new Int32Converter("Quantity", CommonConstraints.ProductQuantityMax);
 		private DataColumn  quantColumn = null;
 
-		Int32Converter weightConverter = new Int32Converter("Weight", CommonConstraints.ProductWeightMax);
+		DoubleConverter weightConverter = new DoubleConverter(false, "Weight", CommonConstraints.ProductWeightMax);
 		private DataColumn  weightColumn = null;
 
 		StringConverter descConverter = new StringConverter("FeatureDescription", false, 3000);
@@ -497,6 +497,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
 			SelectedQuantColumn = nullColumn;
 			SelectedWeightColumn = nullColumn;
 			SelectedDescColumn = nullColumn;
+			SelectedShortDescColumn = nullColumn;
 			SelectedBrandColumn = nullColumn;
  
 			if (CsvColumnsChanged != null)

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Data;
-using System.Data.Odbc;
+using Stub.Jet.Odbc;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
@@ -16,7 +16,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
 		/// </summary>
 		static NLog.Logger Logger = LogUtils.GetEnabledLoggerFor(typeof(CsvReader));
 
-		private readonly string IniFile = @"\schema.ini";
+		private readonly string IniFile = Path.DirectorySeparatorChar + "schema.ini";
 		private bool workInTemp = false;
 		private bool headColName = true;
 		private string scvDelim = ("CSVDelimited");
@@ -84,7 +84,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
 
 		private void AppendSchema(string path,string appendString)
 		{
-			StreamWriter writer = new StreamWriter(string.Format("{0}\\schema.ini", Path.GetDirectoryName(path)),true);
+			StreamWriter writer = new StreamWriter(Path.GetDirectoryName(path) + IniFile,true);
 			try
 			{
 				writer.Write(appendString);
@@ -108,7 +108,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
 		{
 			try
 			{
-				FileStream fs = new FileStream(string.Format("{0}\\schema.ini", Path.GetDirectoryName(path)), FileMode.OpenOrCreate,FileAccess.ReadWrite);
+				FileStream fs = new FileStream(Path.GetDirectoryName(path) + IniFile, FileMode.OpenOrCreate,FileAccess.ReadWrite);
 				StreamWriter writer = new StreamWriter(fs);
 			
 				string tbName ="[" + Path.GetFileName(path) + "]";
@@ -150,7 +150,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
 				string tempPath = Path.Combine(tempFolder, Path.GetFileName(path));
 				File.Copy(path,tempPath,true);
 				path = tempPath;
-				FileStream fs = new FileStream(string.Format("{0}\\schema.ini", tempFolder), FileMode.OpenOrCreate,FileAccess.ReadWrite);
+				FileStream fs = new FileStream(tempFolder + IniFile, FileMode.OpenOrCreate,FileAccess.ReadWrite);
 				StreamWriter writer = new StreamWriter(fs);
 			
 				string tbName ="[" + Path.GetFileName(path) + "]";

@@ -74,7 +74,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
             // pnlBack
             // 
             this.pnlBack.BackColor = System.Drawing.Color.White;
-            this.pnlBack.BackgroundImageLayout = ZalmeLin.Framework.Components.BackgroundImageLayout.Zoom;
+            this.pnlBack.BackgroundImageLayout = ZalmeLin.Framework.Components.BackgroundImageLayout.Stretch;
             this.pnlBack.Controls.Add(this.lblInfo);
             this.pnlBack.Controls.Add(this.pnlButtons);
             this.pnlBack.Controls.Add(this.lblTitle);

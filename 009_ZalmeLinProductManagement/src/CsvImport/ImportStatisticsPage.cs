@@ -110,7 +110,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
             // pnlBack
             // 
             this.pnlBack.BackColor = System.Drawing.Color.White;
-            this.pnlBack.BackgroundImageLayout = ZalmeLin.Framework.Components.BackgroundImageLayout.Zoom;
+            this.pnlBack.BackgroundImageLayout = ZalmeLin.Framework.Components.BackgroundImageLayout.Stretch;
             this.pnlBack.Controls.Add(this.gbOptions);
             this.pnlBack.Controls.Add(this.label2);
             this.pnlBack.Controls.Add(this.label1);

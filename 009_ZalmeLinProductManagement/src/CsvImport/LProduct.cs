@@ -18,8 +18,8 @@ namespace ZalmeLin.ProductManagement.CsvImport
 
 		#region Preoperties
 		private string categoryName;
-		[ExtraDataColumnVisibilityStateAttribute( ExtraDataColumnVisibilityState.AlwaysVisible)]
-		[StorageAttributeState( StorageState.ReadOnly)]
+		[ExtraDataColumnVisibilityStateAttribute( ExtraDataColumnVisibilityState.Show)]
+		[StorageAttributeState( StorageState.NotStorable)]
 		public string CategoryName
 		{
 			get { return categoryName; }
@@ -27,8 +27,8 @@ namespace ZalmeLin.ProductManagement.CsvImport
 		}
 
 		private string brandName;
-		[StorageAttributeState( StorageState.ReadOnly)]
-		[ExtraDataColumnVisibilityStateAttribute( ExtraDataColumnVisibilityState.AlwaysVisible)]
+		[StorageAttributeState( StorageState.NotStorable)]
+		[ExtraDataColumnVisibilityStateAttribute( ExtraDataColumnVisibilityState.Show)]
 		public string BrandName
 		{
 			get { return brandName; }
@@ -37,7 +37,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
 
 
 		private bool hasError;
-		[StorageAttributeState( StorageState.ReadOnly)]
+		[StorageAttributeState( StorageState.NotStorable)]
 		public bool HasError
 		{
 			get { return hasError; }
@@ -45,7 +45,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
 		}
 
 		private string errorMesage = string.Empty;
-		[StorageAttributeState(StorageState.ReadOnly)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public string ErrorMesage
 		{
 			get { return errorMesage; }
@@ -125,7 +125,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
 
 		#region HasCriticalError
 		private bool hasCriticalError;
-		[StorageAttributeState( StorageState.ReadOnly)]
+		[StorageAttributeState( StorageState.NotStorable)]
 		public bool HasCriticalError
 		{
 			get { return hasCriticalError; }

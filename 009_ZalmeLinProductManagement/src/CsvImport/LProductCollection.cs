@@ -4,11 +4,8 @@ using System.Drawing.Design;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.Binding;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.CommonUtils.Html;
-using ZalmeLin.Framework.List;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.Framework.Binding.PropertyTypeBridge;
-using ZalmeLin.Framework.Binding.ListWrapper;
 
 
 namespace ZalmeLin.ProductManagement.CsvImport

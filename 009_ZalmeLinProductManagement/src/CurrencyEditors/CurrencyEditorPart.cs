@@ -4,13 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.Binding;
-using ZalmeLin.Framework.Binding.ObjectToUi;
 using ZalmeLin.Framework.Binding.ControlsRender;
 using ZalmeLin.Framework.Binding.PropertyTypeBridge;
-using ZalmeLin.Framework.Exceptions;
-using ZalmeLin.Framework.ClassAttributes.XmlEntities;
-using ZalmeLin.Framework.ClassAttributes.ObjectToUi;
-using ZalmeLin.Framework.ClassAttributes.PropertyMetadata;
 using Janus.Windows.UI.Dock;
 using Janus.Windows.EditControls;
 
@@ -187,19 +182,19 @@ namespace ZalmeLin.ProductManagement.CurrencyEditors
 		{
 			base.BindControls();
 			// cmbDisplayFormat
-			BindListProperty(cmbDisplayFormat, "Items", "DisplayFormats", currencyDisplayFormatter, PropertyBindingFlags.TwoWay);
+			BindListProperty(cmbDisplayFormat, "Items", "DisplayFormats", currencyDisplayFormatter, PropertyBindingFlags.Bidirectional);
 			BindProperty(cmbDisplayFormat, "SelectedItem", "SelectedDisplayFormat", currencyDisplayFormatter);
 			
       // cmbGroupingSeparator
-      BindListProperty(cmbGroupingSeparator, "Items", "GroupingSeparators", currencyGroupingSeparatorFormatter, PropertyBindingFlags.TwoWay);
+      BindListProperty(cmbGroupingSeparator, "Items", "GroupingSeparators", currencyGroupingSeparatorFormatter, PropertyBindingFlags.Bidirectional);
       BindProperty(cmbGroupingSeparator, "SelectedItem", "SelectedGroupingSeparator", currencyGroupingSeparatorFormatter);
 
       // cmbDecimalSeparator
-      BindListProperty(cmbDecimalSeparator, "Items", "DecimalSeparators", currencyDecimalSeparatorFormatter, PropertyBindingFlags.TwoWay);
+      BindListProperty(cmbDecimalSeparator, "Items", "DecimalSeparators", currencyDecimalSeparatorFormatter, PropertyBindingFlags.Bidirectional);
       BindProperty(cmbDecimalSeparator, "SelectedItem", "SelectedDecimalSeparator", currencyDecimalSeparatorFormatter);
 
 			// cmbName
-			BindListProperty(cmbName, "Items", "Currencies", allCurrenciesFormatter, PropertyBindingFlags.TwoWay);
+			BindListProperty(cmbName, "Items", "Currencies", allCurrenciesFormatter, PropertyBindingFlags.Bidirectional);
 			BindProperty(cmbName, "SelectedItem", "SelectedCurrency", allCurrenciesFormatter);
 		}
 	}

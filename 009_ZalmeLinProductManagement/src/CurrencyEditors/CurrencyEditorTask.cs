@@ -29,7 +29,7 @@ namespace ZalmeLin.ProductManagement.CurrencyEditors
     #region Constructor
     public CurrencyEditorTask()
 		{
-      dbRowObject.SetStatus(EntityStatus.Read);
+      dbRowObject.SetStatus(EntityStatus.Identical);
 		}
     #endregion
 

@@ -96,7 +96,7 @@ namespace ZalmeLin.ProductManagement.FeaturedProductEditors
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(ZalmeLin.ProductManagement.FeaturedProductEditors.FeaturedProductListEditorPart));
 			this.uiTabPage1 = new Janus.Windows.UI.Tab.UITabPage();
-			this.uctProduct = new ZalmeLin.ProductManagement.FeaturedProductEditors.TreeAndListFrame();
+			this.uctProduct = new ZalmeLin.ProductManagement.TreeAndListFrame();
 			this.cbxEnabled = new Janus.Windows.EditControls.UICheckBox();
 			this.pnlControls.SuspendLayout();
 			this.SuspendLayout();

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Data;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.Validation;
-using ZalmeLin.Framework.Security.UserObjects;
 
 namespace ZalmeLin.ProductManagement.FeaturedProductEditors
 {

@@ -8,13 +8,11 @@ using Janus.Windows.GridEX;
 
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.EditFlow.Gui;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.ResourceProviders;
 
 namespace ZalmeLin.ProductManagement.PaymentMethodEditor
 {
-	public class PaymentMethodEditorPart : ZalmeLin.Framework.EditFlow.BaseRowEditorWithTab
+	public class PaymentMethodEditorPart : ZalmeLin.ProductManagement.BaseRowEditorWithTab
 	{
 		private System.ComponentModel.Container components = null;
 		private Janus.Windows.EditControls.UICheckBox chkActivate;
@@ -385,7 +383,7 @@ namespace ZalmeLin.ProductManagement.PaymentMethodEditor
 		{ this.OnSelectedSecureServiceProviderChanged();	}
 	}
 
-	public class PaymentMethodEditorTask : ZalmeLin.Framework.EditFlow.BaseRowBridge
+	public class PaymentMethodEditorTask : ZalmeLin.ProductManagement.BaseRowBridge
 	{
 		private PaymentMethod paymentMethod = null;
 
@@ -466,14 +464,14 @@ namespace ZalmeLin.ProductManagement.PaymentMethodEditor
 			SecureServiceProvider ssp = (SecureServiceProvider)this.SelectedSecureServiceProvider;
             Type editorType = ssp.CreateteConfigurationEntity(false).EditorTaskType;
 			ZalmeLin.Framework.EditFlow.ITask configEditor = (ZalmeLin.Framework.EditFlow.ITask)System.Activator.CreateInstance(editorType);
-			if (configEditor.StartModal(this.CreateChildTaskContext(configEditor, ssp)) == TaskResult.OK)
+			if (configEditor.StartModal(this.CreateChildTaskContext(configEditor, ssp)) == TaskResult.Finished)
 			{
 				ssp.Save();
 			}
 		}
 	}
 
-	public class PaymentMethodsEditorTask : ZalmeLin.Framework.EditFlow.BaseCollectionBridge
+	public class PaymentMethodsEditorTask : ZalmeLin.ProductManagement.BaseCollectionBridge
 	{
 		private System.ComponentModel.Container components = null;
 

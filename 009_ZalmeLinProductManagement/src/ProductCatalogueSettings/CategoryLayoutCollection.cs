@@ -7,7 +7,7 @@ namespace ZalmeLin.ProductManagement.ProductCatalogueSettings
 	/// </summary>
 	public class CategoryLayoutCollection : AbstractDbObjectEntity
 	{
-	    private static readonly string ROW_CLASS_NAME = "ZalmeLin.ProductManagement.CategoryLayout, ZalmeLin.ProductManagement, Version=1.0.1997.24705, Culture=neutral, PublicKeyToken=null";
+	    private static readonly string ROW_CLASS_NAME = "ZalmeLin.ProductManagement.ProductCatalogueSettings.CategoryLayout, ZalmeLin.ProductManagement, Version=1.0.1997.24705, Culture=neutral, PublicKeyToken=null";
 	    public CategoryLayoutCollection()
 		{
 			

@@ -35,7 +35,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 		protected Janus.Windows.UI.Tab.UITabPage tbpShortDescription;
 		protected Janus.Windows.UI.Tab.UITabPage tbpFeaturedDescription;
 		protected Janus.Windows.EditControls.UICheckBox cbxShowOnWeb;
-		protected ZalmeLin.ProductManagement.ProductEditors.DualListFrame uctShippings;
+		protected ZalmeLin.ProductManagement.DualListFrame uctShippings;
 		protected Janus.Windows.GridEX.EditControls.IntegerUpDown intQuantity;
 		protected Janus.Windows.GridEX.EditControls.NumericEditBox numPrice;
 		private Janus.Windows.UI.Tab.UITabPage tbpMonitoring;
@@ -51,13 +51,13 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 		protected System.Windows.Forms.Label lblRul;
 		protected System.Windows.Forms.Label lblQuant;
 		protected Janus.Windows.GridEX.EditControls.IntegerUpDown udQuant;
-		private ZalmeLin.ProductManagement.ProductEditors.TreeAndListFrame uctComponents;
+		private ZalmeLin.ProductManagement.TreeAndListFrame uctComponents;
 		private Janus.Windows.UI.Tab.UITabPage tbpComponents;
 		protected Janus.Windows.EditControls.UIComboBox cmbCellingType;
 		protected System.Windows.Forms.Label lblSellingType;
 		private ZalmeLin.HtmlEditor.HtmlEditorControl hteShortDescription;
 		private ZalmeLin.ProductManagement.Product currentComponent;
-		private ZalmeLin.ProductManagement.ProductEditors.TunedGrid tunedGridOptions;
+		private ZalmeLin.ProductManagement.TunedGrid tunedGridOptions;
 		private System.Windows.Forms.Panel panel1;
 		protected Janus.Windows.EditControls.UIButton butAddOption;
 		private System.Windows.Forms.Panel panel2;
@@ -165,7 +165,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 			this.butAddOption = new Janus.Windows.EditControls.UIButton();
 			this.butEditOption = new Janus.Windows.EditControls.UIButton();
 			this.butDeleteOption = new Janus.Windows.EditControls.UIButton();
-			this.tunedGridOptions = new ZalmeLin.ProductManagement.ProductEditors.TunedGrid();
+			this.tunedGridOptions = new ZalmeLin.ProductManagement.TunedGrid();
 			this.panel3 = new System.Windows.Forms.Panel();
 			this.label2 = new System.Windows.Forms.Label();
 			this.panel2 = new System.Windows.Forms.Panel();
@@ -173,7 +173,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 			this.lnkMoveDown = new ZalmeLin.Framework.Components.LinkLabelEx();
 			this.label1 = new System.Windows.Forms.Label();
 			this.tbpShipping = new Janus.Windows.UI.Tab.UITabPage();
-			this.uctShippings = new ZalmeLin.ProductManagement.ProductEditors.DualListFrame();
+			this.uctShippings = new ZalmeLin.ProductManagement.DualListFrame();
 			this.tbpTaxes = new Janus.Windows.UI.Tab.UITabPage();
 			this.pnlCtrl = new System.Windows.Forms.Panel();
 			this.pnlTaxListPlace = new System.Windows.Forms.Panel();
@@ -202,7 +202,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 			this.cbxIsMonitoredItem = new Janus.Windows.EditControls.UICheckBox();
 			this.tbpComponents = new Janus.Windows.UI.Tab.UITabPage();
 			this.pnlAll = new System.Windows.Forms.Panel();
-			this.uctComponents = new ZalmeLin.ProductManagement.ProductEditors.TreeAndListFrame();
+			this.uctComponents = new ZalmeLin.ProductManagement.TreeAndListFrame();
 			this.pnlQuantAndRule = new System.Windows.Forms.Panel();
 			this.cmbPriceRule = new Janus.Windows.EditControls.UIComboBox();
 			this.lblRul = new System.Windows.Forms.Label();
@@ -529,7 +529,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 			this.lnkMoveUp.Font = new System.Drawing.Font("Tahoma", 8.45F);
 			this.lnkMoveUp.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.lnkMoveUp.Image = ((System.Drawing.Image)(resources.GetObject("lnkMoveUp.Image")));
-			this.lnkMoveUp.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.BeforeText;
+			this.lnkMoveUp.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.lnkMoveUp.ImageSize = new System.Drawing.Size(16, 16);
 			this.lnkMoveUp.ImageTextSpacing = 3;
 			this.lnkMoveUp.LinkArea = new System.Windows.Forms.LinkArea(0, 7);
@@ -540,7 +540,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 			this.lnkMoveUp.Name = "lnkMoveUp";
 			this.lnkMoveUp.Size = new System.Drawing.Size(68, 17);
 			this.lnkMoveUp.TabIndex = 7;
-			this.lnkMoveUp.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.After;
+			this.lnkMoveUp.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Left;
 			this.lnkMoveUp.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			// 
 			// lnkMoveDown
@@ -551,7 +551,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 			this.lnkMoveDown.DisabledLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(29)), ((System.Byte)(68)), ((System.Byte)(107)));
 			this.lnkMoveDown.Font = new System.Drawing.Font("Tahoma", 8.45F);
 			this.lnkMoveDown.Image = ((System.Drawing.Image)(resources.GetObject("lnkMoveDown.Image")));
-			this.lnkMoveDown.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.BeforeText;
+			this.lnkMoveDown.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.lnkMoveDown.ImageSize = new System.Drawing.Size(16, 16);
 			this.lnkMoveDown.ImageTextSpacing = 3;
 			this.lnkMoveDown.LinkArea = new System.Windows.Forms.LinkArea(0, 9);
@@ -562,7 +562,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 			this.lnkMoveDown.Name = "lnkMoveDown";
 			this.lnkMoveDown.Size = new System.Drawing.Size(83, 17);
 			this.lnkMoveDown.TabIndex = 8;
-			this.lnkMoveDown.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.After;
+			this.lnkMoveDown.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Left;
 			this.lnkMoveDown.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			// 
 			// label1
@@ -1143,14 +1143,14 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 			this.brandDisplayFormatter.NotSelectedItemValue =
 				Brand.GetNotSelected();
 			this.BindListProperty(this.cmbBrand, "Items", "AllBrand",
-				brandDisplayFormatter, PropertyBindingFlags.Order);
+				brandDisplayFormatter, PropertyBindingFlags.TransfersModelToControl);
 			this.BindProperty(this.cmbBrand, "SelectedItem",
 				"Brand", brandDisplayFormatter);
 			this.measureUnitDisplayFormatter.HasNotSelectedItem = true;
 			this.measureUnitDisplayFormatter.NotSelectedItemValue =
 				MeasureUnit.GetNotSelected();
 			this.BindListProperty(this.cmbMeasureUnit, "Items", "AllMeasureUnit",
-				measureUnitDisplayFormatter, PropertyBindingFlags.Order);
+				measureUnitDisplayFormatter, PropertyBindingFlags.TransfersModelToControl);
 			this.BindProperty(this.cmbMeasureUnit, "SelectedItem",
 				"MeasureUnit", measureUnitDisplayFormatter);
 			this.BindMember(this.intQuantity, "Value", "Quantity");
@@ -1173,7 +1173,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 
 			// --- Product Shipping ---
 			this.BindProperty(this, "AvaliableShippings",
-				"AvaliableShippings", PropertyBindingFlags.Order);
+				"AvaliableShippings", PropertyBindingFlags.TransfersModelToControl);
 			this.BindMember(this, "SelectedShippings", "SelectedShippings");
 			this.uctShippings.OnSelectedObjectListChanged +=
 				new System.EventHandler(this.OnSelectedShippingsChanged);

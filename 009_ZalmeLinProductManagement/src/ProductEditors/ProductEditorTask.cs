@@ -10,17 +10,11 @@ using System.Collections;
 
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.AlertManagement;
-using ZalmeLin.Framework.AlertManagement.Rules;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.MediaLibraryService;
-using ZalmeLin.Framework.DatabaseUpdate;
 using ZalmeLin.Framework.Gui;
-using ZalmeLin.Framework.ImageUtils;
 
-using ZalmeLin.ProductManagement.ProductImages;
 using ZalmeLin.ProductManagement.ProductOptions;
-using ZalmeLin.ProductManagement.AdditionalImages;
 using ZalmeLin.ProductManagement.ProductTaxesEditor;
 using ZalmeLin.ProductManagement.ProductMediaContentEditor;
 
@@ -897,7 +891,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
     public void AddOption() {
       ProductOptionWizzardTask task = new ProductOptionWizzardTask();
       task.OwnerProduct = product;
-      if (task.StartModal(CreateChildTaskContext(task, null, TaskAction.Create)) == TaskResult.OK) {
+      if (task.StartModal(CreateChildTaskContext(task, null, TaskAction.Create)) == TaskResult.Finished) {
         ProductOption po = task.ProductOption;
         po.ListOrder = Catalogue.ActiveInstance.GetMaxProductOptionListOrder(Product.Id) + 1;
         ProductOption[] newOptions = new ProductOption[Options.Length + 1];
@@ -914,7 +908,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
         return;
       ProductOptionWizzardTask task = new ProductOptionWizzardTask();
       task.OwnerProduct = product;
-      if (task.StartModal(CreateChildTaskContext(task, SelectedOption, TaskAction.Modify)) == TaskResult.OK) {
+      if (task.StartModal(CreateChildTaskContext(task, SelectedOption, TaskAction.Edit)) == TaskResult.Finished) {
         task.ProductOption.CopyTo(selectedOption);
         Options = options;
       }

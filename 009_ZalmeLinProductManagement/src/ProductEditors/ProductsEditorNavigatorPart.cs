@@ -82,7 +82,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 
 			base.BindControls ();
 
-			BindListProperty( cmbProductsInCurrentCategory, "Items", "ProductsInCategory", productsFormatter, PropertyBindingFlags.TwoWay );
+			BindListProperty( cmbProductsInCurrentCategory, "Items", "ProductsInCategory", productsFormatter, PropertyBindingFlags.Bidirectional );
 			BindProperty(cmbProductsInCurrentCategory, "SelectedItem", "CurrentRow", (IViewFormatter)productsFormatter);
 		}
 

@@ -11,18 +11,15 @@ using Janus.Windows.UI;
 using Janus.Windows.EditControls;
 
 using ZalmeLin.Framework.Binding;
-using ZalmeLin.Components;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.HashCache;
 using ZalmeLin.Framework.Components;
-using ZalmeLin.Framework.Globalization;
 
 namespace ZalmeLin.ProductManagement.ProductEditors
 {
 	/// <summary>
 	/// Grid editor for the products of a category.
 	/// </summary>
-	public class ProductsEditorPart : ZalmeLin.Framework.EditFlow.BaseCollectionEditor
+	public class ProductsEditorPart : ZalmeLin.ProductManagement.BaseCollectionEditor
 	{
 		private Janus.Windows.UI.CommandBars.UICommandManager mgrMain;
 		private Janus.Windows.UI.CommandBars.UIContextMenu cmnCategory;
@@ -339,10 +336,10 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 			BindMember( lnkCopy, "LinkClicked", "CopyProduct");
 			BindMember( lnkCopy, "Enabled", "IsEditOperationAllowed" );
 
-			BindProperty( newProduct, "Enabled", "IsInsertOperationAllowed", PropertyBindingFlags.TwoWay);
-			BindProperty( editProduct, "Enabled", "IsEditOperationAllowed", PropertyBindingFlags.TwoWay);
-			BindProperty( copyProduct, "Enabled", "IsEditOperationAllowed", PropertyBindingFlags.TwoWay);
-			BindProperty( deleteProduct, "Enabled", "IsDeleteOperationAllowed", PropertyBindingFlags.TwoWay);
+			BindProperty( newProduct, "Enabled", "IsInsertOperationAllowed", PropertyBindingFlags.Bidirectional);
+			BindProperty( editProduct, "Enabled", "IsEditOperationAllowed", PropertyBindingFlags.Bidirectional);
+			BindProperty( copyProduct, "Enabled", "IsEditOperationAllowed", PropertyBindingFlags.Bidirectional);
+			BindProperty( deleteProduct, "Enabled", "IsDeleteOperationAllowed", PropertyBindingFlags.Bidirectional);
 		}
 		#endregion
 

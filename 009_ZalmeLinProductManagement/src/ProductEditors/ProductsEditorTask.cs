@@ -8,7 +8,6 @@ using NLog;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.Grouping;
 using ZalmeLin.Framework.Gui;
 using ZalmeLin.ProductManagement;
 using ZalmeLin.ProductManagement.CategoryEditors;

@@ -175,7 +175,7 @@ namespace ZalmeLin.ProductManagement.ProductGroupEditor
 		{
 
 			IUiPart productsNavigator = this.productsEditorTask.TaskUi.Parts["ProductsNavigator"];			
-			IUiPlaceSpace productPreview = (IUiPlaceSpace) this.productPreviewTask.TaskUi.Parts[TaskUiPartName.Main];
+			IUiPlaceSpace productPreview = (IUiPlaceSpace) this.productPreviewTask.TaskUi.Parts[TaskUiPartName.Center];
 			productsNavigator.PlaceIn((System.Windows.Forms.Control) productPreview.FindTargetUi("NavigatorPlace"));
 						
 		}

@@ -10,9 +10,6 @@ using ZalmeLin.Framework.Binding.PropertyTypeBridge;
 using ZalmeLin.Framework.Binding.ControlsRender;
 using ZalmeLin.Framework.Components;
 using ZalmeLin.Framework.MediaLibraryService;
-using ZalmeLin.Framework.CommonUtils.BindCollection;
-using ZalmeLin.Framework.FeatureSet;
-using ZalmeLin.Framework.Components.Navigation;
 
 
 namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
@@ -245,7 +242,7 @@ namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 			this.lblChangeImage.BackColor = System.Drawing.Color.Transparent;
 			this.lblChangeImage.DisabledLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(143)), ((System.Byte)(140)), ((System.Byte)(127)));
 			this.lblChangeImage.Image = ((System.Drawing.Image)(resources.GetObject("lblChangeImage.Image")));
-			this.lblChangeImage.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.ImageUpTextRight;
+			this.lblChangeImage.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.lblChangeImage.ImageSize = new System.Drawing.Size(16, 16);
 			this.lblChangeImage.ImageTextSpacing = 3;
 			this.lblChangeImage.LinkArea = new System.Windows.Forms.LinkArea(0, 6);
@@ -256,7 +253,7 @@ namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 			this.lblChangeImage.Name = "lblChangeImage";
 			this.lblChangeImage.Size = new System.Drawing.Size(64, 16);
 			this.lblChangeImage.TabIndex = 4;
-			this.lblChangeImage.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.MiddleCenter;
+			this.lblChangeImage.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Center;
 			this.lblChangeImage.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			// 
 			// lblClearImage
@@ -265,7 +262,7 @@ namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 			this.lblClearImage.BackColor = System.Drawing.Color.Transparent;
 			this.lblClearImage.DisabledLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(143)), ((System.Byte)(140)), ((System.Byte)(127)));
 			this.lblClearImage.Image = ((System.Drawing.Image)(resources.GetObject("lblClearImage.Image")));
-			this.lblClearImage.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.ImageUpTextRight;
+			this.lblClearImage.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.lblClearImage.ImageSize = new System.Drawing.Size(16, 16);
 			this.lblClearImage.ImageTextSpacing = 3;
 			this.lblClearImage.LinkArea = new System.Windows.Forms.LinkArea(0, 5);
@@ -276,7 +273,7 @@ namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 			this.lblClearImage.Name = "lblClearImage";
 			this.lblClearImage.Size = new System.Drawing.Size(88, 16);
 			this.lblClearImage.TabIndex = 5;
-			this.lblClearImage.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.MiddleCenter;
+			this.lblClearImage.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Center;
 			this.lblClearImage.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			// 
 			// lblAddNewImage
@@ -285,7 +282,7 @@ namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 			this.lblAddNewImage.BackColor = System.Drawing.Color.Transparent;
 			this.lblAddNewImage.DisabledLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(143)), ((System.Byte)(140)), ((System.Byte)(127)));
 			this.lblAddNewImage.Image = ((System.Drawing.Image)(resources.GetObject("lblAddNewImage.Image")));
-			this.lblAddNewImage.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.ImageUpTextRight;
+			this.lblAddNewImage.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.lblAddNewImage.ImageSize = new System.Drawing.Size(16, 16);
 			this.lblAddNewImage.ImageTextSpacing = 3;
 			this.lblAddNewImage.LinkArea = new System.Windows.Forms.LinkArea(0, 3);
@@ -296,7 +293,7 @@ namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 			this.lblAddNewImage.Name = "lblAddNewImage";
 			this.lblAddNewImage.Size = new System.Drawing.Size(56, 16);
 			this.lblAddNewImage.TabIndex = 2;
-			this.lblAddNewImage.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.MiddleCenter;
+			this.lblAddNewImage.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Center;
 			this.lblAddNewImage.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			// 
 			// pnlEditor

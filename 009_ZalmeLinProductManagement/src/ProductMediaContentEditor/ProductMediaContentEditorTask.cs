@@ -7,7 +7,6 @@ using ZalmeLin.Framework.Components;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.Framework.Binding;
-using ZalmeLin.Framework.FeatureSet;
 
 namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 {
@@ -17,13 +16,13 @@ namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 
 		public event EventHandler SelectedMediaItemChanged;
 		
-		[BindedPropertyEvent("MediaItems", BindedPropertyEventType.Updated)]
+		[BindedPropertyEvent("MediaItems", BindedPropertyEventType.ItemUpdated)]
 		public event BindedItemEventHandler MediaItemUpdated;
 
-		[BindedPropertyEvent("MediaItems", BindedPropertyEventType.Removed)]
+		[BindedPropertyEvent("MediaItems", BindedPropertyEventType.ItemRemoved)]
 		public event BindedItemEventHandler MediaItemRemoved;
 
-		[BindedPropertyEvent("MediaItems", BindedPropertyEventType.Inserted)]
+		[BindedPropertyEvent("MediaItems", BindedPropertyEventType.ItemInserted)]
 		public event BindedItemEventHandler MediaItemInserted;
 
 		void UpdateMediaItemThubmnailImage(ProductImage mediaItem)
@@ -55,7 +54,7 @@ namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 			base.SetUp();
 
 			// create MediaEditor service
-			mediaEditorTask = Features.MediaLibraryFeatures.CreateEditor();
+			mediaEditorTask = FeatureSet.Features.MediaLibraryFeatures.CreateEditor();
 			product = (Product) ObjectEditor.Model;
 			mediaItems = product.ProductImageCollection;
 

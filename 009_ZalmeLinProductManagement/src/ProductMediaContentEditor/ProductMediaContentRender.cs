@@ -2,8 +2,6 @@ using System.ComponentModel;
 
 using ZalmeLin.Framework.Binding;
 using ZalmeLin.Framework.Binding.ControlsRender;
-using ZalmeLin.Common;
-using ZalmeLin.Common.ItemGadgetEditor;
 
 namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.Product;
 
 namespace ZalmeLin.ProductManagement.ProductOptions
 {

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Xml;
 using System;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Xml;
 using ZalmeLin.Framework.CommonUtils;
 
 namespace ZalmeLin.ProductManagement.ProductOptions

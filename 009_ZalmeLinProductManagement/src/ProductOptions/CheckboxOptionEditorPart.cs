@@ -6,9 +6,6 @@ using Janus.Windows.GridEX.EditControls;
 
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.Product;
-using ZalmeLin.Framework.BusinessFacade.Entity;
-using ZalmeLin.ProductManagement.ProductOptions.ValidTextbox;
 
 namespace ZalmeLin.ProductManagement.ProductOptions
 {

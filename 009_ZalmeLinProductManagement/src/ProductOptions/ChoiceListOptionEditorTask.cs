@@ -98,7 +98,7 @@ namespace ZalmeLin.ProductManagement.ProductOptions
 			ChoiceListItemDialog frm = new ChoiceListItemDialog(new ChoiceListItemDialog.ValidateItemDelegate(ValidateItem));
 			ChoiceListItem newItem = new ChoiceListItem();
 			frm.Item_Id = newItem.Id;
-			frm.PrepareViewMode(BaseForm.EnumDialogViewMode.NEW);
+			frm.PrepareViewMode(BaseForm.EnumDialogViewMode.New);
 
 			if (frm.ShowDialogUnderTopFrame() == DialogResult.OK)
 			{
@@ -127,7 +127,7 @@ namespace ZalmeLin.ProductManagement.ProductOptions
 			frm.Item_Id = SelectedItem.Id;
 			frm.Item_Name = SelectedItem.Name;
 			frm.Item_Price = SelectedItem.Price;
-			frm.PrepareViewMode(BaseForm.EnumDialogViewMode.EDIT);
+			frm.PrepareViewMode(BaseForm.EnumDialogViewMode.Edit);
 
 			if (frm.ShowDialogUnderTopFrame() == DialogResult.OK)
 			{

@@ -64,7 +64,7 @@ namespace ZalmeLin.ProductManagement.ProductOptions
 			}
 		}
 
-		[StorageAttributeState(StorageState.Ignored)]
+		[StorageAttributeState(StorageState.NotStorable)]
 		public ChoiceListItem SelectedItem
 		{
 			get

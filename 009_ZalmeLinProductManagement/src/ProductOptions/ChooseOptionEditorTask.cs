@@ -59,6 +59,7 @@ namespace ZalmeLin.ProductManagement.ProductOptions
 		public void Next()
 		{
 			productOption.Insert();
+			((ProductOptionWizzardTask)Context.ParentTask).ChooseOption(productOption, optionType);
 		}
 	}
 }

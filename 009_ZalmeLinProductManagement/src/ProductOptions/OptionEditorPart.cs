@@ -5,9 +5,6 @@ using System.Windows.Forms;
 
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.Product;
-using ZalmeLin.Framework.BusinessFacade.Entity;
-using ZalmeLin.ProductManagement.ProductOptions.ValidTextbox;
 
 namespace ZalmeLin.ProductManagement.ProductOptions
 {

@@ -3,10 +3,6 @@ using System;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.UI;
-using ZalmeLin.Framework.BusinessFacade;
-using ZalmeLin.Framework.BusinessFacade.Entity;
-using ZalmeLin.Framework.Product;
 
 namespace ZalmeLin.ProductManagement.ProductOptions
 {
@@ -37,7 +33,7 @@ namespace ZalmeLin.ProductManagement.ProductOptions
 			this.productOption = (ProductOption)ObjectEditor.BeginEditAll();
             this.productOptionValueEntity = this.productOption.ProductOptionValueEntity;
 
-			isWizzardMode = (Context.TaskAction == TaskAction.Insert);
+			isWizzardMode = (Context.TaskAction == TaskAction.Create);
 
 			if(this.OwnerProduct == null)
 			{

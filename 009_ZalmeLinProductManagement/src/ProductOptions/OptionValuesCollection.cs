@@ -65,7 +65,7 @@ namespace ZalmeLin.ProductManagement.ProductOptions
 		public override XmlElement ToXml(IEntityMaper maper, OperationType operationType)
 		{
 			XmlElement thisEntityElement = XmlUtils.CreateElement(maper.GenerateAs);
-			if (operationType != OperationType.DELETE)
+			if (operationType != OperationType.Delete)
 			{
 				foreach (ProductOption option in Rows)
 				{

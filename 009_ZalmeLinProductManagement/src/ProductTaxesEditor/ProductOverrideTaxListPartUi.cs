@@ -5,24 +5,15 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Collections;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.Components;
-using ZalmeLin.Framework.BaseTasks;
-using ZalmeLin.Framework.Tasks.Definition;
-using ZalmeLin.Framework.Persistence;
 using ZalmeLin.Framework.Binding;
 using ZalmeLin.Framework.Binding.ControlsRender;
 using ZalmeLin.Framework.Binding.PropertyTypeBridge;
 
-using ZalmeLin.Controls.Globals;
-using ZalmeLin.Controls.Grid;
-using ZalmeLin.Controls.Grid.Themes;
-using ZalmeLin.Controls.AutoAssign;
 
 using Janus.Windows.GridEX;
 
-using ZalmeLin.ProductManagement.Controls;
 
 namespace ZalmeLin.ProductManagement.ProductTaxesEditor
 {
@@ -95,7 +86,7 @@ namespace ZalmeLin.ProductManagement.ProductTaxesEditor
 			this.lblInfo = new System.Windows.Forms.Label();
 			this.cbxOverrideTaxValues = new Janus.Windows.EditControls.UICheckBox();
 			this.pnlSelected = new ZalmeLin.Framework.Components.PanelWithBorder();
-			this.tgTaxes = new ZalmeLin.ProductManagement.ProductTaxesEditor.TunedGrid();
+			this.tgTaxes = new ZalmeLin.ProductManagement.TunedGrid();
 			this.lblRightList = new System.Windows.Forms.Label();
 			this.pnlCenter = new System.Windows.Forms.Panel();
 			this.pnMoveButtons = new System.Windows.Forms.Panel();
@@ -424,7 +415,7 @@ namespace ZalmeLin.ProductManagement.ProductTaxesEditor
 			BindMember(btnEditTax, "Click", "EditTax");
 			BindMember(btnEditTax, "Enabled", "UseOverrideTaxValues");
 			BindMember(this, "CurrentSelectedTax");
-			BindProperty(cbxOverrideTaxValues, "Checked", "UseOverrideTaxValues", PropertyBindingFlags.OneWay);
+			BindProperty(cbxOverrideTaxValues, "Checked", "UseOverrideTaxValues", PropertyBindingFlags.TransfersModelToControl);
 			BindEvent(cbxOverrideTaxValues, "CheckedChanged", "ToggleUseOverrideValues", typeof (AnythingToNoArgs));
 			BindMember(btnAdd, "Click", "Add");
 			BindMember(btnAddAll, "Click", "AddAll");
@@ -435,7 +426,7 @@ namespace ZalmeLin.ProductManagement.ProductTaxesEditor
 			BindMember(btnRemove, "Enabled", "UseOverrideTaxValues");
 			BindMember(btnRemoveAll, "Enabled", "UseOverrideTaxValues");
 			BindListProperty(lvSelected, "Items", "AvaliableTaxes", listViewItemFormatter);
-			BindProperty(lvSelected, "SelectedItem", "CurrentAvaliableTax", listViewItemFormatter, PropertyBindingFlags.Full);
+			BindProperty(lvSelected, "SelectedItem", "CurrentAvaliableTax", listViewItemFormatter, PropertyBindingFlags.Bidirectional);
 			
 			grdData_SelectionChanged(this, new System.EventArgs());
 		}

@@ -10,9 +10,7 @@ using Janus.Windows.UI.Dock;
 using Janus.Windows.UI.Tab;
 
 using ZalmeLin.ProductManagement;
-using ZalmeLin.ProductManagement.Providers;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.CollectionTree;
 using ZalmeLin.Framework.Syncronization;
 using ZalmeLin.Framework.CommonUtils;
 
@@ -62,7 +60,7 @@ namespace ZalmeLin.ProductManagement.RegionEditors
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(RegionEditorPart));
 			this.tbpCountries = new Janus.Windows.UI.Tab.UITabPage();
-			this.uctCountries = new ZalmeLin.ProductManagement.RegionEditors.DualListFrame();
+			this.uctCountries = new ZalmeLin.ProductManagement.DualListFrame();
 			this.txtName = new Janus.Windows.GridEX.EditControls.EditBox();
 			this.lblName = new System.Windows.Forms.Label();
 			((System.ComponentModel.ISupportInitialize)(this.tbcControls)).BeginInit();

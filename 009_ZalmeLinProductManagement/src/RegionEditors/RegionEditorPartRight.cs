@@ -8,18 +8,8 @@ using Janus.Windows.UI.Dock;
 using Janus.Windows.ExplorerBar;
 using System.ComponentModel.Design;
 
-using ZalmeLin.Framework.Base;
-using ZalmeLin.Framework.BusinessEntities;
-using ZalmeLin.Framework.Commands;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.EditFlow.DeploymentMap;
-using ZalmeLin.Framework.EditFlow.Model;
-using ZalmeLin.Framework.Model;
-using ZalmeLin.Framework.Model.Query;
-using ZalmeLin.Framework.Windows;
-using ZalmeLin.Framework.Windows.Interaction.Filters;
 using ZalmeLin.Framework.Components;
-using ZalmeLin.PM;
 
 namespace ZalmeLin.ProductManagement.RegionEditors
 {
@@ -79,7 +69,7 @@ namespace ZalmeLin.ProductManagement.RegionEditors
 			this.linkCountries.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(204)));
 			this.linkCountries.ForeColor = System.Drawing.Color.White;
 			this.linkCountries.Image = ((System.Drawing.Image)(resources.GetObject("linkCountries.Image")));
-			this.linkCountries.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.ImageBeforeText;
+			this.linkCountries.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.linkCountries.ImageSize = new System.Drawing.Size(16, 16);
 			this.linkCountries.ImageTextSpacing = 3;
 			this.linkCountries.LinkArea = new System.Windows.Forms.LinkArea(0, 17);
@@ -90,7 +80,7 @@ namespace ZalmeLin.ProductManagement.RegionEditors
 			this.linkCountries.Name = "linkCountries";
 			this.linkCountries.Size = new System.Drawing.Size(109, 17);
 			this.linkCountries.TabIndex = 0;
-			this.linkCountries.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.TextBeforeImage;
+			this.linkCountries.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Left;
 			this.linkCountries.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			// 
 			// ebrActions

@@ -4,13 +4,9 @@ using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using NLog;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Exceptions;
-using ZalmeLin.Framework.CollectionTree;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.Syncronization;
-using ZalmeLin.Framework.ConcurrencyConvention;
 using ZalmeLin.ProductManagement;
-using ZalmeLin.ProductManagement.Providers;
 using ZalmeLin.ProductManagement.RegionEditors;
 using ZalmeLin.ProductManagement.Exceptions;
 

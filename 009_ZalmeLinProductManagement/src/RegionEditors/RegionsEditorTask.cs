@@ -9,11 +9,7 @@ using Janus.Windows.GridEX;
 
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.Syncronization;
-using ZalmeLin.Framework.Collections;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.CollectionTree;
-using ZalmeLin.Framework.Exceptions;
-using ZalmeLin.ProductManagement.Providers;
 using ZalmeLin.ProductManagement.RegionEditors;
 
 using ZalmeLin.ProductManagement;

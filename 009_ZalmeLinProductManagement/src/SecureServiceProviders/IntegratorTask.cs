@@ -18,7 +18,6 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 	using mshtml;
 	using Janus.Windows.GridEX.EditControls;
 	using ZalmeLin.Framework;
-	using ZalmeLin.Framework.ServiceBase;
 	using ZalmeLin.Framework.Components;
 	using ZalmeLin.Framework.EditFlow;
 	using ZalmeLin.Framework.CommonUtils;

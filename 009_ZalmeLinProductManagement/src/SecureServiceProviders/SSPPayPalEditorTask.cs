@@ -10,7 +10,6 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 	using ZalmeLin.Framework;
 	using ZalmeLin.Framework.CommonUtils;
 	using ZalmeLin.Framework.EditFlow;
-	using ZalmeLin.Framework.ServiceBase;
 	using ZalmeLin.Registration;
 
 	/// <summary>
@@ -93,7 +92,7 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 					{
 						SSPPayPalIntegratorTask integratorTask = new SSPPayPalIntegratorTask ();
 						if ( integratorTask.StartModal ( this.CreateChildTaskContext (
-							integratorTask, this.SSPPayPalEntity ) ) == TaskResult.OK )
+							integratorTask, this.SSPPayPalEntity ) ) == TaskResult.Finished )
 						{
 							this.SSPPayPalEntity.ConfiguredEmail = this.Email;
 						}

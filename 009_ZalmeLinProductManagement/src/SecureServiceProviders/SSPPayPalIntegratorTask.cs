@@ -14,7 +14,6 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 	using ZalmeLin.Framework;
 	using ZalmeLin.Framework.CommonUtils;
 	using ZalmeLin.Framework.EditFlow;
-	using ZalmeLin.Framework.ServiceBase;
 
 	/// <summary>
 	/// Summary description for SSPPayPalIntegratorTask.

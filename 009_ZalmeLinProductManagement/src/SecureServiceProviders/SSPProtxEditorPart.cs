@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ZalmeLin.Framework.Binding;
 using ZalmeLin.Framework.Binding.PropertyTypeBridge;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.Configuration;
 
 namespace ZalmeLin.ProductManagement.SecureServiceProviders
 {
@@ -274,7 +273,7 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 			this.llUrl.ActiveLinkColor = System.Drawing.Color.Red;
 			this.llUrl.BackColor = System.Drawing.Color.Transparent;
 			this.llUrl.DisabledLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(143)), ((System.Byte)(140)), ((System.Byte)(127)));
-			this.llUrl.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.BeforeText;
+			this.llUrl.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.llUrl.ImageSize = new System.Drawing.Size(16, 16);
 			this.llUrl.ImageTextSpacing = 3;
 			this.llUrl.LinkArea = new System.Windows.Forms.LinkArea(0, 3);
@@ -408,7 +407,7 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 			      BindMember(this.cbxPreAuthorization, "Checked", "PreAuthorizationEnabled");
 			      BindMember(this.ebPreAuthorizationId, "Text", "PreAuthorizationAccountId");
 			      BindProperty(this.ebPreAuthorizationId, "Enabled", "PreAuthorizationEnabled",
-				      PropertyBindingFlags.ReadOnly);
+				      PropertyBindingFlags.TransfersModelToControl);
 		}
         #endregion
     }

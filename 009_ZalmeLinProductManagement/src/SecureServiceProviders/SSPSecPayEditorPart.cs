@@ -3,13 +3,10 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
-using BTTrader.UI.Binding;
 using Janus.Windows.EditControls;
-using ZalmeLin.Common.Binding.ViewBridge;
 using ZalmeLin.Framework.Binding;
 using ZalmeLin.Framework.Binding.ControlsRender;
 using ZalmeLin.Framework.Binding.PropertyTypeBridge;
-using ZalmeLin.ProductManagement.Tasks;
 
 
 namespace ZalmeLin.ProductManagement.SecureServiceProviders
@@ -259,7 +256,7 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 			this.llUrl.ActiveLinkColor = System.Drawing.Color.Red;
 			this.llUrl.BackColor = System.Drawing.Color.Transparent;
 			this.llUrl.DisabledLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(143)), ((System.Byte)(140)), ((System.Byte)(127)));
-			this.llUrl.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.BottomLeft;
+			this.llUrl.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.llUrl.ImageSize = new System.Drawing.Size(16, 16);
 			this.llUrl.ImageTextSpacing = 3;
 			this.llUrl.LinkArea = new System.Windows.Forms.LinkArea(0, 3);
@@ -270,7 +267,7 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 			this.llUrl.Name = "llUrl";
 			this.llUrl.Size = new System.Drawing.Size(456, 17);
 			this.llUrl.TabIndex = 11;
-			this.llUrl.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.BottomLeft;
+			this.llUrl.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Left;
 			this.llUrl.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			// 
 			// SSPSecPayEditorPart

@@ -2,11 +2,8 @@ using System.Collections;
 using System.Runtime.Remoting.Channels;
 using System .Text.RegularExpressions ;
 
-using ZalmeLin.Beans.SecureServiceProviders;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.Data;
-using ZalmeLin.Framework.Tasks;
 
 
 namespace ZalmeLin.ProductManagement.SecureServiceProviders

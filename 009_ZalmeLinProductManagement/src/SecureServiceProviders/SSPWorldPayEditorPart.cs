@@ -277,7 +277,7 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 			this.llUrl.ActiveLinkColor = System.Drawing.Color.Red;
 			this.llUrl.BackColor = System.Drawing.Color.Transparent;
 			this.llUrl.DisabledLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(143)), ((System.Byte)(140)), ((System.Byte)(127)));
-			this.llUrl.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.MiddleLeft;
+			this.llUrl.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
 			this.llUrl.ImageSize = new System.Drawing.Size(16, 16);
 			this.llUrl.ImageTextSpacing = 3;
 			this.llUrl.LinkArea = new System.Windows.Forms.LinkArea(0, 3);
@@ -288,7 +288,7 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 			this.llUrl.Name = "llUrl";
 			this.llUrl.Size = new System.Drawing.Size(456, 17);
 			this.llUrl.TabIndex = 12;
-			this.llUrl.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Near;
+			this.llUrl.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Left;
 			this.llUrl.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			// 
 			// gbPreAuthorization
@@ -409,7 +409,7 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 			// Pre-Authorization binding
 			BindMember(cbxPreAuthorization, "Checked", "PreAuthorizationEnabled");
 			BindMember(ebPreAuthorizationId, "Text", "PreAuthorizationAccountId");
-			BindProperty(ebPreAuthorizationId, "Enabled", "PreAuthorizationEnabled", Framework.Binding.PropertyBindingFlags.WriteToSource);
+			BindProperty(ebPreAuthorizationId, "Enabled", "PreAuthorizationEnabled", Framework.Binding.PropertyBindingFlags.TransfersModelToControl);
 		}
 	}
 }

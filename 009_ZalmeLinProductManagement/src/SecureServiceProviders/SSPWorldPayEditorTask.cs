@@ -292,7 +292,7 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 					SSPWorldPayIntegratorTask SSPWorldPayIntegratorTask = new SSPWorldPayIntegratorTask();
 					TaskResult result = SSPWorldPayIntegratorTask.StartModal( CreateChildTaskContext( SSPWorldPayIntegratorTask, this.SSPWorldPayEntity ) );
 
-					if ( result == TaskResult.OK )
+					if ( result == TaskResult.Finished )
 					{
 						this.SSPWorldPayEntity.ConfiguredMerchantId = this.SSPWorldPayEntity.MerchantId;
 					}

@@ -12,7 +12,6 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 
 	using ZalmeLin.Framework;
 	using ZalmeLin.Framework.EditFlow;
-	using ZalmeLin.Framework.ServiceBase;
 	using ZalmeLin.Framework.Components;
 	using ZalmeLin.Framework.CommonUtils;
 	using Janus.Windows.UI;

@@ -1,5 +1,4 @@
 using System;
-using ZalmeLin.Common.Core;
 using ZalmeLin.Framework.Binding.ControlsRender;
 
 namespace ZalmeLin.ProductManagement.SecureServiceProviders

@@ -242,7 +242,7 @@ namespace ZalmeLin.ProductManagement.SettingsEditors
 		{
 			base.BindControls();
 
-			this.BindListProperty( this.cmbDefaultRegion, "Items", "Regions", this.comboboxDisplayFormatter, PropertyBindingFlags.ReadOnly );
+			this.BindListProperty( this.cmbDefaultRegion, "Items", "Regions", this.comboboxDisplayFormatter, PropertyBindingFlags.TransfersModelToControl );
 			this.BindProperty( this.cmbDefaultRegion, "SelectedItem", "DefaultRegion", this.comboboxDisplayFormatter );
 			this.BindMember( this.txtFeedbackEmail, "Text", "FeedbackEmail" );
 			this.BindMember( this.txtShopOwnerEmail, "Text", "ShopOwnerEmail" );
@@ -251,7 +251,7 @@ namespace ZalmeLin.ProductManagement.SettingsEditors
 			this.BindMember( this.intDefaultItemQuantity4Monitoring, "Value", "DefaultItemQuantity4Monitoring" );
 			this.BindMember( this.intDefaultItemQuantity4Monitoring, "Enabled", "StockMonitoring" );
 
-			this.BindListProperty( this.cmbShippingTaxCalculationType, "Items", "ShippingTaxCalculationTypes", this.comboboxDisplayFormatter, PropertyBindingFlags.ReadOnly );
+			this.BindListProperty( this.cmbShippingTaxCalculationType, "Items", "ShippingTaxCalculationTypes", this.comboboxDisplayFormatter, PropertyBindingFlags.TransfersModelToControl );
 			this.BindProperty( this.cmbShippingTaxCalculationType, "SelectedItem", "ShippingTaxCalculationType", this.comboboxDisplayFormatter );
 
 			this.BindMember( this.cbxMinOrderValue, "Checked", "UseMinOrderValue" );

@@ -1,5 +1,4 @@
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.UTFEditors;
 
 namespace ZalmeLin.ProductManagement.ShippingEditors
 {

@@ -2,12 +2,11 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using ZalmeLin.Framework.UTFEditors;
 using ZalmeLin.Framework.CommonUtils;
 
 namespace ZalmeLin.ProductManagement.ShippingEditors
 {
-	public partial class ShippingEditorPart : ZalmeLin.Framework.UTFEditors.BaseRowEditorWithTab
+	public partial class ShippingEditorPart : ZalmeLin.ProductManagement.BaseRowEditorWithTab
 	{
 		private readonly int ControlSpace = 15;
 		public event EventHandler SelectedRegionsChanged;

@@ -121,7 +121,7 @@ namespace ZalmeLin.ProductManagement.ShippingEditors
             this.linkTaxes.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(204)));
             this.linkTaxes.ForeColor = System.Drawing.Color.White;
             this.linkTaxes.Image = ((System.Drawing.Image)(resources.GetObject("linkTaxes.Image")));
-            this.linkTaxes.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.MiddleLeft;
+            this.linkTaxes.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
             this.linkTaxes.ImageSize = new System.Drawing.Size(16, 16);
             this.linkTaxes.ImageTextSpacing = 3;
             this.linkTaxes.LinkArea = new System.Windows.Forms.LinkArea(0, 16);
@@ -132,7 +132,7 @@ namespace ZalmeLin.ProductManagement.ShippingEditors
             this.linkTaxes.Name = "linkTaxes";
             this.linkTaxes.Size = new System.Drawing.Size(106, 17);
             this.linkTaxes.TabIndex = 0;
-            this.linkTaxes.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.LeftMiddle;
+            this.linkTaxes.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Left;
             this.linkTaxes.VisitedLinkColor = System.Drawing.Color.FromArgb(128, 0, 128);
             // 
             // linkRegions
@@ -144,7 +144,7 @@ namespace ZalmeLin.ProductManagement.ShippingEditors
             this.linkRegions.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(204)));
             this.linkRegions.ForeColor = System.Drawing.Color.White;
             this.linkRegions.Image = ((System.Drawing.Image)(resources.GetObject("linkRegions.Image")));
-            this.linkRegions.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.MiddleLeft;
+            this.linkRegions.ImageAlign = ZalmeLin.Framework.Components.LinkLabelEx.ImageAlignment.Left;
             this.linkRegions.ImageSize = new System.Drawing.Size(16, 16);
             this.linkRegions.ImageTextSpacing = 3;
             this.linkRegions.LinkArea = new System.Windows.Forms.LinkArea(0, 15);
@@ -155,7 +155,7 @@ namespace ZalmeLin.ProductManagement.ShippingEditors
             this.linkRegions.Name = "linkRegions";
             this.linkRegions.Size = new System.Drawing.Size(102, 17);
             this.linkRegions.TabIndex = 0;
-            this.linkRegions.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.LeftMiddle;
+            this.linkRegions.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Left;
             this.linkRegions.VisitedLinkColor = System.Drawing.Color.FromArgb(128, 0, 128);
             // 
             // ShippingEditorPartRight

@@ -266,6 +266,8 @@ public class ShippingEdtiorTask : BaseRowBridge
 		try 
 		{
 			base.SaveChangesToDb ();
+			if (RowAction == DbRowEntityAction.Insert)
+				Catalogue.Connection.ExecuteCommand (string.Format (SQL_ADD_NEW_SHIPPING_TO_ALL_PRODUCT, Shipping.Id));
 		}
 		catch (ShippingMustHaveRegionException)
 		{

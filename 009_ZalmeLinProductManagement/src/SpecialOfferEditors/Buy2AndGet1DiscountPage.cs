@@ -12,8 +12,6 @@ using ZalmeLin.Framework.DB;
 
 using Janus.Windows.GridEX;
 
-using ZalmelinDs;
-using SiteCommonForms;
 
 namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 {

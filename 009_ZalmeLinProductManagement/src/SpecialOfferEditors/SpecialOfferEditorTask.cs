@@ -3,16 +3,10 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Dialogs;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.EditFlow.Descriptions;
-using ZalmeLin.Framework.LibEditFlow;
-using ZalmeLin.Framework.ObjectEditFlow;
-using ZalmeLin.Framework.ObjectEditFlow.LibraryRecEdit;
-using ZalmeLin.Framework.History;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.Gui;
-using ZalmeLin.ProductManagement.Report;
 
 using System.ComponentModel;
 using NLog;
@@ -210,14 +204,14 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
         ()
           {
           PartClassName = part.GetType ().FullName,
-          Key = TaskUiPartName.MiddlePart.ToString ()
+          Key = TaskUiPartName.Center.ToString ()
           };
-      TaskUi.Parts[TaskUiPartName.MiddlePart] = part;
+      TaskUi.Parts[TaskUiPartName.Center] = part;
       }
 
     public void NextStep()
 			{
-      if (!ValidateNextStep (this.TaskUi.Parts[TaskUiPartName.MiddlePart]))
+      if (!ValidateNextStep (this.TaskUi.Parts[TaskUiPartName.Center]))
 				return;
 
 			using (WaitCursor wc = new WaitCursor())
@@ -1292,7 +1286,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 
 		public void Finished()
 		{
-			if (ValidateNextStep (this.TaskUi.Parts[TaskUiPartName.MiddlePart]))
+			if (ValidateNextStep (this.TaskUi.Parts[TaskUiPartName.Center]))
 			{
 				Finish();
 			}

@@ -71,7 +71,7 @@ namespace ZalmeLin.ProductManagement.TaxEditors
 			this.linkRegions.Name = "linkRegions";
 			this.linkRegions.Size = new System.Drawing.Size(102, 17);
 			this.linkRegions.TabIndex = 0;
-			this.linkRegions.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.TopLeft;
+			this.linkRegions.TextAlign = ZalmeLin.Framework.Components.LinkLabelEx.TextAlignment.Left;
 			this.linkRegions.VisitedLinkColor = System.Drawing.Color.FromArgb(((System.Byte)(128)), ((System.Byte)(0)), ((System.Byte)(128)));
 			// 
 			// ebrActions

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Xml;
-using ZalmeLin.Common;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.EntityFlow;

@@ -1,11 +1,9 @@
 using System;
 using System.Collections;
-using ZalmeLin.Common;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
-using ZalmeLin.Framework.Data;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.Relations;
 
@@ -52,6 +50,9 @@ namespace ZalmeLin.TemplateManagement.Cms
 	{
 		bool Handle( IWebpage page );
 	}
+	public interface IRootWebpage : ZalmeLin.TemplateManagement.Cms.IWebpage
+	{
+	}
     public interface IWebpageCollection : ZalmeLin.Framework.EntityFlow.IListEntityObject, ZalmeLin.Framework.EntityFlow.IEntityObject, System.ICloneable, System.Collections.IEnumerable
     {
         string CreateUnconflictedName( string name );
@@ -76,7 +77,9 @@ namespace ZalmeLin.TemplateManagement
 	{
         Default =		1,
         LocalUser =		2,
-        System =		4	
+        System =		4,
+        Browsable =		Default,
+        LocalUserVisible =	Default | LocalUser
 	}
 
     public interface IWebpagePattern : ZalmeLin.TemplateManagement.IPattern, ZalmeLin.Framework.EntityFlow.IEntityObject, System.ICloneable

@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing.Design;
 
-using ZalmeLin.Common;
 using ZalmeLin.Framework.Relations;
 
 namespace ZalmeLin.TemplateManagement.CssModel

@@ -52,7 +52,7 @@ namespace ZalmeLin.TemplateManagement.CssModel
 			}
 			foreach (string attribute in attributes) 
 			{
-				string[] attributeValue=attribute.Split(':');
+				string[] attributeValue=attribute.Split(new char[] {':'}, 2);
 				if( attributeValue.Length!=2 )
 				{
 					break;

@@ -1,5 +1,4 @@
 using System;
-using ZalmeLin.Framework.LifetimeManagement;
 using ZalmeLin.TemplateManagement.CssModel.ParsingErrorHandlers;
 
 namespace ZalmeLin.TemplateManagement.CssModel

@@ -1,5 +1,3 @@
-using ZalmeLin.Framework.CommonUtils.Aspect;
-using ZalmeLin.Framework.Environment;
 using ZalmeLin.Framework.EntityFlow;
 
 namespace ZalmeLin.TemplateManagement.Layout {

@@ -1,9 +1,5 @@
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Conditions;
-using ZalmeLin.Framework.CommonUtils.Validation;
-using ZalmeLin.Framework.Environment;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.Aspect;
 
 namespace ZalmeLin.TemplateManagement.Layout
 {

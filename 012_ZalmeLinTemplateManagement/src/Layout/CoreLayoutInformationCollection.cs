@@ -1,7 +1,5 @@
 using System;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.Conditions;
-using ZalmeLin.Framework.CommonUtils.Validation;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework;
 using NLog;

@@ -1,8 +1,6 @@
 using System;
 using System.Resources;
 
-using ZalmeLin.Common;
-using ZalmeLin.Common.Resources;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.TemplateManagement.Cms;

@@ -1,5 +1,4 @@
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.CommonUtils.Validation;
 using ZalmeLin.Framework.Relations;
 using ZalmeLin.Framework.EntityFlow;
 

@@ -1,6 +1,4 @@
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.CommonUtils.Aspect;
-using ZalmeLin.Framework.Environment;
 using ZalmeLin.Framework.EntityFlow;
 
 namespace ZalmeLin.TemplateManagement.Layout

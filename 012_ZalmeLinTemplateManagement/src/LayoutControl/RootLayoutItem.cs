@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using ZalmeLin.Common;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.TemplateManagement.Cms;
@@ -16,6 +15,12 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 		Develop,
 		HaveNotRoot,
 		Generate,
+		MoveItems,
+		Design = Develop,
+		Structure = AddRemove,
+		ReadWrite = Layout,
+		LayoutView = Navigate,
+		Preview = Navigate,
 	}
 
     public interface ILayoutItemHandler
@@ -31,8 +36,9 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 
 	public enum LayoutStretchMode
 	{
-		ZoomToSize,
-		RealSize
+		Stretch,
+		Proportional,
+		ByHeight
 	}
 
 	public delegate void LayoutItemOperationEventHandler( object sender, LayoutItemOperationEventArgs e );

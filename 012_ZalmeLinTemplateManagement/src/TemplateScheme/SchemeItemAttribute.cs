@@ -62,7 +62,7 @@ namespace ZalmeLin.TemplateManagement.TemplateScheme
                 Type type = null;
                     type = Type.GetType(StrictAttributeTypeQualifiedName);
                     if( type == null){
-                        new TypeNotFoundException(StrictAttributeTypeQualifiedName);    
+                        throw new TypeNotFoundException(StrictAttributeTypeQualifiedName);    
                     }
                 return type;
             }

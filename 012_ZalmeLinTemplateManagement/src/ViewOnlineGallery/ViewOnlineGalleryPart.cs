@@ -8,7 +8,6 @@ using System.IO;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.WorkFlow;
 
 using ZalmeLin.TemplateManagement.Exceptions;
 
@@ -74,7 +73,7 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 			if(internetConnector == null)
 				throw new InfoException(Task.ResourceCollection.RequireString("#viewonlinegallery_notaccessed"));
 
-			if(internetConnector.GetConnectionStatus() != InternetConnectionStatus.Connected)
+			if(internetConnector.GetConnectionStatus() != InternetConnectionStatus.Alive)
 				throw new InfoException(Task.ResourceCollection.RequireString("#viewonlinegallery_notaccessed"));
 
 			ClearBrowserPage();
@@ -414,15 +413,15 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 		{
 			switch(args.State)
 			{
-				case FileSynchronizeState.Started:
+				case FileSynchronizeState.Start:
                     SetVisibleStateForDownloadInfo(true);
 					string fileName = StringUtils.GetDisplayUrl(100, StringUtils.GetURLValueByKey(args.FileName, this.UrlKeyTemplateName), "...", '"', ' ');
 					this.lblDownloadedFile.Text = string.Format("File: {0}", fileName);
 					break;
-				case FileSynchronizeState.InProcess:
+				case FileSynchronizeState.InProgress:
 					this.uiProgressBar1.Value = (int)(args.Progress * 100);
 					break;
-				case FileSynchronizeState.Completed:
+				case FileSynchronizeState.End:
 					SetVisibleStateForDownloadInfo(false);
 					break;
 			}

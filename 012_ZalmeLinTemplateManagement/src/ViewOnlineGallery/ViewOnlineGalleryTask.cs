@@ -1,8 +1,6 @@
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Application;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.WorkFlow;
 
 namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 {

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Windows.Forms;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.UI.Tree;
 
 namespace ZalmeLin.Framework.Binding.ControlsRender
 {

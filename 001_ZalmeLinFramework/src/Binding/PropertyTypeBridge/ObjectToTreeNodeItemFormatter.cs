@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using NLog;
 using ZalmeLin.Framework.Binding.ControlsRender;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.CommonUtils.CollectionUtils;
 using ZalmeLin.Framework.Components;
 using ZalmeLin.Framework.Gui;
 

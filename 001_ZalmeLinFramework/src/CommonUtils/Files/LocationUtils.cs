@@ -9,7 +9,7 @@ namespace ZalmeLin.Framework.CommonUtils.Files {
 		public static readonly string WebsiteExtension = ".uws";
 		public static readonly string TemplateExtension = ".uwt";
 
-		private static readonly string ISUpdateAgentPath = @"InstallShield\UpdateService\agent.exe";
+		private static readonly string ISUpdateAgentPath = Path.Combine(Path.Combine("InstallShield", "UpdateService"), "agent.exe");
 
 		private static readonly string TemplateIndexFileName = "templates.xml";
 		private static readonly string CoreTemplates = "CoreTemplates";
@@ -19,10 +19,10 @@ namespace ZalmeLin.Framework.CommonUtils.Files {
 		private static readonly string UserSettings = "Settings";
 		private static readonly string MyWebsites = "My Websites";
 		private static readonly string Patch = "Patch";
-		private static readonly string BlankProductCatalogue = @"BlankProductCatalogueDataBase\ProductCatalogue.mdb";
+		private static readonly string BlankProductCatalogue = Path.Combine("BlankProductCatalogueDataBase", "ProductCatalogue.mdb");
 
-		private static readonly string GenericPatterns = @"_Generic\Patterns";
-		private static readonly string GenericDefaultContentBlockData = @"_Generic\DefaultContentBlockData";
+		private static readonly string GenericPatterns = Path.Combine("_Generic", "Patterns");
+		private static readonly string GenericDefaultContentBlockData = Path.Combine("_Generic", "DefaultContentBlockData");
 		private static readonly string BlankImagesXmlFileName = "Images.xml";
 		private static readonly string BlankImagesFolderName = "images";
 

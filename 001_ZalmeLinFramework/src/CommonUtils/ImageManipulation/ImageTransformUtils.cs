@@ -136,5 +136,58 @@ namespace ZalmeLin.Framework.CommonUtils.ImageManipulation
             }
             return copy;
 		}
+
+		/// <summary>
+		/// Tells whether the image has transparent pixels, and the colour of the first one
+		/// (for an indexed image: of the first palette entry that isn't opaque).
+		/// </summary>
+		public static void GetAplhaColor(Image image, out bool hasAlpha, out Color alphaColor)
+		{
+			hasAlpha = false;
+			alphaColor = Color.Empty;
+			if ((image.PixelFormat & PixelFormat.Indexed) != 0)
+			{
+				foreach (Color entry in image.Palette.Entries)
+				{
+					if (entry.A != 255)
+					{
+						hasAlpha = true;
+						alphaColor = entry;
+						return;
+					}
+				}
+				return;
+			}
+			if (!Image.IsAlphaPixelFormat(image.PixelFormat))
+			{
+				return;
+			}
+			using (Bitmap copy = Create32argbCopy(image))
+			{
+				Rectangle bounds = new Rectangle(0, 0, copy.Width, copy.Height);
+				BitmapData data = copy.LockBits(bounds, ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+				try
+				{
+					int[] row = new int[copy.Width];
+					for (int y = 0; y < copy.Height; y++)
+					{
+						System.Runtime.InteropServices.Marshal.Copy(new IntPtr(data.Scan0.ToInt64() + (long)y * data.Stride), row, 0, row.Length);
+						foreach (int argb in row)
+						{
+							if ((argb >> 24 & 0xFF) != 255)
+							{
+								hasAlpha = true;
+								alphaColor = Color.FromArgb(argb);
+								return;
+							}
+						}
+					}
+				}
+				finally
+				{
+					copy.UnlockBits(data);
+				}
+			}
+		}
 	}// end class
 }// end namespace

@@ -3,7 +3,7 @@ using System.IO;
 
 using NLog;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 using ZalmeLin.Framework.CommonUtils.Files;
 
@@ -176,7 +176,7 @@ namespace ZalmeLin.Framework.CommonUtils.Zip
         /// </summary>
         /// <param name="zipFullFileName"></param>
         /// <param name="fileNamesToAdd">Not folders, only file names</param>
-        public static void AddFilesToZip(string zipFullFileName, string[] fileNamesToAdd)
+        public static void AddFilesToZip(string zipFullFileName, params string[] fileNamesToAdd)
         {
             IFilesOperation filesOp = new CompressFilesToZipOperation(zipFullFileName, fileNamesToAdd);
             filesOp.Execute();

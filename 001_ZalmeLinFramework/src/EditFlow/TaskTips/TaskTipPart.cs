@@ -90,8 +90,8 @@ namespace ZalmeLin.Framework.EditFlow.TaskTips
 			this.imList = new System.Windows.Forms.ImageList(this.components);
 			this.lblText = new ZalmeLin.Framework.Components.LinkLabelEx();
 			this.pnlBtn = new System.Windows.Forms.Panel();
-			this.btnPrev = new ZalmeLin.Framework.Components.ImageButton();
-			this.btnNext = new ZalmeLin.Framework.Components.ImageButton();
+			this.btnPrev = new ImageButton();
+			this.btnNext = new ImageButton();
 			this.cndMgr = new Janus.Windows.UI.CommandBars.UICommandManager(this.components);
 			this.cmdShowTip = new Janus.Windows.UI.CommandBars.UICommand("showTip");
 			this.pnlBtn.SuspendLayout();

@@ -79,7 +79,7 @@ namespace ZalmeLin.Framework.EditFlow.Descriptions.NavigationPanes
 				{
 					// for noop items na
 					if (childItem.Parent != item)
-						((IListEntityObject) item.Children).Add(childItem);
+						item.Children.Add(childItem);
 					InstallItem(childItem);
 				}
 		}

@@ -1,0 +1,44 @@
+using System;
+
+using ZalmeLin.Framework;
+using ZalmeLin.Framework.HtmlEditorService;
+using ZalmeLin.Framework.MediaLibraryService;
+
+namespace ZalmeLin.ProductManagement.Common
+{
+	/// <summary>
+	/// Edits a catalogue row that owns media: its HTML descriptions are edited with the row as
+	/// media owner, and its images are chosen in media editor tasks started with it.
+	/// </summary>
+	public class EntityWithNameIdAndImagesEditorTask : BaseRowBridge
+	{
+		private HtmlEditorConfiguration htmlEditorConfiguration = null;
+
+		public EntityWithNameIdAndImagesEditorTask()
+		{
+		}
+
+		/// <summary>
+		/// Configuration of the HTML editors of the row's descriptions.
+		/// </summary>
+		public HtmlEditorConfiguration HtmlEditorConfiguration
+		{
+			get
+			{
+				if (htmlEditorConfiguration == null)
+				{
+					htmlEditorConfiguration = new HtmlEditorConfiguration((IMediaOwner)ObjectEditor.Model);
+				}
+				return htmlEditorConfiguration;
+			}
+		}
+
+		/// <summary>
+		/// Starts a media editor on the given data along with this task.
+		/// </summary>
+		protected void AddPostponedMediaEditorTask(MediaEditorData mediaEditorData)
+		{
+			AddPostponedChildren(FeatureSet.Features.MediaLibraryFeatures.CreateEditor(), mediaEditorData);
+		}
+	}
+}

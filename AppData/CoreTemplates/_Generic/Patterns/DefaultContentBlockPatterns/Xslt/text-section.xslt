@@ -1,0 +1,14 @@
+<?xml version="1.0" encoding="utf-8"?>
+<xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
+	<xsl:template match="text-section">
+		<div class="text-section">
+			<xsl:if test="normalize-space(title) != ''">
+				<h2><xsl:value-of select="title"/></h2>
+			</xsl:if>
+			<xsl:apply-templates select="image"/>
+			<div class="text">
+				<xsl:copy-of select="text/node()"/>
+			</div>
+		</div>
+	</xsl:template>
+</xsl:stylesheet>

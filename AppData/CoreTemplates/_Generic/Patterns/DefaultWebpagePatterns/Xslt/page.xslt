@@ -1,0 +1,21 @@
+<?xml version="1.0" encoding="utf-8"?>
+<!--
+	Page frame for every page pattern. The page data is a document whose root element holds the
+	page's "title" and the page's blocks; each block is an element named after its pattern with an
+	"id" attribute (the root block is "root"). The block patterns' style sheets render the blocks.
+-->
+<xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
+	<xsl:template match="/">
+		<html>
+			<head>
+				<title><xsl:value-of select="/*/title"/></title>
+				<link rel="stylesheet" type="text/css" href="styles/styles.css"/>
+			</head>
+			<body>
+				<div id="page">
+					<xsl:apply-templates select="//root[@id]"/>
+				</div>
+			</body>
+		</html>
+	</xsl:template>
+</xsl:stylesheet>

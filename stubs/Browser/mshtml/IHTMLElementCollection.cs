@@ -1,0 +1,14 @@
+/*
+ * Stand-in for Internet Explorer's MSHTML DOM (namespace mshtml): a live list of elements.
+ * Implemented over the small document model of HTMLDocumentClass; no renderer.
+ */
+using System.Collections;
+
+namespace mshtml
+{
+	public interface IHTMLElementCollection : IEnumerable
+	{
+		int length { get; }
+		object item(object name = null, object index = null);
+	}
+}

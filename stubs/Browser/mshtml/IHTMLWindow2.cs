@@ -1,0 +1,9 @@
+/*
+ */
+namespace mshtml
+{
+	public interface IHTMLWindow2
+	{
+		IHTMLEventObj @event { get; }
+	}
+}

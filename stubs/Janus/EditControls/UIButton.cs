@@ -1,0 +1,105 @@
+// Stand-in for Janus.Windows.EditControls.UIButton, UICheckBox and UIRadioButton (commercial
+// library, not available): the Windows Forms button controls with the Janus style settings stored.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Janus.Windows.UI;
+
+namespace Janus.Windows.EditControls
+{
+	public class UIButton : Button
+	{
+		private UI.Appearance appearance;
+
+		public UI.Appearance Appearance
+		{
+			get { return appearance; }
+			set { appearance = value; }
+		}
+
+		private Color flatBorderColor;
+
+		public Color FlatBorderColor
+		{
+			get { return flatBorderColor; }
+			set { flatBorderColor = value; }
+		}
+
+		private bool showFocusRectangle;
+
+		public bool ShowFocusRectangle
+		{
+			get { return showFocusRectangle; }
+			set { showFocusRectangle = value; }
+		}
+
+		private string toolTipText;
+
+		public string ToolTipText
+		{
+			get { return toolTipText; }
+			set { toolTipText = value; }
+		}
+
+		private bool useThemes;
+
+		public bool UseThemes
+		{
+			get { return useThemes; }
+			set { useThemes = value; }
+		}
+
+		private UI.VisualStyle visualStyle;
+
+		public UI.VisualStyle VisualStyle
+		{
+			get { return visualStyle; }
+			set { visualStyle = value; }
+		}
+
+		private readonly StateStyles stateStyles = new StateStyles();
+
+		public StateStyles StateStyles
+		{
+			get { return stateStyles; }
+		}
+	}
+
+	public class UICheckBox : CheckBox
+	{
+		private int indeterminatedValue;
+
+		public int IndeterminatedValue
+		{
+			get { return indeterminatedValue; }
+			set { indeterminatedValue = value; }
+		}
+
+		private bool showFocusRectangle;
+
+		public bool ShowFocusRectangle
+		{
+			get { return showFocusRectangle; }
+			set { showFocusRectangle = value; }
+		}
+
+		private UI.VisualStyle visualStyle;
+
+		public UI.VisualStyle VisualStyle
+		{
+			get { return visualStyle; }
+			set { visualStyle = value; }
+		}
+	}
+
+	public class UIRadioButton : RadioButton
+	{
+		private UI.VisualStyle visualStyle;
+
+		public UI.VisualStyle VisualStyle
+		{
+			get { return visualStyle; }
+			set { visualStyle = value; }
+		}
+	}
+}
