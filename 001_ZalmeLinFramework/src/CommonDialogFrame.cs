@@ -36,6 +36,7 @@ namespace ZalmeLin.Framework
 			if ((options & MessageBoxOptions.RightAlign) != 0)
 				this.lblMessage.TextAlign = ContentAlignment.TopRight;
 			AddButtons(buttons, defaultButton);
+			FitToMessage();
 		}
 
 		#endregion
@@ -80,8 +81,6 @@ namespace ZalmeLin.Framework
 			//
 			// CommonDialogFrame
 			//
-			this.AutoSize = true;
-			this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 			this.Controls.Add(this.picIcon);
 			this.Controls.Add(this.lblMessage);
 			this.Controls.Add(this.pnlExtra);
@@ -89,11 +88,25 @@ namespace ZalmeLin.Framework
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			this.MinimumSize = new System.Drawing.Size(300, 130);
 			this.Name = "CommonDialogFrame";
-			this.Padding = new System.Windows.Forms.Padding(0, 0, 12, 0);
 			this.ResumeLayout(false);
 			this.PerformLayout();
+		}
+
+		#endregion
+
+		#region Layout
+
+		/// <summary>
+		/// Sizes the window to the message, the extra panel and the buttons.
+		/// </summary>
+		protected void FitToMessage()
+		{
+			Size message = this.lblMessage.GetPreferredSize(new Size(this.lblMessage.MaximumSize.Width, 0));
+			int width = Math.Max(300, this.lblMessage.Left + message.Width + 24);
+			int height = Math.Max(this.picIcon.Bottom, this.lblMessage.Top + message.Height) + 16
+				+ this.pnlExtra.Height + this.pnlButtons.Height;
+			this.ClientSize = new Size(width, height);
 		}
 
 		#endregion

@@ -28,6 +28,7 @@ namespace ZalmeLin.Framework
 			InitializeComponent();
 			this.chkRemember.Text = checkMessage;
 			this.chkRemember.Checked = ReadValue();
+			FitToMessage();
 		}
 
 		#region Windows Form Designer generated code

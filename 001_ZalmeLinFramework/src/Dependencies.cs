@@ -30,7 +30,8 @@ namespace ZalmeLin.Framework
 	{
 		Show,
 		Hide,
-		Default
+		Default,
+		Visible = Show
 	}
 	public enum FileSynchronizeState { Start	 = 0, Calculate = 1, InProgress = 2, End = 3, Cancel = 4 }
 	
@@ -161,7 +162,8 @@ namespace ZalmeLin.Framework
 	}
 	public delegate void ResolveResourceManagerEventHandler(object sender, ResolveResourceManagerEventArgs e);
 	public delegate void ServerResponseHandler(object sender, ServerResponseEventArgs e);
-	public enum StorageState { Storable = 0, NotStorable = 1, Default = 2 }
+	public enum StorageState { Storable = 0, NotStorable = 1, Default = 2,
+		ReadOnly = NotStorable, ShadowStorage = NotStorable, Included = NotStorable, None = NotStorable, OBJECTS_ROW = NotStorable }
 	public delegate void SynchronizedEventHandler(object sender, SynchronizeEventArgs args);
 	public enum UpdateType {Full, Incremental}
 }
@@ -198,7 +200,8 @@ namespace ZalmeLin.Framework.AttachedFiles
 	public enum FilesStorageMode
 	{
 		Folder,
-		Embedded
+		Embedded,
+		Embeded = Embedded
 	}
 }
 namespace ZalmeLin.Framework.AttachedImages
@@ -225,7 +228,10 @@ namespace ZalmeLin.Framework.AttachedImages
 	{
 		Default,
 		Thumbnail,
-		FullSize
+		FullSize,
+		Undefined = Default,
+		Image = Default,
+		ContentBlock = FullSize
 	}
 }
 namespace ZalmeLin.Framework.AttachedImages.FormatHolders
@@ -245,7 +251,11 @@ namespace ZalmeLin.Framework.Binding
 		ItemInserted,
 		ItemRemoved,
 		ItemUpdated,
-		Validating
+		Validating,
+		Insert = ItemInserted,
+		Remove = ItemRemoved,
+		Update = ItemUpdated,
+		PropertyChanged = Changed
 	}
 	public enum BindingTypes {Unknown = 0, Event = 1, Property = 2, ViewEvent = 3, ModelEvent = 4 }
 
@@ -281,6 +291,9 @@ namespace ZalmeLin.Framework.Binding
 		TransfersModelToControl         = 2,
 		Bidirectional                   = 3,
 		DontEnsureControlValueIsFresh   = 4,
+		ModelToPage                     = TransfersModelToControl,
+		PushBinding                     = TransfersModelToControl,
+		IsOneWayDestinationBinding      = TransfersModelToControl,
 	}
 }
 namespace ZalmeLin.Framework.Binding.ControlsRender
@@ -351,7 +364,7 @@ namespace ZalmeLin.Framework.CmsService
 }
 namespace ZalmeLin.Framework.CommonDialog
 {
-	public enum DialogType {YesNoDialog = 0, YesNoCancelDialog = 1, OkDialog = 2, OkCancelDialog = 3}
+	public enum DialogType {YesNoDialog = 0, YesNoCancelDialog = 1, OkDialog = 2, OkCancelDialog = 3, YesNo = YesNoDialog}
 }
 namespace ZalmeLin.Framework.CommonUtils
 {
@@ -395,8 +408,8 @@ namespace ZalmeLin.Framework.CommonUtils
 		InternetConnectionStatus GetConnectionStatus();
 	}
 	public enum InternetConnectionStatus {Alive = 0, Dead = 1, DeadAndBreakTest = 2, DeadAndProxyFuilure = 3}
-	public enum InternetConnectorActionCloseBehavior {Default, AlwaysClose, KeepAlive}
-	public enum InternetConnectorActionOpenBehavior {Default, DelayOpenConnection, OpenAndKeepAlive, OpenAndKeepAliveWithMessages}
+	public enum InternetConnectorActionCloseBehavior {Default, AlwaysClose, KeepAlive, Hangup = AlwaysClose}
+	public enum InternetConnectorActionOpenBehavior {Default, DelayOpenConnection, OpenAndKeepAlive, OpenAndKeepAliveWithMessages, Ask = OpenAndKeepAliveWithMessages}
 	public delegate void PreviewNavigateEventHandler(object sender, PreviewNavigateEventArgs e);
 	public enum UserSecurityPermissionsState { Error = 0, CanWork = 1, CanWorkWithLimit = 2 }
 }
@@ -509,7 +522,7 @@ namespace ZalmeLin.Framework.CommonUtils.Settings
 		bool RemoveMsWordStyles { get; set; }
 		void Save();
 	}
-	public enum OpenApplicationWith {None, Website, Template}
+	public enum OpenApplicationWith {None, Website, Template, OpenWebsite = Website, OpenTemplate = Template}
 }
 namespace ZalmeLin.Framework.CommonUtils.Xslt
 {
@@ -530,7 +543,7 @@ namespace ZalmeLin.Framework.CommonUtils.Zip
 namespace ZalmeLin.Framework.Components
 {
 	public enum BackgroundImageLayout { LeftTop, Stretch, LeftBottom }
-	public enum ButtonStates { Active = 0, ActiveHover = 1, Inactive = 2, InactiveHover = 3 }
+	public enum ButtonStates { Active = 0, ActiveHover = 1, Inactive = 2, InactiveHover = 3, Normal = Active, Stateless = Active }
 	public delegate void ExItemEventHandler(object sender, ExItemEventArgs e);
 	public interface ILinkTablePane : System.ComponentModel.IComponent
 	{
@@ -538,7 +551,7 @@ namespace ZalmeLin.Framework.Components
 		ItemDescription CreateItemDescription();
 		ImageList ImageList {get; set;}
 	}
-	public enum PictureState { Enabled = 0, Disabled = 1 }
+	public enum PictureState { Enabled = 0, Disabled = 1, Checked = Enabled, Unchecked = Disabled, YES = Enabled, NO = Disabled }
 	public delegate void RemoveItemEventHandler(object sender, RemoveItemEventArgs e);
 	public delegate void TreeViewExItemCancelHandler(object sender, ItemCancelEventArgs e);
 }

@@ -86,6 +86,26 @@ namespace ZalmeLin.Framework
             Navigate(ie, GetUriByStringUri(uriString));
         }
 
+        /// <summary>
+        /// Shows the page in the one browser window whose navigation is reported through
+        /// ControlledPreviewBeforeNavigate, opening that window when there is none.
+        /// </summary>
+        public static void ControlledNavigateTo(string uriString)
+        {
+            InternetExplorerClass ie;
+            lock (typeof(ExplorerUtils))
+            {
+                if (controlledIe == null)
+                {
+                    controlledIe = CreateIe();
+                    controlledIe.BeforeNavigate += new DWebBrowserEvents_BeforeNavigateEventHandler(controlledIe_BeforeNavigate);
+                    controlledIe.DWebBrowserEvents_Event_Quit += new DWebBrowserEvents_QuitEventHandler(controlledIe_DWebBrowserEvents_Event_Quit);
+                }
+                ie = controlledIe;
+            }
+            Navigate(ie, GetUriByStringUri(uriString));
+        }
+
 
         /// <summary>
         /// parse a path of the form "mylink;param=value" or "mylink";

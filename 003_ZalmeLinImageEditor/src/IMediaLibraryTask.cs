@@ -1,6 +1,6 @@
 namespace ZalmeLin.ImageEditor
 {
-    public interface IMediaLibraryTask
+    public interface IMediaLibraryTask : ZalmeLin.Framework.EditFlow.ITask
     {
         void SetImageCatalogue(IImageCatalogue imageCatalogue);
         void SetSelectedMediaFileId(string selectedMediaFileId);

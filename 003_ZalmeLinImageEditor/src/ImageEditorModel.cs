@@ -291,7 +291,7 @@ namespace ZalmeLin.ImageEditor
                     AddedImageSourceFileName = mediaLibraryTask.PathToSelectedMediaFile;
                     try
                     {
-                        SmartImage = SmartImage.FromStream(new FileStream(AddedImageSourceFileName, FileMode.Open).CreateCopyStream(), type);
+                        SmartImage = SmartImage.FromStream(FileUtils.CreateCopyStream(new FileStream(AddedImageSourceFileName, FileMode.Open)), type);
                     }
                     catch (CannotCreateImageException x)
                     {

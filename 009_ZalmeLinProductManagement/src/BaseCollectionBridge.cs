@@ -818,11 +818,11 @@ namespace ZalmeLin.ProductManagement
 		{
 			DbRowEntity rowEntity = (DbRowEntity) task.Context.ObjectEditor.Model;
 
-			if (task.TaskResult == TaskResult.Finished)
+			if (task.TaskResult == TaskResult.OK)
 			{
 				CurrentRow = GetDataRowByDbRowObject(rowEntity);
 			}
-			else if (((task.TaskResult == TaskResult.Canceled) && (task is BaseRowBridge) && (((BaseRowBridge)task).DeleteRowIfCancelled)))
+			else if (((task.TaskResult == TaskResult.Cancel) && (task is BaseRowBridge) && (((BaseRowBridge)task).DeleteRowIfCancelled)))
 			{
 				rowEntity.Delete();
 				rowEntity.Save();

@@ -45,7 +45,7 @@ namespace ZalmeLin.ProductManagement {
         /// </summary>
         public IConnection Create(string productCatalogueFile) {
             string connStr = String.Format(ConnectionTemplate, productCatalogueFile);
-            return factory.CreateConnection(ConnectionId, DataProviderTypes.OleDb, connStr);
+            return factory.CreateConnection(ConnectionId, DataProviderTypes.JET, connStr);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace ZalmeLin.Registration
 	{
 		private static Logger Logger = LogUtils.GetEnabledLoggerFor(typeof(HtmlRegistrationForm));
 
-		private static readonly string RegistrationSiteUrl = "http://www.soldebex.com/service/servlet/MainServlet?xaction=zalmelin.UniWebsiteRegistration&commenrce=true";
+		private static readonly string RegistrationSiteUrl = System.Configuration.ConfigurationManager.AppSettings["RegistrationSiteUrl"] ?? "http://www.soldebex.com/service/servlet/MainServlet?xaction=zalmelin.UniWebsiteRegistration&commenrce=true";
 
 		private const int InternetOptionEndBrowserSession = 42;
 

@@ -11,6 +11,7 @@ using NLog;
 using Sgml;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.CommonUtils.Cash;
+using ZalmeLin.Framework.CommonUtils.Exceptions;
 using ZalmeLin.Framework.CommonUtils.Xslt;
 
 namespace ZalmeLin.Framework.CommonUtils {
@@ -46,7 +47,7 @@ namespace ZalmeLin.Framework.CommonUtils {
             catch(Exception ex) {
                 Logger.WarnException("CreateXHtml Failed.", ex);
                 Logger.Warn("CreateXHtml html is {0}", html);
-                throw;
+                throw new HtmlFormatException(ex.Message, ex);
             }
         }
 

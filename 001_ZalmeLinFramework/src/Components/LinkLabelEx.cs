@@ -32,7 +32,21 @@ namespace ZalmeLin.Framework.Components
 			/// <summary>
 			/// Places image to the right corner.
 			/// </summary>
-			Right
+			Right,
+			/// <summary>
+			/// Same as Left: the image is centred vertically at the left.
+			/// </summary>
+			MiddleLeft = Left,
+			/// <summary>
+			/// Same as Left: the image stands just before the text.
+			/// </summary>
+			TextLeft = Left,
+			/// <summary>
+			/// There is no layout above or below the text: the image is placed as with Left.
+			/// </summary>
+			Top = Left,
+			AboveTextStart = Left,
+			South = Left
 		}
 
 		/// <summary>
@@ -51,7 +65,18 @@ namespace ZalmeLin.Framework.Components
 			/// <summary>
 			/// Places link to the right corner or image if exists.
 			/// </summary>
-			Right
+			Right,
+			/// <summary>
+			/// Same as Center.
+			/// </summary>
+			MiddleCenter = Center,
+			/// <summary>
+			/// Same as Left.
+			/// </summary>
+			MiddleLeft = Left,
+			NorthWest = Left,
+			BeforeImage = Left,
+			AboveTextStart = Left
 		}
 		#endregion
 		private LinkLabelLinkClickedEventHandler linkClicked;

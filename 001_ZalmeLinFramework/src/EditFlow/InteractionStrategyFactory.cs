@@ -23,6 +23,9 @@ namespace ZalmeLin.Framework.EditFlow
 			Add(TaskAction.AutoSaveEdit, typeof(AutoSaveEditInteractionStrategy));
 			Add(TaskAction.View, typeof(DefaultInteractionStrategy));    
 			Add(TaskAction.Default, typeof(DefaultInteractionStrategy));
+			Add(TaskAction.GoToMiddle, typeof(DefaultInteractionStrategy));
+			Add(TaskAction.Dialog, typeof(EditInteractionStrategy));
+			Add(TaskAction.AlwaysCreateNew, typeof(DefaultInteractionStrategy));
 		}
 
 		private static void Add(TaskAction taskAction, Type interactionStrategyType)

@@ -203,9 +203,9 @@ namespace ZalmeLin.Framework.EditFlow
 		{
 			get
 			{
-				// Compares the hosted task's exact type against this one type name.
-				Type task = CommonUtils.ReflectionUtils.RequireType("ZalmeLin.ProductManagement.CategoryEditors.CategoryEditorTask");
-				return task != this.task.GetType();
+				// Compares the hosted task's exact type against this one type name (by name, so the
+				// assembly of that type need not be loaded).
+				return this.task.GetType().FullName != "ZalmeLin.ProductManagement.CategoryEditors.CategoryEditorTask";
 			}
 		}
 

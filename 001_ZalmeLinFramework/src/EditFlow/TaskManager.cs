@@ -166,6 +166,11 @@ namespace ZalmeLin.Framework.EditFlow
 			return Instance.Exists(taskType);
 		}
 
+		public static TaskResult StartModalTask(ITask task)
+		{
+			return StartModalTask(task, null);
+		}
+
 		public static TaskResult StartModalTask(ITask task, object taskObjectModel)
 		{
 			ITaskContext child_context = null;

@@ -1,5 +1,5 @@
 namespace ZalmeLin.Framework.EditFlow{
 	public enum TaskResult{
-		Alive, Finished, Canceled, None
+		Alive, Finished, Canceled, None, OK = Finished, Cancel = Canceled
 	}
 }

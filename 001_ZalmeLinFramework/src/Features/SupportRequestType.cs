@@ -1,6 +1,9 @@
 namespace ZalmeLin.Framework.Features{
 	public enum SupportRequestType{
 		EmailOnly,
-		Http
+		Http,
+		Disabled,
+		Email = EmailOnly,
+		REGISTRATION_OR_EMAIL = Http
 	}
 }

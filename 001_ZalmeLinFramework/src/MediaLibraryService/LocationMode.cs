@@ -1,6 +1,10 @@
 namespace ZalmeLin.Framework.MediaLibraryService {
 	public enum LocationMode{
 		Embedded,
-		AbsoluteFolder
+		AbsoluteFolder,
+		Embeded = Embedded,
+		Absolute = AbsoluteFolder,
+		AbsolutePath = AbsoluteFolder,
+		External = AbsoluteFolder
 	}
 }

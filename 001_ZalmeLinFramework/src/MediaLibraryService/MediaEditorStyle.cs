@@ -6,6 +6,11 @@ namespace ZalmeLin.Framework.MediaLibraryService {
 		NoBars			= 0x0,
 		WithButtonBar	= 0x1,
 		WithRightPart	= 0x2,
-		AllParts		= 0x1 + 0x2
+		AllParts		= 0x1 + 0x2,
+		HorizontalStyle	= WithButtonBar,
+		VerticalStyle	= WithRightPart,
+		Simple			= WithButtonBar,
+		EditorWithThumbnailOnly	= WithButtonBar,
+		ImagesLibrary	= AllParts
 	}
 }

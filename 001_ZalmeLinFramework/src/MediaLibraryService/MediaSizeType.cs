@@ -2,6 +2,7 @@ namespace ZalmeLin.Framework.MediaLibraryService {
 	public enum MediaSizeType{
 		Default,
 		Thumbnail,
-		FullSize
+		FullSize,
+		All = Default
 	}
 }

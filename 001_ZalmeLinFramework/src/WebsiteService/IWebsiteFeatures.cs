@@ -21,7 +21,13 @@ namespace ZalmeLin.Framework.WebsiteService
         /// <summary>
         /// The third option
         /// </summary>
-        InformationAndSellProduct = 2
+        InformationAndSellProduct = 2,
+
+        MerchandiseOnline = InformationAndProduct,
+
+        ShoppingCart = InformationAndSellProduct,
+
+        Shop = InformationAndSellProduct
     }
 
     /// <summary>

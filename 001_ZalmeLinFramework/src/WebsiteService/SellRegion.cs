@@ -26,5 +26,13 @@ namespace ZalmeLin.Framework.WebsiteService
         /// WorldWide
         /// </summary>
         WorldWide,
+
+        UnitedStates,
+
+        WorldOverExcludingCanada,
+
+        UnitedKingdom = Uk,
+
+        All = WorldWide,
     }
 }

@@ -1403,10 +1403,10 @@ namespace ZalmeLin.HtmlEditor.CustomHtmlEditor {
 
 
     public void UpdateMenu() {
-      this.Copy.Enabled = this.wysiwygEditorControlCore.AllowCopy();
-      this.Cut.Enabled = this.wysiwygEditorControlCore.AllowCut();
-      this.Paste.Enabled = this.wysiwygEditorControlCore.AllowPaste();
-      this.SelectAll.Enabled = this.wysiwygEditorControlCore.AllowSelectAll();
+      this.Copy.Enabled = this.wysiwygEditorControlCore.AllowCopy() ? InheritableBoolean.True : InheritableBoolean.False;
+      this.Cut.Enabled = this.wysiwygEditorControlCore.AllowCut() ? InheritableBoolean.True : InheritableBoolean.False;
+      this.Paste.Enabled = this.wysiwygEditorControlCore.AllowPaste() ? InheritableBoolean.True : InheritableBoolean.False;
+      this.SelectAll.Enabled = this.wysiwygEditorControlCore.AllowSelectAll() ? InheritableBoolean.True : InheritableBoolean.False;
     }
 
     public void ExecuteCommand(UICommand command) {

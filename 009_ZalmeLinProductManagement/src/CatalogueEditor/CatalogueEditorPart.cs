@@ -230,9 +230,9 @@ namespace ZalmeLin.ProductManagement.CatalogueEditor
 		{
 			base.RegistryTargetUis();
 			
-			base.RegistryTargetUi( TaskUiPartName.Center, pnlCenter );
-			base.RegistryTargetUi( TaskUiPartName.Right, pnlRight );
-			base.RegistryTargetUi( TaskUiPartName.Left, bbrLeftNavigation );
+			base.RegistryTargetUi( TaskUiPartName.Client, pnlCenter );
+			base.RegistryTargetUi( TaskUiPartName.Inspector, pnlRight );
+			base.RegistryTargetUi( TaskUiPartName.Navigation, bbrLeftNavigation );
 			base.RegistryTargetUi( TaskUiPartName.TaskTips, pnlTaskTips );
 		}
 

@@ -270,9 +270,9 @@ namespace ZalmeLin.ProductManagement.CategoryEditors
 		{
 			CategoryEditorTask	editTask = new CategoryEditorTask();
 
-			// True only for TaskResult.Finished; a cancelled or failed editor gives false and the caller
+			// True only for TaskResult.OK; a cancelled or failed editor gives false and the caller
 			// raises no event.
-			return ( editTask.StartModal( CreateChildTaskContext(editTask, category)) == TaskResult.Finished);
+			return ( editTask.StartModal( CreateChildTaskContext(editTask, category)) == TaskResult.OK);
 		}
 
 		private void NotifyCategoryInserted(Category category)

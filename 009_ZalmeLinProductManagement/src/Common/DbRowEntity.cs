@@ -27,15 +27,7 @@ namespace ZalmeLin.ProductManagement.Common
 		public override void Insert()
 		{
 			InitDefaultValues(Catalogue.ActiveInstance.Connection);
-			foreach (string name in CompositeStorablePropertyNames)
-			{
-				if (GetProperty(name) == null)
-				{
-					AbstractDbObjectEntity children = (AbstractDbObjectEntity)Activator.CreateInstance(GetPropertyType(name));
-					children.ParentEntity = this;
-					SetProperty(name, children);
-				}
-			}
+			CreateMissingChildCollections();
 			SetStatus(EntityStatus.New);
 		}
 
@@ -58,9 +50,27 @@ namespace ZalmeLin.ProductManagement.Common
 			{
 				Update();
 			}
+			CreateMissingChildCollections();
 			using (DBReader reader = new DBReader(Catalogue.ActiveInstance.Connection, DefaultSelectQuery, new object[0]))
 			{
 				Write(reader);
+			}
+		}
+
+		/// <summary>
+		/// A row that was not read from the database has no child collections yet: it gets
+		/// empty ones, whose rows belong to it.
+		/// </summary>
+		private void CreateMissingChildCollections()
+		{
+			foreach (string name in CompositeStorablePropertyNames)
+			{
+				if (GetProperty(name) == null)
+				{
+					AbstractDbObjectEntity children = (AbstractDbObjectEntity)Activator.CreateInstance(GetPropertyType(name));
+					children.ParentEntity = this;
+					SetProperty(name, children);
+				}
 			}
 		}
 

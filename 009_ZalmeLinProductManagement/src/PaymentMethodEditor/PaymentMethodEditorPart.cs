@@ -464,7 +464,7 @@ namespace ZalmeLin.ProductManagement.PaymentMethodEditor
 			SecureServiceProvider ssp = (SecureServiceProvider)this.SelectedSecureServiceProvider;
             Type editorType = ssp.CreateteConfigurationEntity(false).EditorTaskType;
 			ZalmeLin.Framework.EditFlow.ITask configEditor = (ZalmeLin.Framework.EditFlow.ITask)System.Activator.CreateInstance(editorType);
-			if (configEditor.StartModal(this.CreateChildTaskContext(configEditor, ssp)) == TaskResult.Finished)
+			if (configEditor.StartModal(this.CreateChildTaskContext(configEditor, ssp)) == TaskResult.OK)
 			{
 				ssp.Save();
 			}

@@ -891,7 +891,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
     public void AddOption() {
       ProductOptionWizzardTask task = new ProductOptionWizzardTask();
       task.OwnerProduct = product;
-      if (task.StartModal(CreateChildTaskContext(task, null, TaskAction.Create)) == TaskResult.Finished) {
+      if (task.StartModal(CreateChildTaskContext(task, null, TaskAction.Create)) == TaskResult.OK) {
         ProductOption po = task.ProductOption;
         po.ListOrder = Catalogue.ActiveInstance.GetMaxProductOptionListOrder(Product.Id) + 1;
         ProductOption[] newOptions = new ProductOption[Options.Length + 1];
@@ -908,7 +908,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
         return;
       ProductOptionWizzardTask task = new ProductOptionWizzardTask();
       task.OwnerProduct = product;
-      if (task.StartModal(CreateChildTaskContext(task, SelectedOption, TaskAction.Edit)) == TaskResult.Finished) {
+      if (task.StartModal(CreateChildTaskContext(task, SelectedOption, TaskAction.Modify)) == TaskResult.OK) {
         task.ProductOption.CopyTo(selectedOption);
         Options = options;
       }

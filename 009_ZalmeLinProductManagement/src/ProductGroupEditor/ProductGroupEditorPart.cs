@@ -100,7 +100,7 @@ namespace ZalmeLin.ProductManagement.ProductGroupEditor
 		{
 			// registry this ui part for all to be able to find it through TaskUi.FindPartByName
 			base.RegistryTargetUis ();
-			this.RegistryTargetUi(TaskUiPartName.Center,this.pnlCenter);
+			this.RegistryTargetUi(TaskUiPartName.Main,this.pnlCenter);
 			this.RegistryTargetUi("ProductsViewTab",this.uiTab1);
 		}
 	}

@@ -175,7 +175,7 @@ namespace ZalmeLin.ProductManagement.ProductGroupEditor
 		{
 
 			IUiPart productsNavigator = this.productsEditorTask.TaskUi.Parts["ProductsNavigator"];			
-			IUiPlaceSpace productPreview = (IUiPlaceSpace) this.productPreviewTask.TaskUi.Parts[TaskUiPartName.Center];
+			IUiPlaceSpace productPreview = (IUiPlaceSpace) this.productPreviewTask.TaskUi.Parts[TaskUiPartName.Main];
 			productsNavigator.PlaceIn((System.Windows.Forms.Control) productPreview.FindTargetUi("NavigatorPlace"));
 						
 		}

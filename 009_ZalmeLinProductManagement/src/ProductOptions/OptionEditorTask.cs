@@ -33,7 +33,7 @@ namespace ZalmeLin.ProductManagement.ProductOptions
 			this.productOption = (ProductOption)ObjectEditor.BeginEditAll();
             this.productOptionValueEntity = this.productOption.ProductOptionValueEntity;
 
-			isWizzardMode = (Context.TaskAction == TaskAction.Create);
+			isWizzardMode = (Context.TaskAction == TaskAction.Insert);
 
 			if(this.OwnerProduct == null)
 			{

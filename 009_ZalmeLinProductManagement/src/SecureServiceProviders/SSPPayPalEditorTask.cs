@@ -92,7 +92,7 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 					{
 						SSPPayPalIntegratorTask integratorTask = new SSPPayPalIntegratorTask ();
 						if ( integratorTask.StartModal ( this.CreateChildTaskContext (
-							integratorTask, this.SSPPayPalEntity ) ) == TaskResult.Finished )
+							integratorTask, this.SSPPayPalEntity ) ) == TaskResult.OK )
 						{
 							this.SSPPayPalEntity.ConfiguredEmail = this.Email;
 						}

@@ -292,7 +292,7 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 					SSPWorldPayIntegratorTask SSPWorldPayIntegratorTask = new SSPWorldPayIntegratorTask();
 					TaskResult result = SSPWorldPayIntegratorTask.StartModal( CreateChildTaskContext( SSPWorldPayIntegratorTask, this.SSPWorldPayEntity ) );
 
-					if ( result == TaskResult.Finished )
+					if ( result == TaskResult.OK )
 					{
 						this.SSPWorldPayEntity.ConfiguredMerchantId = this.SSPWorldPayEntity.MerchantId;
 					}

@@ -76,7 +76,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 				productOrNull = offer.GetRelatedProduct();
 			}
 
-			return editRowTask.StartModal(CreateChildTaskContext(editRowTask, productOrNull)) == TaskResult.Finished;
+			return editRowTask.StartModal(CreateChildTaskContext(editRowTask, productOrNull)) == TaskResult.OK;
 		}
 		#endregion
 	}

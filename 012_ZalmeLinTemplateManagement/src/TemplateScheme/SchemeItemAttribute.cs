@@ -74,7 +74,7 @@ namespace ZalmeLin.TemplateManagement.TemplateScheme
             set { strictAttributeTypeQualifiedName = value; }
         }
 
-        [StorageAttributeState(StorageState.WriteOnly)]
+        [StorageAttributeState(StorageState.NotStorable)]
         public virtual String CssAttributeName 
         { 
             get
@@ -128,7 +128,7 @@ namespace ZalmeLin.TemplateManagement.TemplateScheme
             }
         }
 
-        [StorageAttributeState(StorageState.WriteOnly)]
+        [StorageAttributeState(StorageState.NotStorable)]
         public Object StrictTypeValue
         {
             get

@@ -1,5 +1,6 @@
 /*
  * Stand-in for Internet Explorer's MSHTML DOM (namespace mshtml): the element interface.
+ * Implemented over the small document model of HTMLDocumentClass; no renderer.
  */
 namespace mshtml
 {

@@ -1,5 +1,5 @@
 /*
- * Stand-in for Internet Explorer's MSHTML DOM (namespace mshtml): a live list of elements.
+ * Stand-in for Internet Explorer's MSHTML DOM (namespace mshtml): a list of elements.
  * Implemented over the small document model of HTMLDocumentClass; no renderer.
  */
 using System.Collections;

@@ -188,12 +188,12 @@ namespace Janus.Windows.ButtonBar
 			get { return (ButtonBarGroup)List[index]; }
 		}
 
-		public bool Contains(ButtonBarGroup group)
+		internal bool Contains(ButtonBarGroup group)
 		{
 			return List.Contains(group);
 		}
 
-		public int IndexOf(ButtonBarGroup group)
+		internal int IndexOf(ButtonBarGroup group)
 		{
 			return List.IndexOf(group);
 		}

@@ -17,7 +17,7 @@ namespace Janus.Windows.EditControls
 		{
 		}
 
-		public UIComboBoxItem(string text, object value)
+		internal UIComboBoxItem(string text, object value)
 		{
 			this.text = text;
 			this.value = value;
@@ -114,7 +114,7 @@ namespace Janus.Windows.EditControls
 			}
 		}
 
-		public int IndexOf(UIComboBoxItem item)
+		internal int IndexOf(UIComboBoxItem item)
 		{
 			return List.IndexOf(item);
 		}

@@ -176,7 +176,7 @@ namespace Janus.Windows.ExplorerBar
 			}
 		}
 
-		public bool Expanded
+		internal bool Expanded
 		{
 			get { return expanded; }
 			set { expanded = value; Changed(); }
@@ -269,12 +269,12 @@ namespace Janus.Windows.ExplorerBar
 			this.owner = owner;
 		}
 
-		public ExplorerBarGroup this[int index]
+		internal ExplorerBarGroup this[int index]
 		{
 			get { return (ExplorerBarGroup)List[index]; }
 		}
 
-		public ExplorerBarGroup this[string key]
+		internal ExplorerBarGroup this[string key]
 		{
 			get
 			{
@@ -287,11 +287,6 @@ namespace Janus.Windows.ExplorerBar
 				}
 				return null;
 			}
-		}
-
-		public int Add(ExplorerBarGroup group)
-		{
-			return List.Add(group);
 		}
 
 		public void AddRange(ExplorerBarGroup[] groups)
@@ -324,14 +319,9 @@ namespace Janus.Windows.ExplorerBar
 			this.group = group;
 		}
 
-		public ExplorerBarItem this[int index]
+		internal ExplorerBarItem this[int index]
 		{
 			get { return (ExplorerBarItem)List[index]; }
-		}
-
-		public int Add(ExplorerBarItem item)
-		{
-			return List.Add(item);
 		}
 
 		public void AddRange(ExplorerBarItem[] items)

@@ -93,7 +93,7 @@ namespace Janus.Windows.GridEX
 			}
 		}
 
-		public string DataMember
+		internal string DataMember
 		{
 			get { return dataMember; }
 			set
@@ -455,12 +455,6 @@ namespace Janus.Windows.GridEX
 				return null;
 			}
 			return new GridEXRow(list[position], position);
-		}
-
-		/// <summary>The current row, or null when there is none.</summary>
-		public GridEXRow GetRow()
-		{
-			return GetRow(Row);
 		}
 
 		internal object GetValue(object item, GridEXColumn column)

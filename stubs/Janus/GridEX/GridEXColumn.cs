@@ -28,11 +28,7 @@ namespace Janus.Windows.GridEX
 
 		#endregion
 
-		public GridEXColumn()
-		{
-		}
-
-		public GridEXColumn(string key, ColumnType columnType)
+		internal GridEXColumn(string key, ColumnType columnType)
 		{
 			this.key = key;
 			this.dataMember = key;
@@ -54,13 +50,13 @@ namespace Janus.Windows.GridEX
 			set { key = value; }
 		}
 
-		public string DataMember
+		internal string DataMember
 		{
 			get { return dataMember; }
 			set { dataMember = value; }
 		}
 
-		public ColumnType ColumnType
+		internal ColumnType ColumnType
 		{
 			get { return columnType; }
 			set { columnType = value; }
@@ -241,12 +237,12 @@ namespace Janus.Windows.GridEX
 			return column;
 		}
 
-		public int Add(GridEXColumn column)
+		internal int Add(GridEXColumn column)
 		{
 			return List.Add(column);
 		}
 
-		public int IndexOf(GridEXColumn column)
+		internal int IndexOf(GridEXColumn column)
 		{
 			return List.IndexOf(column);
 		}

@@ -76,11 +76,6 @@ namespace Janus.Windows.GridEX
 			this.table = table;
 		}
 
-		public GridEXFormatCondition this[int index]
-		{
-			get { return (GridEXFormatCondition)List[index]; }
-		}
-
 		public int Add(GridEXFormatCondition condition)
 		{
 			return List.Add(condition);
@@ -108,12 +103,12 @@ namespace Janus.Windows.GridEX
 			this.sortOrder = sortOrder;
 		}
 
-		public GridEXColumn Column
+		internal GridEXColumn Column
 		{
 			get { return column; }
 		}
 
-		public SortOrder SortOrder
+		internal SortOrder SortOrder
 		{
 			get { return sortOrder; }
 		}
@@ -126,11 +121,6 @@ namespace Janus.Windows.GridEX
 		internal GridEXSortKeyCollection(GridEXTable table)
 		{
 			this.table = table;
-		}
-
-		public GridEXSortKey this[int index]
-		{
-			get { return (GridEXSortKey)List[index]; }
 		}
 
 		public int Add(GridEXSortKey sortKey)

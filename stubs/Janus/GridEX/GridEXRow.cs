@@ -23,16 +23,6 @@ namespace Janus.Windows.GridEX
 			get { return dataRow; }
 		}
 
-		public int Position
-		{
-			get { return position; }
-		}
-
-		public int RowIndex
-		{
-			get { return position; }
-		}
-
 		public RowType RowType
 		{
 			get { return RowType.Record; }
@@ -50,7 +40,7 @@ namespace Janus.Windows.GridEX
 			this.position = position;
 		}
 
-		public int Position
+		internal int Position
 		{
 			get { return position; }
 		}
@@ -73,11 +63,6 @@ namespace Janus.Windows.GridEX
 		public int Count
 		{
 			get { return grid.ViewControl.SelectedRows.Count; }
-		}
-
-		public GridEXSelectedItem this[int index]
-		{
-			get { return (GridEXSelectedItem)Items()[index]; }
 		}
 
 		/// <summary>Selects the row at the position.</summary>

@@ -30,7 +30,7 @@ namespace ZalmeLin.Framework.CommonUtils.Files {
 		
 		private static bool initialized = false;
 		private static string ProductDataPath {
-			get { return FeatureSet.Features.ProductDirectoryPath ; }
+			get { return FeatureSet.Features.ProductDirectoryPath.Replace('\\', Path.DirectorySeparatorChar); }
 		}
 		private static string applicationBinFolder = null;
 		private static string applicationDataFolder = null;

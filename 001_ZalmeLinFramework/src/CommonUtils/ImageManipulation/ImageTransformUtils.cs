@@ -111,8 +111,9 @@ namespace ZalmeLin.Framework.CommonUtils.ImageManipulation
         {
             Bitmap newBitmap = new Bitmap(copySize.Width, copySize.Height, PixelFormat.Format32bppArgb);                
                 
-            // Use the resolution of the original image
-            newBitmap.SetResolution(originalImage.HorizontalResolution, originalImage.VerticalResolution);
+            // Use the resolution of the original image (an image made in memory under Mono has none)
+            if (originalImage.HorizontalResolution > 0 && originalImage.VerticalResolution > 0)
+                newBitmap.SetResolution(originalImage.HorizontalResolution, originalImage.VerticalResolution);
             return newBitmap;
         }
 

@@ -24,7 +24,7 @@ namespace ZalmeLin.Framework.Components.LookAndFeel
 		/// </summary>
 		private JanusCoolTabButtons cmpJanusStyledTabButtons;
 
-		public enum ButtonStyle { Main = 0, Editor = 1 }
+		public enum ButtonStyle { Main = 0, Editor = 1, Classic = 2 }
 
 		private ButtonStyle style = ButtonStyle.Editor;
 

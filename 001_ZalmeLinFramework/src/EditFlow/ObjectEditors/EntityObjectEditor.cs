@@ -1,22 +1,23 @@
 using System;
+using ZalmeLin.Framework.DataFlow;
 using ZalmeLin.Framework.EntityFlow;
 
 namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 {
 	/// <summary>
-	/// Edits an entity object in place: a copy taken at the start (and at each commit) is what
-	/// RollbackChanges copies back and what IsChanged compares with.
+	/// Edits an entity object in place: a dump of it taken at the start (and at each commit) is
+	/// what RollbackChanges restores and what IsChanged compares a fresh dump with.
 	/// </summary>
 	public class EntityObjectEditor : IObjectEditor
 	{
 		private IEntityObject model;
-		private IEntityObject original;
+		private IEntityObjectDump dump;
 		private bool changedExplicit = false;
 
 		public EntityObjectEditor(IEntityObject model)
 		{
 			this.model = model;
-			original = (IEntityObject)model.Clone();
+			dump = EntityDumpHelper.DumpObject(model);
 		}
 
 		public object Model
@@ -39,7 +40,7 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 
 		public bool IsChanged
 		{
-			get { return changedExplicit || !model.Equals(original); }
+			get { return changedExplicit || !dump.Equals(EntityDumpHelper.DumpObject(model)); }
 		}
 
 		public bool ChangedExplicit
@@ -50,13 +51,13 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 
 		public void RollbackChanges()
 		{
-			original.OperationsProperties.FullCopyTo(model);
+			EntityDumpHelper.RevertFromDumpObject(model, dump);
 			changedExplicit = false;
 		}
 
 		public void CommitChanges()
 		{
-			original = (IEntityObject)model.Clone();
+			dump = EntityDumpHelper.DumpObject(model);
 			changedExplicit = false;
 		}
 
@@ -81,7 +82,7 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 		public void Dispose()
 		{
 			model = null;
-			original = null;
+			dump = null;
 		}
 	}
 }

@@ -1,37 +1,20 @@
 using System;
-using System.Collections;
-using System.Reflection;
 
 namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 {
 	/// <summary>
-	/// Edits any object in place: the values of its public read-write properties taken at the
-	/// start (and at each commit) are what RollbackChanges writes back and what IsChanged
-	/// compares with.
+	/// Edits any other object in place. It keeps no copy: the object counts as changed only when
+	/// the task says so (ChangedExplicit), and commit and rollback just clear that flag. Single
+	/// properties are reached by reflection.
 	/// </summary>
 	public class ReflectionObjectEditor : IObjectEditor
 	{
 		private object model;
-		private Hashtable originalValues;
 		private bool changedExplicit = false;
 
 		public ReflectionObjectEditor(object model)
 		{
 			this.model = model;
-			originalValues = ReadValues();
-		}
-
-		private Hashtable ReadValues()
-		{
-			Hashtable values = new Hashtable();
-			foreach (PropertyInfo property in model.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
-			{
-				if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0)
-				{
-					values[property] = property.GetValue(model, null);
-				}
-			}
-			return values;
 		}
 
 		public object Model
@@ -54,21 +37,7 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 
 		public bool IsChanged
 		{
-			get
-			{
-				if (changedExplicit)
-				{
-					return true;
-				}
-				foreach (DictionaryEntry entry in originalValues)
-				{
-					if (!Equals(entry.Value, ((PropertyInfo)entry.Key).GetValue(model, null)))
-					{
-						return true;
-					}
-				}
-				return false;
-			}
+			get { return changedExplicit; }
 		}
 
 		public bool ChangedExplicit
@@ -79,20 +48,11 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 
 		public void RollbackChanges()
 		{
-			foreach (DictionaryEntry entry in originalValues)
-			{
-				PropertyInfo property = (PropertyInfo)entry.Key;
-				if (!Equals(entry.Value, property.GetValue(model, null)))
-				{
-					property.SetValue(model, entry.Value, null);
-				}
-			}
 			changedExplicit = false;
 		}
 
 		public void CommitChanges()
 		{
-			originalValues = ReadValues();
 			changedExplicit = false;
 		}
 
@@ -117,7 +77,6 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 		public void Dispose()
 		{
 			model = null;
-			originalValues = null;
 		}
 	}
 }

@@ -3,7 +3,6 @@
  * PerformExecute, where subclasses read them through CurrentEditor and CurrentData.
  */
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.FeatureSet.Features;
 using ZalmeLin.Framework.HtmlEditorService.Hyperlinks;
 
 

@@ -3,7 +3,7 @@
  * into the editor.
  */
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.FeatureSet.Features;
+using ZalmeLin.Framework;
 using ZalmeLin.Framework.MediaLibraryService;
 
 namespace ZalmeLin.HtmlEditor.CustomHtmlEditor.Actions
@@ -24,7 +24,7 @@ namespace ZalmeLin.HtmlEditor.CustomHtmlEditor.Actions
 
             MediaEditorData data = dataBuilder.Result();
 
-            IMediaLibraryUsageSelectorTask task = MediaLibraryFeatures.CreateMediaLibraryUsageSelector();
+            IMediaLibraryUsageSelectorTask task = FeatureSet.Features.MediaLibraryFeatures.CreateMediaLibraryUsageSelector();
 
             // Only an OK result inserts, using the selected usage's local file path and usage id;
             // cancelling leaves the document unchanged.

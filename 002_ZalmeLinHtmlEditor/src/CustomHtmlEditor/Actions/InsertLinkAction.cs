@@ -1,10 +1,9 @@
 /*
  * Opens the editor's link prompt with the standard hyperlink task.
  */
-using Microsoft.mshtml;
 
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.FeatureSet.Features;
+using ZalmeLin.Framework;
 using ZalmeLin.Framework.HtmlEditorService.Hyperlinks;
 using ZalmeLin.Framework.MediaLibraryService;
 
@@ -26,7 +25,7 @@ namespace ZalmeLin.HtmlEditor.CustomHtmlEditor.Actions
 
 		protected override void PerformExecute()
 		{
-			CurrentEditor.InsertLinkPrompt(HtmlFeatures.CreateStandartHyperlinkTask());
+			CurrentEditor.InsertLinkPrompt(FeatureSet.Features.HtmlFeatures.CreateStandartHyperlinkTask());
 		}
 	}
 }

@@ -2,7 +2,7 @@
  * Opens the editor's link prompt with the media hyperlink task.
  */
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.FeatureSet.Features;
+using ZalmeLin.Framework;
 using ZalmeLin.Framework.HtmlEditorService.Hyperlinks;
 using ZalmeLin.Framework.MediaLibraryService;
 
@@ -24,7 +24,7 @@ namespace ZalmeLin.HtmlEditor.CustomHtmlEditor.Actions
 
 		protected override void PerformExecute()
 		{
-			CurrentEditor.InsertLinkPrompt(HtmlFeatures.CreateMediaHyperlinkTask());
+			CurrentEditor.InsertLinkPrompt(FeatureSet.Features.HtmlFeatures.CreateMediaHyperlinkTask());
 		}
 	}
 }

@@ -16,12 +16,12 @@ namespace Janus.Windows.Common.Layouts
 			this.instance = instance;
 		}
 
-		public string Key
+		internal string Key
 		{
 			get { return key; }
 		}
 
-		public object Instance
+		internal object Instance
 		{
 			get { return instance; }
 		}
@@ -37,7 +37,7 @@ namespace Janus.Windows.Common.Layouts
 			}
 		}
 
-		public JanusLayoutReference this[string key]
+		internal JanusLayoutReference this[string key]
 		{
 			get
 			{

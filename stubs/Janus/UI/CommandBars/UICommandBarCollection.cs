@@ -7,7 +7,7 @@ namespace Janus.Windows.UI.CommandBars
 {
 	public class UICommandBarCollection : CollectionBase
 	{
-		public UICommandBar this[int index]
+		internal UICommandBar this[int index]
 		{
 			get { return (UICommandBar)List[index]; }
 		}
@@ -23,7 +23,7 @@ namespace Janus.Windows.UI.CommandBars
 
 	public class UIContextMenuCollection : CollectionBase
 	{
-		public UIContextMenu this[int index]
+		internal UIContextMenu this[int index]
 		{
 			get { return (UIContextMenu)List[index]; }
 		}

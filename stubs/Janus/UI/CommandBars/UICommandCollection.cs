@@ -34,11 +34,6 @@ namespace Janus.Windows.UI.CommandBars
 			}
 		}
 
-		public int Add(UICommand command)
-		{
-			return List.Add(command);
-		}
-
 		public void AddRange(UICommand[] commands)
 		{
 			foreach (UICommand command in commands)

@@ -91,7 +91,7 @@ namespace Janus.Windows.UI.Tab
 			get { return (UITabPage)List[index]; }
 		}
 
-		public void Add(UITabPage page)
+		internal void Add(UITabPage page)
 		{
 			if (!List.Contains(page))
 			{
@@ -107,12 +107,12 @@ namespace Janus.Windows.UI.Tab
 			}
 		}
 
-		public int IndexOf(UITabPage page)
+		internal int IndexOf(UITabPage page)
 		{
 			return List.IndexOf(page);
 		}
 
-		public bool Contains(UITabPage page)
+		internal bool Contains(UITabPage page)
 		{
 			return List.Contains(page);
 		}

@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Windows.Forms;
 using Janus.Windows.EditControls;
 using Xunit;
 using ZalmeLin.Framework;
@@ -42,25 +44,54 @@ namespace ZalmeLin.Tests.Framework.EditFlow
 			return root;
 		}
 
+		private delegate void DialogAction(Form form, ApplicationSettingsEditorTask task);
+
+		/// <summary>
+		/// Runs the settings editor as the website editor does (a modal task under the active task)
+		/// and, once its window is up, lets the action work in it.
+		/// </summary>
+		private static TaskResult EditSettings(DialogAction action)
+		{
+			ApplicationSettingsEditorTask task = new ApplicationSettingsEditorTask();
+			Timer timer = new Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (Form openForm in new ArrayList(Application.OpenForms))
+				{
+					if (openForm is TaskForm)
+					{
+						timer.Stop();
+						action(openForm, task);
+					}
+				}
+			};
+			timer.Start();
+			TaskResult result = TaskManager.StartModalTask(task, SettingsUtils.UserSettings);
+			timer.Dispose();
+			return result;
+		}
+
 		[Fact]
-		public void SettingsEditorIsShownFromItsDescriptionAndSavesTheUserSettingsOnFinish()
+		public void SettingsEditorShowsItsPartInADialogAndSavesTheUserSettingsOnDone()
 		{
 			RootTask root = StartRootTask();
-			ControlTaskUiContext place = new ControlTaskUiContext();
-			ApplicationSettingsEditorTask task = new ApplicationSettingsEditorTask();
-			TaskContext context = new TaskContext(typeof(ApplicationSettingsEditorTask), SettingsUtils.UserSettings, root, root, place, TaskAction.Edit);
+			bool autoSave = SettingsUtils.UserSettings.AutoSaveChanges;
+			string title = null;
+			System.Drawing.Size size = System.Drawing.Size.Empty;
 
-			Assert.True(task.Start(context));
-			Assert.True(task.IsActive);
-			ApplicationSettingsEditorPart part = Assert.IsType<ApplicationSettingsEditorPart>(Assert.Single(place.Controls));
+			Assert.Equal(TaskResult.Finished, EditSettings(delegate(Form form, ApplicationSettingsEditorTask task)
+			{
+				title = form.Text;
+				size = form.ClientSize;
+				((UICheckBox)form.Controls.Find("cbxShowDialog", true)[0]).Checked = !autoSave;
+				form.DialogResult = DialogResult.OK;
+			}));
 
-			bool autoSave = !SettingsUtils.UserSettings.AutoSaveChanges;
-			((UICheckBox)part.Controls["cbxShowDialog"]).Checked = autoSave;
-			task.Finish();
-
-			Assert.Equal(TaskResult.Finished, task.TaskResult);
+			Assert.Equal("Application Settings", title);
+			Assert.Equal(new ApplicationSettingsEditorPart().Size, size);
+			Assert.Equal(!autoSave, new UserSettings().AutoSaveChanges);
 			Assert.True(root.IsActive);
-			Assert.Equal(autoSave, new UserSettings().AutoSaveChanges);
 			root.Cancel();
 		}
 
@@ -68,17 +99,16 @@ namespace ZalmeLin.Tests.Framework.EditFlow
 		public void CancelledSettingsEditorRollsTheChangesBack()
 		{
 			RootTask root = StartRootTask();
-			ApplicationSettingsEditorTask task = new ApplicationSettingsEditorTask();
-			ControlTaskUiContext place = new ControlTaskUiContext();
-			TaskContext context = new TaskContext(typeof(ApplicationSettingsEditorTask), SettingsUtils.UserSettings, root, root, place, TaskAction.Edit);
-			Assert.True(task.Start(context));
-
 			bool askBeforeClose = SettingsUtils.UserSettings.AskBeforeClose;
-			((UICheckBox)place.Controls[0].Controls["cbxAskBeforeClose"]).Checked = !askBeforeClose;
-			Assert.False(task.CanCloseSilently);
-			task.Cancel();
 
-			Assert.Equal(TaskResult.Canceled, task.TaskResult);
+			Assert.Equal(TaskResult.Canceled, EditSettings(delegate(Form form, ApplicationSettingsEditorTask task)
+			{
+				((UICheckBox)form.Controls.Find("cbxAskBeforeClose", true)[0]).Checked = !askBeforeClose;
+				task.ForsePageToModel();
+				Assert.Equal(!askBeforeClose, SettingsUtils.UserSettings.AskBeforeClose);
+				form.DialogResult = DialogResult.Cancel;
+			}));
+
 			Assert.Equal(askBeforeClose, SettingsUtils.UserSettings.AskBeforeClose);
 			root.Cancel();
 		}

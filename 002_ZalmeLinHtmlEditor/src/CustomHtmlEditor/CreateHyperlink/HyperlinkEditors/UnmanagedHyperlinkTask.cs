@@ -3,7 +3,6 @@ namespace ZalmeLin.HtmlEditor.CustomHtmlEditor.CreateHyperlink.HyperlinkEditors
 	using System;
 	using ZalmeLin.Framework.HtmlEditorService.Hyperlinks;
 	using ZalmeLin.Framework.EditFlow;
-	using ZalmeLin.Framework.HtmlEditorService.Documents;
 
 	public class UnmanagedHyperlinkTask : ZalmeLin.Framework.HtmlEditorService.Hyperlinks.HyperlinkSelectorTask
 	{
