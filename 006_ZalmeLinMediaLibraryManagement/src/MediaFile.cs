@@ -5,7 +5,6 @@ using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.Features;
-using ZalmeLin.Framework.FeatureSet.Features;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.Framework.Relations;
 using ZalmeLin.MediaLibraryManagement.Thumbnails;
@@ -60,6 +59,11 @@ namespace ZalmeLin.MediaLibraryManagement
 		{
 			get { return id; }
 			set	{ id = value; }
+		}
+
+		public string QualifiedId
+		{
+			get { return String.Format("{0}.{1}", mediaLibraryOwner.Id, id); }
 		}
 
 		private string name = String.Empty;

@@ -9,12 +9,10 @@
 using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
-using ZalmeLin.Entity;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.EntityFlow.Collections;
 using ZalmeLin.Framework.MediaLibraryService;
 
 namespace ZalmeLin.MediaLibraryManagement

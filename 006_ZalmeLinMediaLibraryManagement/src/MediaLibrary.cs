@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.FeatureSet.Features;
 using ZalmeLin.Framework.Features;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.Framework.LongTimeOperations;
@@ -212,6 +211,11 @@ namespace ZalmeLin.MediaLibraryManagement
 		public IMediaClassification Classification
 		{
 			get { return mediaClassification; }
+		}
+
+		public IMediaClassification CreateClassification()
+		{
+			return new MediaClassification(this);
 		}
 
 		private ThumbnailFactory thumbnailFactory;

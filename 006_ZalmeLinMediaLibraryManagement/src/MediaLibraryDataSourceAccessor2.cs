@@ -2,7 +2,6 @@ using System.IO;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.DataSource;
 using ZalmeLin.Framework.Features;
-using ZalmeLin.Framework.FeatureSet.Features;
 
 namespace ZalmeLin.MediaLibraryManagement
 {

@@ -7,7 +7,6 @@ using ZalmeLin.MediaLibraryManagement.Locations;
 using ZalmeLin.MediaLibraryManagement.MediaEditor;
 using ZalmeLin.MediaLibraryManagement.MediaHyperlinkSelector;
 using ZalmeLin.MediaLibraryManagement.MediaLibraryUsageSelector;
-using ZalmeLin.Framework.FeatureSet.Features;
 
 namespace ZalmeLin.MediaLibraryManagement
 {
@@ -23,7 +22,7 @@ namespace ZalmeLin.MediaLibraryManagement
 		public IMediaLibrary LoadMediaLibrary(string baseFolder)
 		{
 			MediaLibrary mediaLibrary = new MediaLibrary();
-			mediaLibrary.DataSource = DataSourceFactory.CreateDataSource("UnpackedMediaLibraryDataSource2", baseFolder);
+			mediaLibrary.DataSource = FeatureSet.Features.DataSourceFactory.CreateDataSource("UnpackedMediaLibraryDataSource2", baseFolder);
 			mediaLibrary.Load();
 			return mediaLibrary;
 		}
@@ -31,7 +30,7 @@ namespace ZalmeLin.MediaLibraryManagement
 		public IMediaLibrary CreateMediaLibrary(string baseFolder)
 		{
 			MediaLibrary mediaLibrary = new MediaLibrary();
-			mediaLibrary.DataSource = DataSourceFactory.CreateDataSource("UnpackedMediaLibraryDataSource2", baseFolder);
+			mediaLibrary.DataSource = FeatureSet.Features.DataSourceFactory.CreateDataSource("UnpackedMediaLibraryDataSource2", baseFolder);
 			mediaLibrary.SetLocation(new EmbededMediaLibraryLocation(mediaLibrary));
 			
 			return mediaLibrary;

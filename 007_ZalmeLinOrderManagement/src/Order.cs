@@ -289,7 +289,9 @@ namespace ZalmeLin.OrderManagement
 		{
 			get
 			{
-				return (OrderState[])Enum.GetValues(typeof(OrderState));
+				ArrayList states = new ArrayList(Enum.GetValues(typeof(OrderState)));
+				states.Remove(ZalmeLin.OrderManagement.OrderState.NotSelected);
+				return (OrderState[])states.ToArray(typeof(OrderState));
 			}
 		}
 

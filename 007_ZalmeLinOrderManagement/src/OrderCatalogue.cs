@@ -259,7 +259,7 @@ namespace ZalmeLin.OrderManagement
 		{
 			get
 			{
-				return (OrderProductCollection)GetCollection(HashedCollections.OrderProducts, typeof(OrderProductCollection));
+				return (OrderProductCollection)GetCollection(HashedCollections.OrderProductCollection, typeof(OrderProductCollection));
 			}
 		}
 
@@ -267,7 +267,7 @@ namespace ZalmeLin.OrderManagement
 		{
 			get
 			{
-				return (OrderTotalTypeCollection)GetCollection(HashedCollections.OrderProducts, typeof(OrderTotalTypeCollection));
+				return (OrderTotalTypeCollection)GetCollection((HashedCollections)26, typeof(OrderTotalTypeCollection));
 			}
 		}
 

@@ -74,7 +74,7 @@ namespace ZalmeLin.OrderManagement
         }
 
         public string GetCanArhivedQuery() {
-            return base.GetDefaultSelectQuery() + "WHERE (( IsArchived<>TRUE) AND (OrderState='Completed' OR OrderState='Canceled' OR  OrderState='Returned'  ))";
+            return base.GetDefaultSelectQuery() + "WHERE (( IsArchived<>TRUE) AND (OrderState='Completed' OR OrderState='Cancelled' OR  OrderState='Returned'  ))";
         }
 
         public int ReadRowsCount() {

@@ -5,7 +5,6 @@ namespace ZalmeLin.ReportManagement
 	using System.ComponentModel;
 	using System.Drawing;
 
-	using ZalmeLin.Framework.CommonUtils.Common;
 
 	using Janus.Windows.EditControls;
 	using Janus.Windows.GridEX;

@@ -3,7 +3,6 @@ namespace ZalmeLin.ReportManagement
 	using System.Collections;
 
 	using ZalmeLin.Framework;
-	using ZalmeLin.Framework.CommonUtils.DataBaseUtils;
 	using ZalmeLin.ProductManagement;
 	using ZalmeLin.ProductManagement.Common;
 
@@ -48,7 +47,7 @@ namespace ZalmeLin.ReportManagement
 				this.categoryId = value;
 				if (value != 0)
 				{
-					EntityWithNameIdAndImages category = (EntityWithNameIdAndImages) Catalogue.ActiveInstance.GetCategoryById(value);
+					EntityWithNameIdAndImages category = (EntityWithNameIdAndImages) ProductManagement.Catalogue.ActiveInstance.GetCategoryById(value);
 					this.categoryName = category.Name;
 				}
 			}

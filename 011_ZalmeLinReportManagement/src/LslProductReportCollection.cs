@@ -16,7 +16,7 @@ namespace ZalmeLin.ReportManagement
 
 		protected override string GetDefaultSelectQuery()
 		{
-			Settings settings = Catalogue.ActiveInstance.GetSettings();
+			Settings settings = ProductManagement.Catalogue.ActiveInstance.GetSettings();
 			if (!settings.StockMonitoring)
 			{
 				string condition = @" WHERE ProductSellingTypeId = 0 AND " + 

@@ -115,7 +115,7 @@ namespace ZalmeLin.ReportManagement
             get
             {
                 return BrandId != (int)GetDefaultValue("BrandId")
-                           ? Catalogue.ActiveInstance.GetBrandById(BrandId)
+                           ? ProductManagement.Catalogue.ActiveInstance.GetBrandById(BrandId)
                            : Brand.GetNotSelected();
             }
         }

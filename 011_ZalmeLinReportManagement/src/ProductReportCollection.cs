@@ -25,8 +25,8 @@ namespace ZalmeLin.ReportManagement
         {
             return base.GetDefaultSelectQuery() +
                 string.Format(" where (ProductSellingTypeId={0} or ProductSellingTypeId={1}) ",
-                              Catalogue.NormalProductSellingTypeId,
-                              Catalogue.FeaturedProductSellingTypeId);
+                              ProductManagement.Catalogue.NormalProductSellingTypeId,
+                              ProductManagement.Catalogue.FeaturedProductSellingTypeId);
         }
 
         #endregion Accobpared methods

@@ -102,19 +102,19 @@ namespace ZalmeLin.ReportManagement
 		// Class properties
 
 		public LslProductReportCollection LslLevelProducts {
-			get { return (LslProductReportCollection)GetCollection(HashedCollections.LslLevelReport, typeof(LslProductReportCollection));
+			get { return (LslProductReportCollection)GetCollection(HashedCollections.LowLevelProducts, typeof(LslProductReportCollection));
 			}
 		}
 
 		public ProductReportCollection ProductReports {
 			get {
-				return (ProductReportCollection)GetCollection(HashedCollections.ProductReport, typeof(ProductReportCollection));
+				return (ProductReportCollection)GetCollection(HashedCollections.ProductReports, typeof(ProductReportCollection));
 			}
 		}
 
 		public OrderReportCollection OrderReports {
 			get {
-				return (OrderReportCollection)GetCollection(HashedCollections.OrderReport, typeof(OrderReportCollection));
+				return (OrderReportCollection)GetCollection(HashedCollections.OrderReports, typeof(OrderReportCollection));
 			}
 		}
 	}

@@ -22,7 +22,7 @@ namespace ZalmeLin.WebsiteManagement
 
 		public override string ToString()
 		{
-			return Impl.CreatePath( pathParts );
+			return Impl.CreatePath( (string[])pathParts.ToArray(typeof(string)) );
 		}
 
 		protected abstract SeparatedPath Impl
@@ -47,7 +47,7 @@ namespace ZalmeLin.WebsiteManagement
 
 		public AbstractPath RemoveLast()
 		{
-			string path = Impl.CreatePath( pathParts, 0, pathParts.Count - 1 );
+			string path = Impl.CreatePath( (string[])pathParts.ToArray(typeof(string)), 0, pathParts.Count - 1 );
 			return (AbstractPath) ReflectionUtils.CreateObject( GetType(), new object[] { path } );
 		}
 	}

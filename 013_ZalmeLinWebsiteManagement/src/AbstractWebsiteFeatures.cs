@@ -2,16 +2,10 @@ using System;
 using System.Windows.Forms;
 
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.CampaignService;
 using ZalmeLin.Framework.WebsiteService;
 using ZalmeLin.Framework.Features;
 using ZalmeLin.Framework.CmsService;
-using ZalmeLin.Framework.ProductService;
-using ZalmeLin.Framework.ControlPanelService;
-using ZalmeLin.Framework.StatisticsService;
 using ZalmeLin.Framework.HtmlEditorService;
-using ZalmeLin.Framework.OrderFlowService;
-using ZalmeLin.Framework.PriceService;
 
 using ZalmeLin.WebsiteManagement.WebsiteHyperlinkSelector;
 

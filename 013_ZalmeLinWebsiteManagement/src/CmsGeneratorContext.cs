@@ -1,7 +1,7 @@
 using System;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.FeatureSet.Features;
+using static ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.Framework.HtmlEditorService;
 using ZalmeLin.Framework.MediaLibraryService;
 
@@ -34,7 +34,7 @@ namespace ZalmeLin.WebsiteManagement
 
 		public void UpdateManagedAttributes(string elementName, IHtmlAttributeCollection elementAttributes)
 		{
-			IAttributesUpdaterCollection updaters = HtmlFeatures.AttributesUpdater;
+			IAttributesUpdaterCollection updaters = Features.HtmlFeatures.AttributesUpdater;
 			if (updaters.Contains(elementName))
 			{
 				updaters [elementName]. Update(this, elementAttributes);
@@ -43,13 +43,13 @@ namespace ZalmeLin.WebsiteManagement
 
 		public string ResolveHref(IHtmlAttributeCollection attributes)
 		{
-			IHrefResolver hrefResolver = HtmlFeatures.HrefResolver.FindDescriptorByAttributeNames (attributes.Names);
+			IHrefResolver hrefResolver = Features.HtmlFeatures.HrefResolver.FindDescriptorByAttributeNames (attributes.Names);
 			return ResolveHref(hrefResolver, attributes [hrefResolver.IdName]);
 		}
 
 		public string ResolveHref(string attributeName, string attributeValue)
 		{
-			IHrefResolver hrefResolver = HtmlFeatures.HrefResolver[attributeName];
+			IHrefResolver hrefResolver = Features.HtmlFeatures.HrefResolver[attributeName];
 			return ResolveHref(hrefResolver, attributeValue);
 		}
 

@@ -3,7 +3,6 @@ using System.Collections;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.Asynchronized;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.NotVisualComponent;
 using ZalmeLin.TemplateManagement;
 using ZalmeLin.TemplateManagement.Cms;
 

@@ -11,14 +11,10 @@ using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.DataFlow;
-using ZalmeLin.Framework.DataFlow.Xml;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.Framework.Password;
-using ZalmeLin.Framework.Persistent;
 using ZalmeLin.Framework.Relations;
 using ZalmeLin.ProductManagement;
-using ZalmeLin.ProductManagement.DataFlow;
 
 namespace ZalmeLin.WebsiteManagement
 {

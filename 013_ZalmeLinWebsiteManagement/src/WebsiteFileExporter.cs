@@ -11,16 +11,11 @@ using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.CommonUtils.Zip;
-using ZalmeLin.Framework.DataFlow.Xml;
 using ZalmeLin.Framework.DataSource;
-using ZalmeLin.Framework.DataSource.Filters;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.LongTimeOperations;
-using ZalmeLin.Framework.Operations;
-using ZalmeLin.HtmlEditor.HtmlBase.Data;
 using ZalmeLin.ProductManagement;
-using ZalmeLin.ProductManagement.DataFlow;
 
 namespace ZalmeLin.WebsiteManagement
 {

@@ -2,12 +2,10 @@ using System;
 using ZalmeLin.TemplateManagement;
 using NLog;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.FeatureSet.Features;
 using ZalmeLin.Framework.LongTimeOperations;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.CommonUtils.Zip;
-using ZalmeLin.Framework.Dao;
 
 
 namespace ZalmeLin.WebsiteManagement

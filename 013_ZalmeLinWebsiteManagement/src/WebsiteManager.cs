@@ -1,7 +1,7 @@
 using System;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.Asynchronized;
-using ZalmeLin.Framework.FeatureSet.Features;
+using static ZalmeLin.Framework.FeatureSet;
 using NLog;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
@@ -75,7 +75,7 @@ namespace ZalmeLin.WebsiteManagement
 
 		private static IDataSource CreateUnpackedDataSource()
 		{
-			return DataSourceFactory.CreateDataSource("UnpackedUniWebsiteDataSource", LocationUtils.UnpackedWebsiteFiles.BaseFolder);
+			return Features.DataSourceFactory.CreateDataSource("UnpackedUniWebsiteDataSource", LocationUtils.UnpackedWebsiteFiles.BaseFolder);
 		}
 
 		public Website ActiveWebsite
@@ -138,7 +138,7 @@ namespace ZalmeLin.WebsiteManagement
 			Website website = new Website(websiteFiles);
 			try
 			{	
-				MediaLibraryFeatures.CreateMediaLibrary(websiteFiles.MediaLibraryFiles.BaseFolder);
+				Features.MediaLibraryFeatures.CreateMediaLibrary(websiteFiles.MediaLibraryFiles.BaseFolder);
 				
 				website.RootPage = (RootWebpage)template.WebpageFactory.CreateWebpage(WebsiteBuilder.WebpageDescription.RootWebpagePatternName);
 				website.Name = name;
@@ -181,7 +181,7 @@ namespace ZalmeLin.WebsiteManagement
 			Website website = new Website(websiteFiles);
 			try
 			{	
-				MediaLibraryFeatures.CreateMediaLibrary(websiteFiles.MediaLibraryFiles.BaseFolder);
+				Features.MediaLibraryFeatures.CreateMediaLibrary(websiteFiles.MediaLibraryFiles.BaseFolder);
 				
 				website.RootPage = (RootWebpage)template.WebpageFactory.CreateWebpage(WebsiteBuilder.WebpageDescription.RootWebpagePatternName);
 				website.Name = name;

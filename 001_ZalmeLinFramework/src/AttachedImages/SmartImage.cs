@@ -48,13 +48,6 @@ namespace ZalmeLin.Framework.AttachedImages {
 		}
 		
 		/// <summary>
-		/// Runs only if Dispose was never called, because Dispose suppresses finalization.
-		/// </summary>
-		~SmartImage() {
-			Dispose();
-		}
-		
-		/// <summary>
 		/// The current Size of the image.
 		/// The size could be modified by program (compare to OriginalSize)
 		/// </summary>
@@ -269,8 +262,7 @@ namespace ZalmeLin.Framework.AttachedImages {
 		/// Releases the original and the current image.
 		/// </summary>
 		public void Dispose() {			
-			// Setting each field to null after disposing makes a second Dispose call, for example
-			// from the finalizer, do nothing.
+			// Setting each field to null after disposing makes a second Dispose call do nothing.
 			if (currentImage != null) {
 				currentImage.Dispose();
 				currentImage = null;
@@ -279,9 +271,6 @@ namespace ZalmeLin.Framework.AttachedImages {
 				originalImage.Dispose();
 				originalImage = null;
 			}
-			
-			// Stops the finalizer from running once the pictures have been released explicitly.
-			GC.SuppressFinalize(this);
 		}
 	}
 }

@@ -15,10 +15,10 @@ using ZalmeLin.Framework.CommonUtils.Exceptions;
 using ZalmeLin.Framework.CommonUtils.Xslt;
 
 namespace ZalmeLin.Framework.CommonUtils {
-    public class XmlUtils {
+    public static class XmlUtils {
         public static readonly string Nbsp = "&#160;";
         public static readonly string Apostrophe = "&#39;";
-        protected const string DATA_TAG = "_encryptedData";
+        private const string DATA_TAG = "_encryptedData";
         private static Logger Logger = LogUtils.GetEnabledLoggerFor(typeof(XmlUtils));
         private static XmlDocument factoryDoc = CreateDocument();
         private static IHtmlOwner htmlOwnerForPublish = new ZalmeLin.Framework.HtmlEditorService.DefaultHtmlOwner();
@@ -92,12 +92,12 @@ namespace ZalmeLin.Framework.CommonUtils {
             return sw.ToString();
         }
 
-        public static XmlElement AppendTextElement(XmlElement parent, string name, string text) {
+        public static XmlElement AppendTextElement(this XmlElement parent, string name, string text) {
             XmlElement textElement = CreateTextElement(name, text);
             return AppendElement(parent, textElement);
         }
 
-        public static XmlElement AppendElement(XmlElement parent, XmlElement newChild) {
+        public static XmlElement AppendElement(this XmlElement parent, XmlElement newChild) {
             if (newChild == null) return null; 
 
             XmlElement elementToAdd = parent.OwnerDocument == newChild.OwnerDocument ?
@@ -127,7 +127,7 @@ namespace ZalmeLin.Framework.CommonUtils {
             }
         }
 
-        public static void AppendHtml(XmlElement parent, string elementName, string html, ICmsGeneratorContext context) {
+        public static void AppendHtml(this XmlElement parent, string elementName, string html, ICmsGeneratorContext context) {
             if (StringUtils.IsEmpty(html)) {
                 return;
             }
@@ -168,7 +168,7 @@ namespace ZalmeLin.Framework.CommonUtils {
             return elem;
         }
 
-        public static XmlElement CreateElement(XmlNode parent, string tagName) {
+        public static XmlElement CreateElement(this XmlNode parent, string tagName) {
             XmlElement element = parent.OwnerDocument.CreateElement(tagName);
             parent.AppendChild(element);
             return element;
@@ -253,7 +253,7 @@ namespace ZalmeLin.Framework.CommonUtils {
             return doc;
         }
 
-        public static void AddAttributes(XmlElement element, params string[] attributes) {
+        public static void AddAttributes(this XmlElement element, params string[] attributes) {
             for (int i = 0; i < attributes.Length; i += 2) {
                 string name = attributes[i];
                 string value = attributes[i + 1];
@@ -298,7 +298,7 @@ namespace ZalmeLin.Framework.CommonUtils {
             return factoryDoc.CreateCDataSection(data);
         }
 
-        public static void AppendNodes(XmlElement parent, XmlNodeList nodes) {
+        public static void AppendNodes(this XmlElement parent, XmlNodeList nodes) {
             foreach (XmlNode node in nodes) {
                 AppendNode(parent, node);
             }
@@ -322,11 +322,11 @@ namespace ZalmeLin.Framework.CommonUtils {
             return html.IndexOf(xmlTag) < 0;
         }
 
-        public static void AppendBoolElement(XmlElement parent, string name, bool value) {
+        public static void AppendBoolElement(this XmlElement parent, string name, bool value) {
             AppendTextElement(parent, name, value ? "true" : "false");
         }
 
-        public static void AppendIntElement(XmlElement parent, string name, int value) {
+        public static void AppendIntElement(this XmlElement parent, string name, int value) {
             AppendTextElement(parent, name, "" + value);
         }
 

@@ -77,8 +77,14 @@ namespace ZalmeLin.Framework.NetworkSupport
         public static extern Boolean InternetSetCookie( String lpszUrlName, String lpszCookieName, String lpszCookieData );
 
         // set any internet option
-        [DllImport( "wininet.dll", SetLastError = true, CharSet = CharSet.Auto )]
-        public static extern Boolean InternetSetOption( Int32 hInternet, Int32 dwOption, String lpBuffer, Int32 dwBufferLength );
+        [DllImport( "wininet.dll", EntryPoint = "InternetSetOption", SetLastError = true, CharSet = CharSet.Auto )]
+        private static extern Boolean NativeInternetSetOption( Int32 hInternet, Int32 dwOption, String lpBuffer, Int32 dwBufferLength );
+
+        // set any internet option; without WinInet (not on Windows) there is no option to set
+        public static Boolean InternetSetOption( Int32 hInternet, Int32 dwOption, String lpBuffer, Int32 dwBufferLength )
+        {
+            return Environment.OSVersion.Platform == PlatformID.Win32NT && NativeInternetSetOption( hInternet, dwOption, lpBuffer, dwBufferLength );
+        }
 
         #endregion
 

@@ -316,6 +316,26 @@ namespace ZalmeLin.HtmlEditor.CustomHtmlEditor
 		{
 			Document.designMode = "On";
 			Body.innerHTML = bodyHtml;
+			HTMLDocumentEvents2_Event documentEvents = (HTMLDocumentEvents2_Event) browser.Document;
+			documentEvents.onselectionchange += new HTMLDocumentEvents2_onselectionchangeEventHandler(document_onselectionchange);
+			documentEvents.oncontextmenu += new HTMLDocumentEvents2_oncontextmenuEventHandler(document_oncontextmenu);
+		}
+
+		private void document_onselectionchange(IHTMLEventObj pEvtObj)
+		{
+			OnFormatSelectionChanged();
+		}
+
+		/// <summary>
+		/// Shows the editor's own menu instead of the browser's.
+		/// </summary>
+		private bool document_oncontextmenu(IHTMLEventObj pEvtObj)
+		{
+			if (NeedContextMenuShow != null)
+			{
+				NeedContextMenuShow(this, new MouseEventArgs(MouseButtons.Right, 1, pEvtObj.clientX, pEvtObj.clientY, 0));
+			}
+			return false;
 		}
 
 		#endregion

@@ -13,8 +13,8 @@ namespace ZalmeLin.ImageEditor.Actions
     {
       Image image = newState.CreateOriginalImageCopy();
       ImageAttributes attributes = new ImageAttributes();
-      // In this row-vector matrix the -1 diagonal scales red, green and blue by -1. Alpha keeps a
-      // factor of 1, and the last row adds no offset.
+      // In this row-vector matrix the -1 diagonal scales red, green and blue by -1 and the last
+      // row adds 1 to each of them, giving 1 - value. Alpha keeps a factor of 1.
       attributes.SetColorMatrix(
         new ColorMatrix(
           new[]
@@ -23,7 +23,7 @@ namespace ZalmeLin.ImageEditor.Actions
               new[] {  0, -1f,  0,  0, 0 },
               new[] {  0,  0, -1f,  0, 0 },
               new[] {  0,  0,  0,  1f, 0 },
-              new[] {  0,  0,  0,  0, 1f }
+              new[] { 1f, 1f, 1f,  0, 1f }
             }));
 
       // Source and target are the same bitmap, so the drawn pixels replace the copy's own pixels

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Collections;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.MediaLibraryService;
 

@@ -1,6 +1,5 @@
 using System;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Collections;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.MediaLibraryService;
 

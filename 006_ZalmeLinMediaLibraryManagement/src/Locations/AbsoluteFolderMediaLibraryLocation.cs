@@ -3,11 +3,8 @@ using System.IO;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.MediaLibraryService;
-using ZalmeLin.Framework.Collections;
 using ZalmeLin.Framework.Components;
 using ZalmeLin.Framework.EntityFlow;
-using ZalmeLin.Framework.LauncherService;
-using ZalmeLin.Framework.Misc;
 using ZalmeLin.MediaLibraryManagement.Exceptions;
 using System.Windows.Forms;
 

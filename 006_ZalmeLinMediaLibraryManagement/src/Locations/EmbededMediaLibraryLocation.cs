@@ -1,11 +1,9 @@
 using System.Drawing.Design;
 using System.IO;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.CommonUtils.Edm;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.DataSource;
 using ZalmeLin.Framework.MediaLibraryService;
-using ZalmeLin.Framework.Components.EditorUi;
 using ZalmeLin.Framework.EntityFlow;
 
 namespace ZalmeLin.MediaLibraryManagement.Locations

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.Components;
-using ZalmeLin.Framework.Components.EditorUi;
 using ZalmeLin.Framework.MediaLibraryService;
 
 namespace ZalmeLin.MediaLibraryManagement.MediaEditor

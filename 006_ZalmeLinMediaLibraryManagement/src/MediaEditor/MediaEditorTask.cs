@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.LauncherService;
 using ZalmeLin.Framework.MediaLibraryService;
 
 namespace ZalmeLin.MediaLibraryManagement.MediaEditor

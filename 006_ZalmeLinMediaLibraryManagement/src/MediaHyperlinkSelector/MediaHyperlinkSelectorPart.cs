@@ -3,7 +3,6 @@ using System.Drawing;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.Components;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.LauncherService;
 using ZalmeLin.Framework.Binding;
 using ZalmeLin.Framework.MediaLibraryService;
 

@@ -4,7 +4,6 @@ using ZalmeLin.Framework;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.HtmlEditorService.Hyperlinks;
-using ZalmeLin.Framework.LauncherService;
 using ZalmeLin.Framework.MediaLibraryService;
 
 namespace ZalmeLin.MediaLibraryManagement.MediaHyperlinkSelector

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.Binding;
 using ZalmeLin.Framework.Binding.ControlsRender;
-using ZalmeLin.Framework.CommonUtils.Singletons;
 using ZalmeLin.Framework.MediaLibraryService;
 
 namespace ZalmeLin.MediaLibraryManagement.MediaLibraryUsageSelector

@@ -37,6 +37,13 @@ namespace ZalmeLin.MediaLibraryManagement.Thumbnails
 		private IMediaLibrary mediaLibrary;
 
 		//======================================================================
+		public ThumbnailFactory(IMediaLibrary mediaLibrary)
+		{
+			this.mediaLibrary = mediaLibrary;
+			this.thumbnailSize = new Size(96, 96);
+		}
+
+		//======================================================================
 		~ThumbnailFactory()
 		{
 			this.Dispose();

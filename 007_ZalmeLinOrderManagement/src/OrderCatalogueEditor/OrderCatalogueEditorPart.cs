@@ -3,14 +3,11 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.ButtonBar;
-using ZalmeLin.Framework.Objects;
 using ZalmeLin.Framework.Components;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.EditFlow.Descriptions.NavigationPanes;
-using ZalmeLin.Framework.CommonDialogs;
 using ZalmeLin.ProductManagement;
 using ZalmeLin.ProductManagement.CatalogueEditor;
-using ZalmeLin.ProductManagement.CatalogueExplorer;
 
 namespace ZalmeLin.OrderManagement.OrderCatalogueEditor
 {

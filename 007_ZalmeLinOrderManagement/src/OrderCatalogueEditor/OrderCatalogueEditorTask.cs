@@ -3,11 +3,8 @@ using System.Windows.Forms;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.ProductManagement;
-using Cats = ZalmeLin.ProductManagement.ProductManagementCategories;
-using ComModels = ZalmeLin.Framework.Common.ModelCollections;
 using System.Drawing;
 using System.Resources;
-using Res = ZalmeLin.OrderManagement.OrderCatalogueEditor.OrderCatalogueEditorTaskRes;
 using ZalmeLin.OrderManagement.OrderGroupEditor;
 
 namespace ZalmeLin.OrderManagement.OrderCatalogueEditor

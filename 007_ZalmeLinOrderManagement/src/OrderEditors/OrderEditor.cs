@@ -13,7 +13,6 @@ using ZalmeLin.Framework.Binding.ControlsRender;
 using ZalmeLin.Framework.Binding.PropertyTypeBridge;
 
 using ZalmeLin.ProductManagement;
-using ZalmeLin.ProductManagement.ProductSearch;
 
 
 namespace ZalmeLin.OrderManagement.OrderEditors

@@ -139,7 +139,7 @@ namespace ZalmeLin.OrderManagement.OrderEditors {
 
         public bool DeliveryAddressTabVisible 
         {
-            get { return !CommonUtils.StringUtils.IsEmpty(ShippingAddressLine1); }
+            get { return !StringUtils.IsEmpty(ShippingAddressLine1); }
         }
 
         public String Error {
@@ -164,7 +164,7 @@ namespace ZalmeLin.OrderManagement.OrderEditors {
             get {
                 ArrayList list = new ArrayList(Order.AllOrderState);
                 if (State != "Completed" &&
-                    State != "Canceled" &&
+                    State != "Cancelled" &&
                     State != "Returned")
                     list.Remove(OrderState.Archived);  
                 return (OrderState[]) list.ToArray(typeof(OrderState));

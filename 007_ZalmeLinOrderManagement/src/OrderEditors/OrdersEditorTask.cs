@@ -3,7 +3,6 @@ using System.Data;
 using ZalmeLin.OrderManagement;
 using ZalmeLin.ProductManagement;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.DbConnection;
 using ZalmeLin.Framework.Gui;
 
 namespace ZalmeLin.OrderManagement.OrderEditors

@@ -7,7 +7,6 @@ using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.ProductManagement;
 using Janus.Windows.ButtonBar;
-using ZalmeLin.Framework.DbConnection;
 
 namespace ZalmeLin.OrderManagement.OrderGroupEditor
 {

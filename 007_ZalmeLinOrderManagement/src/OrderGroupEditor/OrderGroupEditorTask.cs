@@ -3,7 +3,6 @@ using ZalmeLin.OrderManagement.OrderEditors;
 using ZalmeLin.Framework.EditFlow;
 using System.Windows.Forms;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Collections;
 using System.ComponentModel;
 
 namespace ZalmeLin.OrderManagement.OrderGroupEditor

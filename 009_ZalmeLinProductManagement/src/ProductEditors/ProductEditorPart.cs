@@ -117,6 +117,8 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 
 			this.tunedGridOptions.grdData.SelectionChanged +=
 				new EventHandler(grdData_SelectionChanged);
+			this.uctComponents.ListView.SelectedIndexChanged +=
+				new EventHandler(uctComponentsListView_SelectedIndexChanged);
 			FixDotNetBugs(); 
 			//stock monitoring is false on initial add product, user can choose to monitor stock levels
 			cbxIsMonitoredItem.Checked = false; 
@@ -1363,6 +1365,13 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 			currentComponent = (Product)e.SelectedItems[0].Tag;
 			udQuant.Value = currentComponent.QuantityInProduct;
 			cmbPriceRule.SelectedValue = currentComponent.ProductComponentPriceRule;
+		}
+
+		private void uctComponentsListView_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			ListViewItem[] selectedItems = new ListViewItem[this.uctComponents.ListView.SelectedItems.Count];
+			this.uctComponents.ListView.SelectedItems.CopyTo(selectedItems, 0);
+			uctComponents_SelectedComponentChanged(sender, new SelectedComponentChangedEventArgs(selectedItems));
 		}
 
 		private void udQuant_ValueChanged(object sender, EventArgs e)

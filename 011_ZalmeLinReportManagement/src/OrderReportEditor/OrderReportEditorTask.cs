@@ -22,7 +22,7 @@ namespace ZalmeLin.ReportManagement.OrderReportEditor
         public event EventHandler TotalOrdersChanged;
         public event EventHandler OrdersTotalValueChanged;
         public event EventHandler TotalValueChanged;
-		OrderState orderState = OrderState.Nil;
+		OrderState orderState = OrderState.NotSelected;
 		DateTime dateFrom = DateTime.MinValue;
 		DateTime dateTo = DateTime.MaxValue;
 		bool      showAllStatuses = false;

@@ -4,13 +4,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Data;
-using ZalmeLin.Framework.Lists;
-using ZalmeLin.Framework.Logging;
-using ZalmeLin.Framework.Text;
-using ZalmeLin.Framework.UIBase;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.CommonControls;
 using Janus.Windows.GridEX;
 using Janus.Windows.UI.CommandBars;
 

@@ -6,9 +6,7 @@ using NLog;
 
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.ReportManagement.Forms;
 using ZalmeLin.OrderManagement;
-using ZalmeLin.ReportManagement.ReportGenerator.DataProviders;
 
 namespace ZalmeLin.ReportManagement.OrderSummaryReportEditor
 {

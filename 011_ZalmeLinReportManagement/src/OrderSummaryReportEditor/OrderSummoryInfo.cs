@@ -45,7 +45,7 @@ namespace ZalmeLin.ReportManagement.OrderSummaryReportEditor
 		{
 			get
 			{
-				return orderStatesCount[OrderState.Progress];
+				return orderStatesCount[OrderState.InProgress];
 			}
 		}
 
@@ -77,7 +77,7 @@ namespace ZalmeLin.ReportManagement.OrderSummaryReportEditor
 		{
 			get
 			{
-				return orderStatesCount[OrderState.Canceled];
+				return orderStatesCount[OrderState.Cancelled];
 			}
 		}
 

@@ -1,10 +1,6 @@
 using System.Windows.Forms;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.AppStateManagement;
 using ZalmeLin.ProductManagement;
-using ZalmeLin.Framework.Commanding;
-using ZalmeLin.Framework.UI;
-using ZalmeLin.Framework.Printing;
 using ZalmeLin.ReportManagement.ReportGroupEditor;
 using ZalmeLin.Framework;
 
@@ -72,7 +68,7 @@ namespace ZalmeLin.ReportManagement.ReportCatalogueEditor
         }
         #endregion // Helper Methods
         #region Properties
-        public Catalogue Catalogue 
+        public ProductManagement.Catalogue Catalogue 
         { 
             get 
             {

@@ -9,7 +9,6 @@ namespace ZalmeLin.ReportManagement.ReportGroupEditor
 	using ZalmeLin.Framework.Binding;
 	using ZalmeLin.Framework.CommonUtils;
 	using ZalmeLin.Framework.EditFlow;
-	using ZalmeLin.Framework.ThirdParty.WinEdit.Common;
 	using ZalmeLin.Registration;
 	using ZalmeLin.ReportManagement;
 	using ZalmeLin.ReportManagement.LslProductReportEditor;

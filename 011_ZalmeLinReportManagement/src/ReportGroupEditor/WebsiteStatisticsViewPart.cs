@@ -7,7 +7,6 @@ namespace ZalmeLin.ReportManagement.ReportGroupEditor
 	using ZalmeLin.Framework;
 	using ZalmeLin.Framework.Binding;
 	using ZalmeLin.Framework.CommonUtils;
-	using ZalmeLin.Framework.Authentification;
 	using ZalmeLin.Framework.EditFlow;
 	using ZalmeLin.Framework.Components;
 	using ZalmeLin.ReportManagement.WebsiteStatisticsView;

@@ -9,9 +9,7 @@ namespace ZalmeLin.ReportManagement.WebsiteStatisticsView
 	using ZalmeLin.Framework;
 	using ZalmeLin.Framework.Binding;
 	using ZalmeLin.Framework.CommonUtils;
-	using ZalmeLin.Framework.CommonUtils.Common;
 	using ZalmeLin.Framework.EditFlow;
-	using ZalmeLin.Framework.ThirdParty.WinEdit.Common;
 	using ZalmeLin.Registration;
 
 	public class WebsiteStatisticsViewTask : ZalmeLin.Framework.EditFlow.Task

@@ -11,7 +11,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;
-using ZalmeLin.Framework.Data;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.DataSource;
 using ZalmeLin.Framework.CommonUtils;
@@ -24,8 +23,6 @@ using ZalmeLin.TemplateManagement.LayoutControl;
 using ZalmeLin.TemplateManagement.Cms;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement;
 using ZalmeLin.WebsiteManagement.AddContentBlock;
-using ZalmeLin.WebsiteManagement.ContentBlocks;
-using ZalmeLin.Framework.FeatureSet;
 
 namespace ZalmeLin.WebsiteManagement.AddContentBlock
 {

@@ -11,7 +11,7 @@ using System;
 using System.Collections;
 using ZalmeLin.Framework.Binding;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.FeatureSet;
+using static ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.TemplateManagement;
 using ZalmeLin.TemplateManagement.Cms;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement;

@@ -8,7 +8,6 @@
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ZalmeLin.Framework.Resources;
 using ZalmeLin.TemplateManagement.LayoutControl;
 
 namespace ZalmeLin.WebsiteManagement.AddContentBlock

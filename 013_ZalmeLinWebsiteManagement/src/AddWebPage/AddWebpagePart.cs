@@ -11,7 +11,6 @@ using ZalmeLin.Framework.Components;
 using ZalmeLin.Framework.Binding;
 using ZalmeLin.Framework.Binding.PropertyTypeBridge;
 using ZalmeLin.Framework.Binding.ControlsRender;
-using ZalmeLin.Framework.Binding.Binders;
 using ZalmeLin.ProductManagement;
 using ZalmeLin.WebsiteManagement.WebsitePagesEditor;
 

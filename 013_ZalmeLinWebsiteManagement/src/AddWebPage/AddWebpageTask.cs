@@ -5,10 +5,9 @@ using NLog;
 
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Settings;
-using ZalmeLin.Framework.Data;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.FeatureSet;
+using static ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.TemplateManagement;
 using ZalmeLin.TemplateManagement.Cms;
 using ZalmeLin.WebsiteManagement.WebsitePagesEditor;
@@ -69,7 +68,7 @@ namespace ZalmeLin.WebsiteManagement.AddWebPage
 		}
 		#endregion
 
-		public bool CanStart(ZalmeLin.WebsiteManagement.WebsitePagesEditor.Webpage parentWebpage)
+		public bool CanStart(ZalmeLin.WebsiteManagement.Webpage parentWebpage)
 		{
 			this.parentWebpage = parentWebpage;
 			
@@ -107,7 +106,7 @@ namespace ZalmeLin.WebsiteManagement.AddWebPage
 		{
 			base.Validate ();
 			if ((pageCreateType == CreateType.New &&  SelectedWebpagePrototype == null) ||
-				(pageCreateType == ZalmeLin.WebsiteManagement.WebsitePagesEditor.CreateType.Copy && SelectedWebpageToCopy == null))
+				(pageCreateType == ZalmeLin.WebsiteManagement.AddWebPage.CreateType.Copy && SelectedWebpageToCopy == null))
 			{
 				throw new ValidationException(ResourceCollection.RequireString("#select_page_to_insert"));
 			}

@@ -1,7 +1,6 @@
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.Relations;
 using ZalmeLin.Framework.MediaLibraryService;
-using ZalmeLin.Framework.FeatureSet;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement
 {

@@ -10,7 +10,6 @@
 using System;
 
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.CommonUtils.XmlUtils;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.MediaLibraryService;
 

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Xml;
+using ZalmeLin.Framework.CommonUtils;
 
-using ZalmeLin.Framework.CommonUtils.XmlUtils;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement
 {

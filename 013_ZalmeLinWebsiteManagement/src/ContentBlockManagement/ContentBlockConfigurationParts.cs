@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Xml;
+using ZalmeLin.Framework.CommonUtils;
 
-using ZalmeLin.Framework.CommonUtils.XmlUtils;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement
 {
@@ -11,7 +11,7 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement
 
 		public ContentBlockConfigurationParts() {}
 
-		public void AddLayout(int choused, string[] existedLayouts)
+		public void AddLayout(int choused, params string[] existedLayouts)
 		{
 			for (int i = 0; i < existedLayouts.Length; i++)
 			{

@@ -3,11 +3,11 @@ using System.Xml;
 
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CmsService;
-using ZalmeLin.Framework.CommonUtils.XmlUtils;
 using ZalmeLin.Framework.Relations;
 using ZalmeLin.TemplateManagement;
 
 using ZalmeLin.TemplateManagement.Cms;
+using ZalmeLin.Framework.CommonUtils;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement
 {

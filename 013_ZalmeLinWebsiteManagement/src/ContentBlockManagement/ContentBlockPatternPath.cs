@@ -1,8 +1,6 @@
 using System;
-using ZalmeLin.CommonControls.UIUtils;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.LocationUtils;
 using ZalmeLin.WebsiteManagement;
 
 

@@ -1,7 +1,7 @@
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.Relations;
 using ZalmeLin.Framework.MediaLibraryService;
-using ZalmeLin.Framework.FeatureSet;
+using static ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.Framework.CmsService;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement

@@ -7,7 +7,6 @@ using ZalmeLin.TemplateManagement;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.MediaLibraryService;
 

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 
 using ZalmeLin.Framework.CommonUtils.Settings;
-using ZalmeLin.Framework.FeatureSet;
+using static ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.Framework.MediaLibraryService;
 
 namespace ZalmeLin.WebsiteManagement.Paths

@@ -5,13 +5,8 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Resources;
 
-using ZalmeLin.Framework.Components.FlatControls;
-using ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.GlobalEvents;
 using ZalmeLin.Framework.Binding;
-using ZalmeLin.Framework.ApplicationSetup;
-using ZalmeLin.Framework.Configuration;
 
 namespace ZalmeLin.WebsiteManagement.ProductCataloguePreviews
 {
@@ -54,7 +49,7 @@ namespace ZalmeLin.WebsiteManagement.ProductCataloguePreviews
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CataloguePreviewPart));
             this.pnlHeader = new System.Windows.Forms.Panel();
-            this.ctrlPageGeneration = new ZalmeLin.WebsiteManagement.ProductCataloguePreviews.PageGenerationControl();
+            this.ctrlPageGeneration = new ZalmeLin.WebsiteManagement.PageGenerationControl();
             this.pnlNavigatorPlace = new System.Windows.Forms.Panel();
             this.lblPreviewCaption = new System.Windows.Forms.Label();
             this.pnlError = new System.Windows.Forms.Panel();
@@ -144,7 +139,7 @@ namespace ZalmeLin.WebsiteManagement.ProductCataloguePreviews
             this.htmlPreview.CancelingNaivation = true;
             this.htmlPreview.Dock = System.Windows.Forms.DockStyle.Fill;
             this.htmlPreview.FitToScreen = true;
-            this.htmlPreview.Flags = ((ZalmeLin.Framework.Components.HtmlPreview.FlagsType)(0));
+            this.htmlPreview.Flags = 0;
             this.htmlPreview.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.htmlPreview.Header = "";
             this.htmlPreview.Location = new System.Drawing.Point(0, 32);

@@ -251,10 +251,10 @@ namespace ZalmeLin.WebsiteManagement.TemplateOperations
 		{
 			base.BindControls ();
 			cmpRadioButtonGroup.Clear();
-			cmpRadioButtonGroup.Add(this.rbChristmas, TemplateScheme.ColourSchemaNames.Christmas);
-			cmpRadioButtonGroup.Add(this.rbNormal, TemplateScheme.ColourSchemaNames.Normal);
-			cmpRadioButtonGroup.Add(this.rbSales, TemplateScheme.ColourSchemaNames.Sales);
-			cmpRadioButtonGroup.Add(this.rbCustom, TemplateScheme.ColourSchemaNames.Custom);
+			cmpRadioButtonGroup.Add(this.rbChristmas, ZalmeLin.TemplateManagement.TemplateScheme.ColourSchemaNames.Christmas);
+			cmpRadioButtonGroup.Add(this.rbNormal, ZalmeLin.TemplateManagement.TemplateScheme.ColourSchemaNames.Normal);
+			cmpRadioButtonGroup.Add(this.rbSales, ZalmeLin.TemplateManagement.TemplateScheme.ColourSchemaNames.Sales);
+			cmpRadioButtonGroup.Add(this.rbCustom, ZalmeLin.TemplateManagement.TemplateScheme.ColourSchemaNames.Custom);
 			BindMember(this.trbAjustment,"Value","Adjustment");
 			BindMember(this.cmpRadioButtonGroup,"ChosenTag","Schema");
 			BindMember(this.lnkFontColors,"LinkClicked","SwitchToCustomizeTemplateStyles");

@@ -1,27 +1,16 @@
 using System;
 using ZalmeLin.Framework.Components;
-using ZalmeLin.Framework.Data;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.Layout;
-using ZalmeLin.Framework.Logging;
-using ZalmeLin.Framework.Messages;
 using ZalmeLin.ProductManagement;
-using ZalmeLin.ProductManagement.ColorSchemes;
 using ZalmeLin.ProductManagement.Exceptions;
 using ZalmeLin.ReportManagement;
 using ZalmeLin.TemplateManagement;
 using ZalmeLin.TemplateManagement.CssModel;
 using ZalmeLin.TemplateManagement.CssModel.Attributes;
-using ZalmeLin.TemplateManagement.CssModel.Categories.Backgrounds;
-using ZalmeLin.TemplateManagement.CssModel.Categories.Fonts;
-using ZalmeLin.TemplateManagement.CssModel.Exceptions;
-using ZalmeLin.TemplateManagement.Template;
 using ZalmeLin.TemplateManagement.TemplateScheme;
-using ZalmeLin.TemplateManagement.TemplateScheme.Exceptions;
 using ZalmeLin.WebsiteManagement.Exceptions;
 using ZalmeLin.WebsiteManagement.WebpagePreview;
 using Website = ZalmeLin.WebsiteManagement.Website;
-using ColorSchemeTemplateType = ZalmeLin.ProductManagement.ProductWeb.ColorSchemeTemplateType;
 using Scheme = ZalmeLin.TemplateManagement.TemplateScheme.Scheme;
 using IScheme = ZalmeLin.TemplateManagement.TemplateScheme.IScheme;
 
@@ -66,11 +55,10 @@ namespace ZalmeLin.WebsiteManagement.TemplateOperations
 		{
 			base.SetUp();
             IScheme scheme = this.Website.Template.StyleScheme;
-            css = ((Scheme)scheme).Css;
+            css = ((Scheme2)scheme).Css;
             propertiesEditors.Initialize(css);
-            propertiesEditors.ValuesChanged += new EventHandler(propertiesEditors_ValuesChanged);
             previewTask.Webpage = (Webpage)website.RootPage;
-            this.AddPostponedChildren(previewTask);
+            this.AddPostponedChildren(previewTask, null);
             
         }
 

@@ -1,7 +1,6 @@
 using System;
 using ZalmeLin.TemplateManagement.CssModel;
 using ZalmeLin.TemplateManagement.CssModel.Attributes.Font;
-using ZalmeLin.Framework.UI.Messages;
 using ZalmeLin.ProductManagement;
 
 namespace ZalmeLin.WebsiteManagement.TemplateOperations

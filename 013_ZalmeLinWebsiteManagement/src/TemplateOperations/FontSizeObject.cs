@@ -1,7 +1,5 @@
 using ZalmeLin.TemplateManagement.CssModel;
 using ZalmeLin.TemplateManagement.CssModel.Attributes;
-using ZalmeLin.Framework.UI.Messages;
-using ZalmeLin.Framework.UI.Common;
 
 namespace ZalmeLin.WebsiteManagement.TemplateOperations
 {

@@ -1,5 +1,4 @@
 using ZalmeLin.TemplateManagement.CssModel;
-using ZalmeLin.Framework.UI.Delegates;
 
 namespace ZalmeLin.WebsiteManagement.TemplateOperations
 {

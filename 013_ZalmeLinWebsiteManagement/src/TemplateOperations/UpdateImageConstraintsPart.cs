@@ -8,10 +8,6 @@ using Janus.Windows.UI;
 using Janus.Windows.EditControls;
 using Janus.Windows.GridEX.EditControls;
 using ZalmeLin.Framework.Components;
-using ZalmeLin.Framework.FrameworkObjects;
-using ZalmeLin.Framework.ComponentModel;
-using ZalmeLin.Framework.Security;
-using ZalmeLin.Framework.DataAccess;
 
 namespace ZalmeLin.WebsiteManagement.TemplateOperations
 {

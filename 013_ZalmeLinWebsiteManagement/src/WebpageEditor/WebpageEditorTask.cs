@@ -2,7 +2,6 @@ using System;
 
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.ObjectEditing;
 
 using ZalmeLin.WebsiteManagement.ContentBlockManagement;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;

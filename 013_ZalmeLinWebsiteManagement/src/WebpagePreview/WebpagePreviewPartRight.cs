@@ -219,7 +219,7 @@ namespace ZalmeLin.WebsiteManagement.WebpagePreview {
 			base.BindMember(llAddRemoveContentBlock, "LinkClicked", "AddRemoveContentBlock");
 
 			base.BindListProperty(ctrlLayout, "Root", "WebpageContent", webpageContentFormatter);
-			base.BindProperty(ctrlLayout, "SelectedItem", "SelectedContentBlock", (PropertyTypeBridge.IViewFormatter)webpageContentFormatter);
+			base.BindProperty(ctrlLayout, "SelectedItem", "SelectedContentBlock", webpageContentFormatter);
 
 			base.BindMember(llRenamePage, "LinkClicked", "RenamePage");
 			

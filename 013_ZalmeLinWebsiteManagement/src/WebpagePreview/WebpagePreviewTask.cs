@@ -3,12 +3,9 @@ using System.Windows.Forms;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.Resources;
-using ZalmeLin.Framework.Perspectives;
 using ZalmeLin.WebsiteManagement.WebsitePagesEditor;
 using ZalmeLin.WebsiteManagement.MoreInformation;
 using ZalmeLin.WebsiteManagement.AddWebPage;
-using ZalmeLin.WebsiteManagement.PageProperties;
 
 namespace ZalmeLin.WebsiteManagement.WebpagePreview
 {

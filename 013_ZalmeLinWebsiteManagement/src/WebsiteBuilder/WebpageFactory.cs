@@ -4,7 +4,6 @@ using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.Relations;
-using ZalmeLin.Framework.Resources;
 using ZalmeLin.Framework.DataFlow;
 using ZalmeLin.TemplateManagement;
 using ZalmeLin.TemplateManagement.Cms;

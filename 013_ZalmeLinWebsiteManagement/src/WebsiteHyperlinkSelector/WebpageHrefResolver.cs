@@ -1,5 +1,4 @@
 using ZalmeLin.Framework.CmsService;
-using ZalmeLin.Framework.CmsService.Hyperlink;
 using ZalmeLin.Framework.CmsService.Resolvers;
 
 namespace ZalmeLin.WebsiteManagement.WebsiteHyperlinkSelector

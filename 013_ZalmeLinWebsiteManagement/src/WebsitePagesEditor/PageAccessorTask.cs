@@ -8,12 +8,8 @@ using ZalmeLin.TemplateManagement.Cms;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement;
 using ZalmeLin.WebsiteManagement.AddContentBlock;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Local;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.GlobalEvents;
 using ZalmeLin.Framework.Gui;
-using ZalmeLin.Framework.Configuration;
-using ZalmeLin.Framework.ProductService;
 using ZalmeLin.Framework.CommonUtils;
 
 namespace ZalmeLin.WebsiteManagement.WebsitePagesEditor

@@ -3,8 +3,9 @@
  * No renderer: navigating reads the page (a file path or file: URL, about:blank, or an http page
  * on this machine) into an mshtml.HTMLDocumentClass, raises BeforeNavigate2, NavigateComplete2 and
  * DocumentComplete in the browser's order, and shows the text of the page in a read-only text box.
- * Selecting in that box selects in the document; double-clicking a link follows it. Pages on
- * other hosts are not fetched: they fail with NavigateError, as with no connection.
+ * Selecting in that box selects in the document (onselectionchange), a right click raises its
+ * oncontextmenu, double-clicking a link follows it. Pages on other hosts are not fetched: they
+ * fail with NavigateError, as with no connection.
  */
 using System;
 using System.Collections;
@@ -34,6 +35,7 @@ namespace AxSHDocVw
 			view.ScrollBars = ScrollBars.Vertical;
 			view.BorderStyle = BorderStyle.None;
 			view.BackColor = SystemColors.Window;
+			view.ContextMenu = new ContextMenu();
 			view.MouseUp += new MouseEventHandler(view_MouseUp);
 			view.KeyUp += new KeyEventHandler(view_KeyUp);
 			view.DoubleClick += new EventHandler(view_DoubleClick);
@@ -374,9 +376,17 @@ namespace AxSHDocVw
 			UpdateView();
 		}
 
+		/// <summary>
+		/// Selects in the document; a right click then raises its oncontextmenu (the text box has no
+		/// menu of its own).
+		/// </summary>
 		private void view_MouseUp(object sender, MouseEventArgs e)
 		{
 			SelectFromView();
+			if (e.Button == MouseButtons.Right && document != null)
+			{
+				document.OnContextMenu(e.X, e.Y);
+			}
 		}
 
 		private void view_KeyUp(object sender, KeyEventArgs e)

@@ -10,7 +10,7 @@ using System.Xml;
 
 namespace mshtml
 {
-	public class HTMLDocumentClass : HTMLDocument
+	public class HTMLDocumentClass : HTMLDocument, HTMLDocumentEvents2_Event
 	{
 		#region constructors
 
@@ -38,6 +38,9 @@ namespace mshtml
 		/// Raised whenever the content of the model changes.
 		/// </summary>
 		internal event EventHandler Changed;
+
+		public event HTMLDocumentEvents2_onselectionchangeEventHandler onselectionchange;
+		public event HTMLDocumentEvents2_oncontextmenuEventHandler oncontextmenu;
 
 		#endregion
 
@@ -182,6 +185,7 @@ namespace mshtml
 		internal void Select(HTMLTxtRangeClass range)
 		{
 			selectionRange = (HTMLTxtRangeClass) range.duplicate();
+			OnSelectionChange();
 		}
 
 		/// <summary>
@@ -192,6 +196,7 @@ namespace mshtml
 			HTMLTxtRangeClass range = new HTMLTxtRangeClass(this);
 			range.SetFromText(start, start + length);
 			selectionRange = range;
+			OnSelectionChange();
 		}
 
 		/// <summary>
@@ -271,6 +276,22 @@ namespace mshtml
 				}
 			}
 			return false;
+		}
+
+		private void OnSelectionChange()
+		{
+			if (onselectionchange != null)
+			{
+				onselectionchange(new HTMLEventObjClass());
+			}
+		}
+
+		/// <summary>
+		/// Raised by a right click at x, y in the control; false when a handler cancels the menu.
+		/// </summary>
+		internal bool OnContextMenu(int x, int y)
+		{
+			return oncontextmenu == null || oncontextmenu(new HTMLEventObjClass(x, y));
 		}
 
 		internal void OnChanged()

@@ -7,5 +7,7 @@ namespace mshtml
 	public interface IHTMLEventObj
 	{
 		object returnValue { get; set; }
+		int clientX { get; }
+		int clientY { get; }
 	}
 }

@@ -2,7 +2,8 @@
  * Copies a rectangle of a control's current pixels into a managed Bitmap with GDI BitBlt, and
  * later blits it back to the same spot. MakeSnapShot calls Reset first, so only one snapshot and
  * control are held at a time. RestoreSnapShot does nothing until a snapshot exists. All three
- * methods lock the instance.
+ * methods lock the instance. Where the Windows GDI isn't there, no pixels are copied: restoring
+ * makes the control repaint the rectangle.
  */
 using System;
 using System.Drawing;
@@ -42,6 +43,10 @@ namespace ZalmeLin.Framework.Components.TreeViewExSupport
 				this.control = control;
 				this.spanShotBounds = spanShotBounds;
 
+				// Without the Windows GDI the area is repainted by the control instead of copied back.
+				if( Environment.OSVersion.Platform != PlatformID.Win32NT )
+					return;
+
 				using( Graphics graphics = control.CreateGraphics() )
 				{
 					IntPtr dc = graphics.GetHdc();
@@ -73,6 +78,12 @@ namespace ZalmeLin.Framework.Components.TreeViewExSupport
 		{			
 			lock( this )
 			{
+				if( this.snapShot == null && this.control != null && Environment.OSVersion.Platform != PlatformID.Win32NT )
+				{
+					this.control.Invalidate( this.spanShotBounds );
+					this.control.Update();
+					return;
+				}
 				if( this.snapShot == null )
 					return;
 

@@ -174,6 +174,7 @@ namespace ZalmeLin.HtmlEditor.CustomHtmlEditor.CreateHyperlink
 		{
 			activeHyperlinkSelectorTask = (IHyperlinkSelectorTask) sender;
 			activeHyperlinkSelectorTask.Hyperlink = hyperlink;
+			hyperlink = activeHyperlinkSelectorTask.Hyperlink;
 		}
 
 		private void hyperlinkSelector_DeActivated(object sender, EventArgs e)

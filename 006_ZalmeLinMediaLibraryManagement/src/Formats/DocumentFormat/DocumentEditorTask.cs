@@ -1,10 +1,8 @@
 using System;
 using System.IO;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Data;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.MediaLibraryService;
-using ZalmeLin.Framework.ObjectQuery;
 
 namespace ZalmeLin.MediaLibraryManagement.Formats.DocumentFormat {
 	public class DocumentEditorTask : Task, IMediaModelEditorTask {

@@ -3,14 +3,11 @@ using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.MediaLibraryService;
-using ZalmeLin.Framework.ObjectQuery;
 using ZalmeLin.MediaLibraryManagement.Formats.ImageFormat.Actions;
 using ZalmeLin.MediaLibraryManagement.Formats.ImageFormat.ImageTypes;
-using ZalmeLin.Framework.CommonForms;
 using ZalmeLin.Framework.CommonUtils;
 using Janus.Windows.GridEX;
 using Janus.Windows.UI.CommandBars;
-using ZalmeLin.Framework.Collections;
 using System.Drawing.Imaging;
 
 namespace ZalmeLin.MediaLibraryManagement.Formats.ImageFormat {

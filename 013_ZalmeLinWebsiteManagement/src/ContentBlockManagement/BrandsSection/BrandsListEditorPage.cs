@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.ProductManagement;
-using ZalmeLin.Framework.CommandLine;
-using ZalmeLin.Framework.WinControls.GridView;
 
 using Janus.Windows.UI.Tab;
 using Janus.Windows.EditControls;

@@ -1,6 +1,5 @@
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.StaticSection;
 using ZalmeLin.Framework.CmsService;
-using ZalmeLin.WebsiteManagement.Order;
 using System.Xml;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.CartReferenceSection

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.Resources;
 using ZalmeLin.ProductManagement;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.ImageSection;
 

@@ -3,10 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using ZalmeLin.Framework.UICommon;
-using ZalmeLin.Framework.UICommon.Controls;
 
-using ZalmeLin.BusinessOwnerUI.Common.Controls;
 
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
 
@@ -188,7 +185,7 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.CategoryListSection
 		
 		private void rbLink_CheckedChanged(object sender, System.EventArgs e)
 		{
-			viewType = rbLink.Checked ? CategoryListView.Link : CategoryListView.Default;
+			viewType = rbLink.Checked ? CategoryListView.Link : CategoryListView.Thumbnail;
 			NotifyViewTypeChanged();
 		}
 	
@@ -207,7 +204,7 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.CategoryListSection
 					rbLink.Checked = true;
 					rbThumbnail.Checked = false;
 				}
-				else if (value == CategoryListView.Default)
+				else if (value == CategoryListView.Thumbnail)
 				{
 					rbLink.Checked = false;
 					rbThumbnail.Checked = true;

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 
 using ZalmeLin.Framework.CmsService;
-using ZalmeLin.Framework.UICommon;
 using ZalmeLin.Framework.CommonUtils;
 
 using ZalmeLin.ProductManagement;

@@ -3,17 +3,9 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using ZalmeLin.Framework.UICommon;
-using ZalmeLin.Framework.UICommon.Controls;
-using ZalmeLin.Framework.UICommon.Resources;
 
-using ZalmeLin.BusinessOwnerUI.Common.Controls;
-using ZalmeLin.BusinessOwnerUI.Common.Controls.LiveText;
-using ZalmeLin.BusinessOwnerUI.Common.Controls.Toolbars;
 
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
-using ZalmeLin.Shops.UICommon;
-using ZalmeLin.Shops.UIControls;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.CategoryTreeSection
 {

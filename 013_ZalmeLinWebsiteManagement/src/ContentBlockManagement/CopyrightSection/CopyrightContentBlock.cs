@@ -5,7 +5,6 @@ using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.Relations;
-using ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.Framework.CmsService;
 
 

@@ -7,18 +7,10 @@ using Janus.Windows.UI.CommandBars;
 using ZalmeLin.HtmlEditor;
 
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.UICommon;
-using ZalmeLin.Framework.UICommon.Controls;
-using ZalmeLin.Framework.UICommon.Resources;
 
-using ZalmeLin.BusinessOwnerUI.Common.Controls;
-using ZalmeLin.BusinessOwnerUI.Common.Controls.LiveText;
-using ZalmeLin.BusinessOwnerUI.Common.Controls.Toolbars;
-using ZalmeLin.BusinessOwnerUI.Common.Controls.Explorer;
 
 using ZalmeLin.ProductManagement;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
-using ZalmeLin.Shops.UIControls;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.CopyrightSection
 {

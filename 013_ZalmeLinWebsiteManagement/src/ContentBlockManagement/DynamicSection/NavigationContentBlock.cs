@@ -3,9 +3,9 @@
 using System.Xml;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.CommonUtils.Files;
-using ZalmeLin.Framework.CommonUtils.XmlUtils;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.TemplateManagement.Cms;
+using ZalmeLin.Framework.CommonUtils;
 
 #endregion
 

@@ -4,9 +4,9 @@ using System;
 using System.Xml;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.CommonUtils.Files;
-using ZalmeLin.Framework.CommonUtils.XmlUtils;
 using ZalmeLin.Framework.Relations;
 using ZalmeLin.ProductManagement;
+using ZalmeLin.Framework.CommonUtils;
 
 #endregion
 
@@ -112,28 +112,28 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.DynamicSection
                 xmlOption.AppendTextElement("title", option.Name);
                 string type = string.Empty;
 
-                if (option.TypeOfOption == OptionType.CheckBox)
+                if (option.TypeOfOption == OptionType.Checkbox)
                 {
                     type = "checkBox";
                     xmlOption.AddAttributes("type", type);
 
-                    string price = ((ProductOptions.CheckboxOptionEntity)option.ProductOptionValueEntity).Price.ToString();
+                    string price = ((ZalmeLin.ProductManagement.ProductOptions.CheckboxOptionEntity)option.ProductOptionValueEntity).Price.ToString();
                     xmlOption.AppendTextElement("price", price);
                 }
-                else if (option.TypeOfOption == OptionType.EditBox)
+                else if (option.TypeOfOption == OptionType.Text)
                 {
                     type = "editBox";
                     xmlOption.AddAttributes("type", type);
 
-                    string defaultText = ((ProductOptions.TextOptionEntity)option.ProductOptionValueEntity).DefaultText;
+                    string defaultText = ((ZalmeLin.ProductManagement.ProductOptions.TextOptionEntity)option.ProductOptionValueEntity).DefaultText;
                     xmlOption.AppendTextElement("default-text", defaultText);
                 }
-                else if (option.TypeOfOption == OptionType.ChoiceList)
+                else if (option.TypeOfOption == OptionType.List)
                 {
                     type = "choiceList";
                     xmlOption.AddAttributes("type", type);
                     XmlElement xmlChoiceList = xmlOption.CreateElement("choice-list");
-                    ChoiceListItemCollection itemCollection = ((ProductOptions.ChoiceListOptionEntity)option.ProductOptionValueEntity).ChoiceListItems;
+                    ChoiceListItemCollection itemCollection = ((ZalmeLin.ProductManagement.ProductOptions.ChoiceListOptionEntity)option.ProductOptionValueEntity).ChoiceListItems;
                     foreach (ChoiceListItem item in itemCollection)
                     {
                         XmlElement xmlItem = xmlChoiceList.CreateElement("list-item");

@@ -2,9 +2,9 @@
 
 using System.Xml;
 using ZalmeLin.Framework.CmsService;
-using ZalmeLin.Framework.CommonUtils.XmlUtils;
 using ZalmeLin.ProductManagement;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.ImageSection;
+using ZalmeLin.Framework.CommonUtils;
 
 #endregion
 

@@ -2,7 +2,7 @@
 
 using System.Xml;
 using ZalmeLin.Framework.CmsService;
-using ZalmeLin.Framework.CommonUtils.XmlUtils;
+using ZalmeLin.Framework.CommonUtils;
 
 #endregion
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.WinControls;
 
 using Janus.Windows.UI.Tab;
 

@@ -5,12 +5,10 @@ using System.Xml;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.Configuration;
 using ZalmeLin.Framework.Relations;
 
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.ImageSection;
-using ZalmeLin.CommonControls.MediaCenter;
 
 using ProductCategory = ZalmeLin.ProductManagement.Category;
 

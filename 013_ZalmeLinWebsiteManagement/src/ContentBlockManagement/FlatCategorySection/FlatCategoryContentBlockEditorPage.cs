@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.ImageSection;
 
-using ZalmeLin.Framework.Logging;
 
-using ZalmeLin.Framework.Configuration;
 using System.Resources;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.FlatCategorySection

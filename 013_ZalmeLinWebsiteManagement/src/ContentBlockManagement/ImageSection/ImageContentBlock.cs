@@ -7,11 +7,8 @@ using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.Relations;
-using ZalmeLin.Framework.Configuration;
-using ZalmeLin.Framework.ObjectManagement;
 using ZalmeLin.Framework.AttachedImages;
 
-using ZalmeLin.WebsiteManagement.ContentBlockManagement.DataConnectors;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.ImageSection

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using ZalmeLin.CommonControls.MediaCenter;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.ImageSection

@@ -1,8 +1,4 @@
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
-using ZalmeLin.Framework.BusinessLogic.VersioningSupport;
-using ZalmeLin.Framework.VersioningSupport;
-using ZalmeLin.Framework.RevisionsManagerService;
-using ZalmeLin.Framework.BulletsFramework;
 using ZalmeLin.Framework.MediaLibraryService;
 
 

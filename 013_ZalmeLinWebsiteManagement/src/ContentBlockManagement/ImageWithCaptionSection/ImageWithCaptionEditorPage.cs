@@ -14,9 +14,7 @@ using System.Windows.Forms;
 using ZalmeLin.Framework.Components;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.CommonUtils.Task;
 using ZalmeLin.Framework.MediaLibraryService;
-using ZalmeLin.TemplateManagement.CmsPages;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.ImageSection;
 

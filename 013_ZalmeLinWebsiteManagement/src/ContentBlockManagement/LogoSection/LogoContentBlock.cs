@@ -9,7 +9,6 @@
 using System.Collections;
 using System.Xml;
 
-using ZalmeLin.Framework.CommonUtils.XmlUtils;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.MediaLibraryService;

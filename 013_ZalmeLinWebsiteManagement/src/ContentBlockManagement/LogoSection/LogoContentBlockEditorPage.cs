@@ -9,10 +9,8 @@ using System.ComponentModel;
 using System.Drawing;
 
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.CommonUtils.Task;
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.MediaLibraryService;
-using ZalmeLin.TemplateManagement.CmsPages;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
 using ZalmeLin.HtmlEditor;
 

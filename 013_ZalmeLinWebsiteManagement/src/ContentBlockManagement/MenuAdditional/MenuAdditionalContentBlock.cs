@@ -4,9 +4,9 @@
  * Website. It then appends one descriptor element per page.
  */
 using ZalmeLin.Framework.CmsService;
-using ZalmeLin.Framework.CommonUtils.XmlUtils;
 using ZalmeLin.TemplateManagement.Cms;
 using ZalmeLin.WebsiteManagement;
+using ZalmeLin.Framework.CommonUtils;
 
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.MenuAdditional

@@ -7,9 +7,9 @@
 using System;
 
 using ZalmeLin.Framework.CmsService;
-using ZalmeLin.Framework.CommonUtils.XmlUtils;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.TextSection;
 using ZalmeLin.Framework.MediaLibraryService;
+using ZalmeLin.Framework.CommonUtils;
 #endregion
 
 

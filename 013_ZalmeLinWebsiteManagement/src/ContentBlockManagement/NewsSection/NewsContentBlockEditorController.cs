@@ -6,7 +6,6 @@
  */
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
 using ZalmeLin.Framework.CmsService;
-using ZalmeLin.Framework.CommonUtils.Task;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.TextSection;
 using ZalmeLin.Framework.MediaLibraryService;
 

@@ -4,10 +4,10 @@ using System;
 using System.Text;
 using System.Xml;
 using ZalmeLin.Framework.CmsService;
-using ZalmeLin.Framework.CommonUtils.XmlUtils;
 using ZalmeLin.Framework.Relations;
 using ZalmeLin.ProductManagement;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.DynamicSection;
+using ZalmeLin.Framework.CommonUtils;
 
 #endregion
 

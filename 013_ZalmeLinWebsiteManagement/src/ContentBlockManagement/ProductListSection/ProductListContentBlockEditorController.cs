@@ -1,6 +1,5 @@
 using System;
 
-using ZalmeLin.Framework.UI;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.ProductListSection

@@ -7,10 +7,7 @@ using Janus.Windows.UI.Dock;
 using Janus.Windows.UI.Tab;
 
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Plugins;
 using ZalmeLin.Framework.Components;
-using ZalmeLin.Framework.Controllers.Binding;
-using ZalmeLin.Framework.Events;
 
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.ProductListSection;

@@ -2,8 +2,6 @@ using System.Xml;
 
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.WebsiteManagement.Order;
-using ZalmeLin.Framework.Globalization;
 using ZalmeLin.TemplateManagement.Cms;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.StaticSection

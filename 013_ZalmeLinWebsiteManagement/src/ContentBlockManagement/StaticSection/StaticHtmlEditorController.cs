@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Controllers.Binding;
-using ZalmeLin.Framework.Plugins;
-using ZalmeLin.Framework.Events;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
 
 namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.StaticSection

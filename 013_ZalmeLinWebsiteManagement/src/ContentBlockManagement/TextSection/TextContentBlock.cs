@@ -11,7 +11,6 @@ using System.Collections;
 
 using ZalmeLin.Framework.CmsService;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.CommonUtils.XmlUtils;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.ImageSection;
 

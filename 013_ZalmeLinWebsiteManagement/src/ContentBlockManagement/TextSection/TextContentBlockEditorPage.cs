@@ -10,13 +10,9 @@ using ZalmeLin.ProductManagement;
 
 using ZalmeLin.Registration;
 
-using ZalmeLin.Framework.ControllerFrame;
-using ZalmeLin.Framework.PresentationFrame;
 using ZalmeLin.Framework.MediaLibraryService;
 
-using ZalmeLin.TemplateManagement.Configuration;
 using ZalmeLin.TemplateManagement.Cms;
-using ZalmeLin.TemplateManagement.Pattern;
 
 using ZalmeLin.HtmlEditor;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.CommonForms;
 using ZalmeLin.MediaLibraryManagement.Formats.ImageFormat;
 using ZalmeLin.Framework.CommonUtils.ImageManipulation;
 

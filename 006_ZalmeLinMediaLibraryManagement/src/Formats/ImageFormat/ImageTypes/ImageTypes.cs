@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.MediaLibraryService;
-using ZalmeLin.Framework.Runtime;
 using ZalmeLin.Framework.CommonUtils.ImageManipulation;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.MediaLibraryManagement.Formats.ImageFormat.ImageTypes;

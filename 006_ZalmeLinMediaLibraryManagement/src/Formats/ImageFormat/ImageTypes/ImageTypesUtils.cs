@@ -1,7 +1,6 @@
 using System;
 using System.Drawing.Imaging;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.Configuration;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.MediaLibraryService;
 

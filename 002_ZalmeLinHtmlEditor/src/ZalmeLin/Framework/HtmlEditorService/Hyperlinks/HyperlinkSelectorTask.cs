@@ -69,15 +69,21 @@ namespace ZalmeLin.Framework.HtmlEditorService.Hyperlinks
 			}
 		}
 
-		public override void Validate()
-		{
-			base.Validate();
-			ValidateHyperlink();
-		}
-
 		#endregion
 
 		#region Protected members
+
+		/// <summary>
+		/// Until the dialog hands it its hyperlink, the task edits a blank one.
+		/// </summary>
+		protected override void SetUp()
+		{
+			base.SetUp();
+			if (hyperlink == null)
+			{
+				hyperlink = CreateBlankHyperlink();
+			}
+		}
 
 		protected abstract Type SupportedHyperlinkType
 		{
