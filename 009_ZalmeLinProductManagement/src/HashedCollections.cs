@@ -27,7 +27,8 @@ namespace ZalmeLin.ProductManagement
 		LowLevelProducts = 22,
 		PurchasedStatisticsCollection = 23,
 		ProductReports = 24,
-		OrderReports = 25
+		OrderReports = 25,
+		OrderTotalTypes = 26
 	}
 
 	public enum HashedDbObjects
