@@ -2,6 +2,7 @@ namespace ZalmeLin.Integration
 {
 	public enum EnumProgressNotifierStep
 	{
+		Idle,
 		ConnectingToInternet,
 		Checkinglicense,
 		PreparingWebsiteForPublish,

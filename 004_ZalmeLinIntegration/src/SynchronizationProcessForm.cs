@@ -507,7 +507,7 @@ namespace ZalmeLin.Integration {
         /// Gets if a publish base has been assigned
         /// </summary>
         public bool HasPublishBase {
-            get { return !CommonUtils.StringUtils.IsEmpty(this.publishBase); }
+            get { return !ZalmeLin.Framework.CommonUtils.StringUtils.IsEmpty(this.publishBase); }
         }
 
         public string PublishBase {

@@ -4,6 +4,7 @@ namespace ZalmeLin.Integration
 {
 	public enum SynchronizeResults
 	{
+		Undefined,
 		Cancelled,
 		Failed,
 		Succeeded

@@ -19,11 +19,9 @@ namespace ZalmeLin.Integration
   using ZalmeLin.Framework.CommonUtils.Files;
   using ZalmeLin.Framework.CommonUtils.Operations;
   using ZalmeLin.Framework.CommonUtils.Settings;
-  using ZalmeLin.Framework.CommonUtils.Settings.DialUp;
   using ZalmeLin.Framework.EditFlow;
-  using ZalmeLin.Framework.FeatureSet;
+  using static ZalmeLin.Framework.FeatureSet;
   using ZalmeLin.Framework.SynchronizeService;
-  using ZalmeLin.Framework.UI.MessageBoxes;
   using ZalmeLin.WebsiteManagement;
   using ZalmeLin.WebsiteManagement.WebsitePagesEditor;
 
@@ -253,7 +251,7 @@ namespace ZalmeLin.Integration
 
           // The licence operation's conditions are checked on their own, ahead of
           // CheckConditionsAll; when the manager returns null, this separate check is skipped.
-          ISynchronizeOperation checkLicenseOperation = uploadOperationManager.GetOperation(typeof(ZalmeLin.Integration.Operations.CheckLicenseOperation), ActionSubType.None);
+          ISynchronizeOperation checkLicenseOperation = uploadOperationManager.GetOperation(typeof(ZalmeLin.Integration.Operations.CheckLicenseOperation), 0);
           if (checkLicenseOperation != null)
           {
             checkLicenseOperation.CheckConditions();

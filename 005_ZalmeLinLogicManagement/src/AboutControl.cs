@@ -4,10 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
-using ZalmeLin.Framework.CommonUtils.Text;
-using ZalmeLin.Framework.CommonUtils.UI;
-using ZalmeLin.Framework.Interfaces;
-using ZalmeLin.Registration.Forms;
 
 namespace ZalmeLin.LogicManagement
 {

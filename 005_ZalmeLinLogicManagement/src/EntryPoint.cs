@@ -8,7 +8,6 @@ using NLog;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
-using ZalmeLin.Framework.CommonUtils.Logging;
 using ZalmeLin.Framework.CommonUtils.Settings;
 using ZalmeLin.Framework.Features;
 using ZalmeLin.TemplateManagement;

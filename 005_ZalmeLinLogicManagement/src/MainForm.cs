@@ -8,7 +8,6 @@ using Janus.Windows.ExplorerBar;
 
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.Features;
-using ZalmeLin.Framework.ObjectEditor;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
@@ -64,6 +63,12 @@ namespace ZalmeLin.LogicManagement
 #endregion
 
 		#region ctor
+		public MainForm()
+		{
+			InitializeComponent();
+			SetMinimumSize();
+		}
+
 		private void SetMinimumSize()
 		{
 			Size workingArea = SystemInformation.WorkingArea.Size;
@@ -114,6 +119,7 @@ namespace ZalmeLin.LogicManagement
 			this.BringToFront();
 			this.Activate();
 			OnReady(EventArgs.Empty);
+			zalmeLinTask = ZalmeLinTask.StartZalmeLinTask(this);
 
 			Logger.Info("OnLoad Ended");
 		}

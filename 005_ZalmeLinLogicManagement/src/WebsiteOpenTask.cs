@@ -10,10 +10,9 @@ namespace ZalmeLin.LogicManagement
 	using ZalmeLin.Framework;
 	using ZalmeLin.Framework.CommonUtils;
 	using ZalmeLin.Framework.Asynchronized;
-	using ZalmeLin.Framework.CommonUtils.DataVersioning;
 	using System.Threading;
 	using NLog;
-	using ZalmeLin.Framework.FeatureSet;
+	using static ZalmeLin.Framework.FeatureSet;
 	using ZalmeLin.Framework.DataSource;
 	using Monitor = System.Threading.Monitor;
 	using File = System.IO.File;

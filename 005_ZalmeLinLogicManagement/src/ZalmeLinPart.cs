@@ -13,13 +13,8 @@ using System.Windows.Forms;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.WebsiteManagement;
-using ZalmeLin.LogicManagement.Security;
-using ZalmeLin.LogicManagement.Forms;
-using ZalmeLin.LogicManagement.Forms.FrmTemplateManager;
 
 using ZalmeLin.TemplateManagement;
-using ZalmeLin.TemplateManagement.DynamicPagesOptionProvider;
-using ZalmeLin.TemplateManagement.VersionControl;
 
 using ZalmeLin.Registration;
 using ZalmeLin.ProductManagement;

@@ -10,7 +10,7 @@ using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.CommonUtils.Settings;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.FeatureSet;
+using static ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.Registration;
 using ZalmeLin.TemplateManagement;
 using ZalmeLin.WebsiteManagement;

@@ -200,7 +200,7 @@ namespace ZalmeLin.MediaLibraryManagement
 		
 		public Stream CreateWriteStream()
 		{
-			return new FileStream(LocalPath, FileMode.OpenOrCreate, FileAccess.Write);
+			return new FileStream(LocalPath, FileMode.Create, FileAccess.Write);
 		}
 		
 		public bool IsUnused

@@ -267,7 +267,7 @@ namespace ZalmeLin.OrderManagement
 		{
 			get
 			{
-				return (OrderTotalTypeCollection)GetCollection((HashedCollections)26, typeof(OrderTotalTypeCollection));
+				return (OrderTotalTypeCollection)GetCollection(HashedCollections.OrderTotalTypes, typeof(OrderTotalTypeCollection));
 			}
 		}
 
@@ -528,8 +528,7 @@ namespace ZalmeLin.OrderManagement
 
 		public void ArchiveOrders()
 		{
-			ZalmeLin.Framework.Settings.UserSettings settings = new ZalmeLin.Framework.Settings.UserSettings();
-			ZalmeLin.Framework.CommonUtils.Settings.IOrderSettings orderSettings = settings.GetOrderSettings();
+			ZalmeLin.Framework.CommonUtils.Settings.IOrderSettings orderSettings = ZalmeLin.Framework.CommonUtils.Settings.SettingsUtils.UserSettings.GetOrderSettings();
 			int archiveDays = orderSettings.ArchivedPeriod;
 
 			OrderCollection orderCollection=new OrderCollection();

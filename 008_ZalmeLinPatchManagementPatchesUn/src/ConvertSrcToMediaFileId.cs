@@ -11,7 +11,6 @@ using ZalmeLin.WebsiteManagement;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement;
 using ZalmeLin.TemplateManagement.Cms;
 using System;
-using ZalmeLin.TemplateManagement.Cms.TreeWalkers;
 
 namespace ZalmeLin.PatchManagement.Patches.UniWebsite
 {
@@ -31,6 +30,7 @@ namespace ZalmeLin.PatchManagement.Patches.UniWebsite
             website.DataSource = this.DataSource;
             website.Load();
             WebsiteManager.Instance.SetActiveWebsite(website);
+            imageCatalogue = new ImageCatalogue(website.Files.AttachedImageFiles.BaseFolder);
  
             progressTranslator = new SimpleProgressTranslator(3);
             progressTranslator.Progress += new OperationProgressEventHandler(progressTranslator_Progress);
@@ -58,6 +58,11 @@ namespace ZalmeLin.PatchManagement.Patches.UniWebsite
         {
             base.OnEnded(e);
             WebsiteManager.Instance.SetActiveWebsite(null);
+            if (imageCatalogue != null)
+            {
+                imageCatalogue.Dispose();
+                imageCatalogue = null;
+            }
             if (website != null)
             {
                 website.Dispose();

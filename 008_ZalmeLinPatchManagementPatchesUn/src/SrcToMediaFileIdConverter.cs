@@ -7,7 +7,7 @@ namespace ZalmeLin.PatchManagement.Patches.UniWebsite
             string fileName = src.ToLower();
             if (fileName.StartsWith("images\\"))
             {
-                return System.IO.Path.GetFileName(src);
+                return System.IO.Path.GetFileName(src.Replace('\\', '/'));
             }
             return string.Empty;
         }

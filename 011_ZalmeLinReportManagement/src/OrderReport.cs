@@ -72,7 +72,7 @@ namespace ZalmeLin.ReportManagement
             set { customerName = value; }
         }
 
-        [StorageAttributeStateAttribute(StorageState.Included)]
+        [StorageAttributeState(StorageState.Included)]
         public bool IsDownload
         {
             get { return isDownload; }
@@ -143,7 +143,7 @@ namespace ZalmeLin.ReportManagement
             get { return OrderCatalogue.ActiveInstance.GetDeliveryChargesByID(id); }
         }
 
-        [StorageAttributeStateAttribute(StorageState.Included)]
+        [StorageAttributeState(StorageState.Included)]
         public string ShippingMethodName
         {
             get
@@ -164,7 +164,7 @@ namespace ZalmeLin.ReportManagement
             set { paymentTransaction = value; }
         }
 
-        [StorageAttributeStateAttribute(StorageState.Included)]
+        [StorageAttributeState(StorageState.Included)]
         public Array AllOrderState
         {
             get { return Enum.GetValues(typeof(OrderManagement.OrderState)); }

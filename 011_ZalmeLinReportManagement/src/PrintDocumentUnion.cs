@@ -68,7 +68,7 @@ namespace ZalmeLin.ReportManagement
 
 			if(state == State.FirstDocument)
 			{	
-				secondPrintDocument.GridEX.View = View.TableView;
+				secondPrintDocument.GridEX.View = Janus.Windows.GridEX.View.TableView;
 
 				firstPrintDocument.PageFooterRight = "Page "+pages;
 				firstPrintDocument.FirePrintPage(e);

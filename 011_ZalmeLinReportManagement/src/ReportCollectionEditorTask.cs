@@ -20,11 +20,11 @@ namespace ZalmeLin.ReportManagement
 		#region Properties
 
 		/// <summary>
-		/// The report editor part shown in the centre of the task.
+		/// The report editor part, the task's main part.
 		/// </summary>
 		protected IReportEditor ReportEditor
 		{
-			get { return (IReportEditor)TaskUi.Parts[TaskUiPartName.Center]; }
+			get { return (IReportEditor)TaskUi.Parts.MainPart; }
 		}
 
 		#endregion

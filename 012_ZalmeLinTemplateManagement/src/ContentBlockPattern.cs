@@ -37,7 +37,7 @@ namespace ZalmeLin.TemplateManagement
 
         private bool managed = false;
         /// <summary> the name of the static html editor controller class </summary>
-        private static readonly string StaticHtmlEditorControllerTypeName = "ZalmeLin.WebsiteManagement.ContentBlockManagement.StaticHtmlEditorController";
+        private static readonly string StaticHtmlEditorControllerTypeName = "ZalmeLin.WebsiteManagement.ContentBlockManagement.StaticSection.StaticHtmlEditorController";
 
 		/// <summary> The name of the core page pattern. </summary>
 		public static readonly string CorePagePatternName = "page";

@@ -44,6 +44,8 @@ namespace ZalmeLin.WebsiteManagement
 		public string ResolveHref(IHtmlAttributeCollection attributes)
 		{
 			IHrefResolver hrefResolver = Features.HtmlFeatures.HrefResolver.FindDescriptorByAttributeNames (attributes.Names);
+			if (hrefResolver == null)
+				return null;
 			return ResolveHref(hrefResolver, attributes [hrefResolver.IdName]);
 		}
 

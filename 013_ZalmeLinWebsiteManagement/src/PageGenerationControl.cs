@@ -15,6 +15,11 @@ namespace ZalmeLin.WebsiteManagement
 		private TimeSpan autoStopTimeLength;
 		private bool autoStop;		
 
+		public PageGenerationControl()
+		{
+			InitializeComponent();
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )

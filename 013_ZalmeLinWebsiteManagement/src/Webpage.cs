@@ -321,6 +321,8 @@ namespace ZalmeLin.WebsiteManagement
 			Webpage copy = (Webpage)OperationsProperties.SimpleClone();
 			copy.Id = NamingUtils.CreateId();
 			copy.Template = Template;
+			// The copy's blocks duplicate their media usages, so it knows the website before it is inserted.
+			copy.SetWebsite(website);
 			if (content != null)
 			{
 				copy.Content = (IRootContentBlockContainer)CopyBlock((ContentBlock)content);

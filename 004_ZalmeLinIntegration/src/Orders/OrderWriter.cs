@@ -108,11 +108,11 @@ namespace ZalmeLin.Integration.Orders
         ShippingCollection shippings = ZalmeLin.ProductManagement.Catalogue.ActiveInstance.Shippings;
         if(shippings.Rows.Count > 0)
         {
-          order.ShippingMethodId = shippings.Rows[0].Id;
+          order.ShippingMethodId = ((Shipping)shippings.Rows[0]).Id;
           Logger.Warn("Order (ServerId={0}) replaced ShippingMethodId because (ShippingMethodId={1}) not exist", order.ServerId, order.ShippingMethodId);
         }
       }
-      order.Error = Enum.GetName(typeof(OrderErrors), OrderErrors.NO_ERROR);
+      order.Error = Enum.GetName(typeof(OrderErrors), OrderErrors.Empty);
       order.Save(true);
       customer.Save(true);
       
@@ -205,13 +205,13 @@ namespace ZalmeLin.Integration.Orders
       if(product == null || product.Id != orderProduct.ProductId)
       {
         orderProduct.ProductId = -1;
-        errorWnd.SetError(OrderErrors.UNKNOW_PRODUCT, new string[]{orderProduct.Name});
-        Order.Error = Enum.GetName(typeof(OrderErrors), OrderErrors.UNKNOW_PRODUCT);
+        errorWnd.SetError(OrderErrors.ProductNotFound, new string[]{orderProduct.Name});
+        Order.Error = Enum.GetName(typeof(OrderErrors), OrderErrors.ProductNotFound);
       }
       else if(product.StockControlAlert)
       {
-        errorWnd.SetError(OrderErrors.PRODUCT_OUT_OF_STOCK, new string[]{product.Name, product.Quantity.ToString()});
-        Order.Error = Enum.GetName(typeof(OrderErrors), OrderErrors.PRODUCT_OUT_OF_STOCK);
+        errorWnd.SetError(OrderErrors.QuantityInStock, new string[]{product.Name, product.Quantity.ToString()});
+        Order.Error = Enum.GetName(typeof(OrderErrors), OrderErrors.QuantityInStock);
       }
     }
 

@@ -6,17 +6,14 @@ using System.IO;
 
 using ZalmeLin.WebsiteManagement;
 using ZalmeLin.TemplateManagement;
-using ZalmeLin.CommonObjects.OnlineGallery;
 using ZalmeLin.ProductManagement;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.CommonUtils;
-using ZalmeLin.Framework.CommonUtils.Registry;
 using ZalmeLin.Framework.CommonUtils.Files;
-using ZalmeLin.Framework.FeatureSet;
+using static ZalmeLin.Framework.FeatureSet;
 using ZalmeLin.Framework.WebsiteService;
-using ZalmeLin.Framework.WebsiteService.Helpers;
 
 using NLog;
 using LogManager = NLog.LogManager;

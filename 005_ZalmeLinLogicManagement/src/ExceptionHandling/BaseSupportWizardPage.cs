@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.EditFlow;
-using ZalmeLin.Framework.ProgressWizard;
 
 namespace ZalmeLin.LogicManagement.ExceptionHandling
 {

@@ -13,10 +13,9 @@ using System.Windows.Forms;
 using Janus.Windows.EditControls;
 using Janus.Windows.UI;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.ExceptionHandling;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.Features;
-using ZalmeLin.Framework.FeatureSet;
+using static ZalmeLin.Framework.FeatureSet;
 
 namespace ZalmeLin.LogicManagement.ExceptionHandling
 {

@@ -9,7 +9,7 @@ using ZalmeLin.Framework.EditFlow;
 using Janus.Windows.UI.Dock;
 using ZalmeLin.Framework.Binding.ControlsRender;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.FeatureSet;
+using static ZalmeLin.Framework.FeatureSet;
 
 namespace ZalmeLin.LogicManagement.InternetConnection{
 	/// <summary>

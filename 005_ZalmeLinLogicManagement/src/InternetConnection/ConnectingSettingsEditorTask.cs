@@ -3,7 +3,6 @@ using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.Settings;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Settings;
-using ZalmeLin.Framework.SiteScan.Providers;
 
 namespace ZalmeLin.LogicManagement.InternetConnection
 {

@@ -111,7 +111,7 @@ namespace ZalmeLin.MediaLibraryManagement.MediaLibraryUsageSelector
 		{
 			get
 			{
-				return Context.TaskAction == TaskAction.Dialog;
+				return IsModal;
 			}
 		}
 

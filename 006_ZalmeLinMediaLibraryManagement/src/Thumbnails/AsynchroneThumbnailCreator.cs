@@ -2,6 +2,7 @@ using ZalmeLin.Framework.MediaLibraryService;
 
 namespace ZalmeLin.MediaLibraryManagement.Thumbnails {
     using System;
+    using System.IO;
     using System.Threading;
     using ZalmeLin.Framework.MediaLibraryService;
     using NLog;
@@ -56,6 +57,10 @@ namespace ZalmeLin.MediaLibraryManagement.Thumbnails {
 
         private void CreateThumbnails() {
             try {
+                if (!NativeMethods.ShellFolder.IsShellAvailable) {
+                    CreateThumbnailsWithoutShell();
+                    return;
+                }
                 using ( NativeMethods.ShellFolder folder = NativeMethods.ShellFolder.CreateShellFolder(path)) {
                     using ( NativeMethods.ShellItemEnumerator itemEnum = folder.CreateShellItemEnumeration() ) {
                         foreach (NativeMethods.ShellItem item in itemEnum) {
@@ -79,11 +84,24 @@ namespace ZalmeLin.MediaLibraryManagement.Thumbnails {
             }
         }
 
+        /// <summary>
+        /// Where the shell's COM objects don't exist: walks the folder's files and makes each
+        /// thumbnail through the library's thumbnail factory.
+        /// </summary>
+        private void CreateThumbnailsWithoutShell() {
+            foreach (string file in Directory.GetFiles(path)) {
+                MediaThumbnail thumbnail = thumbnails.FindThumbnail(Path.GetFileName(file).ToLower());
+                if (thumbnail != null) {
+                    thumbnailInformationCallback(this, new MediaThumbnailInformationEventArgs(thumbnail, thumbnail.CreateImage()));
+                }
+            }
+        }
+
         public void Start() {
             if(thread == null) {
                 throw new ObjectDisposedException(GetType().FullName);
             }
-            CreateThumbnails();
+            thread.Start();
         }
     }
 }

@@ -5,12 +5,15 @@
  * when the folder changes. CreateThumbnail turns failures into an error bitmap instead of
  * throwing. BeginUpdatingThumbnails keeps one AsynchroneThumbnailCreator at a time: it disposes
  * the previous creator and clears the reference when a creator's Disposed event fires.
+ * The shell's COM objects exist on Windows only; elsewhere an image file is scaled into the
+ * thumbnail square and a file of another format gets a blank thumbnail.
  */
 using System;
 using System.Drawing;
 using System.IO;
 using ZalmeLin.MediaLibraryManagement.Thumbnails.NativeMethods;
 using ZalmeLin.Framework.CommonUtils.Files;
+using ZalmeLin.Framework.CommonUtils.ImageManipulation;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.Framework;
 
@@ -82,6 +85,10 @@ namespace ZalmeLin.MediaLibraryManagement.Thumbnails
 		{
 			try
 			{
+				if (ShellFolder.IsShellAvailable == false)
+				{
+					return this.CreateThumbnailWithoutShell(mediaFile);
+				}
 				return this.CreateThumbnaillFromShell(mediaFile.LocalPath);
 			}
 			catch (Exception e)
@@ -129,6 +136,28 @@ namespace ZalmeLin.MediaLibraryManagement.Thumbnails
 			using (ShellItem item = this.shellFolder.CreateShellItem(path))
 			{
 				return item.CreateThumbnailImage();
+			}
+		}
+
+		//======================================================================
+		/// <summary>
+		/// Where the shell's COM objects don't exist: an image is scaled into the thumbnail square,
+		/// and a file of another format gets a blank thumbnail in place of the shell's icon.
+		/// </summary>
+		private System.Drawing.Image CreateThumbnailWithoutShell(IMediaFile mediaFile)
+		{
+			if (File.Exists(mediaFile.LocalPath) == false)
+			{
+				throw new FileNotFoundException(mediaFile.LocalPath);
+			}
+			IImageModel imageModel = mediaFile.MediaModel as IImageModel;
+			if (imageModel == null)
+			{
+				return new Bitmap(this.thumbnailSize.Width, this.thumbnailSize.Height);
+			}
+			using (Image image = imageModel.LoadImage())
+			{
+				return ImageTransformUtils.Create32argbCopy(image, this.thumbnailSize.Width, true);
 			}
 		}
 

@@ -149,7 +149,7 @@ namespace ZalmeLin.OrderManagement.OrderCatalogueEditor
 				return null;
 			}
 
-			INavigationPane pane = this.Task.TaskUi.Panes["ButtonBarTask"];
+			INavigationPane pane = this.Task.TaskUi.Panes[TaskUiPartName.Navigation.ToString()];
 			
 			if(pane == null || !(pane is ButtonBarNavigationPane))
 			{

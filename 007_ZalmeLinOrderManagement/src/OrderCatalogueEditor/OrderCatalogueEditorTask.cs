@@ -93,6 +93,7 @@ namespace ZalmeLin.OrderManagement.OrderCatalogueEditor
         protected override void SetUp()
         {
             base.SetUp();
+            OrderCatalogue.ArchiveOrders();
 
             AddPostponedChildren(new OrderGroupEditorTask(), (object)null);
         }

@@ -84,9 +84,9 @@ namespace ZalmeLin.OrderManagement.OrderEditors {
             get {return Order.PlacedDate;}
         }
 
-        public String State {
-            get {return Order.OrderState;}
-            set {Order.OrderState = value;}
+        public OrderState State {
+            get {return Order.OrderStateTyped;}
+            set {Order.OrderState = value.ToString();}
         }
 
         public String Note {
@@ -163,9 +163,9 @@ namespace ZalmeLin.OrderManagement.OrderEditors {
         public Array AllOrderState{
             get {
                 ArrayList list = new ArrayList(Order.AllOrderState);
-                if (State != "Completed" &&
-                    State != "Cancelled" &&
-                    State != "Returned")
+                if (State != OrderState.Completed &&
+                    State != OrderState.Cancelled &&
+                    State != OrderState.Returned)
                     list.Remove(OrderState.Archived);  
                 return (OrderState[]) list.ToArray(typeof(OrderState));
             }

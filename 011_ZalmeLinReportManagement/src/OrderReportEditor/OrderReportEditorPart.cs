@@ -102,9 +102,9 @@ namespace ZalmeLin.ReportManagement.OrderReportEditor
             this.chkAllSt = new Janus.Windows.EditControls.UICheckBox();
             this.Sep21 = new Janus.Windows.UI.CommandBars.UICommand("Sep2");
             this.cnSpend1 = new Janus.Windows.UI.CommandBars.UICommand("cnSpend");
-            this.datePeriod = new ZalmeLin.ReportManagement.OrderReportEditor.DatePeriodPicker();
+            this.datePeriod = new ZalmeLin.ReportManagement.DatePeriodPicker();
             this.clmSw1 = new Janus.Windows.UI.CommandBars.UICommand("clmSw");
-            this.columnSwitch1 = new ZalmeLin.ReportManagement.OrderReportEditor.ColumnSwitch();
+            this.columnSwitch1 = new ZalmeLin.ReportManagement.ColumnSwitch();
             this.print = new Janus.Windows.UI.CommandBars.UICommand("Print");
             this.printPreview = new Janus.Windows.UI.CommandBars.UICommand("printPreview");
             this.sep1 = new Janus.Windows.UI.CommandBars.UICommand("sep1");
@@ -607,7 +607,7 @@ namespace ZalmeLin.ReportManagement.OrderReportEditor
 			pd.Document = orderReport.GridEXPrintDocument;
 			pd.Document.DefaultPageSettings.Landscape = true;
 			InnerGrid.grdData.AutoSizeColumns();
-			orderReport.GridEXPrintDocument.FitColumns = Janus.Windows.GridEX.FitColumnsMode.SizingColumns;
+			((Janus.Windows.GridEX.GridEXPrintDocument)pd.Document).FitColumns = Janus.Windows.GridEX.FitColumnsMode.SizingColumns;
 			pd.Document.DefaultPageSettings.Landscape = true;
 			pd.Document.Print();
 		}
@@ -639,7 +639,7 @@ namespace ZalmeLin.ReportManagement.OrderReportEditor
 			PrintPreviewDialog.Document = orderReport.GridEXPrintDocument;
 			PrintPreviewDialog.Document.DefaultPageSettings.Landscape = true;
 			InnerGrid.grdData.AutoSizeColumns();
-			orderReport.GridEXPrintDocument.FitColumns = Janus.Windows.GridEX.FitColumnsMode.SizingColumns;
+			((Janus.Windows.GridEX.GridEXPrintDocument)PrintPreviewDialog.Document).FitColumns = Janus.Windows.GridEX.FitColumnsMode.SizingColumns;
 			PrintPreviewDialog.ShowDialog();
 			
 		}

@@ -109,7 +109,7 @@ namespace ZalmeLin.WebsiteManagement.AddContentBlock
 			contentBlockGroupCollection.ItemInserted += new BindedItemEventHandler(contentBlockGroupCollection_ItemInserted);
 			contentBlockGroupCollection.ItemRemoved += new BindedItemEventHandler(contentBlockGroupCollection_ItemRemoved);
 			string webpageName = Webpage != null ? Webpage.Name : "Webpage";
-			TaskTitle = (addContentBlockTaskType == AddContentBlockTaskType.AddRemove ? String.Format("Add/Remove Page Section for {0}", webpageName) : String.Format("Change Page Layout for {0}", webpageName));
+			TaskTitle = (addContentBlockTaskType == AddContentBlockTaskType.AddRemoveContentBlock ? String.Format("Add/Remove Page Section for {0}", webpageName) : String.Format("Change Page Layout for {0}", webpageName));
 		}
 
 		protected override void Commit()

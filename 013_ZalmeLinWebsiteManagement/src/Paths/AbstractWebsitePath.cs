@@ -17,7 +17,7 @@ namespace ZalmeLin.WebsiteManagement.Paths
 		{
 			string mediaFilePath = GetMediaFilePath(mediaFile);
 
-			if(mediaFilePath.IndexOf(":") >= 0)
+			if(mediaFilePath.IndexOf(":") >= 0 || System.IO.Path.IsPathRooted(mediaFilePath))
 			{
 				return mediaFilePath;
 			}

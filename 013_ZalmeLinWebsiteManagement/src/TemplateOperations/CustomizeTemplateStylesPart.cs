@@ -106,7 +106,7 @@ namespace ZalmeLin.WebsiteManagement.TemplateOperations
 		{
 			base.RegistryTargetUis ();
 
-			RegistryTargetUi (TaskUiPartName.Middle, this.pnlContent);
+			RegistryTargetUi (TaskUiPartName.Content, this.pnlContent);
 		}
 
 	}

@@ -213,7 +213,7 @@ namespace ZalmeLin.WebsiteManagement.WebpageEditor
 
                         UiPartControlItem UiPartControlItem = new UiPartControlItem();
                         UiPartControlItem.PartClassName = SelectedContentBlock.Pattern.EditorPageClassName;
-                        cbEditTaskContext.TaskUiDescription.Children[(Enum)TaskUiPartName.ContentEditPart] = UiPartControlItem;
+                        cbEditTaskContext.TaskUiDescription.Children[(Enum)TaskUiPartName.Content] = UiPartControlItem;
 
                       
                         editor.Start(cbEditTaskContext);

@@ -131,9 +131,9 @@ namespace ZalmeLin.WebsiteManagement.WebpagePreview
 				throw new InfoException(this.ResourceCollection.RequireString("#cannot_add_page_here"));
 			}
 
-			if (task.StartModal(this.CreateChildTaskContext(task, null)) == TaskResult.OK)
+			if (task.StartModal(this.CreateChildTaskContext(task, null)) == TaskResult.OK && this.parentWebsitePagesEditorTask != null)
 			{
-				((WebsitePagesEditorTask)this.Context.ParentTask).SelectedWebpage = task.AddedWebpage;
+				this.parentWebsitePagesEditorTask.SelectedWebpage = task.AddedWebpage;
 			}
 		}
 
@@ -190,7 +190,8 @@ namespace ZalmeLin.WebsiteManagement.WebpagePreview
 
 		public void CustomizeTemplateStyles()
 		{			
-			this.parentWebsitePagesEditorTask.CustomizeTemplateStyles();			
+			if (this.parentWebsitePagesEditorTask != null)
+				this.parentWebsitePagesEditorTask.CustomizeTemplateStyles();			
 		}
 	}
 }

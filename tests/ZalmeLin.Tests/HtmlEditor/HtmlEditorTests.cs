@@ -115,6 +115,7 @@ namespace ZalmeLin.Tests.HtmlEditor
 			link.Initialize(null, "Our partner", true);
 			task.Hyperlink = link;
 			int step = 0;
+			int kinds = 0;
 
 			Timer timer = new Timer();
 			timer.Interval = 200;
@@ -129,7 +130,7 @@ namespace ZalmeLin.Tests.HtmlEditor
 						{
 							// the user clicks "Email link" in the bar on the left
 							ButtonBar bar = (ButtonBar) openForm.Controls.Find("bbrLeftNavigation", true)[0];
-							Assert.Equal(2, bar.Groups[0].Items.Count);
+							kinds = bar.Groups[0].Items.Count;
 							ItemEventHandler itemClick = (ItemEventHandler) typeof(ButtonBar).GetField("ItemClick", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bar);
 							itemClick(bar, new ItemEventArgs(bar.Groups[0].Items[0]));
 						}
@@ -148,6 +149,7 @@ namespace ZalmeLin.Tests.HtmlEditor
 			timer.Dispose();
 
 			Assert.Equal(TaskResult.OK, result);
+			Assert.Equal(2, kinds);
 			Assert.Equal("mailto:sales@partner.com", task.Hyperlink.Href);
 			Assert.Equal("Write to us", task.Hyperlink.Text);
 			root.Cancel();

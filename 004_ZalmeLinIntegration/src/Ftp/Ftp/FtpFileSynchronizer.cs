@@ -322,7 +322,7 @@ namespace ZalmeLin.Integration.Ftp.Ftp
 				mStream.Close();
 			}
 
-			SyncnhronizeFile(protocol, string.Format("{0}/{1}", ServerSynchronizeFolder, FtpFileSynchronizer.SynchronizeFileName), resContent, true);
+			SyncnhronizeFile(protocol, string.Format("{0}/{1}", ServerSynchronizeFolder, FtpFileSynchronizer.SynchronizeFileName), resContent, false);
 			Logger.Info("UploadSynchronizeFile. OK");
 		}
 
@@ -346,7 +346,7 @@ namespace ZalmeLin.Integration.Ftp.Ftp
 				XmlNode fileNode = files[i];
 				string serverFileName = Convert.ToString(fileNode.Attributes["serverFileName"].Value);
 				string folderName = GetFTPFolderByFullFileName(serverFileName);
-				percentum = 0.15 + 0.1 * (i == 0 ? 0 : (i - 1) / files.Count);
+				percentum = 0.15 + 0.1 * (i == 0 ? 0 : (double)(i - 1) / files.Count);
 				OnFtpSynchronized(string.Format(ZalmeLin.Framework.ResourceMgr.GetRS(this.GetType(), "#FtpFileChecking_File"), serverFileName), percentum);
 
 				AbstractFtpFileData data = fileNameToFtpData.FindServer(serverFileName);
@@ -369,7 +369,7 @@ namespace ZalmeLin.Integration.Ftp.Ftp
 					switch (checkResult)
 					{
 						case EnumFtpContentStatus.Identity:
-							if (((ArrayList)htFolderFiles[folderName]).IndexOf(serverFileName.ToLower()) < 0)
+							if (((ArrayList)htFolderFiles[folderName]).IndexOf(GetFTPFileNameByFullFileName(serverFileName).ToLower()) < 0)
 							{
 								fileNode.Attributes["check"].Value = EnumFtpContentStatus.New.ToString();
 								Logger.Info(string.Format("SynchronizeFiles. File {0} - not exists", serverFileName));
@@ -390,7 +390,7 @@ namespace ZalmeLin.Integration.Ftp.Ftp
 					totalSum += data.DataSize;
 					Logger.Info(string.Format("SynchronizeFiles. File {0} - modify/new", serverFileName));
 				}
-				percentum = 0.15 + 0.1 * (i == 0 ? 0 : (i) / files.Count);
+				percentum = 0.15 + 0.1 * (i == 0 ? 0 : (double)(i) / files.Count);
 				OnFtpSynchronized(string.Format(ZalmeLin.Framework.ResourceMgr.GetRS(this.GetType(), "#FtpFileChecking_File"), serverFileName), percentum);
 			}
 			Logger.Info("GetTotalTransferBytes. Ok");
@@ -445,7 +445,7 @@ namespace ZalmeLin.Integration.Ftp.Ftp
 						AbstractFtpFileData data = null;
 						data = fileNameToFtpData.FindServer(serverFileName);
 						trasferedBytes += data.DataSize;
-						SyncnhronizeFile(protocol, data.ServerFileName, data.ToArray(), true);
+						SyncnhronizeFile(protocol, data.ServerFileName, data.ToArray(), false);
 						FTPFileSynchronizerPointer.GetActiveInstance().SaveCurrentPoint(fileNameToFtpData.FindServer(serverFileName));
 						break;
 				}

@@ -54,7 +54,7 @@ namespace ZalmeLin.Framework.MediaLibraryService {
 			if (!fiOriginal.Exists) {
 				FileUtils.EnsureFileExists(fiOriginal.FullName);
 			}
-			return string.Format("{0}, {1}", fiOriginal.LastAccessTimeUtc, fiOriginal.Length);
+			return string.Format("{0}, {1}", fiOriginal.LastWriteTimeUtc, fiOriginal.Length);
 		}
 
 		protected virtual void AfterOutOfDate() {

@@ -278,6 +278,9 @@ namespace ZalmeLin.Framework.Features.Implementation
 		protected virtual void CollectWebsiteEditorsTasks(TaskStartInformationCollection tasksStarts, Website website)
 		{
 			tasksStarts.Add(new TaskStartInformation(new WebsitePagesEditorTask(), website));
+			tasksStarts.Add(new TaskStartInformation(new ZalmeLin.ProductManagement.CatalogueEditor.CatalogueEditorTask(), website.ProductCatalogue));
+			tasksStarts.Add(new TaskStartInformation(new ZalmeLin.OrderManagement.OrderCatalogueEditor.OrderCatalogueEditorTask(), website.OrderCatalogue));
+			tasksStarts.Add(new TaskStartInformation(new ZalmeLin.ReportManagement.ReportCatalogueEditor.ReportCatalogueEditorTask(), website.ReportCatalogue));
 		}
 		#endregion public methods
 	}

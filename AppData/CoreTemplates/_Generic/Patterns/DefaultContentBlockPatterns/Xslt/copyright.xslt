@@ -2,7 +2,7 @@
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
 	<xsl:template match="copyright">
 		<div class="copyright">
-			<xsl:copy-of select="text/node()"/>
+			<xsl:value-of select="text" disable-output-escaping="yes"/>
 		</div>
 	</xsl:template>
 </xsl:stylesheet>

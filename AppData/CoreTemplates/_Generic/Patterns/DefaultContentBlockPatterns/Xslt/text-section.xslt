@@ -7,7 +7,7 @@
 			</xsl:if>
 			<xsl:apply-templates select="image"/>
 			<div class="text">
-				<xsl:copy-of select="text/node()"/>
+				<xsl:value-of select="text" disable-output-escaping="yes"/>
 			</div>
 		</div>
 	</xsl:template>

@@ -1,0 +1,57 @@
+using System.Xml;
+using ZalmeLin.Framework;
+using ZalmeLin.Framework.CommonUtils;
+using ZalmeLin.Framework.SynchronizeService;
+using ZalmeLin.Integration.Ftp;
+using ZalmeLin.Integration.Ftp.Ftp;
+
+namespace ZalmeLin.Integration.Operations
+{
+	/// <summary>
+	/// Sends the prepared files to the website's FTP server, after comparing the local journal with
+	/// the one the server holds from the last publishing.
+	/// </summary>
+	public class PublishFilesByFtpOperation : AbstractUploadOperation
+	{
+		private FtpFileSynchronizer synchronizer = null;
+
+		public PublishFilesByFtpOperation(IUploadOperationManager manager, string title, string message, double weight)
+			: base(manager, title, message, weight)
+		{
+		}
+
+		public override void CheckConditions()
+		{
+			((FtpConnectionSettings)PropertyBag["FtpConnectionSettings"]).Validate();
+		}
+
+		protected override void PerformOperation()
+		{
+			synchronizer = new FtpFileSynchronizer((FtpConnectionSettings)PropertyBag["FtpConnectionSettings"]);
+			synchronizer.SetConnector((IInternetConnector)PropertyBag["IInternetConnector"]);
+			synchronizer.Initialiaze();
+			synchronizer.ForceUpload = (bool)PropertyBag["ForceUpload"];
+			synchronizer.FilesToFTP = (LocalFtpFileDataCollection)PropertyBag["FilesToFTP"];
+			synchronizer.LocalJournalFile = (XmlDocument)PropertyBag["LocalJournalFile"];
+			synchronizer.Synchronized += new SynchronizedEventHandler(synchronizer_Synchronized);
+			if (!IsStopped)
+			{
+				synchronizer.Start();
+			}
+		}
+
+		public override void Stop()
+		{
+			base.Stop();
+			if (synchronizer != null)
+			{
+				synchronizer.Cancel();
+			}
+		}
+
+		private void synchronizer_Synchronized(object sender, SynchronizeEventArgs args)
+		{
+			NotifyProgress(args.Message, args.Progress);
+		}
+	}
+}
