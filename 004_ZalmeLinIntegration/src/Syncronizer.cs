@@ -1,6 +1,6 @@
 /*
  * Runs a website publish on one background thread at a time, through a single shared instance
- * bound to the website that was active when it was created. Start resets progress and launches
+ * that publishes the website active at each Start. Start resets progress and launches
  * PerformStart. PerformStart clears the publish folder and fills the upload operation manager's
  * property bag. It then checks the licence operation first, then every operation's conditions, and
  * executes them inside an internet connection. Operation progress flows through
@@ -54,17 +54,12 @@ namespace ZalmeLin.Integration
     {
       get
       {
-        // The website is assigned only here, so later runs publish the site that was active when
-        // the instance was first created.
         if (syncronizer == null)
         {
           syncronizer = new Syncronizer();
 
           // Set progressGuardian events
           syncronizer.progressNotifier.SynchronizePerforming += new SynchronizePerformingEventHandler(syncronizer.progressGuardian_SynchronizePerforming);
-
-          // Use the active website
-          syncronizer.website = WebsiteManager.Instance.ActiveWebsite;
         }
 
         return syncronizer;
@@ -200,6 +195,7 @@ namespace ZalmeLin.Integration
       }
 
       progressNotifier.Reset();
+      website = WebsiteManager.Instance.ActiveWebsite;
 
       thread = new Thread(new ThreadStart(this.PerformStart));
       thread.Name = string.Format(string.Format("{0}, Start Time {1}", this.GetType(), DateTime.Now));

@@ -38,18 +38,32 @@ namespace ZalmeLin.LogicManagement
 			{
 				command.Click += new CommandEventHandler(command_Click);
 			}
-			this.TargetCommandBar.Commands.AddRange(new UICommand[] { command });
+			UICommand parentCommand = item.Parent == null ? null : this.GetItemUi(item.Parent.Key) as UICommand;
+			if (parentCommand != null)
+			{
+				parentCommand.Commands.AddRange(new UICommand[] { command });
+			}
+			else
+			{
+				this.TargetCommandBar.Commands.AddRange(new UICommand[] { command });
+			}
 			return command;
 		}
 
 		protected override void UnInstalling()
 		{
-			foreach (UICommand command in this.TargetCommandBar.Commands)
-			{
-				command.Click -= new CommandEventHandler(command_Click);
-			}
+			UnHookCommands(this.TargetCommandBar.Commands);
 			this.TargetCommandBar.Commands.Clear();
 			base.UnInstalling();
+		}
+
+		private void UnHookCommands(UICommandCollection commands)
+		{
+			foreach (UICommand command in commands)
+			{
+				command.Click -= new CommandEventHandler(command_Click);
+				UnHookCommands(command.Commands);
+			}
 		}
 
 		private void command_Click(object sender, CommandEventArgs e)

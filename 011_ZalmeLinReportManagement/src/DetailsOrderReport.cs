@@ -388,13 +388,21 @@ namespace ZalmeLin.ReportManagement
 		private void ModifyPrintPreviewDialog(PrintPreviewDialog dlg, bool printAll)
 		{
 			ToolBarButtonImitator button = new ToolBarButtonImitator();
-			dlg.Controls[1].Controls.Add(button);
-			button.Location = new Point((((ToolBar) dlg.Controls[1])).Buttons[0].Rectangle.X,
-				(((ToolBar) dlg.Controls[1])).Buttons[0].Rectangle.Y);
-			button.Size = new Size((((ToolBar) dlg.Controls[1])).Buttons[0].Rectangle.Width,
-				(((ToolBar) dlg.Controls[1])).Buttons[0].Rectangle.Height);
-			toolTip.SetToolTip(button, (((ToolBar) dlg.Controls[1])).Buttons[0].ToolTipText);
-			button.Image = (((ToolBar) dlg.Controls[1])).ImageList.Images[0];
+			ToolBar toolBar = null;
+			foreach (Control control in dlg.Controls)
+			{
+				if (control is ToolBar)
+				{
+					toolBar = (ToolBar)control;
+				}
+			}
+			toolBar.Controls.Add(button);
+			button.Location = new Point(toolBar.Buttons[0].Rectangle.X,
+				toolBar.Buttons[0].Rectangle.Y);
+			button.Size = new Size(toolBar.Buttons[0].Rectangle.Width,
+				toolBar.Buttons[0].Rectangle.Height);
+			toolTip.SetToolTip(button, toolBar.Buttons[0].ToolTipText);
+			button.Image = toolBar.ImageList.Images[0];
 			if(printAll)
 			{
 				button.Click += new EventHandler(printAll_Click);

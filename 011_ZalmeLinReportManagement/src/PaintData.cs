@@ -80,13 +80,13 @@ namespace ZalmeLin.ReportManagement
 			if (index >= list.Count)
 				return index++;
 			IPrintable printable = (IPrintable)list[index];
-			if (index == list.Count - 1)
+			printable.Paint(new PaintData(paintData.Graphics, paintData.Margins, position, false));
+			if (index == list.Count - 1 && !printable.HasMorePages)
 			{
 				hasMorePages = false;
 				index += 20;
 				return index;
 			}
-			printable.Paint(new PaintData(paintData.Graphics, paintData.Margins, position, false));
 			hasMorePages = printable.HasMorePages;
 			if (printable is DocSeparator)
 			{

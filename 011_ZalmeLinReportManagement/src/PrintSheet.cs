@@ -45,7 +45,7 @@ namespace ZalmeLin.ReportManagement {
 			webSite = String.Format("{0} {1}", webLabel, domain);
 
 			pageStr = ResourceMgr.GetRS(GetType(), "page");
-			ResourceMgr.GetRS(GetType(), "of");
+			ofStr = ResourceMgr.GetRS(GetType(), "of");
 
 			generateBy = String.Format(ResourceMgr.GetRS(GetType(), "generate_by"), ZalmeLin.Framework.FeatureSet.Features.DisplayProductName);
 

@@ -290,6 +290,26 @@ namespace ZalmeLin.ReportManagement
 			set { columns = value; rects = new RectangleF[columns.Length]; }
 			get { return columns; }
 		}
+
+		/// <summary>
+		/// Lays the columns out side by side in equal widths at paintData.Top; the row is as high
+		/// as its highest column.
+		/// </summary>
+		public override SizeF Measure(PaintData paintData)
+		{
+			float width = (float)paintData.Margins.Width / columns.Length;
+			float height = 0;
+			for (int i = 0; i < columns.Length; i++)
+			{
+				height = System.Math.Max(height, paintData.Graphics.MeasureString(columns[i], Font, (int)width).Height);
+			}
+			for (int i = 0; i < columns.Length; i++)
+			{
+				rects[i] = new RectangleF(paintData.Margins.X + i * width, paintData.Top, width, height);
+			}
+			return new SizeF(paintData.Margins.Width, height);
+		}
+
 		public override void Paint(PaintData paintData)
 		{
 			if (HasMorePages)

@@ -31,6 +31,11 @@ namespace ZalmeLin.Framework.Components
 		private Janus.Windows.EditControls.UIButton butApplyChanges;
 		private System.ComponentModel.Container components = null;
 
+		public ButtonBarEx()
+		{
+			InitializeComponent();
+		}
+
 		/// <summary> 
 		/// Clean up any resources being used.
 		/// </summary>

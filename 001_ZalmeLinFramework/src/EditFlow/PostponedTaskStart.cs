@@ -38,6 +38,11 @@ namespace ZalmeLin.Framework.EditFlow
 			}
 			
 			ITaskContext taskContext = OverridedTaskStartContext != null ? OverridedTaskStartContext : CreateTaskContext();
+			if (OverridedTaskStartContext == null)
+			{
+				// A postponed child starts with its parent and is activated when it is navigated to.
+				((TaskContext)taskContext).ActivateAfterStart = false;
+			}
 			
 			return task.Start(taskContext);
 			

@@ -9,6 +9,15 @@ namespace ZalmeLin.ReportManagement.LslProductReportEditor
 	/// </summary>
 	public class LslProductReportEditorPart : ReportEditorPart
 	{
+		#region Constructors
+
+		public LslProductReportEditorPart()
+		{
+			tunedGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
+		}
+
+		#endregion
+
 		#region Overrides
 
 		protected override void InternalPrint()

@@ -301,7 +301,12 @@ namespace ZalmeLin.ReportManagement.OrderReportEditor
 		[StorageAttributeState(StorageState.None)]
 		public System.Array AllOrderState
 		{
-			get { return Enum.GetValues(typeof(OrderState)); }
+			get
+			{
+				System.Collections.ArrayList states = new System.Collections.ArrayList(Enum.GetValues(typeof(OrderState)));
+				states.Remove(OrderState.NotSelected);
+				return states.ToArray(typeof(OrderState));
+			}
 		}
 
 		/// <summary>

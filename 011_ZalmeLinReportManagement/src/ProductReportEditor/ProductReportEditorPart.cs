@@ -9,6 +9,15 @@ namespace ZalmeLin.ReportManagement.ProductReportEditor
 	/// </summary>
 	public class ProductReportEditorPart : ReportEditorPart
 	{
+		#region Constructors
+
+		public ProductReportEditorPart()
+		{
+			tunedGrid1.Dock = System.Windows.Forms.DockStyle.Fill;
+		}
+
+		#endregion
+
 		#region Overrides
 
 		protected override void InternalPrint()

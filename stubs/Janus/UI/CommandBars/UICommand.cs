@@ -3,7 +3,8 @@
 // or menu takes what it leaves unset (text, image, type, state...) from the command manager's
 // command with the same key, and follows that command's changes. A click raises the command's
 // Click, then CommandClick of the context menu that holds it, then Click of the manager's command
-// with the same key and the manager's CommandClick.
+// with the same key and the manager's CommandClick. A command with child commands shows them as its
+// drop-down menu.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -36,6 +37,7 @@ namespace Janus.Windows.UI.CommandBars
 		private readonly StateStyles stateStyles = new StateStyles();
 		private object owner;
 		private ToolStripItem item;
+		private UICommandCollection commands;
 
 		#endregion
 
@@ -45,9 +47,10 @@ namespace Janus.Windows.UI.CommandBars
 
 		public UICommand()
 		{
+			commands = new UICommandCollection(this);
 		}
 
-		public UICommand(string key)
+		public UICommand(string key) : this()
 		{
 			this.key = key;
 		}
@@ -60,6 +63,12 @@ namespace Janus.Windows.UI.CommandBars
 		{
 			get { return key; }
 			set { key = value; }
+		}
+
+		/// <summary>The child commands, shown as the drop-down menu of this command.</summary>
+		public UICommandCollection Commands
+		{
+			get { return commands; }
 		}
 
 		public string Name
@@ -246,8 +255,22 @@ namespace Janus.Windows.UI.CommandBars
 			return own == InheritableBoolean.Default ? inherited : own;
 		}
 
+		/// <summary>The bar, menu or manager at the top of the chain of commands that holds this command.</summary>
+		internal object RootOwner
+		{
+			get
+			{
+				UICommand parent = owner as UICommand;
+				return parent != null ? parent.RootOwner : owner;
+			}
+		}
+
 		internal UICommandManager FindManager()
 		{
+			if (owner is UICommand)
+			{
+				return ((UICommand)owner).FindManager();
+			}
 			if (owner is UICommandManager)
 			{
 				return (UICommandManager)owner;
@@ -281,7 +304,7 @@ namespace Janus.Windows.UI.CommandBars
 			}
 			CommandEventArgs e = new CommandEventArgs(this);
 			OnClick(e);
-			UIContextMenu menu = owner as UIContextMenu;
+			UIContextMenu menu = RootOwner as UIContextMenu;
 			if (menu != null)
 			{
 				menu.OnCommandClick(e);
@@ -324,9 +347,33 @@ namespace Janus.Windows.UI.CommandBars
 			}
 		}
 
+		/// <summary>Builds the items again when the child commands change.</summary>
+		internal void ChildrenChanged()
+		{
+			UICommandBar bar = RootOwner as UICommandBar;
+			if (bar != null)
+			{
+				bar.RebuildItems();
+			}
+		}
+
 		/// <summary>Builds the tool strip item that shows this command.</summary>
 		internal ToolStripItem CreateItem(bool inMenu)
 		{
+			if (commands.Count > 0)
+			{
+				ToolStripDropDownItem popup = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
+				foreach (UICommand child in commands)
+				{
+					popup.DropDownItems.Add(child.CreateItem(true));
+				}
+				popup.DropDownOpening += new EventHandler(popup_DropDownOpening);
+				item = popup;
+				item.Name = key;
+				item.Tag = this;
+				Update();
+				return item;
+			}
 			Control shownControl = Control;
 			switch (CommandType)
 			{
@@ -389,6 +436,15 @@ namespace Janus.Windows.UI.CommandBars
 		private void item_Click(object sender, EventArgs e)
 		{
 			PerformClick();
+		}
+
+		private void popup_DropDownOpening(object sender, EventArgs e)
+		{
+			UICommandBar bar = RootOwner as UICommandBar;
+			if (bar != null)
+			{
+				bar.OnCommandPopup(new CommandEventArgs(this));
+			}
 		}
 
 		/// <summary>Shows the command's current state on its tool strip item.</summary>

@@ -226,12 +226,12 @@ namespace Janus.Windows.UI.CommandBars
 			Items.Clear();
 			foreach (UICommand command in commands)
 			{
-				Items.Add(command.CreateItem(false));
+				Items.Add(command.CreateItem(commandBarType == CommandBarType.MenuBar));
 			}
 			ResumeLayout(true);
 		}
 
-		protected virtual void OnCommandPopup(CommandEventArgs e)
+		protected internal virtual void OnCommandPopup(CommandEventArgs e)
 		{
 			if (CommandPopup != null)
 			{

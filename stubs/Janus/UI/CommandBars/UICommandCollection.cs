@@ -75,6 +75,11 @@ namespace Janus.Windows.UI.CommandBars
 			{
 				bar.RebuildItems();
 			}
+			UICommand command = owner as UICommand;
+			if (command != null)
+			{
+				command.ChildrenChanged();
+			}
 		}
 	}
 }
