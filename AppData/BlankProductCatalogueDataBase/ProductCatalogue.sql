@@ -407,6 +407,25 @@ INSERT INTO [ShippingTaxCalculationType] (Id, Code, Name) VALUES (2, 'Tax', 'App
 
 INSERT INTO [Region] (Id, Name, Strict) VALUES (1, 'Rest of the World', 0);
 
+-- Delivery charges of a new shop; the new-website wizard keeps 1-2 when selling to all the world,
+-- 1-4 world over excluding Canada, 1-6 in the United Kingdom and all of them in the United States.
+INSERT INTO [Shipping] (Id, Name, ShippingTypeId, FreeOverAmountPrice, BaseCost, PerItemCost) VALUES (1, 'Standard delivery', 1, 0, 0, 0);
+INSERT INTO [Shipping] (Id, Name, ShippingTypeId, FreeOverAmountPrice, BaseCost, PerItemCost) VALUES (2, 'Standard delivery by order weight', 2, 0, 0, 0);
+INSERT INTO [Shipping] (Id, Name, ShippingTypeId, FreeOverAmountPrice, BaseCost, PerItemCost) VALUES (3, 'Express delivery', 1, 0, 0, 0);
+INSERT INTO [Shipping] (Id, Name, ShippingTypeId, FreeOverAmountPrice, BaseCost, PerItemCost) VALUES (4, 'Express delivery by order weight', 2, 0, 0, 0);
+INSERT INTO [Shipping] (Id, Name, ShippingTypeId, FreeOverAmountPrice, BaseCost, PerItemCost) VALUES (5, 'Next day delivery', 1, 0, 0, 0);
+INSERT INTO [Shipping] (Id, Name, ShippingTypeId, FreeOverAmountPrice, BaseCost, PerItemCost) VALUES (6, 'Next day delivery by order weight', 2, 0, 0, 0);
+INSERT INTO [Shipping] (Id, Name, ShippingTypeId, FreeOverAmountPrice, BaseCost, PerItemCost) VALUES (7, 'Saturday delivery', 1, 0, 0, 0);
+INSERT INTO [Shipping] (Id, Name, ShippingTypeId, FreeOverAmountPrice, BaseCost, PerItemCost) VALUES (8, 'Saturday delivery by order weight', 2, 0, 0, 0);
+INSERT INTO [ShippingRegion] (ShippingId, RegionId) VALUES (1, 1);
+INSERT INTO [ShippingRegion] (ShippingId, RegionId) VALUES (2, 1);
+INSERT INTO [ShippingRegion] (ShippingId, RegionId) VALUES (3, 1);
+INSERT INTO [ShippingRegion] (ShippingId, RegionId) VALUES (4, 1);
+INSERT INTO [ShippingRegion] (ShippingId, RegionId) VALUES (5, 1);
+INSERT INTO [ShippingRegion] (ShippingId, RegionId) VALUES (6, 1);
+INSERT INTO [ShippingRegion] (ShippingId, RegionId) VALUES (7, 1);
+INSERT INTO [ShippingRegion] (ShippingId, RegionId) VALUES (8, 1);
+
 -- One row per SSP*Entity class; the configuration is filled in by the provider's editor.
 INSERT INTO [SecureServiceProvider] (Id, Name, URL, SupportClassName, Configuration) VALUES (1, 'PayPal', 'www.paypal.com', 'ZalmeLin.ProductManagement.SSPPayPalEntity', NULL);
 INSERT INTO [SecureServiceProvider] (Id, Name, URL, SupportClassName, Configuration) VALUES (2, 'WorldPay', 'www.worldpay.com', 'ZalmeLin.ProductManagement.SSPWorldPayEntity', NULL);
