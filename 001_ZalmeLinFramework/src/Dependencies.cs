@@ -464,6 +464,48 @@ namespace ZalmeLin.Framework.CommonUtils.PrimeTimeAccessors
 		IPropertyAccessor CreatePropertyAccessor(Type componentType, string propertyName);
 	}
 }
+namespace ZalmeLin.Framework.CommonUtils.PrimeTimeAccessors.Reflection
+{
+	public interface IObjectFactory
+	{
+		object CreateInstance(TypeAccessor typeAccessor, InitContext context);
+	}
+	public delegate bool IsNullHandler(object obj);
+	public delegate object NullValueProvider(Type type);
+}
+namespace ZalmeLin.Framework.CommonUtils.PrimeTimeAccessors.TypeBuilder
+{
+	[PropertyChanged]
+	public interface IPropertyChanged
+	{
+		void OnPropertyChanged(System.Reflection.PropertyInfo propertyInfo);
+	}
+}
+namespace ZalmeLin.Framework.CommonUtils.PrimeTimeAccessors.TypeBuilder.Builders
+{
+	public enum BuildElement
+	{
+		Type = 0,
+		AbstractGetter = 1, AbstractSetter = 2, AbstractMethod = 3,
+		VirtualGetter = 4, VirtualSetter = 5, VirtualMethod = 6,
+		InterfaceMethod = 7
+	}
+    public enum BuildStep {Before, Build, After}
+    public interface IAbstractTypeBuilder
+	{
+		System.Type[] GetInterfaces();
+		bool IsCompatible(BuildContext context, IAbstractTypeBuilder typeBuilder);
+		bool IsApplied(BuildContext context);
+		int GetPriority(BuildContext context);
+		void Build(BuildContext context);
+		object TargetElement {get; set;}
+	}
+	public interface ITypeBuilder
+	{
+		string AssemblyNameSuffix {get;}
+        Type Build(Type sourceType, ZalmeLin.Framework.CommonUtils.PrimeTimeAccessors.Reflection.Emit.AssemblyBuilderHelper assemblyBuilder);
+	}
+}
 namespace ZalmeLin.Framework.CommonUtils.Settings
 {
 	public interface IApplicationSettings

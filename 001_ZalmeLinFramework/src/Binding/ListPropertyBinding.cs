@@ -29,7 +29,7 @@ namespace ZalmeLin.Framework.Binding {
         public ListPropertyBinding(IComponent control, string controlPropertyName, object model, string modelPropertyName, IItemsCollectionFormatter itemsCollectionFormatter, PropertyBindingFlags propertyBindingFlags) : base(control, controlPropertyName, model, modelPropertyName, itemsCollectionFormatter) {
             this.transferDirection = propertyBindingFlags;
             if (this.transferDirection == PropertyBindingFlags.Auto) {
-                if (this.ModelIsList && !this.ModelValueAsList.IsReadOnly && !this.ModelValueAsList.IsFixedSize) {
+                if (this.ModelIsList && this.ModelValueAsList != null && !this.ModelValueAsList.IsReadOnly && !this.ModelValueAsList.IsFixedSize) {
                     this.transferDirection |= PropertyBindingFlags.TransfersControlToModel;
                 }
                 this.transferDirection |= PropertyBindingFlags.TransfersModelToControl;

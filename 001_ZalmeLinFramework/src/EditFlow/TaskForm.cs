@@ -127,7 +127,16 @@ namespace ZalmeLin.Framework.EditFlow
 					e.Cancel = true;
 					if(DialogResult == DialogResult.OK)
 					{
-						task.Finish();
+						// A refused Finish (validation) is shown here and keeps the dialog open: thrown
+						// out of the closing events it would leave the form unable to close again.
+						try
+						{
+							task.Finish();
+						}
+						catch(Exception exception)
+						{
+							ExceptionHandler.HandleException(this, exception);
+						}
 					}
 					else
 					{

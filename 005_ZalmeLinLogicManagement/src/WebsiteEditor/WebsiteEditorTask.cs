@@ -422,6 +422,21 @@ namespace ZalmeLin.LogicManagement.WebsiteEditor
             }
         }
 
+        protected override void OnStarted(EventArgs e)
+        {
+            base.OnStarted(e);
+            // the editors start postponed and inactive: the first tab's editor is shown
+            this.Children.Require(typeof(WebsitePagesEditorTask)).Activate();
+        }
+
+        protected override void ActivationProcessEndedOnThisTask()
+        {
+            base.ActivationProcessEndedOnThisTask();
+            // back from a task without parts (save as, open): the pages editor is shown again
+            if (this.Children.Find(typeof(WebsitePagesEditorTask)) != null)
+                this.Children.Require(typeof(WebsitePagesEditorTask)).RunActivateOnce(this);
+        }
+
         protected override void TearDown()
         {
             base.TearDown();

@@ -396,6 +396,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 			Product product = Catalogue.ActiveInstance.GetProductById(productId);
 			Product item = (Product) product.CreateCopy();
 			item.StockItemId = this.CreateNoDuplicatesField(Catalogue.ActiveInstance,"StockItemId", item.StockItemId);
+			item.Name = this.CreateNoDuplicatesField(Catalogue.ActiveInstance,"Name", item.Name);
 			item.Save(true);
 			this.InsertRow(item, true);
 		}

@@ -15,6 +15,8 @@ using ZalmeLin.ReportManagement.OrderSummaryReportEditor;
 
 namespace ZalmeLin.Tests.Orders
 {
+	using Catalogue = ZalmeLin.ProductManagement.Catalogue;
+
 	/// <summary>
 	/// Orders in a catalogue made from the blank schema: state changes by drag and drop, archiving,
 	/// and the totals of the order reports.
