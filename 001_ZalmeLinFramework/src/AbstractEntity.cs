@@ -300,7 +300,9 @@ using System.Text;
             if (reader == null) {
                 throw new PlannedException(System.String.Format("To developer. Try to write entity <{0}> with empty reader.", base.GetType().Name));
             }
-            Validate();
+            if (Status != EntityStatus.Deleted) {
+                Validate();
+            }
             reader.WriteData(this);
             if (!reader.IsTemporaryStorage) {
                 SetStatus(EntityStatus.Identical);

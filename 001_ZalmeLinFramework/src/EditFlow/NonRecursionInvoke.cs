@@ -5,8 +5,9 @@ using System.Reflection;
 namespace ZalmeLin.Framework.EditFlow
 {
 	/// <summary>
-	/// Invokes a method of a target unless the same target method is already being invoked
-	/// (directly or through the caller) on this thread; then the default value is returned.
+	/// Invokes a method of a target unless the same target method is already being invoked on
+	/// this thread; then the default value is returned. The caller may itself be inside that
+	/// method (a task activating its children while it is being activated).
 	/// </summary>
 	public class NonRecursionInvoke
 	{
@@ -21,7 +22,7 @@ namespace ZalmeLin.Framework.EditFlow
 			}
 			foreach (DictionaryEntry entry in running)
 			{
-				if ((entry.Key == target || entry.Key == caller) && (string)entry.Value == methodName)
+				if (entry.Key == target && (string)entry.Value == methodName)
 				{
 					return defaultValue;
 				}
