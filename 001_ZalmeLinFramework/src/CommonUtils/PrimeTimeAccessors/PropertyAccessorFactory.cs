@@ -49,6 +49,11 @@ namespace ZalmeLin.Framework.CommonUtils.PrimeTimeAccessors
 				{
 					throw new InvalidOperationException(string.Format("Property {0}.{1} has no setter.", property.DeclaringType.Name, property.Name));
 				}
+				// Values read as text (e.g. downloaded orders) are converted to the property's type.
+				if (value is string && property.PropertyType != typeof(string) && !property.PropertyType.IsEnum && typeof(IConvertible).IsAssignableFrom(property.PropertyType))
+				{
+					value = Convert.ChangeType(value, property.PropertyType, System.Globalization.CultureInfo.InvariantCulture);
+				}
 				property.SetValue(component, value, null);
 			}
 
