@@ -102,7 +102,10 @@ namespace ZalmeLin.Framework
 		/// </summary>
 		protected void FitToMessage()
 		{
-			Size message = this.lblMessage.GetPreferredSize(new Size(this.lblMessage.MaximumSize.Width, 0));
+			// Measured with word wrap: Mono's preferred size of a wrapping label is one unwrapped line.
+			Size message = TextRenderer.MeasureText(this.lblMessage.Text, this.lblMessage.Font, new Size(this.lblMessage.MaximumSize.Width, 0), TextFormatFlags.WordBreak);
+			this.lblMessage.AutoSize = false;
+			this.lblMessage.Size = message;
 			int width = Math.Max(300, this.lblMessage.Left + message.Width + 24);
 			int height = Math.Max(this.picIcon.Bottom, this.lblMessage.Top + message.Height) + 16
 				+ this.pnlExtra.Height + this.pnlButtons.Height;
