@@ -238,6 +238,7 @@ namespace ZalmeLin.Framework.EditFlow
                 return;
             }
 
+            isAlive = false;
             using (new WaitCursor())
             {
                 try
@@ -245,7 +246,6 @@ namespace ZalmeLin.Framework.EditFlow
                     Children.FinishAll();
                     Commit();
                     Store();
-                    isAlive = false;
                     TearDown();
                     taskResult = TaskResult.Finished;
                     NotifyTaskEnded();
