@@ -108,7 +108,7 @@ namespace ZalmeLin.OrderManagement.OrderEditors {
         
         public string SelectedPaymentMethodName {
             get {
-                return this.paymentMethod.Name;
+                return this.SelectedPaymentMethod.Name;
             }
         }
          
@@ -360,6 +360,12 @@ namespace ZalmeLin.OrderManagement.OrderEditors {
         protected override void Commit() {
             base.Commit ();
             order.IsNew = false;
+        }
+
+        protected override void SaveChangesToDb() {
+            base.SaveChangesToDb();
+            OrderCatalogue.ActiveInstance.ResetHash();
+            Catalogue.ActiveInstance.ForseCatalogueChanged();
             OrderCatalogue.ActiveInstance.NotifyNewOrderCountChanged();
         }
     }

@@ -1,17 +1,28 @@
 using System;
 using System.Collections;
+using System.Data;
+using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
+using Janus.Windows.EditControls;
 using Xunit;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.DB;
+using ZalmeLin.Framework.EditFlow;
+using ZalmeLin.Framework.Settings;
 using ZalmeLin.OrderManagement;
+using ZalmeLin.OrderManagement.OrderEditors;
 using ZalmeLin.OrderManagement.OrderGroupEditor;
+using ZalmeLin.OrderManagement.OrderSettingsEditor;
 using ZalmeLin.ProductManagement;
 using ZalmeLin.ReportManagement;
+using ZalmeLin.ReportManagement.LslProductReportEditor;
 using ZalmeLin.ReportManagement.OrderReportEditor;
 using ZalmeLin.ReportManagement.OrderSummaryReportEditor;
+using ZalmeLin.ReportManagement.ProductReportEditor;
+using ZalmeLin.ReportManagement.WebsiteStatisticsView;
+using ZalmeLin.Tests.Framework.EditFlow;
 
 namespace ZalmeLin.Tests.Orders
 {
@@ -19,12 +30,13 @@ namespace ZalmeLin.Tests.Orders
 
 	/// <summary>
 	/// Orders in a catalogue made from the blank schema: state changes by drag and drop, archiving,
-	/// and the totals of the order reports.
+	/// the orders list, the order editor and settings, the print previews and the reports.
 	/// </summary>
 	public class OrderTests : IDisposable
 	{
 		private string fileName = Path.GetTempFileName();
 		private IConnection connection;
+		private RootTask root;
 
 		public OrderTests()
 		{
@@ -68,6 +80,10 @@ namespace ZalmeLin.Tests.Orders
 
 		public void Dispose()
 		{
+			if (root != null)
+			{
+				root.Cancel();
+			}
 			OrderCatalogue.ActiveInstance = null;
 			Catalogue.ActiveInstance = null;
 			connection.Dispose();
@@ -82,6 +98,7 @@ namespace ZalmeLin.Tests.Orders
 			order.PlacedDate = DateTime.Now.AddDays(-daysAgo);
 			order.OrderState = state.ToString();
 			order.GrandTotal = grandTotal;
+			order.Error = OrderErrors.Empty.ToString();
 			order.Save();
 			return order;
 		}
@@ -118,6 +135,269 @@ namespace ZalmeLin.Tests.Orders
 			DataObject data = new DataObject();
 			data.SetData(typeof(ArrayList), new ArrayList(orders));
 			return new DragEventArgs(data, 0, 0, 0, DragDropEffects.Move, DragDropEffects.None);
+		}
+
+		private void NewCustomer(Order order, string fullName)
+		{
+			Customer customer = new Customer();
+			customer.Insert();
+			customer.OrderId = order.Id;
+			customer.FullName = fullName;
+			customer.Save();
+		}
+
+		private Product NewProduct(string stockItemId, int quantity, int lowLevel)
+		{
+			Category category = new Category();
+			category.Insert();
+			category.Name = stockItemId;
+			category.ParentId = Int32.MinValue;
+			category.Save(true);
+			Product product = new Product();
+			product.Insert();
+			product.CategoryId = category.Id;
+			product.StockItemId = stockItemId;
+			product.Name = stockItemId;
+			product.Quantity = quantity;
+			product.MinQuantityInStock = lowLevel;
+			product.IsMonitoredItem = 1;
+			product.ProductSellingTypeId = Catalogue.NormalProductSellingTypeId;
+			product.Save(true);
+			return product;
+		}
+
+		/// <summary>
+		/// The orders list of the state, started as the order group starts it, on the order catalogue.
+		/// </summary>
+		private static OrdersEditorTask OpenOrders(RootTask root, OrderState state)
+		{
+			OrdersEditorTask orders = new OrdersEditorTask();
+			Assert.True(orders.Start(root.CreateChildTaskContext(orders, OrderCatalogue.ActiveInstance)));
+			orders.StateFilter = state;
+			return orders;
+		}
+
+		private static Control Find(ITask task, string name)
+		{
+			foreach (object item in task.TaskUi.Parts)
+			{
+				Control part = (Control)(item is DictionaryEntry ? ((DictionaryEntry)item).Value : item);
+				Control[] found = part.Controls.Find(name, true);
+				if (found.Length > 0)
+				{
+					return found[0];
+				}
+			}
+			return null;
+		}
+
+		private delegate void Job();
+
+		/// <summary>
+		/// Runs the job; once a window of the given type is up, the action works in it and closes it.
+		/// Message boxes are answered with the given button.
+		/// </summary>
+		private static void WithWindow(Type windowType, DialogResult answer, FormAction action, Job job)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (Form openForm in new ArrayList(Application.OpenForms))
+				{
+					if (windowType.IsInstanceOfType(openForm) && action != null)
+					{
+						FormAction once = action;
+						action = null;
+						once(openForm);
+					}
+					else if (openForm is CommonDialogFrame)
+					{
+						openForm.DialogResult = answer;
+					}
+				}
+			};
+			timer.Start();
+			try
+			{
+				job();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+		}
+
+		private delegate void FormAction(Form form);
+
+		/// <summary>
+		/// The number of pages the preview window's document makes, as its preview draws them; closes it.
+		/// </summary>
+		private static int PreviewPages(Form form)
+		{
+			PrintDocument document = ((PrintPreviewDialog)form).Document;
+			PreviewPrintController controller = new PreviewPrintController();
+			document.PrintController = controller;
+			document.Print();
+			form.Close();
+			return controller.GetPreviewPageInfo().Length;
+		}
+
+		[Fact]
+		public void OrdersListShowsTheStatesOrdersWithTheirErrorsAndDeletesSeveral()
+		{
+			Order missing = NewOrder(1, 0, OrderState.Placed, 1);
+			missing.Error = OrderErrors.ProductNotFound.ToString();
+			missing.Save();
+			NewOrder(2, 0, OrderState.Placed, 1);
+			Order archived = NewOrder(3, 0, OrderState.Placed, 1);
+			archived.IsArchived = true;
+			archived.Save();
+			NewOrder(4, 0, OrderState.Dispatched, 1);
+			root = TaskFlowTests.StartRootTask();
+			OrdersEditorTask orders = OpenOrders(root, OrderState.Placed);
+
+			global::Janus.Windows.GridEX.GridEX grid = (global::Janus.Windows.GridEX.GridEX)Find(orders, "grdData");
+			Assert.Equal(2, grid.RowCount);
+			DataRowView first = (DataRowView)grid.GetRow(0).DataRow;
+			Assert.Equal(1, first["ServerId"]);
+			Assert.IsType<byte[]>(first["order_error_image"]);
+			Assert.Equal(DBNull.Value, ((DataRowView)grid.GetRow(1).DataRow)["order_error_image"]);
+			grid.SelectedItems.Add(0);
+			grid.SelectedItems.Add(1);
+			WithWindow(typeof(CommonDialogFrame), DialogResult.Yes, null, delegate { Assert.True(orders.DeleteCurrentRow()); });
+
+			Assert.Empty(ReadOrders(OrderState.Placed));
+			Assert.Equal(new ArrayList(new int[] { 4 }), ReadOrders(OrderState.Dispatched));
+		}
+
+		[Fact]
+		public void OrderEditorKeepsTheChosenStateNotesAndPaymentMethodAndTheOrderIsNoLongerNew()
+		{
+			Order order = NewOrder(7, 0, OrderState.Placed, 1);
+			order.IsNew = true;
+			order.PaymentMethodId = 2;
+			order.Save();
+			NewCustomer(order, "Ann Smith");
+			Assert.Equal(1, OrderCatalogue.ActiveInstance.NewOrdersCount);
+			root = TaskFlowTests.StartRootTask();
+			OrdersEditorTask orders = OpenOrders(root, OrderState.Placed);
+			((global::Janus.Windows.GridEX.GridEX)Find(orders, "grdData")).Row = 0;
+			orders.EditCurrentRow();
+			ITask editor = (ITask)orders.Children.Find(typeof(OrderEditorTask));
+
+			UIComboBox methods = (UIComboBox)Find(editor, "cmbPmMethod");
+			ArrayList names = new ArrayList();
+			foreach (UIComboBoxItem item in methods.Items)
+			{
+				names.Add(item.Text);
+			}
+			Assert.False(names.Contains(OrderCatalogue.ActiveInstance.GetPaymentMethodById(OrderCatalogue.PayByCreditCardOnlineId).Name));
+			methods.SelectedIndex = names.IndexOf(OrderCatalogue.ActiveInstance.GetPaymentMethodById(3).Name);
+			UIComboBox states = (UIComboBox)Find(editor, "cmbStatus");
+			foreach (UIComboBoxItem item in states.Items)
+			{
+				if (OrderState.Cancelled.Equals(item.Value))
+				{
+					states.SelectedItem = item;
+				}
+			}
+			Find(editor, "txtNote").Text = "called back";
+			editor.Finish();
+
+			Order saved = OrderCatalogue.ActiveInstance.GetOrderById(order.Id);
+			Assert.Equal(OrderState.Cancelled.ToString(), saved.OrderState);
+			Assert.Equal("called back", saved.Notes);
+			Assert.Equal(3, saved.PaymentMethodId);
+			Assert.False(saved.IsNew);
+			Assert.Equal(0, OrderCatalogue.ActiveInstance.NewOrdersCount);
+			Assert.Equal(0, orders.Data.Rows.Count);
+		}
+
+		[Fact]
+		public void OrderSettingsKeepAnArchivePeriodOfOneTo365Days()
+		{
+			root = TaskFlowTests.StartRootTask();
+			OrdersEditorTask orders = OpenOrders(root, OrderState.Placed);
+			Exception refused = null;
+
+			WithWindow(typeof(TaskForm), DialogResult.OK, delegate(Form form)
+			{
+				OrderSettingsEditorTask task = (OrderSettingsEditorTask)TaskManager.GetTask(typeof(OrderSettingsEditorTask));
+				UIComboBox days = (UIComboBox)form.Controls.Find("cmbDays", true)[0];
+				days.SelectedIndex = -1;
+				refused = Record.Exception(delegate { task.Validate(); });
+				days.SelectedIndex = 3;
+				form.DialogResult = DialogResult.OK;
+			}, delegate { orders.EditOrderSettings(); });
+
+			Assert.IsType<ValidationException>(refused);
+			Assert.Equal(15, new UserSettings().GetOrderSettings().ArchivedPeriod);
+		}
+
+		[Fact]
+		public void AllOrdersOpenInAPrintPreview()
+		{
+			NewCustomer(NewOrder(1, 1, OrderState.Placed, 1), "Ann Smith");
+			NewCustomer(NewOrder(2, 0, OrderState.Completed, 2), "Bob Jones");
+			root = TaskFlowTests.StartRootTask();
+			OrdersEditorTask orders = OpenOrders(root, OrderState.Placed);
+			int pages = 0;
+
+			WithWindow(typeof(PrintPreviewDialog), DialogResult.OK, delegate(Form form) { pages = PreviewPages(form); },
+				delegate { orders.PrintAllOrders(); });
+
+			Assert.True(pages > 0);
+		}
+
+		[Fact]
+		public void OrdersReportPrintPreviewShowsTheReportedOrders()
+		{
+			NewOrder(1, 0, OrderState.Completed, 10.5);
+			root = TaskFlowTests.StartRootTask();
+			OrderReportEditorTask report = new OrderReportEditorTask();
+			Assert.True(report.Start(root.CreateChildTaskContext(report, null)));
+			report.ShowAllStatuses = true;
+			int pages = 0;
+
+			WithWindow(typeof(PrintPreviewDialog), DialogResult.OK, delegate(Form form) { pages = PreviewPages(form); },
+				delegate { report.PrintPreview(); });
+
+			Assert.Equal(1, pages);
+		}
+
+		[Fact]
+		public void LowStockReportListsTheMonitoredProductsAtOrUnderTheirLevel()
+		{
+			NewProduct("M1", 2, 5);
+			NewProduct("T1", 50, 5);
+
+			DataTable data = new LslProductReportEditorTask().Data;
+
+			Assert.Equal(1, data.Rows.Count);
+			Assert.Equal("M1", data.Rows[0]["StockItemId"]);
+		}
+
+		[Fact]
+		public void ProductReportListsTheProductsOnSale()
+		{
+			NewProduct("M1", 2, 5);
+			NewProduct("T1", 50, 5);
+
+			Assert.Equal(2, new ProductReportEditorTask().Data.Rows.Count);
+		}
+
+		[Fact]
+		public void WebsiteStatisticsWithoutAValidLicenceShowTheLicenceError()
+		{
+			root = TaskFlowTests.StartRootTask();
+			WebsiteStatisticsViewTask statistics = new WebsiteStatisticsViewTask();
+
+			Assert.True(statistics.Start(root.CreateChildTaskContext(statistics, null)));
+			statistics.Activate();
+
+			Assert.Equal(statistics.ResourceCollection.RequireString("#licensenotfound"), statistics.ErrorText);
+			Assert.Null(statistics.Uri);
 		}
 
 		[Fact]

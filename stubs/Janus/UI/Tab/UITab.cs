@@ -318,6 +318,7 @@ namespace Janus.Windows.UI.Tab
 			{
 				page.Dock = DockStyle.None;
 				page.Bounds = area;
+				page.Visible = page == selectedTab;
 			}
 		}
 
