@@ -26,6 +26,7 @@ namespace ZalmeLin.TemplateManagement
 	{
 		private EventHandler                      templateChangedHandler;
 		private IScheme                           styleScheme;
+		private int                               appliedAdjustment = 0;
 		private ColourSchema                      colourSchema              = null;
 		private IContentBlockFactory              contentBlockFactory       = null;
 		private ContentBlockPatternCollection     contentBlockPatterns      = null;
@@ -293,9 +294,15 @@ namespace ZalmeLin.TemplateManagement
 			
 			int adjustment = ColourSchema.GetRelativeAdjustment(ColourSchema.CurrentSchemaName);
 
-			StyleScheme.Reset();
+			if (StyleScheme is Scheme)  
+			{
+				StyleScheme.Reset();
+				appliedAdjustment = 0;
+			}
 
-			StyleScheme.Adjust(adjustment);
+			// a Scheme2 keeps its (customised) CSS: only the change from the shift it carries is applied
+			StyleScheme.Adjust(adjustment - appliedAdjustment);
+			appliedAdjustment = adjustment;
 		}
 
 		public void ApplyColorScheme()

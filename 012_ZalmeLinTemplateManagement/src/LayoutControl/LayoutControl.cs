@@ -11,8 +11,9 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 	/// <summary>
 	/// Shows the sections of a page layout (a RootLayoutItemContainer) as nested boxes.
 	/// A click selects a section; in the editing modes sections are dragged into containers,
-	/// which the control reports through InsertItem / RemoveItem (between BeginMoveItem and
-	/// EndMoveItem when a placed section moves) for the bound model to carry out.
+	/// which moves them in the layout tree; each insert or removal in the tree (also one made outside,
+	/// such as a section dropped on a trash) is reported through InsertItem / RemoveItem (between
+	/// BeginMoveItem and EndMoveItem when a placed section moves) for the bound model to carry out.
 	/// </summary>
 	public class LayoutControl : UserControl
 	{
@@ -52,16 +53,20 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 				if (this.root != null)
 				{
 					this.root.SelectionChanged -= new SelectLayoutItemEventHandler(this.root_SelectionChanged);
-					this.root.ItemInserted -= new LayoutItemOperationEventHandler(this.root_ItemChanged);
-					this.root.ItemRemoved -= new LayoutItemOperationEventHandler(this.root_ItemChanged);
+					this.root.ItemInserted -= new LayoutItemOperationEventHandler(this.root_ItemInserted);
+					this.root.ItemRemoved -= new LayoutItemOperationEventHandler(this.root_ItemRemoved);
+					this.root.BeginMoveItem -= new EventHandler(this.root_BeginMoveItem);
+					this.root.EndMoveItem -= new EventHandler(this.root_EndMoveItem);
 				}
 				this.root = value;
 				if (this.root != null)
 				{
 					this.root.EditMode = this.editMode;
 					this.root.SelectionChanged += new SelectLayoutItemEventHandler(this.root_SelectionChanged);
-					this.root.ItemInserted += new LayoutItemOperationEventHandler(this.root_ItemChanged);
-					this.root.ItemRemoved += new LayoutItemOperationEventHandler(this.root_ItemChanged);
+					this.root.ItemInserted += new LayoutItemOperationEventHandler(this.root_ItemInserted);
+					this.root.ItemRemoved += new LayoutItemOperationEventHandler(this.root_ItemRemoved);
+					this.root.BeginMoveItem += new EventHandler(this.root_BeginMoveItem);
+					this.root.EndMoveItem += new EventHandler(this.root_EndMoveItem);
 				}
 				this.UpdateRootBounds();
 				this.OnSelectedItemChanged(EventArgs.Empty);
@@ -307,36 +312,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 			{
 				return;
 			}
-			LayoutItem item = information.DraggedItem;
-			LayoutItemContainer container = information.DroppedContainer;
-			int index = information.DroppedChildIndex;
-			if (item.Parent == null)
-			{
-				this.OnInsertItem(new ExItemEventArgs(container.Description, item.Description, index, null, null));
-				return;
-			}
-			if (item.Parent == container)
-			{
-				int itemIndex = item.Index;
-				if (itemIndex == index || itemIndex == index - 1)
-				{
-					return;
-				}
-				if (itemIndex < index)
-				{
-					--index;
-				}
-			}
-			this.OnBeginMoveItem(EventArgs.Empty);
-			try
-			{
-				this.OnRemoveItem(new ExItemEventArgs(item.Parent.Description, item.Description, item.Index, null, null));
-				this.OnInsertItem(new ExItemEventArgs(container.Description, item.Description, index, null, null));
-			}
-			finally
-			{
-				this.OnEndMoveItem(EventArgs.Empty);
-			}
+			this.root.MoveItem(information.DroppedContainer, information.DroppedChildIndex, information.DraggedItem);
 		}
 		#endregion
 
@@ -347,9 +323,26 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 			this.OnSelectedItemChanged(EventArgs.Empty);
 		}
 
-		private void root_ItemChanged(object sender, LayoutItemOperationEventArgs e)
+		private void root_ItemInserted(object sender, LayoutItemOperationEventArgs e)
 		{
 			this.Invalidate();
+			this.OnInsertItem(new ExItemEventArgs(e.Container.Description, e.Item.Description, e.Index, null, null));
+		}
+
+		private void root_ItemRemoved(object sender, LayoutItemOperationEventArgs e)
+		{
+			this.Invalidate();
+			this.OnRemoveItem(new ExItemEventArgs(e.Container.Description, e.Item.Description, e.Index, null, null));
+		}
+
+		private void root_BeginMoveItem(object sender, EventArgs e)
+		{
+			this.OnBeginMoveItem(e);
+		}
+
+		private void root_EndMoveItem(object sender, EventArgs e)
+		{
+			this.OnEndMoveItem(e);
 		}
 
 		protected virtual void OnSelectedItemChanged(EventArgs e)
