@@ -13,7 +13,7 @@ namespace ZalmeLin.Registration
 	/// <summary>
 	/// Summary description for LicenseInformationPage.
 	/// </summary>
-	public class LicenseInformationPage : ControlledPage
+	public class LicenseInformationPage : UiPart
 	{
 		private EditBox ebKey;
 		private Label lblKey;
@@ -143,6 +143,7 @@ namespace ZalmeLin.Registration
 			// 
 			this.bntOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right; 
 			this.bntOk.Appearance = Janus.Windows.UI.Appearance.FlatBorder  ;
+			this.bntOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.bntOk.FlatBorderColor = System.Drawing.Color.FromArgb(((System.Byte)(114)), ((System.Byte)(152)), ((System.Byte)(189)));
 			this.bntOk.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(204)));
 			this.bntOk.Location = new System.Drawing.Point(432, 448);
@@ -177,6 +178,9 @@ namespace ZalmeLin.Registration
 		protected override void BindControls()
 		{
 			base.BindControls ();
+			this.BindMember(this.ebKey, "Text", "Key");
+			this.BindMember(this.ebDomain, "Text", "Domain");
+			this.BindMember(this.txtDebugInformation, "Text", "DebugInformation");
 		}
 	}
 }

@@ -31,6 +31,7 @@ using ZalmeLin.Integration;
 using ZalmeLin.Integration.Orders;
 using ZalmeLin.Integration.Ftp;
 using ZalmeLin.Integration.Ftp.Ftp;
+using ZalmeLin.Registration;
 
 namespace ZalmeLin.LogicManagement.WebsiteEditor
 {
@@ -387,6 +388,15 @@ namespace ZalmeLin.LogicManagement.WebsiteEditor
             SupportRequestWizardForm supportRequestWizardForm = new SupportRequestWizardForm();
 
             supportRequestWizardForm.Start(new PlannedException("Forced request wizard."));
+
+            return true;
+        }
+
+        public bool ShowLicenseInformation()
+        {
+            LicenseInformationTask task = new LicenseInformationTask();
+
+            task.StartModal(this.CreateChildTaskContext(task, LicenseUtils.GetLicense()));
 
             return true;
         }
