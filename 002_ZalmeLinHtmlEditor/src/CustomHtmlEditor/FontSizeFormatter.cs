@@ -14,7 +14,7 @@ namespace ZalmeLin.HtmlEditor.CustomHtmlEditor
 			UIComboBox fontSizeComboBox = (UIComboBox) uiCmd.Control;
 			if (e.FontSize >= 1)
 			{
-				fontSizeComboBox.SelectedValue = e.FontSize;
+				fontSizeComboBox.SelectedValue = e.FontSize.ToString();
 			}
 			else
 			{

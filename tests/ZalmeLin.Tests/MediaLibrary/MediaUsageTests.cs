@@ -1,0 +1,252 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using ZalmeLin.Framework;
+using ZalmeLin.Framework.EditFlow;
+using ZalmeLin.Framework.HtmlEditorService;
+using ZalmeLin.Framework.MediaLibraryService;
+using ZalmeLin.HtmlEditor.CustomHtmlEditor;
+using ZalmeLin.MediaLibraryManagement;
+using ZalmeLin.MediaLibraryManagement.MediaEditor;
+using ZalmeLin.Tests.Framework.EditFlow;
+using ZalmeLin.WebsiteManagement;
+using ZalmeLin.WebsiteManagement.ContentBlockManagement;
+using ZalmeLin.WebsiteManagement.ContentBlockManagement.ImageSection;
+using ZalmeLin.WebsiteManagement.ContentBlockManagement.TextSection;
+
+namespace ZalmeLin.Tests.MediaLibrary
+{
+	/// <summary>
+	/// The media of an active website as its page sections use them: the media editor's usage selector picks
+	/// an image for a section (as for a product), the html editor's media link makes a link to a document,
+	/// and the library classes its files by the pages that use them.
+	/// </summary>
+	[Collection("EditFlow")]
+	public class MediaUsageTests : IDisposable
+	{
+		private Website website;
+		private Webpage page;
+		private ImageContentBlock imageSection;
+		private TextContentBlock textSection;
+		private IMediaFile photo;
+		private IMediaFile terms;
+		private Form form = new Form();
+
+		/// <summary>
+		/// An active website with a page that holds an image section and a text section, and a photo and
+		/// a document in its media library that nothing uses yet.
+		/// </summary>
+		public MediaUsageTests()
+		{
+			website = TestWebsite.Open();
+			page = (Webpage)website.Template.WebpageFactory.CreateWebpage("page");
+			page.Name = "Gallery";
+			website.RootPage.Children.Add(page);
+			ContentBlockContainer content = (ContentBlockContainer)page.Content.FindContentBlockById("content");
+			imageSection = (ImageContentBlock)website.Template.ContentBlockFactory.CreateContentBlock("image");
+			content.Children.Add(imageSection);
+			textSection = (TextContentBlock)website.Template.ContentBlockFactory.CreateContentBlock("text-section");
+			content.Children.Add(textSection);
+
+			string source = MediaLibraryTestFeatures.NewWebsiteFolder();
+			string photoPath = Path.Combine(source, "photo.png");
+			using (Bitmap bitmap = new Bitmap(30, 20))
+			{
+				bitmap.Save(photoPath, ImageFormat.Png);
+			}
+			string termsPath = Path.Combine(source, "terms.txt");
+			File.WriteAllText(termsPath, "Terms of sale");
+			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
+			{
+				photo = scope.Files.AddNew(photoPath);
+				terms = scope.Files.AddNew(termsPath);
+			}
+		}
+
+		public void Dispose()
+		{
+			form.Dispose();
+			TestWebsite.Close(website);
+		}
+
+		private delegate void DialogAction(Form dialog);
+
+		/// <summary>
+		/// Once the dialog is up, lets the action work in it and closes it with OK.
+		/// </summary>
+		private static Timer AnswerDialog(DialogAction action)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (Form openForm in new ArrayList(Application.OpenForms))
+				{
+					if (openForm is TaskForm)
+					{
+						timer.Stop();
+						action(openForm);
+						openForm.DialogResult = DialogResult.OK;
+					}
+				}
+			};
+			timer.Start();
+			return timer;
+		}
+
+		/// <summary>
+		/// The user opens the category in the tree and clicks the file's thumbnail.
+		/// </summary>
+		private static void Choose(Form dialog, string categoryName, string fileName)
+		{
+			TreeView categories = (TreeView)dialog.Controls.Find("tvMediaLibrary", true)[0];
+			foreach (TreeNode node in categories.Nodes)
+			{
+				if (node.Text == categoryName)
+				{
+					categories.SelectedNode = node;
+				}
+			}
+			ListView thumbnails = (ListView)dialog.Controls.Find("lvThumbnails", true)[0];
+			foreach (ListViewItem item in thumbnails.Items)
+			{
+				if (item.Text == fileName)
+				{
+					item.Selected = true;
+				}
+			}
+		}
+
+		[Fact]
+		public void ChoosingAnImageInTheSectionsMediaEditorGivesTheSectionAUsageOfIt()
+		{
+			RootTask root = TaskFlowTests.StartRootTask();
+			MediaEditorDataBuilder builder = new MediaEditorDataBuilder(imageSection);
+			builder.ImagesOnly = true;
+			builder.EditorStyle = MediaEditorStyle.Simple;
+			MediaEditorData data = builder.Result();
+			MediaEditorTask mediaEditor = (MediaEditorTask)FeatureSet.Features.MediaLibraryFeatures.CreateEditor();
+			mediaEditor.Start(root.CreateChildTaskContext(mediaEditor, data));
+			Assert.False(mediaEditor.CanRemoveMediaFile);
+
+			Timer timer = AnswerDialog(delegate(Form dialog) { Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "photo.png"); });
+			bool added;
+			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
+			{
+				added = mediaEditor.AddMediaFile();
+			}
+			timer.Dispose();
+
+			Assert.True(added);
+			Assert.Same(photo, data.MediaUsage.File);
+			Assert.Equal(imageSection.MediaOwnerId, data.MediaUsage.MediaOwnerId);
+			Assert.True(website.MediaLibrary.Usages.Contains(data.MediaUsageId));
+			Assert.True(mediaEditor.CanRemoveMediaFile);
+			root.Cancel();
+		}
+
+		[Fact]
+		public void TheMediaLinkOfTheHtmlEditorLinksTheSelectedTextToADocument()
+		{
+			RootTask root = TaskFlowTests.StartRootTask();
+			WysiwygEditorControl editor = new WysiwygEditorControl();
+			form.Controls.Add(editor);
+			form.Show();
+			editor.HtmlEditorConfiguration = new HtmlEditorConfiguration(textSection);
+			editor.BodyHtml = "<p>Read our terms</p>";
+			mshtml.IHTMLDocument2 document = (mshtml.IHTMLDocument2)FindBrowser(editor).Document;
+			mshtml.IHTMLTxtRange range = ((mshtml.IHTMLBodyElement)document.body).createTextRange();
+			range.moveToElementText((mshtml.IHTMLElement)((mshtml.IHTMLDocument3)document).getElementsByTagName("p").item(0));
+			range.select();
+
+			Timer timer = AnswerDialog(delegate(Form dialog) { Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "terms.txt"); });
+			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
+			{
+				editor.ExecuteCommand(editor.GetCommandManager().Commands["InsertMediaLink"]);
+			}
+			timer.Dispose();
+			root.Cancel();
+
+			ArrayList usages = new ArrayList();
+			foreach (IMediaUsage each in terms.Usages)
+			{
+				usages.Add(each);
+			}
+			IMediaUsage usage = (IMediaUsage)Assert.Single(usages);
+			Assert.Equal(textSection.MediaOwnerId, usage.MediaOwnerId);
+			Assert.Contains("uni-id-media-usage=\"" + usage.Id + "\"", editor.BodyHtml);
+			Assert.Contains("terms.txt\"", editor.BodyHtml);
+			Assert.Contains(">Read our terms</a>", editor.BodyHtml);
+		}
+
+		[Fact]
+		public void TheImageButtonOfTheHtmlEditorPutsTheChosenImageAtTheCaret()
+		{
+			RootTask root = TaskFlowTests.StartRootTask();
+			WysiwygEditorControl editor = new WysiwygEditorControl();
+			form.Controls.Add(editor);
+			form.Show();
+			editor.HtmlEditorConfiguration = new HtmlEditorConfiguration(textSection);
+			editor.BodyHtml = "<p>Our shop</p>";
+			mshtml.IHTMLDocument2 document = (mshtml.IHTMLDocument2)FindBrowser(editor).Document;
+			mshtml.IHTMLTxtRange range = ((mshtml.IHTMLBodyElement)document.body).createTextRange();
+			range.moveToElementText((mshtml.IHTMLElement)((mshtml.IHTMLDocument3)document).getElementsByTagName("p").item(0));
+			range.collapse(false);
+			range.select();
+
+			Timer timer = AnswerDialog(delegate(Form dialog) { Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "photo.png"); });
+			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
+			{
+				editor.ExecuteCommand(editor.GetCommandManager().Commands["InsertImage"]);
+			}
+			timer.Dispose();
+			root.Cancel();
+
+			IMediaUsage usage = null;
+			foreach (IMediaUsage each in photo.Usages)
+			{
+				usage = each;
+			}
+			Assert.Equal(textSection.MediaOwnerId, usage.MediaOwnerId);
+			Assert.Equal("<p>Our shop<img src=\"" + photo.LocalPath + "\" uni-id-media-usage=\"" + usage.Id + "\"></p>", editor.BodyHtml);
+		}
+
+		private static AxSHDocVw.AxWebBrowser FindBrowser(Control control)
+		{
+			foreach (Control child in control.Controls)
+			{
+				AxSHDocVw.AxWebBrowser browser = child as AxSHDocVw.AxWebBrowser;
+				if (browser == null)
+				{
+					browser = FindBrowser(child);
+				}
+				if (browser != null)
+				{
+					return browser;
+				}
+			}
+			return null;
+		}
+
+		[Fact(Skip = "Fails until WebsiteResources.resx holds the website map icons (requests/editors.md)")]
+		public void FilesAreClassedUnderThePagesThatUseThem()
+		{
+			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
+			{
+				photo.Usages.AddNew(imageSection);
+			}
+
+			MediaCategoryCollection categories = website.MediaLibrary.Classification.Classify();
+
+			Assert.Equal(2, categories.Count);
+			Assert.NotNull(categories[page.Id].FindThumbnail(photo));
+			Assert.Equal("Gallery", categories[page.Id].Name);
+			Assert.NotNull(categories[MediaClassificationBuilder.UnattachedMediaCategoryId].FindThumbnail(terms));
+			Assert.Null(categories[MediaClassificationBuilder.UnattachedMediaCategoryId].FindThumbnail(photo));
+		}
+	}
+}
