@@ -266,7 +266,8 @@ namespace ZalmeLin.WebsiteManagement
 
 		protected virtual Website FindWebsite()
 		{
-			return parent == null ? null : (Website)parent.Website;
+			// A page taken out of the map (cut) keeps its website: its copy is pasted into it.
+			return parent == null ? website : (Website)parent.Website;
 		}
 
 		protected void UpdateParentDepends()

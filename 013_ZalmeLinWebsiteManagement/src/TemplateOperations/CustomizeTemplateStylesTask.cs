@@ -42,7 +42,9 @@ namespace ZalmeLin.WebsiteManagement.TemplateOperations
 		{
 			base.Commit();
             website.Template.ApplyStyleChanges();
-            website.TemplateInformation.CssText = css.CssText;
+            // A new information is applied as on opening: the edited styles become the scheme's base,
+            // which the colour scheme's Commit resets to and adjusts.
+            website.TemplateInformation = website.Template.CreateTemplateInformation();
 			Website.Save();
 		}
 

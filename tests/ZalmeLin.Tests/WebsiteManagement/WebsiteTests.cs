@@ -118,6 +118,14 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			}
 		}
 
+		/// <summary>
+		/// Sets up the features and the application data once, and makes this class's features current.
+		/// </summary>
+		internal static void UseWebsiteFeatures()
+		{
+			FeatureSet.Initialize(features);
+		}
+
 		private static string RepositoryAppData()
 		{
 			string folder = AppDomain.CurrentDomain.BaseDirectory;

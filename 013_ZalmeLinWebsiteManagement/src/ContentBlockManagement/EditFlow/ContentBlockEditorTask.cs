@@ -50,14 +50,5 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow
 		{
 			AddPostponedChildren(FeatureSet.Features.MediaLibraryFeatures.CreateEditor(), mediaEditorData);
 		}
-
-		protected override void Commit()
-		{
-			base.Commit();
-			if (ContentBlock.Webpage != null)
-			{
-				ContentBlock.Webpage.ForceContentChanged();
-			}
-		}
 	}
 }

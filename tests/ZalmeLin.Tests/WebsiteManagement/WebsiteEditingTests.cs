@@ -1,0 +1,292 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using ZalmeLin.Framework;
+using ZalmeLin.Framework.EditFlow;
+using ZalmeLin.Framework.CommonUtils.Files;
+using ZalmeLin.Framework.Exceptions;
+using ZalmeLin.TemplateManagement;
+using ZalmeLin.TemplateManagement.Cms;
+using ZalmeLin.WebsiteManagement;
+using ZalmeLin.WebsiteManagement.ContentBlockManagement;
+using ZalmeLin.WebsiteManagement.ContentBlockManagement.TextSection;
+using ZalmeLin.WebsiteManagement.ProtectWebsiteByPassword;
+using ZalmeLin.WebsiteManagement.TemplateOperations;
+using Janus.Windows.EditControls;
+using ZalmeLin.WebsiteManagement.WebpageEditor;
+using ZalmeLin.WebsiteManagement.WebsitePagesEditor;
+
+namespace ZalmeLin.Tests.WebsiteManagement
+{
+	/// <summary>
+	/// The website editor's jobs run through their tasks, on a website made from the shipped template.
+	/// </summary>
+	[Collection("EditFlow")]
+	public class WebsiteEditingTests : IDisposable
+	{
+		private Website website;
+		private RootTask root;
+
+		public WebsiteEditingTests()
+		{
+			WebsiteTests.UseWebsiteFeatures();
+			website = WebsiteManager.Instance.CreateUnpackedWebsite("Test Shop", TemplateManager.GetInstance().Templates.Default, "Art");
+			WebsiteManager.Instance.SetActiveWebsite(website);
+			root = new RootTask();
+			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
+		}
+
+		public void Dispose()
+		{
+			root.Cancel();
+			WebsiteManager.Instance.SetActiveWebsite(null);
+			if (website != null)
+			{
+				website.Close();
+			}
+			LocationUtils.ReInitializeTempFolder(true);
+		}
+
+		private Webpage AddPage(string name)
+		{
+			Webpage page = (Webpage)website.Template.WebpageFactory.CreateWebpage("page");
+			page.Name = name;
+			website.RootPage.Children.Add(page);
+			return page;
+		}
+
+		private WebsitePagesEditorTask StartPagesEditor()
+		{
+			WebsitePagesEditorTask editor = new WebsitePagesEditorTask();
+			Assert.True(editor.Start(root.CreateChildTaskContext(editor, website)));
+			return editor;
+		}
+
+		[Fact]
+		public void SiteMapCopiesPastesAsSubpageMovesAndRenamesPages()
+		{
+			Webpage goods = AddPage("Goods");
+			Webpage about = website.GetPageByPatternName("page-about");
+			WebsitePagesEditorTask editor = StartPagesEditor();
+
+			editor.SelectedWebpage = goods;
+			editor.CopyWebpage();
+			editor.SelectedWebpage = website.RootPage;
+			editor.PasteWebpageAsSubpage();
+
+			Webpage copy = (Webpage)website.RootPage.Children[0];
+			Assert.Equal("Goods 1", copy.Name);
+			Assert.NotEqual(goods.Id, copy.Id);
+			Assert.Same(copy, editor.SelectedWebpage);
+
+			editor.CutWebpage();
+			editor.SelectedWebpage = about;
+			editor.PasteWebpage();
+
+			Webpage moved = (Webpage)editor.SelectedWebpage;
+			Assert.Null(website.FindWebpageById(copy.Id));
+			Assert.Equal("Goods 1", moved.Name);
+			Assert.Same(moved, website.RootPage.Children[about.Index + 1]);
+			Assert.Equal(4, website.RootPage.Children.Count);
+
+			editor.RenameWebpage(moved, "Fine Goods");
+			Assert.Equal("Fine Goods", moved.Name);
+		}
+
+		[Fact]
+		public void PagesGoOnlyWhereTheirLocationRuleAllows()
+		{
+			Webpage goods = AddPage("Goods");
+			Webpage about = website.GetPageByPatternName("page-about");
+			Webpage another = (Webpage)website.Template.WebpageFactory.CreateWebpage("page");
+
+			Assert.True(((Webpage)website.RootPage).QueryInsertWebpage(another));
+			Assert.False(about.QueryInsertWebpage(another));
+			Assert.False(goods.QueryInsertWebpage(goods));
+			Assert.False(goods.QueryInsertWebpage((Webpage)website.RootPage));
+		}
+
+		[Fact]
+		public void SectionEditedInThePageEditorIsSavedWhenTheSiteMapIsPicked()
+		{
+			Webpage goods = AddPage("Goods");
+			TextContentBlock text = (TextContentBlock)website.Template.ContentBlockFactory.CreateContentBlock("text-section");
+			((ContentBlockContainer)goods.Content.FindContentBlockById("content")).Children.Add(text);
+			WebsitePagesEditorTask pages = StartPagesEditor();
+			pages.SelectedWebpage = goods;
+
+			pages.EditWebpage();
+			WebpageEditorTask pageEditor = (WebpageEditorTask)ChildOf(pages, typeof(WebpageEditorTask));
+			pageEditor.SelectedContentBlock = text;
+			TextContentBlockEditorController section = (TextContentBlockEditorController)ChildOf(pageEditor, typeof(TextContentBlockEditorController));
+			Type(section, "ebTitle", "Opening hours");
+			// Back to the site map: the section is saved, and the page editor asks to save the page.
+			Answering(DialogResult.Yes, delegate { pages.Activate(); });
+
+			Assert.False(section.IsAlive);
+			Assert.False(pageEditor.IsAlive);
+			Assert.Equal("Opening hours", text.Title);
+			Assert.Contains("Opening hours", File.ReadAllText(Path.Combine(Path.Combine(LocationUtils.UnpackedWebsiteFiles.BaseFolder, "Website"), "Website.xml")));
+		}
+
+		[Fact]
+		public void FontSizePickedForTheWebsiteGoesIntoItsStyles()
+		{
+			WebsitePagesEditorTask pages = StartPagesEditor();
+			Assert.True(pages.CustomizeTemplateStyles());
+			TemplateOperationsGroupEditorTask fontsAndColours = (TemplateOperationsGroupEditorTask)ChildOf(pages, typeof(TemplateOperationsGroupEditorTask));
+			Task styles = (Task)ChildOf(fontsAndColours, typeof(CustomizeTemplateStylesTask));
+			foreach (object item in styles.TaskUi.Parts)
+			{
+				Control part = (Control)(item is DictionaryEntry ? ((DictionaryEntry)item).Value : item);
+				foreach (UIComboBox sizes in part.Controls.Find("cmbFontSize", true))
+				{
+					sizes.SelectedValue = "16px";
+				}
+			}
+			fontsAndColours.Finish();
+
+			string css = website.TemplateInformation.CssText;
+			string body = css.Substring(css.IndexOf("body"));
+			Assert.Contains("font-size: 16px", body.Substring(0, body.IndexOf("}")));
+		}
+
+		/// <summary>
+		/// Runs the job, answering the question it asks with the given button.
+		/// </summary>
+		private static void Answering(DialogResult answer, MethodInvoker job)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (Form openForm in new ArrayList(Application.OpenForms))
+				{
+					if (openForm is CommonDialogFrame)
+					{
+						openForm.DialogResult = answer;
+					}
+				}
+			};
+			timer.Start();
+			try
+			{
+				job();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+		}
+
+		private static ITask ChildOf(Task parent, Type type)
+		{
+			foreach (ITask task in parent.Children)
+			{
+				if (type.IsInstanceOfType(task))
+				{
+					return task;
+				}
+			}
+			throw new InvalidOperationException(type.Name + " is not running");
+		}
+
+		[Fact]
+		public void ProtectedWebsiteOpensOnlyWithItsPassword()
+		{
+			ProtectWebsiteByPasswordTask protect = new ProtectWebsiteByPasswordTask();
+			Assert.True(protect.Start(root.CreateChildTaskContext(protect, website)));
+			Type(protect, "cbxUsePassword", null);
+			Type(protect, "txtPassword", "secret");
+			Type(protect, "txtConfirmedPassword", "Secret");
+			Assert.Throws<ValidationException>(delegate { protect.Finish(); });
+			Type(protect, "txtConfirmedPassword", "secret");
+			protect.Finish();
+			string file = Path.Combine(Path.GetTempPath(), "zl-protected.uws");
+			new WebsiteFileExporter().Store(website, file);
+			WebsiteManager.Instance.SetActiveWebsite(null);
+			website.Close();
+			website = null;
+
+			Assert.Throws<PasswordAuthenticationFailedException>(delegate { OpenTyping(file, "Secret"); });
+			website = OpenTyping(file, "secret");
+			Assert.True(website.WebsitePassword.IsExist);
+		}
+
+		/// <summary>
+		/// Fills the named box of the task's window (a check box is ticked).
+		/// </summary>
+		private static void Type(Task task, string name, string text)
+		{
+			foreach (object item in task.TaskUi.Parts)
+			{
+				Control part = (Control)(item is DictionaryEntry ? ((DictionaryEntry)item).Value : item);
+				foreach (Control box in part.Controls.Find(name, true))
+				{
+					if (box is CheckBox)
+					{
+						((CheckBox)box).Checked = true;
+					}
+					else
+					{
+						box.Text = text;
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Opens the website file as the Open command does, typing the password into the dialog that asks for it; a refused
+		/// password leaves the dialog up, and it is then cancelled.
+		/// </summary>
+		private static Website OpenTyping(string file, string password)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 200;
+			int ticks = 0;
+			timer.Tick += delegate
+			{
+				ArrayList forms = new ArrayList(Application.OpenForms);
+				foreach (Form openForm in forms)
+				{
+					if (openForm is CommonDialogFrame)
+					{
+						openForm.DialogResult = DialogResult.OK;
+						return;
+					}
+				}
+				foreach (Form openForm in forms)
+				{
+					if (openForm is TaskForm && openForm.Visible)
+					{
+						ticks++;
+						if (ticks == 1)
+						{
+							// Done runs after the tick: a refused password shows its message meanwhile.
+							Form dialog = openForm;
+							dialog.Controls.Find("txtPassword", true)[0].Text = password;
+							dialog.BeginInvoke((MethodInvoker)delegate { dialog.DialogResult = DialogResult.OK; });
+						}
+						else
+						{
+							openForm.DialogResult = DialogResult.Cancel;
+						}
+					}
+				}
+			};
+			timer.Start();
+			try
+			{
+				WebsiteFileImporter importer = new WebsiteFileImporter(file);
+				importer.Validate();
+				return importer.Restore();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+		}
+	}
+}
