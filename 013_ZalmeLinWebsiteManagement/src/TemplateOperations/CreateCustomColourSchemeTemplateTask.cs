@@ -51,6 +51,7 @@ namespace ZalmeLin.WebsiteManagement.TemplateOperations
 					return;
 				}
 				schema = value;
+				ObjectEditor.ChangedExplicit = true;
 
 				Adjustment = colourSchema.GetAdjustment(schema);
 
@@ -76,6 +77,7 @@ namespace ZalmeLin.WebsiteManagement.TemplateOperations
 					return;
 				}
 				adjustment = value;
+				ObjectEditor.ChangedExplicit = true;
 				ApplyAdjustment();
 			}
 		}

@@ -232,7 +232,7 @@ namespace ZalmeLin.Tests.MediaLibrary
 			return null;
 		}
 
-		[Fact(Skip = "Fails until WebsiteResources.resx holds the website map icons (requests/editors.md)")]
+		[Fact]
 		public void FilesAreClassedUnderThePagesThatUseThem()
 		{
 			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
