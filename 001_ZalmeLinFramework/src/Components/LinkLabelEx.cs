@@ -672,6 +672,11 @@ namespace ZalmeLin.Framework.Components
 
 		private void SetSize(Size size)
 		{
+			// A docked side keeps the size the parent's layout gives it; setting it back starts the layout again.
+			if (Dock == DockStyle.Left || Dock == DockStyle.Right)
+				size.Height = this.Height;
+			else if (Dock == DockStyle.Top || Dock == DockStyle.Bottom)
+				size.Width = this.Width;
 			this.Size = size;
 		}
 
@@ -711,6 +716,8 @@ namespace ZalmeLin.Framework.Components
 
 		protected override void OnLayout(LayoutEventArgs levent)
 		{
+			if (AutoSize)
+				SetAutoSize();
 			AdjustInternalControlsPosition();
 			base.OnLayout (levent);
 		}

@@ -15,43 +15,11 @@ namespace ZalmeLin.Tests.Jet
 	public class BlankCatalogueTests : IDisposable
 	{
 		#region Rows of the catalogue
-		public class CategoryRow : AbstractDbRowEntity
+		/// <summary>
+		/// A category has the shape of the DB layer tests' row, in the catalogue's table.
+		/// </summary>
+		public class CategoryRow : Framework.Data.DbReaderTests.Item
 		{
-			public static IConnection Connection;
-			private int id;
-			private string name;
-			private int listPosition;
-
-			public int Id
-			{
-				get { return id; }
-				set { id = value; }
-			}
-
-			public string Name
-			{
-				get { return name; }
-				set { name = value; }
-			}
-
-			public int ListPosition
-			{
-				get { return listPosition; }
-				set { listPosition = value; }
-			}
-
-			public override void Insert()
-			{
-				InitDefaultValues(Connection);
-			}
-
-			public override IList GetPkNames()
-			{
-				IList names = base.GetPkNames();
-				names.Add("Id");
-				return names;
-			}
-
 			protected override string GetDbObject()
 			{
 				return "Category";
