@@ -30,7 +30,7 @@ namespace ZalmeLin.PatchManagement.Patches.UniWebsite
             website.DataSource = this.DataSource;
             website.Load();
             WebsiteManager.Instance.SetActiveWebsite(website);
-            imageCatalogue = new ImageCatalogue(website.Files.AttachedImageFiles.BaseFolder);
+            imageCatalogue = new ImageCatalogue(website.Files.BaseFolder);
  
             progressTranslator = new SimpleProgressTranslator(3);
             progressTranslator.Progress += new OperationProgressEventHandler(progressTranslator_Progress);

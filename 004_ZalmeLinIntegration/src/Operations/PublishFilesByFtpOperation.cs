@@ -1,6 +1,7 @@
 using System.Xml;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
+using ZalmeLin.Framework.CommonUtils.Settings;
 using ZalmeLin.Framework.SynchronizeService;
 using ZalmeLin.Integration.Ftp;
 using ZalmeLin.Integration.Ftp.Ftp;
@@ -27,7 +28,10 @@ namespace ZalmeLin.Integration.Operations
 
 		protected override void PerformOperation()
 		{
-			synchronizer = new FtpFileSynchronizer((FtpConnectionSettings)PropertyBag["FtpConnectionSettings"]);
+			FtpConnectionSettings settings = (FtpConnectionSettings)PropertyBag["FtpConnectionSettings"];
+			// a product without its own FTP settings dialog shows the passive mode in the connection settings
+			bool passive = FeatureSet.Features.HashInheritedFtpSettingsDialog ? settings.Passive : SettingsUtils.UserSettings.GetConnectionSettings().FtpSettings.FtpPassiveMode;
+			synchronizer = new FtpFileSynchronizer(settings.Server, settings.UserName, settings.Password, settings.Port, passive, settings.Timeout, settings.FTPRoot);
 			synchronizer.SetConnector((IInternetConnector)PropertyBag["IInternetConnector"]);
 			synchronizer.Initialiaze();
 			synchronizer.ForceUpload = (bool)PropertyBag["ForceUpload"];

@@ -30,6 +30,13 @@ namespace ZalmeLin.Integration.Orders
 
     public void EndParsing()
     {
+      // the orders are written on the download thread; the error window opens on the thread of the dialog it is shown under
+      System.Windows.Forms.Form owner = BaseForm.DefaultDailogOwner;
+      if(errorWnd.HasError && owner != null && owner.InvokeRequired)
+      {
+        owner.Invoke(new System.Windows.Forms.MethodInvoker(EndParsing));
+        return;
+      }
       if(errorWnd.HasError)
         errorWnd.ShowDialogUnderTopFrame();
     }

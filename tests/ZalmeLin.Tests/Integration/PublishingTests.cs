@@ -3,6 +3,8 @@ using System.IO;
 using Xunit;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
+using ZalmeLin.Framework.CommonUtils.Files;
+using ZalmeLin.Framework.CommonUtils.Settings;
 using ZalmeLin.Integration.Operations;
 using ZalmeLin.Registration;
 
@@ -20,6 +22,23 @@ namespace ZalmeLin.Tests.Integration
 
 		public PublishingTests()
 		{
+			try
+			{
+				Assert.NotNull(FeatureSet.Features);
+			}
+			catch (InvalidOperationException)
+			{
+				FeatureSet.Initialize(new DesingTimeFeatures());
+			}
+			try
+			{
+				string settingsFolder = Path.Combine(Path.GetTempPath(), "zl-publishing-tests");
+				LocationUtils.Initialize(settingsFolder, settingsFolder, false);
+			}
+			catch (InvalidOperationException)
+			{
+				// already initialized by another test class
+			}
 			Directory.CreateDirectory(serverRoot);
 			Directory.CreateDirectory(outputFolder);
 			server = new LocalServer("-m pyftpdlib -i 127.0.0.1 -w -d \"{0}\" -p {1}", serverRoot);
@@ -34,9 +53,14 @@ namespace ZalmeLin.Tests.Integration
 
 		private void Publish(bool force)
 		{
+			Publish(force, server.Port);
+		}
+
+		private void Publish(bool force, int port)
+		{
 			FtpConnectionSettings settings = new FtpConnectionSettings();
 			settings.Server = "127.0.0.1";
-			settings.Port = server.Port;
+			settings.Port = port;
 			settings.UserName = "anonymous";
 			settings.Password = "test@example.org";
 			settings.FTPRoot = "/public_html";
@@ -125,6 +149,28 @@ namespace ZalmeLin.Tests.Integration
 			Publish(true);
 
 			Assert.False(IsMarked("index.html"));
+		}
+
+		[Fact]
+		public void WithoutTheWebsitesOwnFtpDialogTheConnectionSettingsPassiveModeIsUsed()
+		{
+			Assert.False(FeatureSet.Features.HashInheritedFtpSettingsDialog);
+			IFtpSettings ftpSettings = SettingsUtils.UserSettings.GetConnectionSettings().FtpSettings;
+			ftpSettings.FtpPassiveMode = false;
+			try
+			{
+				using (LocalServer activeOnly = new LocalServer("\"{0}\" \"{1}\" {2}",
+					LocalServer.FindRepositoryFile("tests/ZalmeLin.Tests/Integration/active_ftp_server.py"), serverRoot))
+				{
+					WriteLocal("index.html", "home");
+					Publish(false, activeOnly.Port);
+				}
+				Assert.Equal("home", File.ReadAllText(ServerFile("index.html")));
+			}
+			finally
+			{
+				ftpSettings.FtpPassiveMode = true;
+			}
 		}
 
 		[Fact]
