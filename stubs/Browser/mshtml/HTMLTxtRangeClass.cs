@@ -193,9 +193,9 @@ namespace mshtml
 			owner.Text(spans);
 			XmlNode node;
 			int offset;
-			PointAt(start, spans, out node, out offset);
+			PointAt(start, spans, start < end, out node, out offset);
 			SetStart(node, offset);
-			PointAt(end, spans, out node, out offset);
+			PointAt(end, spans, false, out node, out offset);
 			SetEnd(node, offset);
 		}
 
@@ -467,13 +467,19 @@ namespace mshtml
 		/// The point at an offset of the shown text: in the text node there, else at the start of
 		/// the next text node, else at the end of the body.
 		/// </summary>
-		private void PointAt(int offset, ArrayList spans, out XmlNode node, out int position)
+		/// <summary>
+		/// Finds the text node and position of a text offset; an offset where one text node ends and
+		/// another follows is the start of the next one when preferNext (a selection's start).
+		/// </summary>
+		private void PointAt(int offset, ArrayList spans, bool preferNext, out XmlNode node, out int position)
 		{
-			foreach (DictionaryEntry span in spans)
+			for (int i = 0; i < spans.Count; i++)
 			{
+				DictionaryEntry span = (DictionaryEntry) spans[i];
 				XmlNode text = (XmlNode) span.Key;
 				int start = (int) span.Value;
-				if (offset >= start && offset <= start + text.Value.Length)
+				bool nextPreferred = preferNext && offset == start + text.Value.Length && i + 1 < spans.Count;
+				if (offset >= start && offset <= start + text.Value.Length && !nextPreferred)
 				{
 					node = text;
 					position = offset - start;

@@ -9,6 +9,18 @@ namespace Janus.Windows.EditControls
 {
 	public class UIButton : Button
 	{
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			// Mono's button leaves out a text line taller than its inner area (a 21 pixel high
+			// button, as the Janus designs have): draw it over the whole button then.
+			if (ClientSize.Height - 9 < Font.Height)
+			{
+				TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+					TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+			}
+		}
+
 		private UI.Appearance appearance;
 
 		public UI.Appearance Appearance
