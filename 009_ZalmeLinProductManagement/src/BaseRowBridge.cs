@@ -84,6 +84,12 @@ namespace ZalmeLin.ProductManagement
 		{
 			base.Store();
 			SaveChangesToDb();
+			// The collection editor that started this row editor shows the saved row.
+			IEntityCollectionEditorTask collectionEditor = Context.ParentTask as IEntityCollectionEditorTask;
+			if (collectionEditor != null)
+			{
+				collectionEditor.ForseDataChanged(true);
+			}
 		}
 
 		/// <summary>

@@ -300,7 +300,8 @@ namespace ZalmeLin.ProductManagement {
             get {
                 Currency[] Currencies = Catalogue.ActiveInstance.AllCurrencies;
                 Array.Sort(Currencies);
-                return Currencies;
+                // The currency box binds this list both ways, so it is handed out as a list it can refill.
+                return new ArrayList(Currencies);
             }
         }
 

@@ -13,5 +13,13 @@ namespace ZalmeLin.ProductManagement
 		public EntityWithName()
 		{
 		}
+
+		/// <summary>
+		/// The row is shown (in lists, combo boxes, questions) by its name.
+		/// </summary>
+		public override string ToString()
+		{
+			return name;
+		}
 	}
 }

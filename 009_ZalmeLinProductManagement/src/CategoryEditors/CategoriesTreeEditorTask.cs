@@ -261,6 +261,8 @@ namespace ZalmeLin.ProductManagement.CategoryEditors
 			// The inserted row is reported and selected only when the editor returns OK.
 			if( EditCategory( newCategory ) ) 
 			{
+				// The catalogue's categories (product editor's category box, other lists) hold the new one too.
+				Catalogue.Categories.Rows.Add( newCategory );
 				NotifyCategoryInserted( newCategory );
 				SelectedCategory = newCategory;
 			}

@@ -1,6 +1,7 @@
 using System;
 
 using ZalmeLin.Framework;
+using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.HtmlEditorService;
 using ZalmeLin.Framework.MediaLibraryService;
 
@@ -30,6 +31,23 @@ namespace ZalmeLin.ProductManagement.Common
 					htmlEditorConfiguration = new HtmlEditorConfiguration((IMediaOwner)ObjectEditor.Model);
 				}
 				return htmlEditorConfiguration;
+			}
+		}
+
+		/// <summary>
+		/// The tasks started along with this one (media editors, the product's tax list) show their
+		/// parts in the places this editor's part holds for them; this editor stays the active one.
+		/// </summary>
+		protected override void OnStarted(EventArgs e)
+		{
+			base.OnStarted(e);
+			if (IsActive)
+			{
+				foreach (ITask child in Children)
+				{
+					child.Activate();
+				}
+				Activate();
 			}
 		}
 

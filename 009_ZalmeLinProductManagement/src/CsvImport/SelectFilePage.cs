@@ -212,7 +212,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
 			// 
 			this.Controls.Add(this.pnlBack);
 			this.Name = "SelectFilePage";
-			this.Size = new System.Drawing.Size(650, 530);
+			this.Size = new System.Drawing.Size(650, 570);
 			this.pnlBack.ResumeLayout(false);
 			this.pnlButtons.ResumeLayout(false);
 			this.ResumeLayout(false);

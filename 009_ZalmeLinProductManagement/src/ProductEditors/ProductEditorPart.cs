@@ -1123,6 +1123,18 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 		}
 		#endregion
 		#endregion
+		#region Places of the editor's child tasks
+		/// <summary>
+		/// The product's tax list and its pictures editor (tasks started with the product editor)
+		/// show in the Taxes and Images tabs.
+		/// </summary>
+		protected override void RegistryTargetUis()
+		{
+			base.RegistryTargetUis();
+			RegistryTargetUi("ProductTaxEditPart", pnlTaxListPlace);
+			RegistryTargetUi("ProductMediaContentEditor", pnlMediaContent);
+		}
+		#endregion
 		#region Model's binder
 		protected override void BindControls()
 		{

@@ -45,5 +45,14 @@ namespace ZalmeLin.ProductManagement.ProductOptions
 			Size = new System.Drawing.Size(520, 504);
 		}
 		#endregion
+
+		/// <summary>
+		/// The wizard's steps (the option type choice, then the option's editor) show in this part.
+		/// </summary>
+		protected override void RegistryTargetUis()
+		{
+			base.RegistryTargetUis();
+			RegistryTargetUi(TaskUiPartName.Center, this);
+		}
 	}
 }

@@ -57,6 +57,18 @@ namespace ZalmeLin.ProductManagement.ProductOptions
 		}
 
 		/// <summary>
+		/// The first step, started with the wizard, shows in it at once.
+		/// </summary>
+		protected override void OnStarted(EventArgs e)
+		{
+			base.OnStarted(e);
+			foreach (ITask child in Children)
+			{
+				child.Activate();
+			}
+		}
+
+		/// <summary>
 		/// Called by the type choice: the new option gets the chosen type and its editor starts.
 		/// </summary>
 		public void ChooseOption(ProductOption newOption, OptionType optionType)

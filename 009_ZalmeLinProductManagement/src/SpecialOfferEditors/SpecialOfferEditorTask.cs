@@ -117,7 +117,8 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 					buy2AndGet1DiscountPages
 				};
 
-			stepPageTypes = new System.Type[]{ typeof(TypeDiscountPage) };
+			// The first page offers BuyDiscounted as chosen, so its pages follow unless another type is picked.
+			stepPageTypes = buyDiscountedPages;
 			TaskTitle = "New Special Offer";
 		}
 
@@ -257,6 +258,12 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 			if (selectedWizardType == WizardType.Buy2AndGet1Discount)
 			{
 				SaveSpecialDeals(SaveBuy2AndGet1DiscountProduct());
+			}
+			// The offers list that started the wizard shows the saved offer.
+			IEntityCollectionEditorTask offers = Context.ParentTask as IEntityCollectionEditorTask;
+			if (offers != null)
+			{
+				offers.ForseDataChanged(true);
 			}
 		}
 

@@ -15,6 +15,7 @@ using ZalmeLin.ProductManagement.CategoryEditors;
 using ZalmeLin.ProductManagement.CsvImport;
 using ZalmeLin.ProductManagement.FeaturedProductEditors;
 using ZalmeLin.ProductManagement.ProductEditors;
+using ZalmeLin.ProductManagement.SpecialOfferEditors;
 using ZalmeLin.Tests.MediaLibrary;
 
 namespace ZalmeLin.Tests.ProductCatalogue
@@ -70,7 +71,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			File.Delete(fileName);
 		}
 
-		private Category NewCategory(string name, Category parent)
+		internal Category NewCategory(string name, Category parent)
 		{
 			Category category = new Category();
 			category.Insert();
@@ -80,7 +81,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			return category;
 		}
 
-		private Product NewProduct(string stockItemId, string name, Category category)
+		internal Product NewProduct(string stockItemId, string name, Category category)
 		{
 			Product product = new Product();
 			product.Insert();
@@ -110,12 +111,12 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			return root;
 		}
 
-		private delegate bool Job();
+		internal delegate bool Job();
 
 		/// <summary>
 		/// Runs the job, answering the message it shows with the given button.
 		/// </summary>
-		private static bool Answering(DialogResult answer, Job job)
+		internal static bool Answering(DialogResult answer, Job job)
 		{
 			Timer timer = new Timer();
 			timer.Interval = 200;
@@ -200,6 +201,100 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			ProductCollection copies = (ProductCollection) catalogue.Exists(typeof(ProductCollection), "CategoryId", garden.Id.ToString());
 			Assert.Equal(3, copies.Rows.Count);
 			Assert.Equal("K2", ((Product) copies.Rows[2]).StockItemId);
+			root.Cancel();
+		}
+
+		private static Control Find(Control parent, string name)
+		{
+			Control[] found = parent.Controls.Find(name, true);
+			return found.Length > 0 ? found[0] : null;
+		}
+
+		private static TreeNode FindNode(TreeNodeCollection nodes, string text)
+		{
+			foreach (TreeNode node in nodes)
+			{
+				node.Expand();
+				TreeNode found = node.Text == text ? node : FindNode(node.Nodes, text);
+				if (found != null)
+				{
+					return found;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Adds an offer as a user does in the Special Offers list: the modal wizard's first page
+		/// takes the offer type, its next page the product (or the two products) picked in its trees.
+		/// </summary>
+		private static void AddOffer(SpecialOffersEditorTask offers, string offerType, string product1, string product2)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (ITask child in offers.Children)
+				{
+					SpecialOfferEditorTask wizard = child as SpecialOfferEditorTask;
+					foreach (Form form in Application.OpenForms)
+					{
+						if (wizard != null && wizard.IsAlive && Find(form, offerType) != null)
+						{
+							timer.Stop();
+							((RadioButton) Find(form, offerType)).Checked = true;
+							wizard.NextStep();
+							if (product2 == null)
+							{
+								TreeView tree = (TreeView) Find(form, "tvProduct");
+								tree.SelectedNode = FindNode(tree.Nodes, product1);
+								wizard.NextStep();
+							}
+							else
+							{
+								DualList trees = (DualList) Find(form, "lfProducts");
+								trees.LeftTree.SelectedNode = FindNode(trees.LeftTree.Nodes, product1);
+								trees.RightTree.SelectedNode = FindNode(trees.RightTree.Nodes, product2);
+							}
+							wizard.Finished();
+							return;
+						}
+					}
+				}
+			};
+			timer.Start();
+			try
+			{
+				offers.InsertRow();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+		}
+
+		[Fact]
+		public void SpecialOffersOfEachTypeBecomeOfferProductsInTheOffersList()
+		{
+			Category garden = NewCategory("Garden", null);
+			NewProduct("A1", "Rake", garden);
+			NewProduct("B2", "Hoe", garden);
+			RootTask root = StartRootTask();
+			SpecialOffersEditorTask offers = new SpecialOffersEditorTask();
+			Assert.True(offers.Start(root.CreateChildTaskContext(offers, null)));
+
+			AddOffer(offers, "rbBuyDiscounted", "Rake", null);
+			AddOffer(offers, "rbBuy1AndGet1Free", "Rake", "Hoe");
+			AddOffer(offers, "rbBuy2AndGet1Discount", "Hoe", "Rake");
+
+			ArrayList offerProducts = new ArrayList();
+			foreach (SpecialOffer offer in catalogue.SPECIALOfferProducts)
+			{
+				Product product = catalogue.GetProductById(offer.ProductId);
+				offerProducts.Add(product.ProductSellingTypeId + ":" + product.Name + ":" + catalogue.GetProductComponentCollectionByProductId(product.Id).Rows.Count);
+			}
+			Assert.Equal(new ArrayList(new string[] { "4:Rake:1", "2:Rake + Hoe:2", "3:Hoe + Rake:2" }), offerProducts);
+			Assert.Equal(3, offers.Data.DefaultView.Count);
 			root.Cancel();
 		}
 

@@ -1,0 +1,96 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using Xunit;
+using ZalmeLin.Framework;
+using ZalmeLin.Framework.EditFlow;
+using ZalmeLin.ProductManagement;
+using ZalmeLin.ProductManagement.BrandEditors;
+using ZalmeLin.ProductManagement.CurrencyEditors;
+using ZalmeLin.ProductManagement.SettingsGroupEditor;
+
+namespace ZalmeLin.Tests.ProductCatalogue
+{
+	/// <summary>
+	/// The shop settings editors of the catalogue, worked through their tasks as the settings group starts them.
+	/// </summary>
+	[Collection("EditFlow")]
+	public class SettingsTests : IDisposable
+	{
+		private CatalogueTests blank = new CatalogueTests();
+
+		public void Dispose()
+		{
+			blank.Dispose();
+		}
+
+		private static void SetText(ITask task, string boxName, string text)
+		{
+			foreach (object item in task.TaskUi.Parts)
+			{
+				Control part = (Control) (item is DictionaryEntry ? ((DictionaryEntry) item).Value : item);
+				foreach (Control box in part.Controls.Find(boxName, true))
+				{
+					box.Text = text;
+				}
+			}
+		}
+
+		internal static ArrayList Editors(ITask task)
+		{
+			ArrayList editors = new ArrayList();
+			foreach (ITask child in task.Children)
+			{
+				editors.Add(child);
+			}
+			return editors;
+		}
+
+		[Fact]
+		public void NewBrandIsListed()
+		{
+			RootTask root = new RootTask();
+			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
+			BrandsEditorTask brands = new BrandsEditorTask();
+			Assert.True(brands.Start(root.CreateChildTaskContext(brands, null)));
+			int before = brands.Data.DefaultView.Count;
+
+			brands.InsertRow();
+			foreach (ITask editor in Editors(brands))
+			{
+				SetText(editor, "txtName", "Acme");
+				editor.Finish();
+			}
+
+			Assert.Equal(before + 1, brands.Data.DefaultView.Count);
+			root.Cancel();
+		}
+	
+		[Fact]
+		public void CurrencyChosenInTheShopSettingsIsSaved()
+		{
+			ProductManagement.Catalogue catalogue = ProductManagement.Catalogue.ActiveInstance;
+			RootTask root = new RootTask();
+			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
+			SettingsGroupEditorTask settings = new SettingsGroupEditorTask();
+			Assert.True(settings.Start(root.CreateChildTaskContext(settings, catalogue)));
+			Assert.True(settings.EditCurrency());
+			CurrencyEditorTask currency = (CurrencyEditorTask) Editors(settings)[0];
+			Currency euro = null;
+			foreach (Currency each in catalogue.AllCurrencies)
+			{
+				euro = each.Name == "Euro" ? each : euro;
+			}
+
+			foreach (object item in currency.TaskUi.Parts)
+			{
+				Control part = (Control) (item is DictionaryEntry ? ((DictionaryEntry) item).Value : item);
+				((global::Janus.Windows.EditControls.UIComboBox) part.Controls.Find("cmbName", true)[0]).SelectedValue = euro;
+			}
+			currency.Finish();
+
+			Assert.Equal(euro.Id, ProductManagement.Catalogue.ActiveInstance.GetSettings().CurrencyId);
+			root.Cancel();
+		}
+	}
+}
