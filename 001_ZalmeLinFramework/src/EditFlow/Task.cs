@@ -586,6 +586,22 @@ namespace ZalmeLin.Framework.EditFlow
             OnStarted(EventArgs.Empty);
         }
 
+        /// <summary>
+        /// Activates the children started along with this active task, so that each shows its part in
+        /// the place this task's part holds for it; this task stays the active one.
+        /// </summary>
+        protected void ActivateStartedChildren()
+        {
+            if (IsActive)
+            {
+                foreach (ITask child in Children)
+                {
+                    child.Activate();
+                }
+                Activate();
+            }
+        }
+
         protected virtual void OnStarted(EventArgs e)
         {
             if (Started != null)

@@ -1,7 +1,6 @@
 using System;
 
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.HtmlEditorService;
 using ZalmeLin.Framework.MediaLibraryService;
 
@@ -41,14 +40,7 @@ namespace ZalmeLin.ProductManagement.Common
 		protected override void OnStarted(EventArgs e)
 		{
 			base.OnStarted(e);
-			if (IsActive)
-			{
-				foreach (ITask child in Children)
-				{
-					child.Activate();
-				}
-				Activate();
-			}
+			ActivateStartedChildren();
 		}
 
 		/// <summary>

@@ -46,6 +46,16 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow
 			}
 		}
 
+		/// <summary>
+		/// The media editor started along with this task shows its part in the page's image tab once
+		/// it has been activated.
+		/// </summary>
+		protected override void OnStarted(EventArgs e)
+		{
+			base.OnStarted(e);
+			ActivateStartedChildren();
+		}
+
 		protected void AddPostponedMediaEditorTask(MediaEditorData mediaEditorData)
 		{
 			AddPostponedChildren(FeatureSet.Features.MediaLibraryFeatures.CreateEditor(), mediaEditorData);
