@@ -155,7 +155,7 @@ namespace ZalmeLin.Tests.HtmlEditor
 			blank.Initialize(null, "Our partner", true);
 			task.Hyperlink = blank;
 
-			Timer timer = AnswerDialog(delegate(Form dialog)
+			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog)
 			{
 				dialog.Controls.Find("ebUrl", true)[0].Text = "www.example.com/shop";
 				((UICheckBox) dialog.Controls.Find("chTarget", true)[0]).Checked = true;
@@ -182,13 +182,13 @@ namespace ZalmeLin.Tests.HtmlEditor
 				form.Show();
 				editor.HtmlEditorConfiguration = new HtmlEditorConfiguration((TextContentBlock) website.Template.ContentBlockFactory.CreateContentBlock("text-section"));
 				editor.BodyHtml = "<p>See <a href=\"http://old.example.com/\" target=\"_blank\">our partner</a></p>";
-				IHTMLDocument2 document = (IHTMLDocument2) FindBrowser(editor).Document;
+				IHTMLDocument2 document = (IHTMLDocument2) Dialogs.FindBrowser(editor).Document;
 				IHTMLTxtRange range = ((IHTMLBodyElement) document.body).createTextRange();
 				range.moveToElementText((IHTMLElement) ((IHTMLDocument3) document).getElementsByTagName("a").item(0));
 				range.select();
 				string url = null;
 
-				Timer timer = AnswerDialog(delegate(Form dialog)
+				Timer timer = Dialogs.AnswerDialog(delegate(Form dialog)
 				{
 					TextBox urlBox = (TextBox) dialog.Controls.Find("ebUrl", true)[0];
 					url = urlBox.Text;
@@ -229,48 +229,6 @@ namespace ZalmeLin.Tests.HtmlEditor
 			{
 				TestWebsite.Close(website);
 			}
-		}
-
-		private delegate void DialogAction(Form dialog);
-
-		/// <summary>
-		/// Once the dialog is up, lets the action work in it and closes it with OK.
-		/// </summary>
-		private static Timer AnswerDialog(DialogAction action)
-		{
-			Timer timer = new Timer();
-			timer.Interval = 200;
-			timer.Tick += delegate
-			{
-				foreach (Form openForm in new ArrayList(Application.OpenForms))
-				{
-					if (openForm is TaskForm)
-					{
-						timer.Stop();
-						action(openForm);
-						openForm.DialogResult = DialogResult.OK;
-					}
-				}
-			};
-			timer.Start();
-			return timer;
-		}
-
-		private static AxSHDocVw.AxWebBrowser FindBrowser(Control control)
-		{
-			foreach (Control child in control.Controls)
-			{
-				AxSHDocVw.AxWebBrowser browser = child as AxSHDocVw.AxWebBrowser;
-				if (browser == null)
-				{
-					browser = FindBrowser(child);
-				}
-				if (browser != null)
-				{
-					return browser;
-				}
-			}
-			return null;
 		}
 
 		[Fact]

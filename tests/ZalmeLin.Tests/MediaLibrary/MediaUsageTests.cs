@@ -73,31 +73,6 @@ namespace ZalmeLin.Tests.MediaLibrary
 			TestWebsite.Close(website);
 		}
 
-		private delegate void DialogAction(Form dialog);
-
-		/// <summary>
-		/// Once the dialog is up, lets the action work in it and closes it with OK.
-		/// </summary>
-		private static Timer AnswerDialog(DialogAction action)
-		{
-			Timer timer = new Timer();
-			timer.Interval = 200;
-			timer.Tick += delegate
-			{
-				foreach (Form openForm in new ArrayList(Application.OpenForms))
-				{
-					if (openForm is TaskForm)
-					{
-						timer.Stop();
-						action(openForm);
-						openForm.DialogResult = DialogResult.OK;
-					}
-				}
-			};
-			timer.Start();
-			return timer;
-		}
-
 		/// <summary>
 		/// The user opens the category in the tree and clicks the file's thumbnail.
 		/// </summary>
@@ -133,7 +108,7 @@ namespace ZalmeLin.Tests.MediaLibrary
 			mediaEditor.Start(root.CreateChildTaskContext(mediaEditor, data));
 			Assert.False(mediaEditor.CanRemoveMediaFile);
 
-			Timer timer = AnswerDialog(delegate(Form dialog) { Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "photo.png"); });
+			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog) { Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "photo.png"); });
 			bool added;
 			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
 			{
@@ -158,12 +133,12 @@ namespace ZalmeLin.Tests.MediaLibrary
 			form.Show();
 			editor.HtmlEditorConfiguration = new HtmlEditorConfiguration(textSection);
 			editor.BodyHtml = "<p>Read our terms</p>";
-			mshtml.IHTMLDocument2 document = (mshtml.IHTMLDocument2)FindBrowser(editor).Document;
+			mshtml.IHTMLDocument2 document = (mshtml.IHTMLDocument2)Dialogs.FindBrowser(editor).Document;
 			mshtml.IHTMLTxtRange range = ((mshtml.IHTMLBodyElement)document.body).createTextRange();
 			range.moveToElementText((mshtml.IHTMLElement)((mshtml.IHTMLDocument3)document).getElementsByTagName("p").item(0));
 			range.select();
 
-			Timer timer = AnswerDialog(delegate(Form dialog) { Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "terms.txt"); });
+			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog) { Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "terms.txt"); });
 			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
 			{
 				editor.ExecuteCommand(editor.GetCommandManager().Commands["InsertMediaLink"]);
@@ -192,13 +167,13 @@ namespace ZalmeLin.Tests.MediaLibrary
 			form.Show();
 			editor.HtmlEditorConfiguration = new HtmlEditorConfiguration(textSection);
 			editor.BodyHtml = "<p>Our shop</p>";
-			mshtml.IHTMLDocument2 document = (mshtml.IHTMLDocument2)FindBrowser(editor).Document;
+			mshtml.IHTMLDocument2 document = (mshtml.IHTMLDocument2)Dialogs.FindBrowser(editor).Document;
 			mshtml.IHTMLTxtRange range = ((mshtml.IHTMLBodyElement)document.body).createTextRange();
 			range.moveToElementText((mshtml.IHTMLElement)((mshtml.IHTMLDocument3)document).getElementsByTagName("p").item(0));
 			range.collapse(false);
 			range.select();
 
-			Timer timer = AnswerDialog(delegate(Form dialog) { Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "photo.png"); });
+			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog) { Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "photo.png"); });
 			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
 			{
 				editor.ExecuteCommand(editor.GetCommandManager().Commands["InsertImage"]);
@@ -213,23 +188,6 @@ namespace ZalmeLin.Tests.MediaLibrary
 			}
 			Assert.Equal(textSection.MediaOwnerId, usage.MediaOwnerId);
 			Assert.Equal("<p>Our shop<img src=\"" + photo.LocalPath + "\" uni-id-media-usage=\"" + usage.Id + "\"></p>", editor.BodyHtml);
-		}
-
-		private static AxSHDocVw.AxWebBrowser FindBrowser(Control control)
-		{
-			foreach (Control child in control.Controls)
-			{
-				AxSHDocVw.AxWebBrowser browser = child as AxSHDocVw.AxWebBrowser;
-				if (browser == null)
-				{
-					browser = FindBrowser(child);
-				}
-				if (browser != null)
-				{
-					return browser;
-				}
-			}
-			return null;
 		}
 
 		[Fact]

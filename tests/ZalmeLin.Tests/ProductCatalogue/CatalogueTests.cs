@@ -111,36 +111,6 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			return root;
 		}
 
-		internal delegate bool Job();
-
-		/// <summary>
-		/// Runs the job, answering the message it shows with the given button.
-		/// </summary>
-		internal static bool Answering(DialogResult answer, Job job)
-		{
-			Timer timer = new Timer();
-			timer.Interval = 200;
-			timer.Tick += delegate
-			{
-				foreach (Form openForm in new ArrayList(Application.OpenForms))
-				{
-					if (openForm is CommonDialogFrame)
-					{
-						openForm.DialogResult = answer;
-					}
-				}
-			};
-			timer.Start();
-			try
-			{
-				return job();
-			}
-			finally
-			{
-				timer.Dispose();
-			}
-		}
-
 		private static void Select(ProductsEditorTask products, Product product)
 		{
 			foreach (DataRow row in products.Data.Rows)
@@ -173,9 +143,9 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			products.CategoryId = garden.Id;
 			Assert.Equal(3, products.Data.DefaultView.Count);
 			Select(products, rake);
-			Assert.False(Answering(DialogResult.OK, delegate { return products.DeleteCurrentRow(); }));
+			Assert.False(Dialogs.Answering(DialogResult.OK, delegate { return products.DeleteCurrentRow(); }));
 			Select(products, hoe);
-			Assert.True(Answering(DialogResult.Yes, delegate { return products.DeleteCurrentRow(); }));
+			Assert.True(Dialogs.Answering(DialogResult.Yes, delegate { return products.DeleteCurrentRow(); }));
 			Select(products, kit);
 			products.CopyProduct();
 			ArrayList editors = new ArrayList();

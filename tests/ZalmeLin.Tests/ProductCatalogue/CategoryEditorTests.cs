@@ -78,7 +78,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			Editing(tree, "Garden tools", delegate { tree.EditCategory(); });
 			Assert.Equal("Garden tools", catalogue.GetCategoryById(garden.Id).Name);
 
-			CatalogueTests.Answering(DialogResult.Yes, delegate { tree.DeleteCategory(); return true; });
+			Dialogs.Answering(DialogResult.Yes, delegate { tree.DeleteCategory(); return true; });
 			CategoryCollection left = new CategoryCollection();
 			using (DBReader reader = new DBReader(catalogue.Connection, left.DefaultSelectQuery))
 			{

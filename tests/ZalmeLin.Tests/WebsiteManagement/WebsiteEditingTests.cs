@@ -123,7 +123,7 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			TextContentBlockEditorController section = (TextContentBlockEditorController)ChildOf(pageEditor, typeof(TextContentBlockEditorController));
 			Type(section, "ebTitle", "Opening hours");
 			// Back to the site map: the section is saved, and the page editor asks to save the page.
-			Answering(DialogResult.Yes, delegate { pages.Activate(); });
+			Dialogs.Answering(DialogResult.Yes, delegate { pages.Activate(); return true; });
 
 			Assert.False(section.IsAlive);
 			Assert.False(pageEditor.IsAlive);
@@ -151,34 +151,6 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			string css = website.TemplateInformation.CssText;
 			string body = css.Substring(css.IndexOf("body"));
 			Assert.Contains("font-size: 16px", body.Substring(0, body.IndexOf("}")));
-		}
-
-		/// <summary>
-		/// Runs the job, answering the question it asks with the given button.
-		/// </summary>
-		private static void Answering(DialogResult answer, MethodInvoker job)
-		{
-			Timer timer = new Timer();
-			timer.Interval = 200;
-			timer.Tick += delegate
-			{
-				foreach (Form openForm in new ArrayList(Application.OpenForms))
-				{
-					if (openForm is CommonDialogFrame)
-					{
-						openForm.DialogResult = answer;
-					}
-				}
-			};
-			timer.Start();
-			try
-			{
-				job();
-			}
-			finally
-			{
-				timer.Dispose();
-			}
 		}
 
 		private static ITask ChildOf(Task parent, Type type)
