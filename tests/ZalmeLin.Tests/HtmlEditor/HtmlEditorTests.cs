@@ -118,22 +118,11 @@ namespace ZalmeLin.Tests.HtmlEditor
 			task.Hyperlink = blank;
 			string title = null;
 
-			Timer timer = new Timer();
-			timer.Interval = 200;
-			timer.Tick += delegate
+			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog)
 			{
-				foreach (Form openForm in new ArrayList(Application.OpenForms))
-				{
-					if (openForm is TaskForm)
-					{
-						timer.Stop();
-						title = openForm.Text;
-						openForm.Controls.Find("ebEmail", true)[0].Text = "info@example.com";
-						openForm.DialogResult = DialogResult.OK;
-					}
-				}
-			};
-			timer.Start();
+				title = dialog.Text;
+				dialog.Controls.Find("ebEmail", true)[0].Text = "info@example.com";
+			});
 			TaskResult result = TaskManager.StartModalTask(task, new HtmlEditorConfiguration(null));
 			timer.Dispose();
 

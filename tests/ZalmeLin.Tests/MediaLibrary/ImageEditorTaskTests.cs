@@ -51,23 +51,9 @@ namespace ZalmeLin.Tests.MediaLibrary
 			builder.MediaUsageId = usage.Id;
 			MediaEditorData data = builder.Result();
 			ImageEditorTask task = new ImageEditorTask();
-			Timer timer = new Timer();
-			timer.Interval = 200;
-			timer.Tick += delegate
-			{
-				foreach (Form openForm in new ArrayList(Application.OpenForms))
-				{
-					if (openForm is TaskForm)
-					{
-						timer.Stop();
-						action(task);
-						openForm.DialogResult = DialogResult.OK;
-					}
-				}
-			};
 			using (IMediaLibraryEditingScope scope = library.CreateEditingScope())
 			{
-				timer.Start();
+				Timer timer = Dialogs.AnswerDialog(delegate { action(task); });
 				Assert.Equal(TaskResult.Finished, TaskManager.StartModalTask(task, data));
 				timer.Dispose();
 			}
