@@ -70,27 +70,7 @@ namespace ZalmeLin.Tests.WebsiteManagement
 				}
 			}
 			// Back to the site map, answering Yes when the page editor asks to save the page.
-			Timer timer = new Timer();
-			timer.Interval = 200;
-			timer.Tick += delegate
-			{
-				foreach (Form openForm in new System.Collections.ArrayList(Application.OpenForms))
-				{
-					if (openForm is CommonDialogFrame)
-					{
-						openForm.DialogResult = DialogResult.Yes;
-					}
-				}
-			};
-			timer.Start();
-			try
-			{
-				pages.Activate();
-			}
-			finally
-			{
-				timer.Dispose();
-			}
+			Dialogs.Answering(DialogResult.Yes, delegate { pages.Activate(); return true; });
 
 			Assert.False(section.IsAlive);
 			Assert.False(pageEditor.IsAlive);
