@@ -1,5 +1,6 @@
 // Stand-in for Janus.Windows.EditControls.UIButton, UICheckBox and UIRadioButton (commercial
-// library, not available): the Windows Forms button controls with the Janus style settings stored.
+// library, not available): the Windows Forms button controls with the Janus style settings stored;
+// a radio button reports being checked before its siblings report being unchecked.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -107,6 +108,44 @@ namespace Janus.Windows.EditControls
 	public class UIRadioButton : RadioButton
 	{
 		private UI.VisualStyle visualStyle;
+
+		public UIRadioButton()
+		{
+			AutoCheck = false;
+		}
+
+		/// <summary>
+		/// A checked button reports its CheckedChanged before its sibling buttons are unchecked
+		/// (Mono's radio button unchecks them first, so a RadioButtonGroup bound to a model
+		/// passed through its NullChosenTag and went back to the old choice).
+		/// </summary>
+		public new bool Checked
+		{
+			get { return base.Checked; }
+			set
+			{
+				base.Checked = value;
+				if (value && Parent != null)
+				{
+					foreach (Control sibling in Parent.Controls)
+					{
+						if (sibling != this && sibling is RadioButton)
+							((RadioButton)sibling).Checked = false;
+					}
+				}
+			}
+		}
+
+		protected override void OnClick(EventArgs e)
+		{
+			// Without AutoCheck Mono's radio button turns its check over on each click: a checked
+			// button stays checked.
+			if (!Checked)
+			{
+				base.OnClick(e);
+				Checked = true;
+			}
+		}
 
 		public UI.VisualStyle VisualStyle
 		{

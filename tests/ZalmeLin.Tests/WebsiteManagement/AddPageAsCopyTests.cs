@@ -1,0 +1,100 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using Xunit;
+using ZalmeLin.Framework;
+using ZalmeLin.Framework.EditFlow;
+using ZalmeLin.Framework.CommonUtils.Files;
+using ZalmeLin.TemplateManagement;
+using ZalmeLin.WebsiteManagement;
+using ZalmeLin.WebsiteManagement.AddWebPage;
+using ZalmeLin.WebsiteManagement.ContentBlockManagement;
+using ZalmeLin.WebsiteManagement.WebsitePagesEditor;
+
+namespace ZalmeLin.Tests.WebsiteManagement
+{
+	/// <summary>
+	/// "Add Page" as a copy of an existing page, through the add-page dialog of the pages editor.
+	/// </summary>
+	[Collection("EditFlow")]
+	public class AddPageAsCopyTests : IDisposable
+	{
+		private Website website;
+		private RootTask root;
+
+		public AddPageAsCopyTests()
+		{
+			WebsiteTests.UseWebsiteFeatures();
+			website = WebsiteManager.Instance.CreateUnpackedWebsite("Test Shop", TemplateManager.GetInstance().Templates.Default, "Art");
+			WebsiteManager.Instance.SetActiveWebsite(website);
+			root = new RootTask();
+			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
+		}
+
+		public void Dispose()
+		{
+			root.Cancel();
+			WebsiteManager.Instance.SetActiveWebsite(null);
+			if (website != null)
+			{
+				website.Close();
+			}
+			LocationUtils.ReInitializeTempFolder(true);
+		}
+
+		[Fact]
+		public void CopyChosenInTheDialogIsAddedUnderTheParentWithTheSectionsOfThePage()
+		{
+			Webpage about = website.GetPageByPatternName("page-about");
+			ContentBlockContainer aboutContent = (ContentBlockContainer)about.Content.FindContentBlockById("content");
+			aboutContent.Children.Add(website.Template.ContentBlockFactory.CreateContentBlock("text-section"));
+			WebsitePagesEditorTask editor = new WebsitePagesEditorTask();
+			Assert.True(editor.Start(root.CreateChildTaskContext(editor, website)));
+			AddWebpageTask task = new AddWebpageTask();
+			Assert.True(task.CanStart((Webpage)website.RootPage));
+
+			Timer timer = new Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (Form openForm in new ArrayList(Application.OpenForms))
+				{
+					if (openForm is TaskForm)
+					{
+						timer.Stop();
+						((RadioButton)openForm.Controls.Find("rbNewPageAsCopy", true)[0]).PerformClick();
+						task.SelectedWebpageToCopy = about;
+						openForm.DialogResult = DialogResult.OK;
+					}
+				}
+			};
+			timer.Start();
+			task.StartModal(editor.CreateChildTaskContext(task, null));
+			timer.Dispose();
+
+			Assert.Equal(CreateType.Copy, task.PageCreateType);
+			Assert.True(((IList)task.WebsitePagesToCopy).Contains(about));
+
+			Webpage copy = (Webpage)website.RootPage.Children[0];
+			Assert.Same(copy, task.AddedWebpage);
+			Assert.Equal("About Us 1", copy.Name);
+			Assert.NotEqual(about.Id, copy.Id);
+			ContentBlockContainer copyContent = (ContentBlockContainer)copy.Content.FindContentBlockById("content");
+			Assert.Equal(Sections(aboutContent), Sections(copyContent));
+			foreach (ContentBlock section in copyContent.Children)
+			{
+				Assert.Same(copy, section.Webpage);
+			}
+		}
+
+		private static ArrayList Sections(ContentBlockContainer content)
+		{
+			ArrayList names = new ArrayList();
+			foreach (ContentBlock section in content.Children)
+			{
+				names.Add(section.PatternName);
+			}
+			return names;
+		}
+	}
+}
