@@ -60,24 +60,38 @@ namespace ZalmeLin.Tests.Start
 		/// <summary>
 		/// Starts the main window after a session that edited a new website saved in the file.
 		/// </summary>
-		public RunningProgram()
+		public RunningProgram() : this(true)
+		{
+		}
+
+		/// <summary>
+		/// Starts the main window after a first session (no last website: the new-website wizard starts).
+		/// </summary>
+		public RunningProgram(bool lastWebsite)
 		{
 			InstallFeatures();
 			string folder = Path.Combine(Path.Combine(Path.GetTempPath(), "zl-start-tests"), Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(folder);
-			WebsiteFile = Path.Combine(folder, "Corner Shop" + LocationUtils.WebsiteExtension);
-			// a fresh temp folder, as the program takes before it creates a website
-			LocationUtils.ReInitializeTempFolder(false);
-			Website website = WebsiteManager.Instance.CreateUnpackedWebsite("Corner Shop", TemplateManager.GetInstance().Templates.Default, "Art");
-			new WebsiteFileExporter().Store(website, WebsiteFile);
-			website.Close();
-			RegUtils.LastWebsiteFileName = WebsiteFile;
+			RegUtils.LastWebsiteFileName = string.Empty;
+			if (lastWebsite)
+			{
+				WebsiteFile = Path.Combine(folder, "Corner Shop" + LocationUtils.WebsiteExtension);
+				// a fresh temp folder, as the program takes before it creates a website
+				LocationUtils.ReInitializeTempFolder(false);
+				Website website = WebsiteManager.Instance.CreateUnpackedWebsite("Corner Shop", TemplateManager.GetInstance().Templates.Default, "Art");
+				new WebsiteFileExporter().Store(website, WebsiteFile);
+				website.Close();
+				RegUtils.LastWebsiteFileName = WebsiteFile;
+			}
 			RegUtils.LastTempFolderName = Path.Combine(folder, "temp");
 
 			MainForm = new MainForm();
 			MainForm.Show();
 			Root = (ZalmeLinTask)TaskManager.GetTask(typeof(ZalmeLinTask));
-			Editor = (WebsiteEditorTask)WaitFor(typeof(WebsiteEditorTask));
+			if (lastWebsite)
+			{
+				Editor = (WebsiteEditorTask)WaitFor(typeof(WebsiteEditorTask));
+			}
 		}
 
 		public static ITask WaitFor(Type taskType)
@@ -202,6 +216,30 @@ namespace ZalmeLin.Tests.Start
 			using (FileStream stream = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 			{
 				return new StreamReader(stream).ReadToEnd().Contains(text);
+			}
+		}
+
+		[Fact]
+		public void TheWizardSavesTheNewWebsiteThatTheNextStartReopens()
+		{
+			using (RunningProgram program = new RunningProgram(false))
+			{
+				CreateWebsiteWizardTask wizard = (CreateWebsiteWizardTask)RunningProgram.WaitFor(typeof(CreateWebsiteWizardTask));
+				string name = "Wizard Shop " + Guid.NewGuid().ToString("N").Substring(0, 8);
+				wizard.Name = name;
+				wizard.BusinessCategory = "Art";
+				while (wizard.CurrentStep < wizard.StepCount - 1)
+				{
+					wizard.NextStep();
+				}
+				wizard.Finish();
+
+				string file = Path.Combine(LocationUtils.MyWebsitesFolder, name + LocationUtils.WebsiteExtension);
+				Assert.True(File.Exists(file));
+				Assert.Equal(file, RegUtils.LastWebsiteFileName);
+				WebsiteEditorTask editor = (WebsiteEditorTask)RunningProgram.WaitFor(typeof(WebsiteEditorTask));
+				Assert.Equal(name, editor.Website.Name);
+				File.Delete(file);
 			}
 		}
 
