@@ -50,12 +50,11 @@ namespace ZalmeLin.Tests.Integration
 			{
 				// already initialized by another test class
 			}
+			ZalmeLin.Tests.Jet.BlankCatalogueTests.CreateBlankCatalogue(fileName);
 			using (Stub.Jet.OleDb.OleDbConnection raw = new Stub.Jet.OleDb.OleDbConnection("Data Source=" + fileName))
 			{
 				raw.Open();
 				Stub.Jet.OleDb.OleDbCommand command = raw.CreateCommand();
-				command.CommandText = File.ReadAllText(LocalServer.FindRepositoryFile("AppData/BlankProductCatalogueDataBase/ProductCatalogue.sql"));
-				command.ExecuteNonQuery();
 				// a monitored product, 10 in stock, alerting at 9 or less
 				command.CommandText = "INSERT INTO [Product] (Id, Name, StockItemId, CategoryId, ForSale, MeasureUnitId, Quantity, Price, MinQuantityInStock, IsMonitoredItem, ProductSellingTypeId) VALUES (7, 'Blue Mug', 'MUG-1', 0, 1, 1, 10, 7, 9, 1, 0)";
 				command.ExecuteNonQuery();

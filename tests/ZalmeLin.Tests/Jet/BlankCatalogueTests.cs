@@ -188,21 +188,13 @@ namespace ZalmeLin.Tests.Jet
 		/// <summary>
 		/// Makes the catalogue file from the schema text, as the build does with sqlite3.
 		/// </summary>
-		private static void CreateBlankCatalogue(string file)
+		internal static void CreateBlankCatalogue(string file)
 		{
-			string folder = AppDomain.CurrentDomain.BaseDirectory;
-			string schema = null;
-			while (folder != null && schema == null)
-			{
-				string candidate = Path.Combine(folder, Path.Combine("AppData", Path.Combine("BlankProductCatalogueDataBase", "ProductCatalogue.sql")));
-				schema = File.Exists(candidate) ? candidate : null;
-				folder = Path.GetDirectoryName(folder);
-			}
 			using (Stub.Jet.OleDb.OleDbConnection raw = new Stub.Jet.OleDb.OleDbConnection("Data Source=" + file))
 			{
 				raw.Open();
 				Stub.Jet.OleDb.OleDbCommand command = raw.CreateCommand();
-				command.CommandText = File.ReadAllText(schema);
+				command.CommandText = File.ReadAllText(ZalmeLin.Tests.Integration.LocalServer.FindRepositoryFile("AppData/BlankProductCatalogueDataBase/ProductCatalogue.sql"));
 				command.ExecuteNonQuery();
 			}
 		}

@@ -1,65 +1,23 @@
 using System;
-using System.Collections;
-using System.Drawing;
 using System.IO;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.DataSource;
-using ZalmeLin.Framework.Features;
-using ZalmeLin.Framework.HtmlEditorService;
 using ZalmeLin.Framework.MediaLibraryService;
-using ZalmeLin.Framework.SynchronizeService;
-using ZalmeLin.Framework.WebsiteService;
 using ZalmeLin.MediaLibraryManagement;
+using ZalmeLin.Tests.WebsiteManagement;
 
 namespace ZalmeLin.Tests.MediaLibrary
 {
 	/// <summary>
-	/// The features the media library asks the program for (data source factory and media library
-	/// features), set up as the program's Initialize does; the rest as at design time (the html features
-	/// load the website part's resolvers, which the tests don't build).
+	/// The features the media library asks the program for, set up as the program's Initialize does.
 	/// </summary>
-	public class MediaLibraryTestFeatures : IFeatures
+	public class MediaLibraryTestFeatures
 	{
-		private DesingTimeFeatures designTime = new DesingTimeFeatures();
-		private DataSourceFactory dataSourceFactory;
-		private MediaLibraryFeatures mediaLibraryFeatures;
-
 		public static MediaLibraryFeatures Install()
 		{
-			MediaLibraryTestFeatures features = new MediaLibraryTestFeatures();
-			features.Initialize();
+			WebsiteTestFeatures features = new WebsiteTestFeatures();
 			FeatureSet.Initialize(features);
-			return features.mediaLibraryFeatures;
+			return (MediaLibraryFeatures)features.MediaLibraryFeatures;
 		}
-
-		public void Initialize()
-		{
-			dataSourceFactory = new DataSourceFactory();
-			EntityUtils.RestoreBuiltInEntity(dataSourceFactory);
-			mediaLibraryFeatures = new MediaLibraryFeatures();
-		}
-
-		public IDataSourceFactory DataSourceFactory { get { return dataSourceFactory; } }
-		public IMediaLibraryFeatures MediaLibraryFeatures { get { return mediaLibraryFeatures; } }
-		public IHtmlFeatures HtmlFeatures { get { return designTime.HtmlFeatures; } }
-		public IUploadOperationManager UploadOperationManager { get { return designTime.UploadOperationManager; } }
-		public Type[] CreateNewWebsiteWizardPages { get { return designTime.CreateNewWebsiteWizardPages; } }
-		public IWebsiteFeatures WebsiteFeatures { get { return designTime.WebsiteFeatures; } }
-		public FtpConnectionSettings FtpSettings { get { return designTime.FtpSettings; } }
-		public ICollection WebsiteCoreTasks { get { return designTime.WebsiteCoreTasks; } }
-		public string ApplicationMutexName { get { return designTime.ApplicationMutexName; } }
-		public Icon ApplicationIcon { get { return designTime.ApplicationIcon; } }
-		public string ApplicationHelpFileName { get { return designTime.ApplicationHelpFileName; } }
-		public string ManufactureName { get { return designTime.ManufactureName; } }
-		public string DisplayProductName { get { return designTime.DisplayProductName; } }
-		public bool UseOnLineGallery { get { return designTime.UseOnLineGallery; } }
-		public string ProductName { get { return designTime.ProductName; } }
-		public string ProductDirectoryPath { get { return designTime.ProductDirectoryPath; } }
-		public string SoftwareRegistryKey { get { return designTime.SoftwareRegistryKey; } }
-		public bool HashInheritedFtpSettingsDialog { get { return designTime.HashInheritedFtpSettingsDialog; } }
-		public int LicenseItemsNumber { get { return designTime.LicenseItemsNumber; } }
-		public SupportRequestType SupportRequestType { get { return designTime.SupportRequestType; } }
-		public TaskStartInformationCollection CreateWebsiteEditorsTasks(object website) { return designTime.CreateWebsiteEditorsTasks(website); }
 
 		/// <summary>
 		/// A new empty folder for one website's media library.

@@ -57,21 +57,7 @@ namespace ZalmeLin.Tests.Orders
 			{
 				// already initialized by another test class
 			}
-			string folder = AppDomain.CurrentDomain.BaseDirectory;
-			string schema = null;
-			while (folder != null && schema == null)
-			{
-				string candidate = Path.Combine(folder, Path.Combine("AppData", Path.Combine("BlankProductCatalogueDataBase", "ProductCatalogue.sql")));
-				schema = File.Exists(candidate) ? candidate : null;
-				folder = Path.GetDirectoryName(folder);
-			}
-			using (Stub.Jet.OleDb.OleDbConnection raw = new Stub.Jet.OleDb.OleDbConnection("Data Source=" + fileName))
-			{
-				raw.Open();
-				Stub.Jet.OleDb.OleDbCommand command = raw.CreateCommand();
-				command.CommandText = File.ReadAllText(schema);
-				command.ExecuteNonQuery();
-			}
+			ZalmeLin.Tests.Jet.BlankCatalogueTests.CreateBlankCatalogue(fileName);
 			connection = new ConnectionFactory().CreateConnection("ProductCatalogue", DataProviderTypes.JET, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + fileName);
 			Catalogue catalogue = new Catalogue(connection, null);
 			Catalogue.ActiveInstance = catalogue;

@@ -44,21 +44,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			{
 				// already initialized by another test class
 			}
-			string folder = AppDomain.CurrentDomain.BaseDirectory;
-			string schema = null;
-			while (folder != null && schema == null)
-			{
-				string candidate = Path.Combine(folder, Path.Combine("AppData", Path.Combine("BlankProductCatalogueDataBase", "ProductCatalogue.sql")));
-				schema = File.Exists(candidate) ? candidate : null;
-				folder = Path.GetDirectoryName(folder);
-			}
-			using (Stub.Jet.OleDb.OleDbConnection raw = new Stub.Jet.OleDb.OleDbConnection("Data Source=" + fileName))
-			{
-				raw.Open();
-				Stub.Jet.OleDb.OleDbCommand command = raw.CreateCommand();
-				command.CommandText = File.ReadAllText(schema);
-				command.ExecuteNonQuery();
-			}
+			ZalmeLin.Tests.Jet.BlankCatalogueTests.CreateBlankCatalogue(fileName);
 			connection = new ConnectionFactory().CreateConnection("ProductCatalogue", DataProviderTypes.JET, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + fileName);
 			catalogue = new ProductManagement.Catalogue(connection, features.CreateMediaLibrary(MediaLibraryTestFeatures.NewWebsiteFolder()));
 			ProductManagement.Catalogue.ActiveInstance = catalogue;

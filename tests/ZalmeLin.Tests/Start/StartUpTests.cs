@@ -163,12 +163,7 @@ namespace ZalmeLin.Tests.Start
 	{
 		private static string RepositoryRoot()
 		{
-			string folder = AppDomain.CurrentDomain.BaseDirectory;
-			while (folder != null && !File.Exists(Path.Combine(folder, Path.Combine("AppData", "AppData.targets"))))
-			{
-				folder = Path.GetDirectoryName(folder);
-			}
-			return folder;
+			return Path.GetDirectoryName(Path.GetDirectoryName(ZalmeLin.Tests.Integration.LocalServer.FindRepositoryFile("AppData/AppData.targets")));
 		}
 
 		[Fact]

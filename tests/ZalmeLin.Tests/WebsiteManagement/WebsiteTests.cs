@@ -109,13 +109,7 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			string catalogue = LocationUtils.BlankProductCatalogueFileName;
 			Directory.CreateDirectory(Path.GetDirectoryName(catalogue));
 			File.WriteAllBytes(catalogue, new byte[0]);
-			using (Stub.Jet.OleDb.OleDbConnection raw = new Stub.Jet.OleDb.OleDbConnection("Data Source=" + catalogue))
-			{
-				raw.Open();
-				Stub.Jet.OleDb.OleDbCommand command = raw.CreateCommand();
-				command.CommandText = File.ReadAllText(Path.Combine(source, Path.Combine("BlankProductCatalogueDataBase", "ProductCatalogue.sql")));
-				command.ExecuteNonQuery();
-			}
+			ZalmeLin.Tests.Jet.BlankCatalogueTests.CreateBlankCatalogue(catalogue);
 		}
 
 		/// <summary>
@@ -128,12 +122,7 @@ namespace ZalmeLin.Tests.WebsiteManagement
 
 		private static string RepositoryAppData()
 		{
-			string folder = AppDomain.CurrentDomain.BaseDirectory;
-			while (folder != null && !File.Exists(Path.Combine(folder, Path.Combine("AppData", "AppData.targets"))))
-			{
-				folder = Path.GetDirectoryName(folder);
-			}
-			return Path.Combine(folder, "AppData");
+			return Path.GetDirectoryName(ZalmeLin.Tests.Integration.LocalServer.FindRepositoryFile("AppData/AppData.targets"));
 		}
 
 		[Fact]
