@@ -34,6 +34,11 @@ namespace ZalmeLin.HtmlEditor {
 		public static readonly string EmailHyperlinkTask = "ZalmeLin.HtmlEditor.CustomHtmlEditor.CreateHyperlink.HyperlinkEditors.EmailHyperlinkTask";
 
 		/// <summary>
+		/// The catalogue category and product hyperlink selector.
+		/// </summary>
+		public static readonly string CatalogueHyperlinkSelectorTask = "ZalmeLin.ProductManagement.CatalogueHyperlinkSelector.CatalogueHyperlinkSelectorTask";
+
+		/// <summary>
 		/// The unmanaged hyperlink editor.
 		/// </summary>
 		public static readonly string UnmanagedHyperlinkTask = "ZalmeLin.HtmlEditor.CustomHtmlEditor.CreateHyperlink.HyperlinkEditors.UnmanagedHyperlinkTask";
@@ -136,6 +141,7 @@ namespace ZalmeLin.HtmlEditor {
 
             editors.Add(WebsiteHyperlinkSelectorTask);            
             editors.Add(EmailHyperlinkTask);
+            editors.Add(CatalogueHyperlinkSelectorTask);
             editors.Add(UnmanagedHyperlinkTask);            
 
             return new CreateHyperlinkTask(editors);

@@ -28,6 +28,7 @@ namespace ZalmeLin.ProductManagement.CatalogueHyperlinkSelector
 
 		public CatalogueHyperlinkSelectorTask()
 		{
+			TaskTitle = "Link to a category or product";
 		}
 
 		#region Private methods

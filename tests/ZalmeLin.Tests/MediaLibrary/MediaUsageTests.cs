@@ -128,15 +128,7 @@ namespace ZalmeLin.Tests.MediaLibrary
 		public void TheMediaLinkOfTheHtmlEditorLinksTheSelectedTextToADocument()
 		{
 			RootTask root = TaskFlowTests.StartRootTask();
-			WysiwygEditorControl editor = new WysiwygEditorControl();
-			form.Controls.Add(editor);
-			form.Show();
-			editor.HtmlEditorConfiguration = new HtmlEditorConfiguration(textSection);
-			editor.BodyHtml = "<p>Read our terms</p>";
-			mshtml.IHTMLDocument2 document = (mshtml.IHTMLDocument2)Dialogs.FindBrowser(editor).Document;
-			mshtml.IHTMLTxtRange range = ((mshtml.IHTMLBodyElement)document.body).createTextRange();
-			range.moveToElementText((mshtml.IHTMLElement)((mshtml.IHTMLDocument3)document).getElementsByTagName("p").item(0));
-			range.select();
+			WysiwygEditorControl editor = ZalmeLin.Tests.HtmlEditor.PageLinkTests.OpenEditor(form, textSection, "<p>Read our terms</p>");
 
 			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog) { Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "terms.txt"); });
 			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())

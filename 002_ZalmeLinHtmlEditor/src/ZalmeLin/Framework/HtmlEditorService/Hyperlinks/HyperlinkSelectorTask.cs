@@ -51,7 +51,7 @@ namespace ZalmeLin.Framework.HtmlEditorService.Hyperlinks
 			}
 		}
 
-		public bool IsAppropriateHyperlink(IHyperlink hyperlink)
+		public virtual bool IsAppropriateHyperlink(IHyperlink hyperlink)
 		{
 			return SupportedHyperlinkType.IsInstanceOfType(hyperlink);
 		}
