@@ -65,6 +65,23 @@ namespace ZalmeLin.Tests
 			}
 		}
 
+		/// <summary>
+		/// The first control of the given name in the parts of the task's window, or null.
+		/// </summary>
+		internal static Control FindControl(ITask task, string name)
+		{
+			foreach (object item in task.TaskUi.Parts)
+			{
+				Control part = (Control) (item is DictionaryEntry ? ((DictionaryEntry) item).Value : item);
+				Control[] found = part.Controls.Find(name, true);
+				if (found.Length > 0)
+				{
+					return found[0];
+				}
+			}
+			return null;
+		}
+
 		internal static AxSHDocVw.AxWebBrowser FindBrowser(Control control)
 		{
 			foreach (Control child in control.Controls)

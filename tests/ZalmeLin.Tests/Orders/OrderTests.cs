@@ -163,20 +163,6 @@ namespace ZalmeLin.Tests.Orders
 			return orders;
 		}
 
-		private static Control Find(ITask task, string name)
-		{
-			foreach (object item in task.TaskUi.Parts)
-			{
-				Control part = (Control)(item is DictionaryEntry ? ((DictionaryEntry)item).Value : item);
-				Control[] found = part.Controls.Find(name, true);
-				if (found.Length > 0)
-				{
-					return found[0];
-				}
-			}
-			return null;
-		}
-
 		private delegate void Job();
 
 		/// <summary>
@@ -243,7 +229,7 @@ namespace ZalmeLin.Tests.Orders
 			root = TaskFlowTests.StartRootTask();
 			OrdersEditorTask orders = OpenOrders(root, OrderState.Placed);
 
-			global::Janus.Windows.GridEX.GridEX grid = (global::Janus.Windows.GridEX.GridEX)Find(orders, "grdData");
+			global::Janus.Windows.GridEX.GridEX grid = (global::Janus.Windows.GridEX.GridEX)Dialogs.FindControl(orders, "grdData");
 			Assert.Equal(2, grid.RowCount);
 			DataRowView first = (DataRowView)grid.GetRow(0).DataRow;
 			Assert.Equal(1, first["ServerId"]);
@@ -268,11 +254,11 @@ namespace ZalmeLin.Tests.Orders
 			Assert.Equal(1, OrderCatalogue.ActiveInstance.NewOrdersCount);
 			root = TaskFlowTests.StartRootTask();
 			OrdersEditorTask orders = OpenOrders(root, OrderState.Placed);
-			((global::Janus.Windows.GridEX.GridEX)Find(orders, "grdData")).Row = 0;
+			((global::Janus.Windows.GridEX.GridEX)Dialogs.FindControl(orders, "grdData")).Row = 0;
 			orders.EditCurrentRow();
 			ITask editor = (ITask)orders.Children.Find(typeof(OrderEditorTask));
 
-			UIComboBox methods = (UIComboBox)Find(editor, "cmbPmMethod");
+			UIComboBox methods = (UIComboBox)Dialogs.FindControl(editor, "cmbPmMethod");
 			ArrayList names = new ArrayList();
 			foreach (UIComboBoxItem item in methods.Items)
 			{
@@ -280,7 +266,7 @@ namespace ZalmeLin.Tests.Orders
 			}
 			Assert.False(names.Contains(OrderCatalogue.ActiveInstance.GetPaymentMethodById(OrderCatalogue.PayByCreditCardOnlineId).Name));
 			methods.SelectedIndex = names.IndexOf(OrderCatalogue.ActiveInstance.GetPaymentMethodById(3).Name);
-			UIComboBox states = (UIComboBox)Find(editor, "cmbStatus");
+			UIComboBox states = (UIComboBox)Dialogs.FindControl(editor, "cmbStatus");
 			foreach (UIComboBoxItem item in states.Items)
 			{
 				if (OrderState.Cancelled.Equals(item.Value))
@@ -288,7 +274,7 @@ namespace ZalmeLin.Tests.Orders
 					states.SelectedItem = item;
 				}
 			}
-			Find(editor, "txtNote").Text = "called back";
+			Dialogs.FindControl(editor, "txtNote").Text = "called back";
 			editor.Finish();
 
 			Order saved = OrderCatalogue.ActiveInstance.GetOrderById(order.Id);

@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
+using ZalmeLin.Tests.Framework.EditFlow;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.Components;
@@ -92,8 +93,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 
 		private static RootTask StartRootTask()
 		{
-			RootTask root = new RootTask();
-			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
+			RootTask root = TaskFlowTests.StartRootTask();
 			return root;
 		}
 
@@ -312,8 +312,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			Category tools = NewCategory("Tools", garden);
 			Category kitchen = NewCategory("Kitchen", null);
 			Category kitchenTools = NewCategory("Tools ", kitchen);
-			RootTask root = new RootTask();
-			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
+			RootTask root = TaskFlowTests.StartRootTask();
 			CategoriesTreeEditorTask tree = new CategoriesTreeEditorTask();
 			Assert.True(tree.Start(root.CreateChildTaskContext(tree, catalogue)));
 

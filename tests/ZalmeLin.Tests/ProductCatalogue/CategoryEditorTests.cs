@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using Xunit;
+using ZalmeLin.Tests.Framework.EditFlow;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.ProductManagement;
@@ -39,14 +40,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 					if (editor is CategoryEditorTask && editor.IsAlive)
 					{
 						timer.Stop();
-						foreach (object item in editor.TaskUi.Parts)
-						{
-							Control part = (Control) (item is DictionaryEntry ? ((DictionaryEntry) item).Value : item);
-							if (part is CategoryEditPart)
-							{
-								part.Controls.Find("txtName", true)[0].Text = name;
-							}
-						}
+						Dialogs.FindControl(editor, "txtName").Text = name;
 						editor.Finish();
 					}
 				}
@@ -66,8 +60,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		public void CategoryIsAddedEditedAndDeletedFromTheTree()
 		{
 			ProductManagement.Catalogue catalogue = ProductManagement.Catalogue.ActiveInstance;
-			RootTask root = new RootTask();
-			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
+			RootTask root = TaskFlowTests.StartRootTask();
 			CategoriesTreeEditorTask tree = new CategoriesTreeEditorTask();
 			Assert.True(tree.Start(root.CreateChildTaskContext(tree, catalogue)));
 			Assert.Empty(catalogue.AllCategories);

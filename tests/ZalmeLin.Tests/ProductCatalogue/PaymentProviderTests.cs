@@ -1,5 +1,6 @@
 using System;
 using Xunit;
+using ZalmeLin.Tests.Framework.EditFlow;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.EditFlow;
@@ -32,8 +33,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 				ILicense license = new License("1.0", "K-1", "shop.test", "signature", "http://127.0.0.1:" + server.Port + "/ls/ws/Validation",
 					"provider", "product", "type", new HostingInformation(), new WebsiteStatistics(), false);
 				LicenseUtils.FindLicenseHandler = delegate(object sender, FindLicenseEventArgs e) { e.License = license; };
-				RootTask root = new RootTask();
-				Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
+				RootTask root = TaskFlowTests.StartRootTask();
 				try
 				{
 					SSPPayPalEntity payPal = new SSPPayPalEntity();

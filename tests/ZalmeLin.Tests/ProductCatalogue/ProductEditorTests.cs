@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using Xunit;
+using ZalmeLin.Tests.Framework.EditFlow;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.ProductManagement;
 using ZalmeLin.ProductManagement.ProductEditors;
@@ -22,20 +23,6 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			blank.Dispose();
 		}
 
-		private static Control Find(ITask task, string name)
-		{
-			foreach (object item in task.TaskUi.Parts)
-			{
-				Control part = (Control) (item is DictionaryEntry ? ((DictionaryEntry) item).Value : item);
-				Control[] found = part.Controls.Find(name, true);
-				if (found.Length > 0)
-				{
-					return found[0];
-				}
-			}
-			return null;
-		}
-
 		private static ITask Child(ITask task, Type type)
 		{
 			foreach (ITask child in SettingsTests.Editors(task))
@@ -53,8 +40,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		{
 			Category garden = blank.NewCategory("Garden", null);
 			Product rake = blank.NewProduct("A1", "Rake", garden);
-			RootTask root = new RootTask();
-			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
+			RootTask root = TaskFlowTests.StartRootTask();
 			ProductsEditorTask products = new ProductsEditorTask();
 			Assert.True(products.Start(root.CreateChildTaskContext(products, ProductManagement.Catalogue.ActiveInstance)));
 			products.CategoryId = garden.Id;
@@ -71,11 +57,11 @@ namespace ZalmeLin.Tests.ProductCatalogue
 				if (choice != null)
 				{
 					timer.Stop();
-					((RadioButton) Find(choice, "rbText")).Checked = true;
+					((RadioButton) Dialogs.FindControl(choice, "rbText")).Checked = true;
 					((ChooseOptionEditorTask) choice).Next();
 					ITask text = Child(wizard, typeof(TextOptionEditorTask));
-					Find(text, "txtTitle").Text = "Engraving";
-					Find(text, "txtDefaultText").Text = "Your name";
+					Dialogs.FindControl(text, "txtTitle").Text = "Engraving";
+					Dialogs.FindControl(text, "txtDefaultText").Text = "Your name";
 					text.Finish();
 				}
 			};
@@ -96,8 +82,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		public void NewProductIsSavedInTheChosenCategory()
 		{
 			Category garden = blank.NewCategory("Garden", null);
-			RootTask root = new RootTask();
-			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
+			RootTask root = TaskFlowTests.StartRootTask();
 			ProductsEditorTask products = new ProductsEditorTask();
 			Assert.True(products.Start(root.CreateChildTaskContext(products, ProductManagement.Catalogue.ActiveInstance)));
 			products.CategoryId = garden.Id;
@@ -105,10 +90,10 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			products.InsertRow();
 			foreach (ITask editor in SettingsTests.Editors(products))
 			{
-				Control category = Find(editor, "cmbCategory");
+				Control category = Dialogs.FindControl(editor, "cmbCategory");
 				Assert.Equal("Garden", category.Text);
-				Find(editor, "txtStockItemId").Text = "A1";
-				Find(editor, "txtName").Text = "Rake";
+				Dialogs.FindControl(editor, "txtStockItemId").Text = "A1";
+				Dialogs.FindControl(editor, "txtName").Text = "Rake";
 				editor.Finish();
 			}
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using Xunit;
+using ZalmeLin.Tests.Framework.EditFlow;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.ProductManagement;
@@ -24,18 +25,6 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			blank.Dispose();
 		}
 
-		private static void SetText(ITask task, string boxName, string text)
-		{
-			foreach (object item in task.TaskUi.Parts)
-			{
-				Control part = (Control) (item is DictionaryEntry ? ((DictionaryEntry) item).Value : item);
-				foreach (Control box in part.Controls.Find(boxName, true))
-				{
-					box.Text = text;
-				}
-			}
-		}
-
 		internal static ArrayList Editors(ITask task)
 		{
 			ArrayList editors = new ArrayList();
@@ -49,8 +38,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		[Fact]
 		public void NewBrandIsListed()
 		{
-			RootTask root = new RootTask();
-			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
+			RootTask root = TaskFlowTests.StartRootTask();
 			BrandsEditorTask brands = new BrandsEditorTask();
 			Assert.True(brands.Start(root.CreateChildTaskContext(brands, null)));
 			int before = brands.Data.DefaultView.Count;
@@ -58,7 +46,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			brands.InsertRow();
 			foreach (ITask editor in Editors(brands))
 			{
-				SetText(editor, "txtName", "Acme");
+				Dialogs.FindControl(editor, "txtName").Text = "Acme";
 				editor.Finish();
 			}
 
@@ -70,8 +58,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		public void CurrencyChosenInTheShopSettingsIsSaved()
 		{
 			ProductManagement.Catalogue catalogue = ProductManagement.Catalogue.ActiveInstance;
-			RootTask root = new RootTask();
-			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
+			RootTask root = TaskFlowTests.StartRootTask();
 			SettingsGroupEditorTask settings = new SettingsGroupEditorTask();
 			Assert.True(settings.Start(root.CreateChildTaskContext(settings, catalogue)));
 			Assert.True(settings.EditCurrency());
@@ -82,11 +69,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 				euro = each.Name == "Euro" ? each : euro;
 			}
 
-			foreach (object item in currency.TaskUi.Parts)
-			{
-				Control part = (Control) (item is DictionaryEntry ? ((DictionaryEntry) item).Value : item);
-				((global::Janus.Windows.EditControls.UIComboBox) part.Controls.Find("cmbName", true)[0]).SelectedValue = euro;
-			}
+			((global::Janus.Windows.EditControls.UIComboBox) Dialogs.FindControl(currency, "cmbName")).SelectedValue = euro;
 			currency.Finish();
 
 			Assert.Equal(euro.Id, ProductManagement.Catalogue.ActiveInstance.GetSettings().CurrencyId);

@@ -17,31 +17,8 @@ namespace ZalmeLin.Tests.WebsiteManagement
 	/// "Add Page" as a copy of an existing page, through the add-page dialog of the pages editor.
 	/// </summary>
 	[Collection("EditFlow")]
-	public class AddPageAsCopyTests : IDisposable
+	public class AddPageAsCopyTests : EditedWebsiteTests
 	{
-		private Website website;
-		private RootTask root;
-
-		public AddPageAsCopyTests()
-		{
-			WebsiteTests.UseWebsiteFeatures();
-			website = WebsiteManager.Instance.CreateUnpackedWebsite("Test Shop", TemplateManager.GetInstance().Templates.Default, "Art");
-			WebsiteManager.Instance.SetActiveWebsite(website);
-			root = new RootTask();
-			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
-		}
-
-		public void Dispose()
-		{
-			root.Cancel();
-			WebsiteManager.Instance.SetActiveWebsite(null);
-			if (website != null)
-			{
-				website.Close();
-			}
-			LocationUtils.ReInitializeTempFolder(true);
-		}
-
 		[Fact]
 		public void CopyChosenInTheDialogIsAddedUnderTheParentWithTheSectionsOfThePage()
 		{
@@ -53,22 +30,11 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			AddWebpageTask task = new AddWebpageTask();
 			Assert.True(task.CanStart((Webpage)website.RootPage));
 
-			Timer timer = new Timer();
-			timer.Interval = 200;
-			timer.Tick += delegate
+			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog)
 			{
-				foreach (Form openForm in new ArrayList(Application.OpenForms))
-				{
-					if (openForm is TaskForm)
-					{
-						timer.Stop();
-						((RadioButton)openForm.Controls.Find("rbNewPageAsCopy", true)[0]).PerformClick();
-						task.SelectedWebpageToCopy = about;
-						openForm.DialogResult = DialogResult.OK;
-					}
-				}
-			};
-			timer.Start();
+				((RadioButton)dialog.Controls.Find("rbNewPageAsCopy", true)[0]).PerformClick();
+				task.SelectedWebpageToCopy = about;
+			});
 			task.StartModal(editor.CreateChildTaskContext(task, null));
 			timer.Dispose();
 

@@ -20,28 +20,8 @@ namespace ZalmeLin.Tests.WebsiteManagement
 	/// The image-with-caption section's editor, opened and closed from the page editor.
 	/// </summary>
 	[Collection("EditFlow")]
-	public class ImageWithCaptionTests : IDisposable
+	public class ImageWithCaptionTests : EditedWebsiteTests
 	{
-		private Website website;
-		private RootTask root;
-
-		public ImageWithCaptionTests()
-		{
-			WebsiteTests.UseWebsiteFeatures();
-			website = WebsiteManager.Instance.CreateUnpackedWebsite("Test Shop", TemplateManager.GetInstance().Templates.Default, "Art");
-			WebsiteManager.Instance.SetActiveWebsite(website);
-			root = new RootTask();
-			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
-		}
-
-		public void Dispose()
-		{
-			root.Cancel();
-			WebsiteManager.Instance.SetActiveWebsite(null);
-			website.Close();
-			LocationUtils.ReInitializeTempFolder(true);
-		}
-
 		[Fact]
 		public void CaptionEditedInThePageEditorIsSavedWhenTheSiteMapIsPicked()
 		{

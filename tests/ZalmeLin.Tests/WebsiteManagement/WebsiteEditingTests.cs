@@ -24,31 +24,8 @@ namespace ZalmeLin.Tests.WebsiteManagement
 	/// The website editor's jobs run through their tasks, on a website made from the shipped template.
 	/// </summary>
 	[Collection("EditFlow")]
-	public class WebsiteEditingTests : IDisposable
+	public class WebsiteEditingTests : EditedWebsiteTests
 	{
-		private Website website;
-		private RootTask root;
-
-		public WebsiteEditingTests()
-		{
-			WebsiteTests.UseWebsiteFeatures();
-			website = WebsiteManager.Instance.CreateUnpackedWebsite("Test Shop", TemplateManager.GetInstance().Templates.Default, "Art");
-			WebsiteManager.Instance.SetActiveWebsite(website);
-			root = new RootTask();
-			Assert.True(root.Start(new TaskContext(typeof(RootTask), null, null, root, null, TaskAction.Root)));
-		}
-
-		public void Dispose()
-		{
-			root.Cancel();
-			WebsiteManager.Instance.SetActiveWebsite(null);
-			if (website != null)
-			{
-				website.Close();
-			}
-			LocationUtils.ReInitializeTempFolder(true);
-		}
-
 		private Webpage AddPage(string name)
 		{
 			Webpage page = (Webpage)website.Template.WebpageFactory.CreateWebpage("page");
@@ -138,14 +115,7 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			Assert.True(pages.CustomizeTemplateStyles());
 			TemplateOperationsGroupEditorTask fontsAndColours = (TemplateOperationsGroupEditorTask)ChildOf(pages, typeof(TemplateOperationsGroupEditorTask));
 			Task styles = (Task)ChildOf(fontsAndColours, typeof(CustomizeTemplateStylesTask));
-			foreach (object item in styles.TaskUi.Parts)
-			{
-				Control part = (Control)(item is DictionaryEntry ? ((DictionaryEntry)item).Value : item);
-				foreach (UIComboBox sizes in part.Controls.Find("cmbFontSize", true))
-				{
-					sizes.SelectedValue = "16px";
-				}
-			}
+			((UIComboBox)Dialogs.FindControl(styles, "cmbFontSize")).SelectedValue = "16px";
 			fontsAndColours.Finish();
 
 			string css = website.TemplateInformation.CssText;
@@ -192,20 +162,14 @@ namespace ZalmeLin.Tests.WebsiteManagement
 		/// </summary>
 		private static void Type(Task task, string name, string text)
 		{
-			foreach (object item in task.TaskUi.Parts)
+			Control box = Dialogs.FindControl(task, name);
+			if (box is CheckBox)
 			{
-				Control part = (Control)(item is DictionaryEntry ? ((DictionaryEntry)item).Value : item);
-				foreach (Control box in part.Controls.Find(name, true))
-				{
-					if (box is CheckBox)
-					{
-						((CheckBox)box).Checked = true;
-					}
-					else
-					{
-						box.Text = text;
-					}
-				}
+				((CheckBox)box).Checked = true;
+			}
+			else
+			{
+				box.Text = text;
 			}
 		}
 

@@ -7,6 +7,7 @@ using Xunit;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.DataSource;
+using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.Features;
 using ZalmeLin.Framework.HtmlEditorService;
 using ZalmeLin.Framework.MediaLibraryService;
@@ -170,6 +171,35 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			{
 				reopened.Close();
 			}
+		}
+	}
+
+	/// <summary>
+	/// The base of the test classes that edit a website: a new website made from the shipped template and
+	/// made the active one, and a root task to start the editors under.
+	/// </summary>
+	public abstract class EditedWebsiteTests : IDisposable
+	{
+		protected Website website;
+		protected RootTask root;
+
+		protected EditedWebsiteTests()
+		{
+			WebsiteTests.UseWebsiteFeatures();
+			website = WebsiteManager.Instance.CreateUnpackedWebsite("Test Shop", TemplateManager.GetInstance().Templates.Default, "Art");
+			WebsiteManager.Instance.SetActiveWebsite(website);
+			root = ZalmeLin.Tests.Framework.EditFlow.TaskFlowTests.StartRootTask();
+		}
+
+		public void Dispose()
+		{
+			root.Cancel();
+			WebsiteManager.Instance.SetActiveWebsite(null);
+			if (website != null)
+			{
+				website.Close();
+			}
+			LocationUtils.ReInitializeTempFolder(true);
 		}
 	}
 }
