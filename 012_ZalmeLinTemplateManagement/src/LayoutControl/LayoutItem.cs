@@ -165,7 +165,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 
 		public virtual bool CanSelect
 		{
-			get { return true; }
+			get { return this.Description.IsEditable; }
 		}
 
 		public bool Selected

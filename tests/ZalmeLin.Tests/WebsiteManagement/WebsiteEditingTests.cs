@@ -17,6 +17,10 @@ using ZalmeLin.WebsiteManagement.TemplateOperations;
 using Janus.Windows.EditControls;
 using ZalmeLin.WebsiteManagement.WebpageEditor;
 using ZalmeLin.WebsiteManagement.WebsitePagesEditor;
+using ZalmeLin.WebsiteManagement.WebpagePreview;
+using ZalmeLin.TemplateManagement.LayoutControl;
+using System.Drawing;
+using System.Reflection;
 
 namespace ZalmeLin.Tests.WebsiteManagement
 {
@@ -106,6 +110,22 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			Assert.False(pageEditor.IsAlive);
 			Assert.Equal("Opening hours", text.Title);
 			Assert.Contains("Opening hours", File.ReadAllText(Path.Combine(Path.Combine(LocationUtils.UnpackedWebsiteFiles.BaseFolder, "Website"), "Website.xml")));
+		}
+
+		[Fact]
+		public void MenuBoxOfThePageEditorPaneHasNoEditorToStart()
+		{
+			WebsitePagesEditorTask pages = StartPagesEditor();
+			LayoutControl layout = (LayoutControl)Dialogs.FindControl(ChildOf(pages, typeof(WebpagePreviewTask)), "ctrlLayout");
+			ContentBlock menu = (ContentBlock)((RootContentBlockContainer)website.RootPage.Content).FindContentBlockByPatternName("menu-bar");
+			Rectangle box = layout.Root.FindLayoutItemByDescription(menu.LayoutItemDescription).BoundsInRootCoordinates;
+
+			// The click as the mouse gives it to the pane.
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(layout,
+				new object[] { new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0) });
+
+			Assert.Null(layout.SelectedItem);
+			Assert.Throws<InvalidOperationException>(delegate { ChildOf(pages, typeof(WebpageEditorTask)); });
 		}
 
 		[Fact]
