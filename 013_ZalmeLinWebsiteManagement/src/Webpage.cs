@@ -2,7 +2,8 @@
  * One page of the site tree. A page holds its name, its pattern (through the template and its
  * PatternName), its content (the root block container) and its child pages; its parent is the
  * [ParentEntity] set by the WebpageCollection, and the website is found through the parent chain
- * (RootWebpage holds it). TransformContent builds the page data (title and the blocks' XML) and runs
+ * (RootWebpage holds it). TransformContent builds the page data (title, the website's search title,
+ * description and keywords, and the blocks' XML) and runs
  * the template's page generator on it; the local preview writes that HTML into the preview folder
  * under RelativeUri.
  */
@@ -225,8 +226,8 @@ namespace ZalmeLin.WebsiteManagement
 		}
 
 		/// <summary>
-		/// Page data: the root element holds the title and the root block's XML; the page's and the
-		/// blocks' patterns give the XSLT.
+		/// Page data: the root element holds the title, the website's search information and the root
+		/// block's XML; the page's and the blocks' patterns give the XSLT.
 		/// </summary>
 		public string TransformContent(GenerationTypes generationType)
 		{
@@ -237,6 +238,9 @@ namespace ZalmeLin.WebsiteManagement
 
 			XmlDocument data = XmlUtils.CreateDocument(WebpageElementName);
 			XmlUtils.AppendTextElement(data.DocumentElement, TitleElementName, Name);
+			XmlUtils.AppendTextElement(data.DocumentElement, "search-title", Website.WebsiteSearchTitle);
+			XmlUtils.AppendTextElement(data.DocumentElement, "search-description", Website.WebsiteSearchDescription);
+			XmlUtils.AppendTextElement(data.DocumentElement, "search-keywords", Website.WebsiteSearchKeywords);
 			XmlUtils.AppendElement(data.DocumentElement, Content.DataToXml(context));
 
 			ContentBlockXsltCollector collector = new ContentBlockXsltCollector();

@@ -123,6 +123,28 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			Assert.Contains("font-size: 16px", body.Substring(0, body.IndexOf("}")));
 		}
 
+		[Fact]
+		public void SearchEngineInformationGoesIntoTheHeadOfAGeneratedPage()
+		{
+			WebsitePagesEditorTask pages = StartPagesEditor();
+			Timer timer = Dialogs.AnswerDialog(typeof(SearchInformationDialog), delegate(Form dialog)
+			{
+				dialog.Controls["txtTitle"].Text = "Handmade Art & Prints";
+				dialog.Controls["txtDescription"].Text = "Paintings from our studio";
+				dialog.Controls["txtKeywords"].Text = "art, prints";
+			});
+			pages.SearchInfoEdit();
+			timer.Dispose();
+
+			Webpage home = (Webpage)website.RootPage;
+			home.GenerateLocalPreview();
+			string html = File.ReadAllText(FileUtils.FileNameFromUri(home.LocalPreviewUri));
+			string head = html.Substring(0, html.IndexOf("</head>"));
+			Assert.Contains("<title>Handmade Art &amp; Prints</title>", head);
+			Assert.Contains("<meta name=\"description\" content=\"Paintings from our studio\"", head);
+			Assert.Contains("<meta name=\"keywords\" content=\"art, prints\"", head);
+		}
+
 		private static ITask ChildOf(Task parent, Type type)
 		{
 			foreach (ITask task in parent.Children)
