@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using ZalmeLin.Framework.Binding.PropertyTypeBridge;
+using ZalmeLin.Framework.CommonUtils;
 
 namespace ZalmeLin.Framework.Binding {
     public abstract class AbstractPropertyBinding : IBinding {
@@ -149,7 +150,17 @@ namespace ZalmeLin.Framework.Binding {
             if(this.isEventsSuspended) {
                 return;
             }
-            this.TransferViewToModel(false);
+            try {
+                this.TransferViewToModel(false);
+            } catch (Exception exception) {
+                // A value the model refuses is shown as the message loop shows it (Mono raises a control's
+                // change from a key outside that loop), and the control gets the model's value back.
+                if (!(ExceptionUtils.GetOriginalException(exception) is ValidationException)) {
+                    throw;
+                }
+                ExceptionHandler.HandleException(this, exception);
+                this.TransferModelToView(true);
+            }
         }
 
         private void model_MemberChanged(object sender, EventArgs e) {

@@ -23,7 +23,7 @@ namespace ZalmeLin.Tests.Framework
 		/// Answers each message box the Framework shows with the button of a result, from a timer
 		/// (the dialogs are modal), and keeps what each box showed.
 		/// </summary>
-		private class DialogAnswerer : IDisposable
+		internal class DialogAnswerer : IDisposable
 		{
 			public ArrayList Captions = new ArrayList();
 			public ArrayList Messages = new ArrayList();

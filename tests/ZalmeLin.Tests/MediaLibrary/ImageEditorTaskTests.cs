@@ -8,6 +8,7 @@ using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.MediaLibraryManagement;
 using ZalmeLin.MediaLibraryManagement.Formats.ImageFormat;
+using ZalmeLin.Tests.Framework;
 using ZalmeLin.Tests.Framework.EditFlow;
 
 namespace ZalmeLin.Tests.MediaLibrary
@@ -114,6 +115,33 @@ namespace ZalmeLin.Tests.MediaLibrary
 			using (Bitmap original = Load(image))
 			{
 				Assert.Equal(new Size(40, 20), original.Size);
+			}
+		}
+
+		[Fact]
+		public void ATooLargeWidthLeftByTabShowsTheMessageAndTheEditorKeepsTheSize()
+		{
+			TestMediaOwner owner = new TestMediaOwner("page_1", library);
+
+			Edit(owner, NewUsage(owner), delegate(ImageEditorTask task)
+			{
+				Control width = Dialogs.FindControl(task, "numWidth");
+				ContainerControl window = (ContainerControl)width.GetContainerControl();
+				window.ActiveControl = width;
+				width.Text = "800400";
+				using (DialogTests.DialogAnswerer answerer = new DialogTests.DialogAnswerer(DialogResult.OK, null))
+				{
+					window.SelectNextControl(width, true, true, true, true);
+					Assert.Equal("Image dimension cannot be greater than 2048", Assert.Single(answerer.Messages));
+				}
+				Assert.True(task.IsAlive);
+				Assert.Equal(40, task.ImageWidthBox);
+				Assert.Equal("40", width.Text);
+			});
+
+			using (Bitmap saved = Load(image))
+			{
+				Assert.Equal(new Size(40, 20), saved.Size);
 			}
 		}
 	}
