@@ -16,7 +16,11 @@ using ZalmeLin.Tests.Framework.EditFlow;
 using ZalmeLin.WebsiteManagement;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.ImageSection;
+using ZalmeLin.WebsiteManagement.ContentBlockManagement.LogoSection;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.TextSection;
+using ZalmeLin.WebsiteManagement.WebpageEditor;
+using ZalmeLin.WebsiteManagement.WebsitePagesEditor;
+using ZalmeLin.Tests.WebsiteManagement;
 
 namespace ZalmeLin.Tests.MediaLibrary
 {
@@ -180,6 +184,41 @@ namespace ZalmeLin.Tests.MediaLibrary
 			}
 			Assert.Equal(textSection.MediaOwnerId, usage.MediaOwnerId);
 			Assert.Equal("<p>Our shop<img src=\"" + photo.LocalPath + "\" uni-id-media-usage=\"" + usage.Id + "\"></p>", editor.BodyHtml);
+		}
+
+		[Fact]
+		public void FilesTheLogosHtmlUsesStayWhenTheSiteMapIsPickedAndAnotherSectionIsSaved()
+		{
+			RootTask root = TaskFlowTests.StartRootTask();
+			WebsitePagesEditorTask pages = new WebsitePagesEditorTask();
+			pages.Start(root.CreateChildTaskContext(pages, website));
+			pages.SelectedWebpage = page;
+			pages.EditWebpage();
+			WebpageEditorTask pageEditor = (WebpageEditorTask)WebsiteEditingTests.ChildOf(pages, typeof(WebpageEditorTask));
+			string added = Path.Combine(MediaLibraryTestFeatures.NewWebsiteFolder(), "b.jpg");
+			File.Copy(photo.LocalPath, added);
+			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
+			{
+				// as the Add button of the image dialog does
+				added = scope.Files.AddNew(added).LocalPath;
+			}
+			pageEditor.SelectedContentBlock = (ContentBlock)page.Content.FindContentBlockByPatternName("logo");
+			ITask logo = WebsiteEditingTests.ChildOf(pageEditor, typeof(LogoContentBlockEditorController));
+			WysiwygEditorControl html = (WysiwygEditorControl)Dialogs.FindControl(logo, "htmlEditorControl").Controls.Find("wysiwygEditorControl", true)[0];
+			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog) { Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "b.jpg"); });
+			html.ExecuteCommand(html.GetCommandManager().Commands["InsertImage"]);
+			timer.Dispose();
+			Dialogs.Answering(DialogResult.Yes, delegate { pages.Activate(); return true; });
+			pages.EditWebpage();
+			pageEditor = (WebpageEditorTask)WebsiteEditingTests.ChildOf(pages, typeof(WebpageEditorTask));
+			pageEditor.SelectedContentBlock = textSection;
+			Dialogs.FindControl(WebsiteEditingTests.ChildOf(pageEditor, typeof(TextContentBlockEditorController)), "ebTitle").Text = "Opening hours";
+			Dialogs.Answering(DialogResult.Yes, delegate { pages.Activate(); return true; });
+			root.Cancel();
+
+			Assert.Contains("uni-id-media-usage", (string)website.SharedValues[typeof(LogoContentBlock), "Text"]);
+			Assert.True(File.Exists(added));
+			Assert.Contains("b.jpg", File.ReadAllText(Path.Combine(website.Files.BaseFolder, ZalmeLin.MediaLibraryManagement.MediaLibrary.MediaLibraryEntityId)));
 		}
 
 		[Fact]

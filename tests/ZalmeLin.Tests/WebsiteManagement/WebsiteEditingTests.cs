@@ -123,7 +123,7 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			Assert.Contains("font-size: 16px", body.Substring(0, body.IndexOf("}")));
 		}
 
-		private static ITask ChildOf(Task parent, Type type)
+		internal static ITask ChildOf(Task parent, Type type)
 		{
 			foreach (ITask task in parent.Children)
 			{

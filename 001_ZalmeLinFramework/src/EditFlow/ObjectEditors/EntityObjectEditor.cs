@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using ZalmeLin.Framework.DataFlow;
 using ZalmeLin.Framework.EntityFlow;
 
@@ -6,13 +7,16 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 {
 	/// <summary>
 	/// Edits an entity object in place: a dump of it taken at the start (and at each commit) is
-	/// what RollbackChanges restores and what IsChanged compares a fresh dump with.
+	/// what RollbackChanges restores and what IsChanged compares a fresh dump with. An entity property begun
+	/// with BeginEdit that the model's dump leaves out (not stored with it) gets a dump of its own the same way.
 	/// </summary>
 	public class EntityObjectEditor : IObjectEditor
 	{
 		private IEntityObject model;
 		private IEntityObjectDump dump;
 		private bool changedExplicit = false;
+		private ArrayList editedProperties = new ArrayList();
+		private ArrayList propertyDumps = new ArrayList();
 
 		public EntityObjectEditor(IEntityObject model)
 		{
@@ -40,7 +44,17 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 
 		public bool IsChanged
 		{
-			get { return changedExplicit || !dump.Equals(EntityDumpHelper.DumpObject(model)); }
+			get
+			{
+				for (int i = 0; i < editedProperties.Count; i++)
+				{
+					if (!propertyDumps[i].Equals(EntityDumpHelper.DumpObject((IEntityObject)editedProperties[i])))
+					{
+						return true;
+					}
+				}
+				return changedExplicit || !dump.Equals(EntityDumpHelper.DumpObject(model));
+			}
 		}
 
 		public bool ChangedExplicit
@@ -52,12 +66,20 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 		public void RollbackChanges()
 		{
 			EntityDumpHelper.RevertFromDumpObject(model, dump);
+			for (int i = 0; i < editedProperties.Count; i++)
+			{
+				EntityDumpHelper.RevertFromDumpObject((IEntityObject)editedProperties[i], (IEntityObjectDump)propertyDumps[i]);
+			}
 			changedExplicit = false;
 		}
 
 		public void CommitChanges()
 		{
 			dump = EntityDumpHelper.DumpObject(model);
+			for (int i = 0; i < editedProperties.Count; i++)
+			{
+				propertyDumps[i] = EntityDumpHelper.DumpObject((IEntityObject)editedProperties[i]);
+			}
 			changedExplicit = false;
 		}
 
@@ -71,7 +93,13 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 
 		public object BeginEdit(string propertyName)
 		{
-			return model.OperationsProperties.GetProperty(propertyName);
+			object property = model.OperationsProperties.GetProperty(propertyName);
+			if (property is IEntityObject && !EntityDescriptorManager.GetEntityDescriptor(model.GetType()).IsStorable(propertyName))
+			{
+				editedProperties.Add(property);
+				propertyDumps.Add(EntityDumpHelper.DumpObject((IEntityObject)property));
+			}
+			return property;
 		}
 
 		public object BeginEditAll()
