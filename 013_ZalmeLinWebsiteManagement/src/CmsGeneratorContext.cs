@@ -81,7 +81,7 @@ namespace ZalmeLin.WebsiteManagement
 		{
 			get 
 			{
-				if (GenerationMode == GenerationMode.LocalPreview)
+				if (GenerationMode != GenerationMode.Publish)
 					return LocalPath;
 				return PublishPath;
 			}

@@ -1,13 +1,16 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 using ZalmeLin.Framework;
-using ZalmeLin.Framework.CommonUtils.Files;
+using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.Integration.Operations;
-using ZalmeLin.TemplateManagement;
-using ZalmeLin.Tests.WebsiteManagement;
+using ZalmeLin.Tests.MediaLibrary;
 using ZalmeLin.WebsiteManagement;
+using ZalmeLin.WebsiteManagement.ContentBlockManagement;
+using ZalmeLin.WebsiteManagement.ContentBlockManagement.ImageSection;
 
 namespace ZalmeLin.Tests.Integration
 {
@@ -36,16 +39,25 @@ namespace ZalmeLin.Tests.Integration
 		[Fact]
 		public void WebsitePagesTemplateFilesAndJournalReachTheServer()
 		{
-			WebsiteTestFeatures features = new WebsiteTestFeatures();
-			features.Initialize();
-			FeatureSet.Initialize(features);
-			WebsiteTests.StageApplicationData();
-			FileUtils.SilentFolderDelete(new WebsiteFiles().BaseFolder);
-			Website website = WebsiteManager.Instance.CreateUnpackedWebsite("Test Shop", TemplateManager.GetInstance().Templates.Default, "Art");
-			WebsiteManager.Instance.SetActiveWebsite(website);
+			Website website = TestWebsite.Open();
 			try
 			{
-				FtpConnectionSettings settings = new FtpConnectionSettings();
+				string imagePath = Path.Combine(MediaLibraryTestFeatures.NewWebsiteFolder(), "b.jpg");
+				using (Bitmap bitmap = new Bitmap(30, 20))
+				{
+					bitmap.Save(imagePath, ImageFormat.Jpeg);
+				}
+				ImageContentBlock section = (ImageContentBlock)website.Template.ContentBlockFactory.CreateContentBlock("image");
+				((ContentBlockContainer)website.GetHomePage().Content.FindContentBlockById("content")).Children.Add(section);
+				IMediaFile image;
+				using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
+				{
+					image = scope.Files.AddNew(imagePath);
+					section.ImageId = image.Usages.AddNew(section).Id;
+				}
+				// the website's own settings, as the program's features give them, filled as in its ftp dialog
+				FtpConnectionSettings settings = website.FtpSettings;
+				settings.PublishDirectory = string.Empty;
 				settings.Server = "127.0.0.1";
 				settings.Port = server.Port;
 				settings.UserName = "anonymous";
@@ -71,13 +83,15 @@ namespace ZalmeLin.Tests.Integration
 				string home = Path.Combine(root, website.GetHomePage().RelativeUri);
 				Assert.Contains("href=\"styles/styles.css\"", File.ReadAllText(home));
 				Assert.True(File.Exists(Path.Combine(root, "styles/styles.css")));
+				// the image section's image at the address the code gives it for publishing, the file in the media folder
+				Assert.Contains("src=\"" + website.PublishPath.GetMediaFileAbsolutePath(image) + "\"", File.ReadAllText(home));
+				Assert.True(File.Exists(Path.Combine(root, "media/b.jpg")));
 				Assert.True(File.Exists(Path.Combine(root, "robots.txt")));
 				Assert.True(File.Exists(Path.Combine(root, "synchronize.xml")));
 			}
 			finally
 			{
-				WebsiteManager.Instance.SetActiveWebsite(null);
-				website.Close();
+				TestWebsite.Close(website);
 			}
 		}
 	}

@@ -6,9 +6,11 @@ using System.IO;
 using System.Windows.Forms;
 using Xunit;
 using ZalmeLin.Framework;
+using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.HtmlEditorService;
 using ZalmeLin.Framework.MediaLibraryService;
+using ZalmeLin.HtmlEditor;
 using ZalmeLin.HtmlEditor.CustomHtmlEditor;
 using ZalmeLin.MediaLibraryManagement;
 using ZalmeLin.MediaLibraryManagement.MediaEditor;
@@ -219,6 +221,31 @@ namespace ZalmeLin.Tests.MediaLibrary
 			Assert.Contains("uni-id-media-usage", (string)website.SharedValues[typeof(LogoContentBlock), "Text"]);
 			Assert.True(File.Exists(added));
 			Assert.Contains("b.jpg", File.ReadAllText(Path.Combine(website.Files.BaseFolder, ZalmeLin.MediaLibraryManagement.MediaLibrary.MediaLibraryEntityId)));
+		}
+
+		[Fact]
+		public void ThePreviewShowsTheImagesAndLinksToTheFilesOnThisMachine()
+		{
+			IMediaUsage inText, link, inSection;
+			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
+			{
+				inText = photo.Usages.AddNew(textSection);
+				link = terms.Usages.AddNew(textSection);
+				inSection = photo.Usages.AddNew(imageSection);
+			}
+			HtmlEditorControl html = new HtmlEditorControl();
+			form.Controls.Add(html);
+			form.Show();
+			html.HtmlEditorConfiguration = new HtmlEditorConfiguration(textSection);
+			html.HtmlText = "<p><img src=\"" + photo.LocalPath + "\" uni-id-media-usage=\"" + inText.Id + "\"/><a href=\"terms.txt\" uni-id-media-usage=\"" + link.Id + "\">Terms</a></p>";
+			textSection.Text = html.HtmlText;
+			Assert.Contains("src=\"" + photo.LocalPath + "\"", textSection.Text);
+			imageSection.ImageId = inSection.Id;
+
+			page.GenerateLocalPreview();
+			string preview = File.ReadAllText(FileUtils.FileNameFromUri(page.LocalPreviewUri));
+			Assert.Contains("href=\"" + terms.LocalPath + "\"", preview);
+			Assert.Equal(2, preview.Split(new string[] { "src=\"" + photo.LocalPath + "\"" }, StringSplitOptions.None).Length - 1);
 		}
 
 		[Fact]

@@ -48,7 +48,7 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.ImageSection
 
                 else
                 {
-                    imageIdForGenerating = image.NameForPublish;
+                    imageIdForGenerating = context.Path.GetMediaFileAbsolutePath(image);
                 }
             }
 
