@@ -165,7 +165,7 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			Assert.Contains("<meta name=\"keywords\" content=\"art, prints\"", head);
 		}
 
-		private static ITask ChildOf(Task parent, Type type)
+		internal static ITask ChildOf(Task parent, Type type)
 		{
 			foreach (ITask task in parent.Children)
 			{
