@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Windows.Forms;
 using ZalmeLin.Framework.EditFlow;
@@ -80,6 +81,20 @@ namespace ZalmeLin.Tests
 				}
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// Runs the message loop, where the browser raises its navigation events, until the browser
+		/// in the control has its page complete (ten seconds at most).
+		/// </summary>
+		internal static void WaitForPage(Control control)
+		{
+			AxSHDocVw.AxWebBrowser browser = FindBrowser(control);
+			DateTime end = DateTime.Now.AddSeconds(10);
+			while (browser.ReadyState != SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE && DateTime.Now < end)
+			{
+				Application.DoEvents();
+			}
 		}
 
 		internal static AxSHDocVw.AxWebBrowser FindBrowser(Control control)

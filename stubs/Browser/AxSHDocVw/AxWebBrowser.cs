@@ -2,7 +2,8 @@
  * Stand-in for the ActiveX wrapper of Internet Explorer's browser control (namespace AxSHDocVw).
  * No renderer: navigating reads the page (a file path or file: URL, about:blank, or an http page
  * on this machine) into an mshtml.HTMLDocumentClass, raises BeforeNavigate2, NavigateComplete2 and
- * DocumentComplete in the browser's order, and shows the text of the page in a read-only text box.
+ * DocumentComplete in the browser's order from the message loop, after the call that started the
+ * navigation has returned, and shows the text of the page in a read-only text box.
  * Selecting in that box selects in the document (onselectionchange), a right click raises its
  * oncontextmenu, double-clicking a link follows it. Pages on other hosts are not fetched: they
  * fail with NavigateError, as with no connection.
@@ -15,6 +16,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using mshtml;
@@ -40,6 +42,7 @@ namespace AxSHDocVw
 			view.KeyUp += new KeyEventHandler(view_KeyUp);
 			view.DoubleClick += new EventHandler(view_DoubleClick);
 			Controls.Add(view);
+			messageLoop = SynchronizationContext.Current;
 		}
 
 		#endregion
@@ -52,6 +55,7 @@ namespace AxSHDocVw
 		private const int ResourceNotFound = unchecked((int) 0x800C0005);
 
 		private readonly TextBox view;
+		private readonly SynchronizationContext messageLoop;
 		private HTMLDocumentClass document;
 		private tagREADYSTATE readyState = tagREADYSTATE.READYSTATE_UNINITIALIZED;
 		private AxHost.State ocxState;
@@ -112,22 +116,12 @@ namespace AxSHDocVw
 		#region navigation
 
 		/// <summary>
-		/// Raises BeforeNavigate2, then loads the page: at once when the control has no window yet,
-		/// else from the message loop, as the browser does.
+		/// Starts a navigation: BeforeNavigate2 and the loading of the page follow from the message loop.
 		/// </summary>
 		public void Navigate2(ref object URL, ref object Flags, ref object TargetFrameName, ref object PostData, ref object Headers)
 		{
 			string url = URL == null || URL.ToString().Length == 0 ? "about:blank" : URL.ToString();
-			DWebBrowserEvents2_BeforeNavigate2Event before = new DWebBrowserEvents2_BeforeNavigate2Event(this, url, Flags, TargetFrameName, PostData, Headers, false);
-			if (BeforeNavigate2 != null)
-			{
-				BeforeNavigate2(this, before);
-			}
-			if (before.cancel)
-			{
-				return;
-			}
-			Request(url, PostData as byte[], Headers as string, true);
+			Request(url, PostData as byte[], Headers as string, new DWebBrowserEvents2_BeforeNavigate2Event(this, url, Flags, TargetFrameName, PostData, Headers, false));
 		}
 
 		/// <summary>
@@ -137,7 +131,7 @@ namespace AxSHDocVw
 		{
 			if (document != null)
 			{
-				Request(locationUrl, null, null, false);
+				Request(locationUrl, null, null, null);
 			}
 		}
 
@@ -181,28 +175,39 @@ namespace AxSHDocVw
 			}
 		}
 
-		private void Request(string url, byte[] postData, string headers, bool navigate)
+		/// <summary>
+		/// Loads the page from the message loop of the control's thread (the control may have no
+		/// window yet).
+		/// </summary>
+		private void Request(string url, byte[] postData, string headers, DWebBrowserEvents2_BeforeNavigate2Event before)
 		{
 			int current = ++navigation;
 			readyState = tagREADYSTATE.READYSTATE_LOADING;
-			if (IsHandleCreated && !IsDisposed)
-			{
-				BeginInvoke((MethodInvoker) delegate { Load(current, url, postData, headers, navigate); });
-			}
-			else
-			{
-				Load(current, url, postData, headers, navigate);
-			}
+			messageLoop.Post(delegate { Load(current, url, postData, headers, before); }, null);
 		}
 
 		/// <summary>
-		/// Loads a page and raises the events of a navigation (when navigate is set) in the browser's
-		/// order. A newer navigation started by a handler ends this one.
+		/// Loads a page and raises the events of a navigation (when before is given) in the browser's
+		/// order; a cancelled BeforeNavigate2 stops it. A newer navigation ends this one.
 		/// </summary>
-		private void Load(int current, string url, byte[] postData, string headers, bool navigate)
+		private void Load(int current, string url, byte[] postData, string headers, DWebBrowserEvents2_BeforeNavigate2Event before)
 		{
 			if (current != navigation || IsDisposed)
 			{
+				return;
+			}
+			bool navigate = before != null;
+			if (navigate && BeforeNavigate2 != null)
+			{
+				BeforeNavigate2(this, before);
+			}
+			if (current != navigation)
+			{
+				return;
+			}
+			if (navigate && before.cancel)
+			{
+				readyState = document != null ? tagREADYSTATE.READYSTATE_COMPLETE : tagREADYSTATE.READYSTATE_UNINITIALIZED;
 				return;
 			}
 			OnProgress(0);

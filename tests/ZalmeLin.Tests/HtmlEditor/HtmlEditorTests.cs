@@ -44,6 +44,7 @@ namespace ZalmeLin.Tests.HtmlEditor
 			form.Controls.Add(editor);
 			form.Show();
 			editor.BodyHtml = "<p>Our shop</p>";
+			Dialogs.WaitForPage(editor);
 			UICommand bold = editor.GetCommandManager().Commands["Bold"];
 			Assert.Equal(InheritableBoolean.False, bold.Checked);
 
@@ -60,6 +61,7 @@ namespace ZalmeLin.Tests.HtmlEditor
 			form.Controls.Add(editor);
 			form.Show();
 			editor.BodyHtml = "<p>Our shop</p>";
+			Dialogs.WaitForPage(editor);
 			UICommand center = editor.GetCommandManager().Commands["JustifyCenter"];
 
 			editor.ExecuteCommand(center);
@@ -78,6 +80,7 @@ namespace ZalmeLin.Tests.HtmlEditor
 			form.Controls.Add(editor);
 			form.Show();
 			editor.BodyHtml = "<p>Our shop</p>";
+			Dialogs.WaitForPage(editor);
 			UIComboBox sizes = (UIComboBox) editor.GetCommandManager().Commands["FontSize"].Control;
 
 			sizes.SelectedIndex = 4;
@@ -171,6 +174,7 @@ namespace ZalmeLin.Tests.HtmlEditor
 				form.Show();
 				editor.HtmlEditorConfiguration = new HtmlEditorConfiguration((TextContentBlock) website.Template.ContentBlockFactory.CreateContentBlock("text-section"));
 				editor.BodyHtml = "<p>See <a href=\"http://old.example.com/\" target=\"_blank\">our partner</a></p>";
+				Dialogs.WaitForPage(editor);
 				IHTMLDocument2 document = (IHTMLDocument2) Dialogs.FindBrowser(editor).Document;
 				IHTMLTxtRange range = ((IHTMLBodyElement) document.body).createTextRange();
 				range.moveToElementText((IHTMLElement) ((IHTMLDocument3) document).getElementsByTagName("a").item(0));

@@ -46,6 +46,7 @@ namespace ZalmeLin.Tests.HtmlEditor
 			form.Show();
 			editor.HtmlEditorConfiguration = new HtmlEditorConfiguration(text);
 			editor.BodyHtml = html;
+			Dialogs.WaitForPage(editor);
 			SelectFirst(editor, "p");
 			return editor;
 		}

@@ -159,6 +159,7 @@ namespace ZalmeLin.Tests.MediaLibrary
 			form.Show();
 			editor.HtmlEditorConfiguration = new HtmlEditorConfiguration(textSection);
 			editor.BodyHtml = "<p>Our shop</p>";
+			Dialogs.WaitForPage(editor);
 			mshtml.IHTMLDocument2 document = (mshtml.IHTMLDocument2)Dialogs.FindBrowser(editor).Document;
 			mshtml.IHTMLTxtRange range = ((mshtml.IHTMLBodyElement)document.body).createTextRange();
 			range.moveToElementText((mshtml.IHTMLElement)((mshtml.IHTMLDocument3)document).getElementsByTagName("p").item(0));

@@ -10,6 +10,7 @@ using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.Components;
+using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.LogicManagement.CreateNewWebsiteWizard;
 using ZalmeLin.TemplateManagement;
 using ZalmeLin.TemplateManagement.Cms;
@@ -18,6 +19,7 @@ using ZalmeLin.TemplateManagement.Layout;
 using ZalmeLin.TemplateManagement.LayoutControl;
 using ZalmeLin.TemplateManagement.TemplateScheme;
 using ZalmeLin.TemplateManagement.TemplateSwitching;
+using ZalmeLin.Tests.Framework.EditFlow;
 using ZalmeLin.Tests.WebsiteManagement;
 using ZalmeLin.WebsiteManagement;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement;
@@ -46,7 +48,7 @@ namespace ZalmeLin.Tests.Templates
 
 		/// <summary>
 		/// The shipped template repackaged as "Books Template" (category Books and CDs, main colour
-		/// #9a2c2c in place of #2c619a).
+		/// #8b4513, a colour Mono also knows by name, in place of #2c619a).
 		/// </summary>
 		private static string CreateBooksPackage()
 		{
@@ -58,7 +60,7 @@ namespace ZalmeLin.Tests.Templates
 				.Replace("<TemplateName>Default Template<", "<TemplateName>Books Template<")
 				.Replace("<Category>Default<", "<Category>Books and CDs<"));
 			string css = Path.Combine(source, "stMain.css");
-			File.WriteAllText(css, File.ReadAllText(css).Replace("#2c619a", "#9a2c2c").Replace("#2C619A", "#9a2c2c"));
+			File.WriteAllText(css, File.ReadAllText(css).Replace("#2c619a", "#8b4513").Replace("#2C619A", "#8b4513"));
 			string package = Path.Combine(Path.GetTempPath(), "BooksTemplate.uwt");
 			new FastZip().CreateZip(package, source, true, null);
 			return package;
@@ -187,13 +189,27 @@ namespace ZalmeLin.Tests.Templates
 				}
 				Assert.True(kept);
 				string styles = Path.Combine(Path.Combine(website.Files.PreviewFolder, "styles"), "styles.css");
-				Assert.Contains("#9a2c2c", File.ReadAllText(styles).ToLower());
+				Assert.Contains("#8b4513", File.ReadAllText(styles).ToLower());
 			}
 			finally
 			{
 				CloseSite(website);
 				manager.RemoveTemplate(books);
 			}
+		}
+
+		/// <summary>
+		/// The online gallery, opened as Change Template opens it, can't be loaded here (no internet):
+		/// No to its "Try again?" closes it and the active task goes on.
+		/// </summary>
+		[Fact]
+		public void OnlineGalleryNotLoadedClosesOnNo()
+		{
+			FeatureSet.Initialize(features);
+			RootTask root = TaskFlowTests.StartRootTask();
+			Dialogs.Answering(DialogResult.No, delegate { TemplateManager.GetInstance().ViewOnlineGallery(); return true; });
+			Assert.True(root.IsActive);
+			root.Cancel();
 		}
 
 		/// <summary>
@@ -351,8 +367,7 @@ namespace ZalmeLin.Tests.Templates
 				string kept = reopened.StyleScheme.GenerateCss();
 				foreach (System.Text.RegularExpressions.Match colour in System.Text.RegularExpressions.Regex.Matches(custom, "#[0-9a-f]{6}"))
 				{
-					// white may come back under its name
-					Assert.True(colour.Value == "#ffffff" || kept.Contains(colour.Value), colour.Value);
+					Assert.True(kept.Contains(colour.Value), colour.Value);
 				}
 				// another scheme on the reopened site starts from the template's colours, not the custom ones
 				reopened.ColourSchema.CurrentSchemaName = ColourSchemaNames.Normal;

@@ -22,7 +22,7 @@ namespace ZalmeLin.TemplateManagement.CssModel.Attributes
 
 			try
 			{
-				return ColorTranslator.FromHtml(parserResult.ParsedValues.SingleValue);
+				return Color.FromArgb(ColorTranslator.FromHtml(parserResult.ParsedValues.SingleValue).ToArgb());
 			}
 			catch(Exception exc)
 			{
