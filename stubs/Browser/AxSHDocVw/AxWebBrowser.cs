@@ -2,8 +2,9 @@
  * Stand-in for the ActiveX wrapper of Internet Explorer's browser control (namespace AxSHDocVw).
  * No renderer: navigating reads the page (a file path or file: URL, about:blank, or an http page
  * on this machine) into an mshtml.HTMLDocumentClass, raises BeforeNavigate2, NavigateComplete2 and
- * DocumentComplete in the browser's order from the message loop, after the call that started the
- * navigation has returned, and shows the text of the page in a read-only text box.
+ * DocumentComplete in the browser's order from the control's message loop, after the call that
+ * started the navigation has returned (once the control has its window), and shows the text of the
+ * page in a read-only text box.
  * Selecting in that box selects in the document (onselectionchange), a right click raises its
  * oncontextmenu, double-clicking a link follows it. Pages on other hosts are not fetched: they
  * fail with NavigateError, as with no connection.
@@ -16,7 +17,6 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using mshtml;
@@ -42,7 +42,6 @@ namespace AxSHDocVw
 			view.KeyUp += new KeyEventHandler(view_KeyUp);
 			view.DoubleClick += new EventHandler(view_DoubleClick);
 			Controls.Add(view);
-			messageLoop = SynchronizationContext.Current;
 		}
 
 		#endregion
@@ -55,13 +54,13 @@ namespace AxSHDocVw
 		private const int ResourceNotFound = unchecked((int) 0x800C0005);
 
 		private readonly TextBox view;
-		private readonly SynchronizationContext messageLoop;
 		private HTMLDocumentClass document;
 		private tagREADYSTATE readyState = tagREADYSTATE.READYSTATE_UNINITIALIZED;
 		private AxHost.State ocxState;
 		private ContainerControl containingControl;
 		private string locationUrl = string.Empty;
 		private int navigation;
+		private MethodInvoker pending;
 
 		#endregion
 
@@ -176,14 +175,33 @@ namespace AxSHDocVw
 		}
 
 		/// <summary>
-		/// Loads the page from the message loop of the control's thread (the control may have no
-		/// window yet).
+		/// Loads the page from the control's message loop; a control with no window yet loads it once
+		/// the window is made.
 		/// </summary>
 		private void Request(string url, byte[] postData, string headers, DWebBrowserEvents2_BeforeNavigate2Event before)
 		{
 			int current = ++navigation;
 			readyState = tagREADYSTATE.READYSTATE_LOADING;
-			messageLoop.Post(delegate { Load(current, url, postData, headers, before); }, null);
+			pending = delegate { Load(current, url, postData, headers, before); };
+			if (IsHandleCreated)
+			{
+				PostPending();
+			}
+		}
+
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			if (pending != null)
+			{
+				PostPending();
+			}
+		}
+
+		private void PostPending()
+		{
+			BeginInvoke(pending);
+			pending = null;
 		}
 
 		/// <summary>
