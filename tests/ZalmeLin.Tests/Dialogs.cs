@@ -93,11 +93,13 @@ namespace ZalmeLin.Tests
 
 		/// <summary>
 		/// Runs the message loop, where the browser raises its navigation events, until the browser
-		/// in the control has its page complete (ten seconds at most).
+		/// in the control has its page complete (ten seconds at most). A browser whose window is not
+		/// shown gets its window here, as showing the task's window would give it.
 		/// </summary>
 		internal static void WaitForPage(Control control)
 		{
 			AxSHDocVw.AxWebBrowser browser = FindBrowser(control);
+			IntPtr window = browser.Handle;
 			DateTime end = DateTime.Now.AddSeconds(10);
 			while (browser.ReadyState != SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE && DateTime.Now < end)
 			{

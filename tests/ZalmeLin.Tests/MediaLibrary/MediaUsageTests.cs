@@ -208,6 +208,7 @@ namespace ZalmeLin.Tests.MediaLibrary
 			pageEditor.SelectedContentBlock = (ContentBlock)page.Content.FindContentBlockByPatternName("logo");
 			ITask logo = WebsiteEditingTests.ChildOf(pageEditor, typeof(LogoContentBlockEditorController));
 			WysiwygEditorControl html = (WysiwygEditorControl)Dialogs.FindControl(logo, "htmlEditorControl").Controls.Find("wysiwygEditorControl", true)[0];
+			Dialogs.WaitForPage(html);
 			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog) { Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "b.jpg"); });
 			html.ExecuteCommand(html.GetCommandManager().Commands["InsertImage"]);
 			timer.Dispose();
