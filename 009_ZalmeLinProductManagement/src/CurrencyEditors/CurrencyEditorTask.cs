@@ -228,6 +228,7 @@ namespace ZalmeLin.ProductManagement.CurrencyEditors
       NotifyNameChanged();
       NotifyShortNameChanged();
       NotifySelectedDisplayFormatChanged();
+      NotifyDecimalSeparatorsChanged();
       NotifySelectedDecimalSeparatorChanged();
       NotifySelectedGroupingSeparatorChanged();
       NotifySymbolChanged();

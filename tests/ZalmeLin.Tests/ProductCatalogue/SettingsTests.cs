@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using ZalmeLin.Tests.Framework.EditFlow;
@@ -69,10 +71,18 @@ namespace ZalmeLin.Tests.ProductCatalogue
 				euro = each.Name == "Euro" ? each : euro;
 			}
 
-			((global::Janus.Windows.EditControls.UIComboBox) Dialogs.FindControl(currency, "cmbName")).SelectedValue = euro;
+			Control name = Dialogs.FindControl(currency, "cmbName");
+			((global::Janus.Windows.EditControls.UIComboBox) name).SelectedValue = euro;
+			// the user leaves the box for the first display format
+			typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(name, new object[] { new CancelEventArgs() });
+			((global::Janus.Windows.EditControls.UIComboBox) Dialogs.FindControl(currency, "cmbDisplayFormat")).SelectedIndex = 0;
 			currency.Finish();
 
 			Assert.Equal(euro.Id, ProductManagement.Catalogue.ActiveInstance.GetSettings().CurrencyId);
+			Currency saved = ProductManagement.Catalogue.ActiveInstance.GetCurrencyById(euro.Id);
+			Assert.Equal(".", saved.GroupingSeparator);
+			Assert.Equal(",", saved.DecimalSeparator);
+			Assert.Equal("€ 1.000,00", saved.DisplayFormat);
 			root.Cancel();
 		}
 	}
