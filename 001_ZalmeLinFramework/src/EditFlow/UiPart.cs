@@ -23,7 +23,7 @@ namespace ZalmeLin.Framework.EditFlow
     /// Incapsulate one Control or window, that could be placed in another place. It's Please, for one or more pieces of big edit screen
     /// 
     /// </summary>
-    public class UiPart: ControlledPage, IUiPart, ZalmeLin.Framework.Navigation.IPage
+    public class UiPart: ControlledPage, IUiPart, IUiPlaceSpace, ZalmeLin.Framework.Navigation.IPage
     {
         /// <summary>
         /// One shared instance, created when the type is first used.

@@ -21,6 +21,9 @@ using ZalmeLin.Tests.WebsiteManagement;
 using ZalmeLin.WebsiteManagement;
 using ZalmeLin.WebsiteManagement.WebsitePagesEditor;
 using ZalmeLin.ProductManagement.CatalogueEditor;
+using ZalmeLin.ProductManagement.ProductEditors;
+using ZalmeLin.ProductManagement.ProductGroupEditor;
+using ZalmeLin.WebsiteManagement.ProductCataloguePreviews;
 using ZalmeLin.OrderManagement.OrderCatalogueEditor;
 using ZalmeLin.ReportManagement.ReportCatalogueEditor;
 using Janus.Windows.UI.Tab;
@@ -110,6 +113,11 @@ namespace ZalmeLin.Tests.Start
 		/// </summary>
 		public ArrayList Run(string command, Answer answer)
 		{
+			return Run(delegate { Editor.ExecuteMethod(command); }, answer);
+		}
+
+		public ArrayList Run(MethodInvoker job, Answer answer)
+		{
 			ArrayList shown = new ArrayList();
 			Timer timer = new Timer();
 			timer.Interval = 200;
@@ -128,7 +136,7 @@ namespace ZalmeLin.Tests.Start
 			timer.Start();
 			try
 			{
-				Editor.ExecuteMethod(command);
+				job();
 			}
 			finally
 			{
@@ -483,6 +491,27 @@ namespace ZalmeLin.Tests.Start
 				tabs.SelectedTab = FindTab(tabs, "Pages");
 				Assert.True(IsShown(program.Root, program.Editor.Children.Find(typeof(WebsitePagesEditorTask))));
 				Assert.False(IsShown(program.Root, TaskManager.GetTask(editorType)));
+			}
+		}
+
+		[Fact]
+		public void ProductPreviewPlacesTheProductPickerInItsHeaderAndSaysThereAreNoShopPages()
+		{
+			using (RunningProgram program = new RunningProgram())
+			{
+				UITab tabs = (UITab)program.MainForm.Controls.Find("tcMain", true)[0];
+				tabs.SelectedTab = FindTab(tabs, "Products");
+				ITask group = RunningProgram.WaitFor(typeof(CatalogueEditorTask)).Children.Find(typeof(ProductGroupEditorTask));
+				ITask products = group.Children.Find(typeof(ProductsEditorTask));
+				ITask preview = group.Children.Find(typeof(ProductPreviewTask));
+				Control previewPart = (Control)preview.TaskUi.Parts[TaskUiPartName.Main];
+				UITab views = (UITab)((Control)group.TaskUi.Parts[TaskUiPartName.Client]).Controls.Find("uiTab1", true)[0];
+
+				ArrayList shown = program.Run(delegate { views.SelectedTab = FindTab(views, "Product Preview"); }, delegate(Form dialog) { dialog.Close(); });
+
+				Assert.Empty(shown);
+				Assert.Same(previewPart.Controls.Find("pnlNavigatorPlace", true)[0], ((Control)products.TaskUi.Parts["ProductsNavigator"]).Parent);
+				Assert.Equal(preview.ResourceCollection.RequireString("#message_please_add_online_shop"), previewPart.Controls.Find("lblError", true)[0].Text);
 			}
 		}
 
