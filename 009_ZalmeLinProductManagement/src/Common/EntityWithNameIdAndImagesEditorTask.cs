@@ -13,6 +13,7 @@ namespace ZalmeLin.ProductManagement.Common
 	public class EntityWithNameIdAndImagesEditorTask : BaseRowBridge
 	{
 		private HtmlEditorConfiguration htmlEditorConfiguration = null;
+		private IMediaLibraryTransaction mediaLibraryTransaction;
 
 		public EntityWithNameIdAndImagesEditorTask()
 		{
@@ -31,6 +32,27 @@ namespace ZalmeLin.ProductManagement.Common
 				}
 				return htmlEditorConfiguration;
 			}
+		}
+
+		/// <summary>
+		/// The media chosen while the row is edited are kept with the row's OK and dropped with its Cancel.
+		/// </summary>
+		protected override void SetUp()
+		{
+			base.SetUp();
+			mediaLibraryTransaction = Catalogue.MediaLibrary.CreateTransaction();
+		}
+
+		protected override void Commit()
+		{
+			base.Commit();
+			mediaLibraryTransaction.Commit();
+		}
+
+		protected override void Rollback()
+		{
+			base.Rollback();
+			mediaLibraryTransaction.Dispose();
 		}
 
 		/// <summary>

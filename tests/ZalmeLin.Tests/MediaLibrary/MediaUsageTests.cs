@@ -76,7 +76,7 @@ namespace ZalmeLin.Tests.MediaLibrary
 		/// <summary>
 		/// The user opens the category in the tree and clicks the file's thumbnail.
 		/// </summary>
-		private static void Choose(Form dialog, string categoryName, string fileName)
+		internal static void Choose(Form dialog, string categoryName, string fileName)
 		{
 			TreeView categories = (TreeView)dialog.Controls.Find("tvMediaLibrary", true)[0];
 			foreach (TreeNode node in categories.Nodes)

@@ -1,12 +1,19 @@
 using System;
 using System.Collections;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 using ZalmeLin.Tests.Framework.EditFlow;
 using ZalmeLin.Framework.EditFlow;
+using ZalmeLin.Framework.MediaLibraryService;
+using ZalmeLin.MediaLibraryManagement;
 using ZalmeLin.ProductManagement;
 using ZalmeLin.ProductManagement.ProductEditors;
+using ZalmeLin.ProductManagement.ProductMediaContentEditor;
 using ZalmeLin.ProductManagement.ProductOptions;
+using ZalmeLin.Tests.MediaLibrary;
 
 namespace ZalmeLin.Tests.ProductCatalogue
 {
@@ -100,6 +107,51 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			Assert.Equal(garden.Id, ProductManagement.Catalogue.ActiveInstance.GetProductByStockItemId("A1").CategoryId);
 			Assert.Single(products.Data.DefaultView);
 			root.Cancel();
+		}
+
+		[Fact]
+		public void PictureChosenFromTheMediaLibraryIsStoredWithTheNewProductAndShownWhenItIsEditedAgain()
+		{
+			// the media library classes its files by the active website's pages
+			ZalmeLin.WebsiteManagement.Website website = TestWebsite.Open();
+			Category garden = blank.NewCategory("Garden", null);
+			IMediaLibrary library = website.MediaLibrary;
+			string path = Path.Combine(MediaLibraryTestFeatures.NewWebsiteFolder(), "rake.png");
+			using (Bitmap bitmap = new Bitmap(30, 20))
+			{
+				bitmap.Save(path, ImageFormat.Png);
+			}
+			IMediaFile photo;
+			using (IMediaLibraryEditingScope scope = library.CreateEditingScope())
+			{
+				photo = scope.Files.AddNew(path);
+			}
+			RootTask root = TaskFlowTests.StartRootTask();
+			ProductsEditorTask products = new ProductsEditorTask();
+			Assert.True(products.Start(root.CreateChildTaskContext(products, ProductManagement.Catalogue.ActiveInstance)));
+			products.CategoryId = garden.Id;
+			products.InsertRow();
+			ProductEditorTask editor = (ProductEditorTask) Child(products, typeof(ProductEditorTask));
+			Dialogs.FindControl(editor, "txtStockItemId").Text = "A1";
+			Dialogs.FindControl(editor, "txtName").Text = "Rake";
+
+			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog) { MediaUsageTests.Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "rake.png"); });
+			// an error the choice meets is answered, so that the test fails instead of waiting
+			Dialogs.Answering(DialogResult.No, delegate { ((ProductMediaContentEditorTask) Child(editor, typeof(ProductMediaContentEditorTask))).AddImage(); return true; });
+			timer.Dispose();
+			editor.Finish();
+
+			ProductImage image = (ProductImage) Assert.Single(ProductManagement.Catalogue.ActiveInstance.GetProductByStockItemId("A1").ProductImageCollection.Rows);
+			Assert.Same(photo, library.Usages[image.ImageId].File);
+			ProductsEditorTask reopened = new ProductsEditorTask();
+			Assert.True(reopened.Start(root.CreateChildTaskContext(reopened, ProductManagement.Catalogue.ActiveInstance)));
+			reopened.CategoryId = garden.Id;
+			reopened.CurrentRow = reopened.Data.Rows[0];
+			reopened.EditCurrentRow();
+			ListView images = (ListView) Dialogs.FindControl(Child(Child(reopened, typeof(ProductEditorTask)), typeof(ProductMediaContentEditorTask)), "lvwImages");
+			Assert.Equal("rake.png", images.Items[images.Items.Count - 1].Text);
+			root.Cancel();
+			TestWebsite.Close(website);
 		}
 	}
 }
