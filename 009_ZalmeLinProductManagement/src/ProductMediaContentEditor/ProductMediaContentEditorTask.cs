@@ -16,13 +16,13 @@ namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 
 		public event EventHandler SelectedMediaItemChanged;
 		
-		[BindedPropertyEvent("MediaItems", BindedPropertyEventType.ItemUpdated)]
+		[BindedPropertyEvent("SortedMediaItems", BindedPropertyEventType.ItemUpdated)]
 		public event BindedItemEventHandler MediaItemUpdated;
 
-		[BindedPropertyEvent("MediaItems", BindedPropertyEventType.ItemRemoved)]
+		[BindedPropertyEvent("SortedMediaItems", BindedPropertyEventType.ItemRemoved)]
 		public event BindedItemEventHandler MediaItemRemoved;
 
-		[BindedPropertyEvent("MediaItems", BindedPropertyEventType.ItemInserted)]
+		[BindedPropertyEvent("SortedMediaItems", BindedPropertyEventType.ItemInserted)]
 		public event BindedItemEventHandler MediaItemInserted;
 
 		void UpdateMediaItemThubmnailImage(ProductImage mediaItem)

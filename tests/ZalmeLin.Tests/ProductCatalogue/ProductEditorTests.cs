@@ -109,6 +109,19 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			root.Cancel();
 		}
 
+		/// <summary>
+		/// The names under the thumbnails of the product editor's Images tab.
+		/// </summary>
+		private static string ShownPictures(ITask editor)
+		{
+			string names = "";
+			foreach (ListViewItem item in ((ListView) Dialogs.FindControl(Child(editor, typeof(ProductMediaContentEditorTask)), "lvwImages")).Items)
+			{
+				names += item.Text;
+			}
+			return names;
+		}
+
 		[Fact]
 		public void PictureChosenFromTheMediaLibraryIsStoredWithTheNewProductAndShownWhenItIsEditedAgain()
 		{
@@ -139,6 +152,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			// an error the choice meets is answered, so that the test fails instead of waiting
 			Dialogs.Answering(DialogResult.No, delegate { ((ProductMediaContentEditorTask) Child(editor, typeof(ProductMediaContentEditorTask))).AddImage(); return true; });
 			timer.Dispose();
+			Assert.Equal("rake.png", ShownPictures(editor));
 			editor.Finish();
 
 			ProductImage image = (ProductImage) Assert.Single(ProductManagement.Catalogue.ActiveInstance.GetProductByStockItemId("A1").ProductImageCollection.Rows);
@@ -148,8 +162,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			reopened.CategoryId = garden.Id;
 			reopened.CurrentRow = reopened.Data.Rows[0];
 			reopened.EditCurrentRow();
-			ListView images = (ListView) Dialogs.FindControl(Child(Child(reopened, typeof(ProductEditorTask)), typeof(ProductMediaContentEditorTask)), "lvwImages");
-			Assert.Equal("rake.png", images.Items[images.Items.Count - 1].Text);
+			Assert.Equal("rake.png", ShownPictures(Child(reopened, typeof(ProductEditorTask))));
 			root.Cancel();
 			TestWebsite.Close(website);
 		}
