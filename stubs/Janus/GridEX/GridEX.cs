@@ -629,6 +629,12 @@ namespace Janus.Windows.GridEX
 			{
 				return;
 			}
+			if ((e.Value == null || e.Value == DBNull.Value) && view.Columns[e.ColumnIndex] is DataGridViewImageColumn)
+			{
+				// An image cell without a value shows no image.
+				e.Value = null;
+				e.FormattingApplied = true;
+			}
 			object item = list[e.RowIndex];
 			foreach (GridEXFormatCondition condition in rootTable.FormatConditions)
 			{

@@ -244,6 +244,26 @@ namespace ZalmeLin.Tests.Orders
 		}
 
 		[Fact]
+		public void OrdersListDrawsANormalOrderAndOpensItInTheEditor()
+		{
+			NewCustomer(NewOrder(5, 0, OrderState.Placed, 1), "Ann Smith");
+			root = TaskFlowTests.StartRootTask();
+			OrdersEditorTask orders = OpenOrders(root, OrderState.Placed);
+			global::Janus.Windows.GridEX.GridEX grid = (global::Janus.Windows.GridEX.GridEX)Dialogs.FindControl(orders, "grdData");
+			Control view = grid.Controls[0];
+			view.Size = new System.Drawing.Size(600, 200);
+
+			using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(600, 200))
+			{
+				view.DrawToBitmap(picture, new System.Drawing.Rectangle(0, 0, 600, 200));
+			}
+			grid.Row = 0;
+			orders.EditCurrentRow();
+
+			Assert.NotNull(orders.Children.Find(typeof(OrderEditorTask)));
+		}
+
+		[Fact]
 		public void OrderEditorKeepsTheChosenStateNotesAndPaymentMethodAndTheOrderIsNoLongerNew()
 		{
 			Order order = NewOrder(7, 0, OrderState.Placed, 1);
