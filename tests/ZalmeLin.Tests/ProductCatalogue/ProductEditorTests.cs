@@ -35,15 +35,18 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			return null;
 		}
 
-		[Fact]
-		public void TextOptionAddedWithTheOptionWizardIsSavedWithTheProduct()
+		private delegate void OptionStep(ITask wizard);
+
+		/// <summary>
+		/// Opens the product in its editor as the product list does, adds an option of the type the
+		/// radio button names with the option wizard, where the step fills in the option, and saves the product.
+		/// </summary>
+		private ProductOption[] AddOption(Product product, string optionType, OptionStep step)
 		{
-			Category garden = blank.NewCategory("Garden", null);
-			Product rake = blank.NewProduct("A1", "Rake", garden);
 			RootTask root = TaskFlowTests.StartRootTask();
 			ProductsEditorTask products = new ProductsEditorTask();
 			Assert.True(products.Start(root.CreateChildTaskContext(products, ProductManagement.Catalogue.ActiveInstance)));
-			products.CategoryId = garden.Id;
+			products.CategoryId = product.CategoryId;
 			products.CurrentRow = products.Data.Rows[0];
 			products.EditCurrentRow();
 			ProductEditorTask editor = (ProductEditorTask) Child(products, typeof(ProductEditorTask));
@@ -57,25 +60,74 @@ namespace ZalmeLin.Tests.ProductCatalogue
 				if (choice != null)
 				{
 					timer.Stop();
-					((RadioButton) Dialogs.FindControl(choice, "rbText")).Checked = true;
+					((RadioButton) Dialogs.FindControl(choice, optionType)).Checked = true;
 					((ChooseOptionEditorTask) choice).Next();
-					ITask text = Child(wizard, typeof(TextOptionEditorTask));
-					Dialogs.FindControl(text, "txtTitle").Text = "Engraving";
-					Dialogs.FindControl(text, "txtDefaultText").Text = "Your name";
-					text.Finish();
+					step(wizard);
 				}
 			};
 			timer.Start();
 			editor.AddOption();
 			timer.Dispose();
 			editor.Finish();
+			root.Cancel();
+			return ProductManagement.Catalogue.ActiveInstance.GetProductById(product.Id).Options;
+		}
 
-			ProductOption[] options = ProductManagement.Catalogue.ActiveInstance.GetProductById(rake.Id).Options;
+		[Fact]
+		public void TextOptionAddedWithTheOptionWizardIsSavedWithTheProduct()
+		{
+			Product rake = blank.NewProduct("A1", "Rake", blank.NewCategory("Garden", null));
+
+			ProductOption[] options = AddOption(rake, "rbText", delegate(ITask wizard)
+			{
+				ITask text = Child(wizard, typeof(TextOptionEditorTask));
+				Dialogs.FindControl(text, "txtTitle").Text = "Engraving";
+				Dialogs.FindControl(text, "txtDefaultText").Text = "Your name";
+				text.Finish();
+			});
+
 			Assert.Single(options);
 			Assert.Equal("Engraving", options[0].Name);
 			Assert.Equal(OptionType.Text, options[0].TypeOfOption);
 			Assert.Equal("Your name", ((TextOptionEntity) options[0].ProductOptionValueEntity).DefaultText);
-			root.Cancel();
+		}
+
+		[Fact]
+		public void ChoiceListItemKeepsTheTypedDecimalPrice()
+		{
+			Product rake = blank.NewProduct("A1", "Rake", blank.NewCategory("Garden", null));
+
+			ProductOption[] options = AddOption(rake, "rbRadioButton", delegate(ITask wizard)
+			{
+				ChoiceListOptionEditorTask list = (ChoiceListOptionEditorTask) Child(wizard, typeof(ChoiceListOptionEditorTask));
+				Dialogs.FindControl(list, "txtTitle").Text = "Handle";
+				Timer typing = new Timer();
+				typing.Interval = 200;
+				typing.Tick += delegate
+				{
+					foreach (Form dialog in new ArrayList(Application.OpenForms))
+					{
+						if (dialog is ChoiceListItemDialog)
+						{
+							typing.Stop();
+							dialog.Controls.Find("txtName", true)[0].Text = "Oak";
+							Control price = dialog.Controls.Find("numPrice", true)[0];
+							price.Focus();
+							price.Text = "5.5";
+							Button done = (Button) dialog.Controls.Find("butSaveItem", true)[0];
+							done.Focus();
+							done.PerformClick();
+						}
+					}
+				};
+				typing.Start();
+				list.AddItem();
+				typing.Dispose();
+				list.Finish();
+			});
+
+			Assert.Single(options);
+			Assert.Equal(5.5, ((ChoiceListItem) ((ChoiceListOptionEntity) options[0].ProductOptionValueEntity).ChoiceListItems[0]).Price);
 		}
 
 		[Fact]

@@ -1,7 +1,8 @@
 // Stand-in for Janus.Windows.GridEX.EditControls.NumericEditBox (commercial library, not
-// available): a text box for a number. Value gives the number boxed as the type of the value last
-// assigned to it (or, before that, the type its ValueType names); a percentage shows its value
-// times 100. The typed text is taken when the box is left and raises ValueChanged.
+// available): a text box for a number. Its ValueType decides whether it holds whole numbers. Value
+// gives the number boxed as the type of the value last assigned to it (or, before that, the type its
+// ValueType names), as a double where a whole type would cut off the fraction; a percentage shows
+// its value times 100. The typed text is taken when the box is left and raises ValueChanged.
 using System;
 using System.Drawing;
 using System.Globalization;
@@ -33,7 +34,11 @@ namespace Janus.Windows.GridEX.EditControls
 
 		public object Value
 		{
-			get { return Convert.ChangeType(number, valueClass != null ? valueClass : NaturalType(), CultureInfo.InvariantCulture); }
+			get
+			{
+				Type type = valueClass != null ? valueClass : NaturalType();
+				return Convert.ChangeType(number, IsWholeType(type) && !IsWhole() ? typeof(double) : type, CultureInfo.InvariantCulture);
+			}
 			set
 			{
 				if (value != null && value != DBNull.Value)
@@ -137,10 +142,14 @@ namespace Janus.Windows.GridEX.EditControls
 			}
 		}
 
+		private static bool IsWholeType(Type type)
+		{
+			return type == typeof(int) || type == typeof(short) || type == typeof(byte) || type == typeof(long);
+		}
+
 		private bool IsWhole()
 		{
-			Type type = valueClass != null ? valueClass : NaturalType();
-			return type == typeof(int) || type == typeof(short) || type == typeof(byte) || type == typeof(long);
+			return IsWholeType(NaturalType());
 		}
 
 		private void SetNumber(double value)
