@@ -212,6 +212,12 @@ namespace Janus.Windows.UI.CommandBars
 		public void EndInit()
 		{
 			initializing = false;
+			if (!formatStyle.BackColor.IsEmpty)
+			{
+				// The system renderer paints BackColor; the professional one paints its own gradient.
+				RenderMode = ToolStripRenderMode.System;
+				BackColor = formatStyle.BackColor;
+			}
 			RebuildItems();
 		}
 
