@@ -31,6 +31,7 @@ namespace Janus.Windows.GridEX
 		private Font boldFont;
 		private Rectangle dragBox = Rectangle.Empty;
 		private MouseButtons dragButton = MouseButtons.None;
+		private static readonly Image noImage = new Bitmap(1, 1);
 
 		#endregion
 
@@ -631,8 +632,8 @@ namespace Janus.Windows.GridEX
 			}
 			if ((e.Value == null || e.Value == DBNull.Value) && view.Columns[e.ColumnIndex] is DataGridViewImageColumn)
 			{
-				// An image cell without a value shows no image.
-				e.Value = null;
+				// An image cell without a value shows no image (Mono draws its error image for null).
+				e.Value = noImage;
 				e.FormattingApplied = true;
 			}
 			object item = list[e.RowIndex];

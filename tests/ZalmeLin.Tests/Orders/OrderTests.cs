@@ -244,23 +244,23 @@ namespace ZalmeLin.Tests.Orders
 		}
 
 		[Fact]
-		public void OrdersListDrawsANormalOrderAndOpensItInTheEditor()
+		public void OrdersListDrawsANormalOrderWithoutAnIcon()
 		{
-			NewCustomer(NewOrder(5, 0, OrderState.Placed, 1), "Ann Smith");
+			NewOrder(5, 0, OrderState.Placed, 1);
 			root = TaskFlowTests.StartRootTask();
 			OrdersEditorTask orders = OpenOrders(root, OrderState.Placed);
 			global::Janus.Windows.GridEX.GridEX grid = (global::Janus.Windows.GridEX.GridEX)Dialogs.FindControl(orders, "grdData");
-			Control view = grid.Controls[0];
+			DataGridView view = (DataGridView)grid.Controls[0];
 			view.Size = new System.Drawing.Size(600, 200);
+			System.Drawing.Rectangle icon = view.GetCellDisplayRectangle(0, 0, false);
 
 			using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(600, 200))
 			{
 				view.DrawToBitmap(picture, new System.Drawing.Rectangle(0, 0, 600, 200));
-			}
-			grid.Row = 0;
-			orders.EditCurrentRow();
 
-			Assert.NotNull(orders.Children.Find(typeof(OrderEditorTask)));
+				Assert.Equal(DBNull.Value, ((DataRowView)grid.GetRow(0).DataRow)["order_error_image"]);
+				Assert.Equal(picture.GetPixel(icon.Left + 3, icon.Top + 3), picture.GetPixel(icon.Left + icon.Width / 2, icon.Top + icon.Height / 2));
+			}
 		}
 
 		[Fact]
