@@ -89,6 +89,11 @@ namespace Janus.Windows.GridEX
 				if (viewColumn != null)
 				{
 					viewColumn.Visible = value;
+					if (viewColumn.DataGridView != null)
+					{
+						// Mono shares a filling grid's width out again among the shown columns at its next layout.
+						viewColumn.DataGridView.PerformLayout();
+					}
 				}
 			}
 		}
