@@ -1,7 +1,8 @@
 /*
  * Stand-in for the Windows Simple MAPI session (mapi32.dll), which has no counterpart here. It
  * collects the recipients and attachments and, on Send, hands the message to the desktop's mail
- * program as a mailto: address (recipients, subject and body). A mailto: address carries no
+ * program as a mailto: address (recipients, subject and body) through the desktop's opener,
+ * xdg-open, since Mono's shell execute hands no address on. A mailto: address carries no
  * files, so attachments are not sent; their names are logged.
  */
 using System;
@@ -84,7 +85,7 @@ namespace ZalmeLin.Framework.Mapi
 			}
 			try
 			{
-				Process.Start(url.ToString());
+				Process.Start("xdg-open", url.ToString());
 				Reset();
 				return true;
 			}
