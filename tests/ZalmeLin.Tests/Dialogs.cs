@@ -19,13 +19,21 @@ namespace ZalmeLin.Tests
 		/// </summary>
 		internal static Timer AnswerDialog(DialogAction action)
 		{
+			return AnswerDialog(typeof(TaskForm), action);
+		}
+
+		/// <summary>
+		/// Once a dialog of the given type is up, lets the action work in it and closes it with OK.
+		/// </summary>
+		internal static Timer AnswerDialog(System.Type dialogType, DialogAction action)
+		{
 			Timer timer = new Timer();
 			timer.Interval = 200;
 			timer.Tick += delegate
 			{
 				foreach (Form openForm in new ArrayList(Application.OpenForms))
 				{
-					if (openForm is TaskForm)
+					if (dialogType.IsInstanceOfType(openForm))
 					{
 						timer.Stop();
 						action(openForm);

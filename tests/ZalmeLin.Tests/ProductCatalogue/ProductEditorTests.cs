@@ -101,26 +101,16 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			{
 				ChoiceListOptionEditorTask list = (ChoiceListOptionEditorTask) Child(wizard, typeof(ChoiceListOptionEditorTask));
 				Dialogs.FindControl(list, "txtTitle").Text = "Handle";
-				Timer typing = new Timer();
-				typing.Interval = 200;
-				typing.Tick += delegate
+				Timer typing = Dialogs.AnswerDialog(typeof(ChoiceListItemDialog), delegate(Form dialog)
 				{
-					foreach (Form dialog in new ArrayList(Application.OpenForms))
-					{
-						if (dialog is ChoiceListItemDialog)
-						{
-							typing.Stop();
-							dialog.Controls.Find("txtName", true)[0].Text = "Oak";
-							Control price = dialog.Controls.Find("numPrice", true)[0];
-							price.Focus();
-							price.Text = "5.5";
-							Button done = (Button) dialog.Controls.Find("butSaveItem", true)[0];
-							done.Focus();
-							done.PerformClick();
-						}
-					}
-				};
-				typing.Start();
+					dialog.Controls.Find("txtName", true)[0].Text = "Oak";
+					Control price = dialog.Controls.Find("numPrice", true)[0];
+					price.Focus();
+					price.Text = "5.5";
+					Button done = (Button) dialog.Controls.Find("butSaveItem", true)[0];
+					done.Focus();
+					done.PerformClick();
+				});
 				list.AddItem();
 				typing.Dispose();
 				list.Finish();
