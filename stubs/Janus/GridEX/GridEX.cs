@@ -31,6 +31,7 @@ namespace Janus.Windows.GridEX
 		private Font boldFont;
 		private Rectangle dragBox = Rectangle.Empty;
 		private MouseButtons dragButton = MouseButtons.None;
+		private static readonly Image noImage = new Bitmap(1, 1);
 
 		#endregion
 
@@ -628,6 +629,12 @@ namespace Janus.Windows.GridEX
 			if (list == null || e.RowIndex < 0 || e.RowIndex >= list.Count)
 			{
 				return;
+			}
+			if ((e.Value == null || e.Value == DBNull.Value) && view.Columns[e.ColumnIndex] is DataGridViewImageColumn)
+			{
+				// An image cell without a value shows no image (Mono draws its error image for null).
+				e.Value = noImage;
+				e.FormattingApplied = true;
 			}
 			object item = list[e.RowIndex];
 			foreach (GridEXFormatCondition condition in rootTable.FormatConditions)

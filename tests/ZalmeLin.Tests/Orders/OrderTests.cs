@@ -244,6 +244,26 @@ namespace ZalmeLin.Tests.Orders
 		}
 
 		[Fact]
+		public void OrdersListDrawsANormalOrderWithoutAnIcon()
+		{
+			NewOrder(5, 0, OrderState.Placed, 1);
+			root = TaskFlowTests.StartRootTask();
+			OrdersEditorTask orders = OpenOrders(root, OrderState.Placed);
+			global::Janus.Windows.GridEX.GridEX grid = (global::Janus.Windows.GridEX.GridEX)Dialogs.FindControl(orders, "grdData");
+			DataGridView view = (DataGridView)grid.Controls[0];
+			view.Size = new System.Drawing.Size(600, 200);
+			System.Drawing.Rectangle icon = view.GetCellDisplayRectangle(0, 0, false);
+
+			using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(600, 200))
+			{
+				view.DrawToBitmap(picture, new System.Drawing.Rectangle(0, 0, 600, 200));
+
+				Assert.Equal(DBNull.Value, ((DataRowView)grid.GetRow(0).DataRow)["order_error_image"]);
+				Assert.Equal(picture.GetPixel(icon.Left + 3, icon.Top + 3), picture.GetPixel(icon.Left + icon.Width / 2, icon.Top + icon.Height / 2));
+			}
+		}
+
+		[Fact]
 		public void OrderEditorKeepsTheChosenStateNotesAndPaymentMethodAndTheOrderIsNoLongerNew()
 		{
 			Order order = NewOrder(7, 0, OrderState.Placed, 1);
