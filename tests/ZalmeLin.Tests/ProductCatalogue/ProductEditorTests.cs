@@ -42,6 +42,28 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			return null;
 		}
 
+		/// <summary>
+		/// The product list of the category, started as the catalogue editor starts it.
+		/// </summary>
+		private static ProductsEditorTask StartProductList(RootTask root, int categoryId)
+		{
+			ProductsEditorTask products = new ProductsEditorTask();
+			Assert.True(products.Start(root.CreateChildTaskContext(products, ProductManagement.Catalogue.ActiveInstance)));
+			products.CategoryId = categoryId;
+			return products;
+		}
+
+		/// <summary>
+		/// The editor of the category's first product, opened as the product list's Edit product does.
+		/// </summary>
+		private static ProductEditorTask EditFirstProduct(RootTask root, int categoryId)
+		{
+			ProductsEditorTask products = StartProductList(root, categoryId);
+			products.CurrentRow = products.Data.Rows[0];
+			products.EditCurrentRow();
+			return (ProductEditorTask) Child(products, typeof(ProductEditorTask));
+		}
+
 		private delegate void OptionStep(ITask wizard);
 
 		/// <summary>
@@ -51,12 +73,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		private ProductOption[] AddOption(Product product, string optionType, OptionStep step)
 		{
 			RootTask root = TaskFlowTests.StartRootTask();
-			ProductsEditorTask products = new ProductsEditorTask();
-			Assert.True(products.Start(root.CreateChildTaskContext(products, ProductManagement.Catalogue.ActiveInstance)));
-			products.CategoryId = product.CategoryId;
-			products.CurrentRow = products.Data.Rows[0];
-			products.EditCurrentRow();
-			ProductEditorTask editor = (ProductEditorTask) Child(products, typeof(ProductEditorTask));
+			ProductEditorTask editor = EditFirstProduct(root, product.CategoryId);
 
 			Timer timer = new Timer();
 			timer.Interval = 200;
@@ -132,9 +149,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		{
 			Category garden = blank.NewCategory("Garden", null);
 			RootTask root = TaskFlowTests.StartRootTask();
-			ProductsEditorTask products = new ProductsEditorTask();
-			Assert.True(products.Start(root.CreateChildTaskContext(products, ProductManagement.Catalogue.ActiveInstance)));
-			products.CategoryId = garden.Id;
+			ProductsEditorTask products = StartProductList(root, garden.Id);
 
 			products.InsertRow();
 			foreach (ITask editor in SettingsTests.Editors(products))
@@ -182,9 +197,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 				photo = scope.Files.AddNew(path);
 			}
 			RootTask root = TaskFlowTests.StartRootTask();
-			ProductsEditorTask products = new ProductsEditorTask();
-			Assert.True(products.Start(root.CreateChildTaskContext(products, ProductManagement.Catalogue.ActiveInstance)));
-			products.CategoryId = garden.Id;
+			ProductsEditorTask products = StartProductList(root, garden.Id);
 			products.InsertRow();
 			ProductEditorTask editor = (ProductEditorTask) Child(products, typeof(ProductEditorTask));
 			Dialogs.FindControl(editor, "txtStockItemId").Text = "A1";
@@ -199,12 +212,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 
 			ProductImage image = (ProductImage) Assert.Single(ProductManagement.Catalogue.ActiveInstance.GetProductByStockItemId("A1").ProductImageCollection.Rows);
 			Assert.Same(photo, library.Usages[image.ImageId].File);
-			ProductsEditorTask reopened = new ProductsEditorTask();
-			Assert.True(reopened.Start(root.CreateChildTaskContext(reopened, ProductManagement.Catalogue.ActiveInstance)));
-			reopened.CategoryId = garden.Id;
-			reopened.CurrentRow = reopened.Data.Rows[0];
-			reopened.EditCurrentRow();
-			Assert.Equal("rake.png", ShownPictures(Child(reopened, typeof(ProductEditorTask))));
+			Assert.Equal("rake.png", ShownPictures(EditFirstProduct(root, garden.Id)));
 			root.Cancel();
 			TestWebsite.Close(website);
 		}
