@@ -166,6 +166,24 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			root.Cancel();
 		}
 
+		[Fact]
+		public void StockQuantityTypedAndLeftByTabIsSaved()
+		{
+			Product rake = blank.NewProduct("A1", "Rake", blank.NewCategory("Garden", null));
+			RootTask root = TaskFlowTests.StartRootTask();
+			ProductEditorTask editor = EditFirstProduct(root, rake.CategoryId);
+			Control quantity = Dialogs.FindControl(editor, "intQuantity");
+			ContainerControl window = (ContainerControl) quantity.Parent.GetContainerControl();
+			window.ActiveControl = quantity;
+			// the user types into the up-down box's text box and leaves it by Tab
+			quantity.Controls[1].Text = "2";
+			window.SelectNextControl(quantity, true, true, true, true);
+			editor.Finish();
+			root.Cancel();
+
+			Assert.Equal(2, ProductManagement.Catalogue.ActiveInstance.GetProductById(rake.Id).Quantity);
+		}
+
 		/// <summary>
 		/// The names under the thumbnails of the product editor's Images tab.
 		/// </summary>

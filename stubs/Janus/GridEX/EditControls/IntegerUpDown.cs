@@ -22,6 +22,13 @@ namespace Janus.Windows.GridEX.EditControls
 			set { base.Value = Math.Max(base.Minimum, Math.Min(base.Maximum, value)); }
 		}
 
+		protected override void UpdateEditText()
+		{
+			base.UpdateEditText();
+			// Mono keeps ChangingText set when the text stays the same, and the next typed text is then not taken as a value
+			ChangingText = false;
+		}
+
 		public new int Maximum
 		{
 			get { return (int)base.Maximum; }
