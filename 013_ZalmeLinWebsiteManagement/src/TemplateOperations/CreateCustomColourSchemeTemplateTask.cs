@@ -187,6 +187,13 @@ namespace ZalmeLin.WebsiteManagement.TemplateOperations
 
 		public void SwitchToCustomizeTemplateStyles()
 		{
+			WebsitePagesEditor.WebsitePagesEditorTask pagesEditor = Context.ParentTask as WebsitePagesEditor.WebsitePagesEditorTask;
+			if (pagesEditor != null)
+			{
+				// Started alone (Change Colour Scheme): the fonts and colours editor opens in its place.
+				pagesEditor.CustomizeTemplateStyles();
+				return;
+			}
 			Context.ParentTask.Children.Require(typeof(CustomizeTemplateStylesTask)).Activate();
 		}
 	}

@@ -57,11 +57,11 @@ namespace ZalmeLin.WebsiteManagement.TemplateOperations
 			base.SetUp ();
 
 			stylesTask.Website = this.website;
-			AddPostponedChildren(stylesTask, this.website.Template);
+			AddPostponedChildren(stylesTask, this.website.Template, TaskAction.ChildrenEdit);
 
 			//--- Set up the colour scheme task---//
 			colourSchemeTask.Website = this.website;
-			AddPostponedChildren(colourSchemeTask, this.website.Template);
+			AddPostponedChildren(colourSchemeTask, this.website.Template, TaskAction.ChildrenEdit);
 
 		}
 

@@ -144,6 +144,31 @@ namespace ZalmeLin.Tests.WebsiteManagement
 		}
 
 		[Fact]
+		public void FontsAndColoursTabsKeepBothEditorsUntilApply()
+		{
+			WebsitePagesEditorTask pages = StartPagesEditor();
+			Assert.True(pages.CustomizeTemplateStyles());
+			TemplateOperationsGroupEditorTask fontsAndColours = (TemplateOperationsGroupEditorTask)ChildOf(pages, typeof(TemplateOperationsGroupEditorTask));
+			Task styles = (Task)ChildOf(fontsAndColours, typeof(CustomizeTemplateStylesTask));
+			CreateCustomColourSchemeTemplateTask colours = (CreateCustomColourSchemeTemplateTask)ChildOf(fontsAndColours, typeof(CreateCustomColourSchemeTemplateTask));
+			// Fonts -> Colours -> Fonts -> Colours, as the tabs navigate
+			Assert.True(colours.Activate());
+			Assert.True(styles.Activate());
+			((UIComboBox)Dialogs.FindControl(styles, "cmbFontSize")).SelectedValue = "16px";
+			Assert.True(colours.Activate());
+			colours.Schema = ZalmeLin.TemplateManagement.TemplateScheme.ColourSchemaNames.Sales;
+			// the Colours tab's link back to the fonts
+			colours.SwitchToCustomizeTemplateStyles();
+			Assert.Same(styles, root.ActiveTask);
+			fontsAndColours.Finish();
+
+			Assert.Equal(ZalmeLin.TemplateManagement.TemplateScheme.ColourSchemaNames.Sales, website.TemplateInformation.ColourSchemaInformation.SchemaName);
+			string css = website.TemplateInformation.CssText;
+			string body = css.Substring(css.IndexOf("body"));
+			Assert.Contains("font-size: 16px", body.Substring(0, body.IndexOf("}")));
+		}
+
+		[Fact]
 		public void SearchEngineInformationGoesIntoTheHeadOfAGeneratedPage()
 		{
 			WebsitePagesEditorTask pages = StartPagesEditor();
