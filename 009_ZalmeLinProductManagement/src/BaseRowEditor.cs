@@ -113,7 +113,7 @@ namespace ZalmeLin.ProductManagement
 		}
 
 		/// <summary>
-		/// Shows or hides the standard OK and Cancel buttons.
+		/// Shows or hides the standard OK and Cancel buttons; shown, they show the panel holding them.
 		/// </summary>
 		public bool StandardButtonsVisible
 		{
@@ -122,6 +122,10 @@ namespace ZalmeLin.ProductManagement
 			{
 				butOK.Visible = value;
 				butCancel.Visible = value;
+				if (value)
+				{
+					pnlButtons.Visible = true;
+				}
 			}
 		}
 

@@ -145,6 +145,36 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		}
 
 		[Fact]
+		public void EditedOptionIsSavedWithTheOkButtonItsEditorShows()
+		{
+			Product rake = blank.NewProduct("A1", "Rake", blank.NewCategory("Garden", null));
+			AddOption(rake, "rbText", delegate(ITask wizard)
+			{
+				ITask text = Child(wizard, typeof(TextOptionEditorTask));
+				Dialogs.FindControl(text, "txtTitle").Text = "Engraving";
+				text.Finish();
+			});
+			RootTask root = TaskFlowTests.StartRootTask();
+			ProductEditorTask editor = EditFirstProduct(root, rake.CategoryId);
+
+			bool shown = false;
+			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog)
+			{
+				dialog.Controls.Find("txtTitle", true)[0].Text = "Initials";
+				Button ok = (Button) dialog.Controls.Find("butOK", true)[0];
+				shown = ok.Visible;
+				ok.PerformClick();
+			});
+			editor.EditSelectedOption();
+			timer.Dispose();
+			editor.Finish();
+			root.Cancel();
+
+			Assert.True(shown);
+			Assert.Equal("Initials", ProductManagement.Catalogue.ActiveInstance.GetProductById(rake.Id).Options[0].Name);
+		}
+
+		[Fact]
 		public void NewProductIsSavedInTheChosenCategory()
 		{
 			Category garden = blank.NewCategory("Garden", null);
