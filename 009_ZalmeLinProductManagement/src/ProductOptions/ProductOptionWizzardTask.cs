@@ -44,13 +44,16 @@ namespace ZalmeLin.ProductManagement.ProductOptions
 		protected override void SetUp()
 		{
 			base.SetUp();
-			productOption = ObjectEditor.Model as ProductOption;
-			if (productOption == null)
+			ProductOption editedOption = ObjectEditor.Model as ProductOption;
+			if (editedOption == null)
 			{
 				AddPostponedChildren(new ChooseOptionEditorTask(), null);
 			}
 			else
 			{
+				// an option is edited as a copy, which its caller copies back on OK
+				productOption = new ProductOption();
+				editedOption.CopyTo(productOption);
 				optionEditorTask = CreateOptionEditorTask();
 				AddPostponedChildren(optionEditorTask, productOption, TaskAction.Edit);
 			}

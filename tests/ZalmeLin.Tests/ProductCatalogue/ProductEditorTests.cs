@@ -145,7 +145,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		}
 
 		[Fact]
-		public void EditedOptionIsSavedWithTheOkButtonItsEditorShows()
+		public void EditedOptionIsSavedWithTheOkButtonItsEditorShowsAndDroppedWithCancel()
 		{
 			Product rake = blank.NewProduct("A1", "Rake", blank.NewCategory("Garden", null));
 			AddOption(rake, "rbText", delegate(ITask wizard)
@@ -157,8 +157,24 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			RootTask root = TaskFlowTests.StartRootTask();
 			ProductEditorTask editor = EditFirstProduct(root, rake.CategoryId);
 
-			bool shown = false;
 			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog)
+			{
+				dialog.Controls.Find("txtTitle", true)[0].Text = "Grip";
+				// the visible Cancel of the two: the wizard's own stays hidden when editing
+				foreach (Control cancel in dialog.Controls.Find("butCancel", true))
+				{
+					if (cancel.Visible)
+					{
+						((Button) cancel).PerformClick();
+					}
+				}
+			});
+			editor.EditSelectedOption();
+			timer.Dispose();
+			Assert.Equal("Engraving", editor.SelectedOption.Name);
+
+			bool shown = false;
+			timer = Dialogs.AnswerDialog(delegate(Form dialog)
 			{
 				dialog.Controls.Find("txtTitle", true)[0].Text = "Initials";
 				Button ok = (Button) dialog.Controls.Find("butOK", true)[0];
