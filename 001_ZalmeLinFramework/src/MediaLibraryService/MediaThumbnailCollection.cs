@@ -18,6 +18,10 @@ namespace ZalmeLin.Framework.MediaLibraryService
 		private IMediaLibrary mediaLibraryOwner;
 		private ImageList imageList;
 		private IThreadSafeUiUpdater uiUpdater;
+		// a control of the ui thread, through which the images made on the creator's thread reach it
+		private Control uiInvoker;
+		[ThreadStatic]
+		private static Control threadInvoker;
 
 		public MediaThumbnailCollection(IMediaLibrary mediaLibraryOwner)
 		{
@@ -101,11 +105,17 @@ namespace ZalmeLin.Framework.MediaLibraryService
 		}
 
 		/// <summary>
-		/// Starts filling the images; each image arrives on the ui thread through the updater.
+		/// Starts filling the images; each image arrives on the ui thread that starts the filling.
 		/// </summary>
 		public void BeginThumbnailsUpdating(IThreadSafeUiUpdater uiUpdater)
 		{
 			this.uiUpdater = uiUpdater;
+			if (threadInvoker == null)
+			{
+				threadInvoker = new Control();
+				threadInvoker.CreateControl();
+			}
+			this.uiInvoker = threadInvoker;
 			mediaLibraryOwner.ThumbnailFactory.BeginUpdatingThumbnails(this, new MediaThumbnailInformationEventHandler(ThumbnailInformationArrived));
 		}
 
@@ -114,6 +124,11 @@ namespace ZalmeLin.Framework.MediaLibraryService
 			if (uiUpdater != null && !uiUpdater.IsUiSafeCall(sender))
 			{
 				uiUpdater.Invoke(new MediaThumbnailInformationEventHandler(ThumbnailInformationArrived), sender, e);
+				return;
+			}
+			if (uiUpdater != null && sender != this)
+			{
+				uiInvoker.BeginInvoke(new MediaThumbnailInformationEventHandler(ThumbnailInformationArrived), new object[] { this, e });
 				return;
 			}
 			MediaThumbnail thumbnail = e.Thumbnail;

@@ -130,6 +130,72 @@ namespace ZalmeLin.Tests.MediaLibrary
 			root.Cancel();
 		}
 
+		/// <summary>
+		/// The user switches between two categories of a hundred images each: each switch rebuilds the thumbnail
+		/// list while the creator's thread makes the thumbnails, and each list fills.
+		/// </summary>
+		[Fact]
+		public void SwitchingCategoriesWhileThumbnailsArriveFillsTheThumbnails()
+		{
+			string source = MediaLibraryTestFeatures.NewWebsiteFolder();
+			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
+			{
+				for (int i = 0; i < 200; i++)
+				{
+					string path = Path.Combine(source, "red" + i + ".png");
+					using (Bitmap bitmap = new Bitmap(20, 20))
+					{
+						using (Graphics g = Graphics.FromImage(bitmap))
+						{
+							g.Clear(Color.Red);
+						}
+						bitmap.Save(path, ImageFormat.Png);
+					}
+					IMediaFile file = scope.Files.AddNew(path);
+					if (i % 2 == 0)
+					{
+						file.Usages.AddNew(imageSection);
+					}
+				}
+			}
+			RootTask root = TaskFlowTests.StartRootTask();
+			MediaEditorDataBuilder builder = new MediaEditorDataBuilder(imageSection);
+			builder.ImagesOnly = true;
+			builder.EditorStyle = MediaEditorStyle.Simple;
+			MediaEditorTask mediaEditor = (MediaEditorTask)FeatureSet.Features.MediaLibraryFeatures.CreateEditor();
+			mediaEditor.Start(root.CreateChildTaskContext(mediaEditor, builder.Result()));
+			int filled = 100;
+
+			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog)
+			{
+				for (int i = 0; i < 40 && filled == 100; i++)
+				{
+					Choose(dialog, i % 2 == 0 ? "Gallery" : MediaClassificationBuilder.UnattachedMediaCategoryName, null);
+					ImageList images = ((ListView)dialog.Controls.Find("lvThumbnails", true)[0]).LargeImageList;
+					DateTime end = DateTime.Now.AddSeconds(5);
+					do
+					{
+						Application.DoEvents();
+						filled = 0;
+						foreach (Image image in images.Images)
+						{
+							filled += ((Bitmap)image).GetPixel(48, 48).ToArgb() == Color.Red.ToArgb() ? 1 : 0;
+						}
+					}
+					while (filled < 100 && DateTime.Now < end);
+				}
+				Choose(dialog, "Gallery", "red0.png");
+			});
+			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
+			{
+				mediaEditor.AddMediaFile();
+			}
+			timer.Dispose();
+			root.Cancel();
+
+			Assert.Equal(100, filled);
+		}
+
 		[Fact]
 		public void TheMediaLinkOfTheHtmlEditorLinksTheSelectedTextToADocument()
 		{
