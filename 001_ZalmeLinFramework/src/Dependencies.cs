@@ -255,7 +255,7 @@ namespace ZalmeLin.Framework.Binding
 		Insert = ItemInserted,
 		Remove = ItemRemoved,
 		Update = ItemUpdated,
-		PropertyChanged = Changed
+		PropertyChanged = ItemUpdated
 	}
 	public enum BindingTypes {Unknown = 0, Event = 1, Property = 2, ViewEvent = 3, ModelEvent = 4 }
 
