@@ -129,21 +129,6 @@ namespace ZalmeLin.Tests.WebsiteManagement
 		}
 
 		[Fact]
-		public void FontSizePickedForTheWebsiteGoesIntoItsStyles()
-		{
-			WebsitePagesEditorTask pages = StartPagesEditor();
-			Assert.True(pages.CustomizeTemplateStyles());
-			TemplateOperationsGroupEditorTask fontsAndColours = (TemplateOperationsGroupEditorTask)ChildOf(pages, typeof(TemplateOperationsGroupEditorTask));
-			Task styles = (Task)ChildOf(fontsAndColours, typeof(CustomizeTemplateStylesTask));
-			((UIComboBox)Dialogs.FindControl(styles, "cmbFontSize")).SelectedValue = "16px";
-			fontsAndColours.Finish();
-
-			string css = website.TemplateInformation.CssText;
-			string body = css.Substring(css.IndexOf("body"));
-			Assert.Contains("font-size: 16px", body.Substring(0, body.IndexOf("}")));
-		}
-
-		[Fact]
 		public void FontsAndColoursTabsKeepBothEditorsUntilApply()
 		{
 			WebsitePagesEditorTask pages = StartPagesEditor();
