@@ -90,12 +90,15 @@ namespace ZalmeLin.Tests.WebsiteManagement
 		}
 
 		[Fact]
-		public void SectionEditedInThePageEditorIsSavedWhenTheSiteMapIsPicked()
+		public void SectionEditedInThePageEditorIsSavedWhenTheSiteMapIsPickedAfterTheTopPageWasLeftUnchanged()
 		{
 			Webpage goods = AddPage("Goods");
 			TextContentBlock text = (TextContentBlock)website.Template.ContentBlockFactory.CreateContentBlock("text-section");
 			((ContentBlockContainer)goods.Content.FindContentBlockById("content")).Children.Add(text);
 			WebsitePagesEditorTask pages = StartPagesEditor();
+			// The top page's editor, left unchanged, is cancelled when the site map is picked.
+			pages.EditWebpage();
+			Assert.True(pages.Activate());
 			pages.SelectedWebpage = goods;
 
 			pages.EditWebpage();

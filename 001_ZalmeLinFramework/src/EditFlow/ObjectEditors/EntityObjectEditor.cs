@@ -7,7 +7,8 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 {
 	/// <summary>
 	/// Edits an entity object in place: a dump of it taken at the start (and at each commit) is
-	/// what RollbackChanges restores and what IsChanged compares a fresh dump with. An entity property begun
+	/// what RollbackChanges restores (keeping the items of the model's lists that it leaves unchanged) and what
+	/// IsChanged compares a fresh dump with. An entity property begun
 	/// with BeginEdit that the model's dump leaves out (not stored with it) gets a dump of its own the same way.
 	/// </summary>
 	public class EntityObjectEditor : IObjectEditor
@@ -65,7 +66,25 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 
 		public void RollbackChanges()
 		{
+			// The revert fills the model's own lists (a page's subpages) with copies: a list it leaves as it was
+			// gets back the objects it held, which the program and their own editors go on using.
+			ArrayList lists = new ArrayList();
+			foreach (string name in model.OperationsProperties.ComplexPropertyNames)
+			{
+				ListEntityObject list = model.OperationsProperties.GetProperty(name) as ListEntityObject;
+				if (list != null && model.OperationsProperties.IsReadOnly(name) && model.OperationsProperties.IsStorable(name))
+				{
+					lists.Add(new object[] { list, EntityDumpHelper.DumpObject(list), new ArrayList(list.CollectionContent) });
+				}
+			}
 			EntityDumpHelper.RevertFromDumpObject(model, dump);
+			foreach (object[] held in lists)
+			{
+				if (held[1].Equals(EntityDumpHelper.DumpObject((IEntityObject)held[0])))
+				{
+					((ListEntityObject)held[0]).CollectionContent = (ICollection)held[2];
+				}
+			}
 			for (int i = 0; i < editedProperties.Count; i++)
 			{
 				EntityDumpHelper.RevertFromDumpObject((IEntityObject)editedProperties[i], (IEntityObjectDump)propertyDumps[i]);
