@@ -41,7 +41,8 @@ namespace Janus.Windows.EditControls
 			}
 		}
 
-		/// <summary>The Value of the selected item; setting it selects the first item with an equal value.</summary>
+		/// <summary>The Value of the selected item; setting it selects the first item with an equal value
+		/// (a string equal whatever the case).</summary>
 		public new object SelectedValue
 		{
 			get
@@ -54,7 +55,8 @@ namespace Janus.Windows.EditControls
 				int index = -1;
 				for (int i = 0; i < items.Count; i++)
 				{
-					if (object.Equals(items[i].Value, value))
+					if (object.Equals(items[i].Value, value)
+						|| (value is string && string.Equals(items[i].Value as string, (string)value, StringComparison.OrdinalIgnoreCase)))
 					{
 						index = i;
 						break;

@@ -139,6 +139,8 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			// Fonts -> Colours -> Fonts -> Colours, as the tabs navigate
 			Assert.True(colours.Activate());
 			Assert.True(styles.Activate());
+			// the site's font, lower-cased by the styles, is the list's "Tahoma"
+			Assert.Equal("Tahoma", ((UIComboBox)Dialogs.FindControl(styles, "cmbFont")).SelectedValue);
 			((UIComboBox)Dialogs.FindControl(styles, "cmbFontSize")).SelectedValue = "16px";
 			Assert.True(colours.Activate());
 			colours.Schema = ZalmeLin.TemplateManagement.TemplateScheme.ColourSchemaNames.Sales;
@@ -151,6 +153,7 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			string css = website.TemplateInformation.CssText;
 			string body = css.Substring(css.IndexOf("body"));
 			Assert.Contains("font-size: 16px", body.Substring(0, body.IndexOf("}")));
+			Assert.Contains("font-family: tahoma", body.Substring(0, body.IndexOf("}")));
 		}
 
 		[Fact]
