@@ -111,6 +111,10 @@ namespace ZalmeLin.ProductManagement.ProductOptions
 			{
 				Cancel();
 			}
+			else
+			{
+				Children.Find(typeof(ChooseOptionEditorTask)).Activate();
+			}
 		}
 	}
 }

@@ -145,6 +145,31 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		}
 
 		[Fact]
+		public void PreviousInTheOptionEditorShowsTheTypeChoiceAgain()
+		{
+			Product rake = blank.NewProduct("A1", "Rake", blank.NewCategory("Garden", null));
+			bool shown = false;
+
+			ProductOption[] options = AddOption(rake, "rbRadioButton", delegate(ITask wizard)
+			{
+				ITask list = Child(wizard, typeof(ChoiceListOptionEditorTask));
+				((Button) Dialogs.FindControl(list, "btnPrevious")).PerformClick();
+				ITask choice = Child(wizard, typeof(ChooseOptionEditorTask));
+				RadioButton text = (RadioButton) Dialogs.FindControl(choice, "rbText");
+				shown = text.Visible;
+				text.Checked = true;
+				((ChooseOptionEditorTask) choice).Next();
+				ITask editBox = Child(wizard, typeof(TextOptionEditorTask));
+				Dialogs.FindControl(editBox, "txtTitle").Text = "Engraving";
+				editBox.Finish();
+			});
+
+			Assert.True(shown);
+			Assert.Single(options);
+			Assert.Equal(OptionType.Text, options[0].TypeOfOption);
+		}
+
+		[Fact]
 		public void EditedOptionIsSavedWithTheOkButtonItsEditorShowsAndDroppedWithCancel()
 		{
 			Product rake = blank.NewProduct("A1", "Rake", blank.NewCategory("Garden", null));
