@@ -27,10 +27,12 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		private delegate void Job();
 
 		/// <summary>
-		/// Runs the job while a timer fills the modal category editor it opens and presses Done.
+		/// Runs the job while a timer fills the modal category editor it opens (a null name types nothing)
+		/// and presses Done, or Cancel; gives the name the editor showed.
 		/// </summary>
-		private static void Editing(CategoriesTreeEditorTask tree, string name, Job job)
+		private static string Editing(CategoriesTreeEditorTask tree, string name, bool done, Job job)
 		{
+			string shown = null;
 			Timer timer = new Timer();
 			timer.Interval = 200;
 			timer.Tick += delegate
@@ -40,8 +42,19 @@ namespace ZalmeLin.Tests.ProductCatalogue
 					if (editor is CategoryEditorTask && editor.IsAlive)
 					{
 						timer.Stop();
-						Dialogs.FindControl(editor, "txtName").Text = name;
-						editor.Finish();
+						shown = Dialogs.FindControl(editor, "txtName").Text;
+						if (name != null)
+						{
+							Dialogs.FindControl(editor, "txtName").Text = name;
+						}
+						if (done)
+						{
+							editor.Finish();
+						}
+						else
+						{
+							editor.Cancel();
+						}
 					}
 				}
 			};
@@ -54,6 +67,17 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			{
 				timer.Dispose();
 			}
+			return shown;
+		}
+
+		/// <summary>
+		/// The category tree editor of the active catalogue, started under the root task.
+		/// </summary>
+		private static CategoriesTreeEditorTask StartTree(RootTask root)
+		{
+			CategoriesTreeEditorTask tree = new CategoriesTreeEditorTask();
+			Assert.True(tree.Start(root.CreateChildTaskContext(tree, ProductManagement.Catalogue.ActiveInstance)));
+			return tree;
 		}
 
 		[Fact]
@@ -61,14 +85,13 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		{
 			ProductManagement.Catalogue catalogue = ProductManagement.Catalogue.ActiveInstance;
 			RootTask root = TaskFlowTests.StartRootTask();
-			CategoriesTreeEditorTask tree = new CategoriesTreeEditorTask();
-			Assert.True(tree.Start(root.CreateChildTaskContext(tree, catalogue)));
+			CategoriesTreeEditorTask tree = StartTree(root);
 			Assert.Empty(catalogue.AllCategories);
 
-			Editing(tree, "Garden", delegate { tree.AddCategory(); });
+			Editing(tree, "Garden", true, delegate { tree.AddCategory(); });
 			Category garden = tree.SelectedCategory;
 			Assert.Equal(new string[] { "Garden" }, Array.ConvertAll<Category, string>(catalogue.AllCategories, delegate(Category c) { return c.Name; }));
-			Editing(tree, "Garden tools", delegate { tree.EditCategory(); });
+			Editing(tree, "Garden tools", true, delegate { tree.EditCategory(); });
 			Assert.Equal("Garden tools", catalogue.GetCategoryById(garden.Id).Name);
 
 			Dialogs.Answering(DialogResult.Yes, delegate { tree.DeleteCategory(); return true; });
@@ -81,6 +104,20 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			{
 				Assert.NotEqual(garden.Id, category.Id);
 			}
+			root.Cancel();
+		}
+
+		[Fact]
+		public void CancelledCategoryRenameLeavesTheCategoryAsItWas()
+		{
+			RootTask root = TaskFlowTests.StartRootTask();
+			CategoriesTreeEditorTask tree = StartTree(root);
+			Editing(tree, "Hats", true, delegate { tree.AddCategory(); });
+			Category hats = tree.SelectedCategory;
+
+			Editing(tree, "Caps", false, delegate { tree.EditCategory(); });
+			Assert.Equal("Hats", Editing(tree, null, true, delegate { tree.EditCategory(); }));
+			Assert.Equal("Hats", ProductManagement.Catalogue.ActiveInstance.GetCategoryById(hats.Id).Name);
 			root.Cancel();
 		}
 	}

@@ -3,17 +3,20 @@ using System;
 namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 {
 	/// <summary>
-	/// Edits an IEntity through its own IEditableObject transaction: BeginEdit at the start,
-	/// EndEdit on commit, CancelEdit on rollback.
+	/// Edits an IEntity in place through its own IEditableObject transaction: BeginEdit at the start,
+	/// EndEdit on commit, CancelEdit on rollback. The values of its storable properties at the start
+	/// (and at each commit) are what RollbackChanges sets back.
 	/// </summary>
 	public class EnitityEditor : IObjectEditor
 	{
 		private IEntity model;
 		private bool changedExplicit = false;
+		private object[] values;
 
 		public EnitityEditor(IEntity model)
 		{
 			this.model = model;
+			RememberValues();
 			model.BeginEdit();
 		}
 
@@ -46,8 +49,21 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 			set { changedExplicit = value; }
 		}
 
+		private void RememberValues()
+		{
+			values = new object[model.StorablePropertiesNames.Count];
+			for (int i = 0; i < values.Length; i++)
+			{
+				values[i] = model.GetProperty((string)model.StorablePropertiesNames[i]);
+			}
+		}
+
 		public void RollbackChanges()
 		{
+			for (int i = 0; i < values.Length; i++)
+			{
+				model.SetProperty((string)model.StorablePropertiesNames[i], values[i]);
+			}
 			model.CancelEdit();
 			changedExplicit = false;
 		}
@@ -55,6 +71,7 @@ namespace ZalmeLin.Framework.EditFlow.ObjectEditors
 		public void CommitChanges()
 		{
 			model.EndEdit();
+			RememberValues();
 			changedExplicit = false;
 		}
 
