@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using Xunit;
 using ZalmeLin.Tests.Framework.EditFlow;
+using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.MediaLibraryManagement;
@@ -142,6 +143,49 @@ namespace ZalmeLin.Tests.ProductCatalogue
 
 			Assert.Single(options);
 			Assert.Equal(5.5, ((ChoiceListItem) ((ChoiceListOptionEntity) options[0].ProductOptionValueEntity).ChoiceListItems[0]).Price);
+		}
+
+		/// <summary>
+		/// The message of the check that stops Done in the option editor.
+		/// </summary>
+		private static string Refusal(ITask option)
+		{
+			try
+			{
+				option.Finish();
+			}
+			catch (ValidationException refused)
+			{
+				return refused.Message;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void OptionTitledLikeAnotherOrListWithoutItemsIsRefusedWithItsSentence()
+		{
+			Product rake = blank.NewProduct("A1", "Rake", blank.NewCategory("Garden", null));
+			AddOption(rake, "rbText", delegate(ITask wizard)
+			{
+				ITask text = Child(wizard, typeof(TextOptionEditorTask));
+				Dialogs.FindControl(text, "txtTitle").Text = "Engraving";
+				text.Finish();
+			});
+			string sameTitle = null;
+			string noItems = null;
+
+			AddOption(rake, "rbRadioButton", delegate(ITask wizard)
+			{
+				ITask list = Child(wizard, typeof(ChoiceListOptionEditorTask));
+				Dialogs.FindControl(list, "txtTitle").Text = "Engraving";
+				sameTitle = Refusal(list);
+				Dialogs.FindControl(list, "txtTitle").Text = "Handle";
+				noItems = Refusal(list);
+				wizard.Cancel();
+			});
+
+			Assert.Equal("This product already has an option with this title.", sameTitle);
+			Assert.Equal("Please add at least one item to the list.", noItems);
 		}
 
 		[Fact]
