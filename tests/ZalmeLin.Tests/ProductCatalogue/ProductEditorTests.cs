@@ -146,6 +146,21 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		}
 
 		/// <summary>
+		/// A product saved with one edit box option, Engraving, added with the option wizard.
+		/// </summary>
+		private Product RakeWithEngraving()
+		{
+			Product rake = blank.NewProduct("A1", "Rake", blank.NewCategory("Garden", null));
+			AddOption(rake, "rbText", delegate(ITask wizard)
+			{
+				ITask text = Child(wizard, typeof(TextOptionEditorTask));
+				Dialogs.FindControl(text, "txtTitle").Text = "Engraving";
+				text.Finish();
+			});
+			return rake;
+		}
+
+		/// <summary>
 		/// The message of the check that stops Done in the option editor.
 		/// </summary>
 		private static string Refusal(ITask option)
@@ -164,13 +179,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		[Fact]
 		public void OptionTitledLikeAnotherOrListWithoutItemsIsRefusedWithItsSentence()
 		{
-			Product rake = blank.NewProduct("A1", "Rake", blank.NewCategory("Garden", null));
-			AddOption(rake, "rbText", delegate(ITask wizard)
-			{
-				ITask text = Child(wizard, typeof(TextOptionEditorTask));
-				Dialogs.FindControl(text, "txtTitle").Text = "Engraving";
-				text.Finish();
-			});
+			Product rake = RakeWithEngraving();
 			string sameTitle = null;
 			string noItems = null;
 
@@ -216,13 +225,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		[Fact]
 		public void EditedOptionIsSavedWithTheOkButtonItsEditorShowsAndDroppedWithCancel()
 		{
-			Product rake = blank.NewProduct("A1", "Rake", blank.NewCategory("Garden", null));
-			AddOption(rake, "rbText", delegate(ITask wizard)
-			{
-				ITask text = Child(wizard, typeof(TextOptionEditorTask));
-				Dialogs.FindControl(text, "txtTitle").Text = "Engraving";
-				text.Finish();
-			});
+			Product rake = RakeWithEngraving();
 			RootTask root = TaskFlowTests.StartRootTask();
 			ProductEditorTask editor = EditFirstProduct(root, rake.CategoryId);
 
