@@ -93,6 +93,18 @@ namespace ZalmeLin.ProductManagement.ProductOptions
 		}
 
 		/// <summary>
+		/// The option editor's checks run before any step finishes, so a refused option keeps its type choice.
+		/// </summary>
+		public override void Validate()
+		{
+			base.Validate();
+			if (optionEditorTask != null && optionEditorTask.IsAlive)
+			{
+				optionEditorTask.Validate();
+			}
+		}
+
+		/// <summary>
 		/// A finished option editor finishes the wizard; a cancelled one cancels it when editing,
 		/// and returns to the type choice when adding.
 		/// </summary>

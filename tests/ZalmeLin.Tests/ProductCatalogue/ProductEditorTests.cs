@@ -161,7 +161,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		}
 
 		/// <summary>
-		/// The message of the check that stops Done in the option editor.
+		/// The message of the check that stops the wizard's Create Option.
 		/// </summary>
 		private static string Refusal(ITask option)
 		{
@@ -182,19 +182,23 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			Product rake = RakeWithEngraving();
 			string sameTitle = null;
 			string noItems = null;
+			bool choiceShown = false;
 
 			AddOption(rake, "rbRadioButton", delegate(ITask wizard)
 			{
 				ITask list = Child(wizard, typeof(ChoiceListOptionEditorTask));
 				Dialogs.FindControl(list, "txtTitle").Text = "Engraving";
-				sameTitle = Refusal(list);
+				sameTitle = Refusal(wizard);
 				Dialogs.FindControl(list, "txtTitle").Text = "Handle";
-				noItems = Refusal(list);
+				noItems = Refusal(wizard);
+				((Button) Dialogs.FindControl(list, "btnPrevious")).PerformClick();
+				choiceShown = Child(wizard, typeof(ChooseOptionEditorTask)) != null;
 				wizard.Cancel();
 			});
 
 			Assert.Equal("This product already has an option with this title.", sameTitle);
 			Assert.Equal("Please add at least one item to the list.", noItems);
+			Assert.True(choiceShown);
 		}
 
 		[Fact]
