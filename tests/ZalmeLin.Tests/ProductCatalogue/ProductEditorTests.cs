@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using Xunit;
 using ZalmeLin.Tests.Framework.EditFlow;
+using ZalmeLin.Framework;
 using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.Framework.MediaLibraryService;
 using ZalmeLin.MediaLibraryManagement;
@@ -144,6 +145,62 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			Assert.Equal(5.5, ((ChoiceListItem) ((ChoiceListOptionEntity) options[0].ProductOptionValueEntity).ChoiceListItems[0]).Price);
 		}
 
+		/// <summary>
+		/// A product saved with one edit box option, Engraving, added with the option wizard.
+		/// </summary>
+		private Product RakeWithEngraving()
+		{
+			Product rake = blank.NewProduct("A1", "Rake", blank.NewCategory("Garden", null));
+			AddOption(rake, "rbText", delegate(ITask wizard)
+			{
+				ITask text = Child(wizard, typeof(TextOptionEditorTask));
+				Dialogs.FindControl(text, "txtTitle").Text = "Engraving";
+				text.Finish();
+			});
+			return rake;
+		}
+
+		/// <summary>
+		/// The message of the check that stops the wizard's Create Option.
+		/// </summary>
+		private static string Refusal(ITask option)
+		{
+			try
+			{
+				option.Finish();
+			}
+			catch (ValidationException refused)
+			{
+				return refused.Message;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void OptionTitledLikeAnotherOrListWithoutItemsIsRefusedWithItsSentence()
+		{
+			Product rake = RakeWithEngraving();
+			string sameTitle = null;
+			string noItems = null;
+			bool choiceShown = false;
+
+			AddOption(rake, "rbRadioButton", delegate(ITask wizard)
+			{
+				ITask list = Child(wizard, typeof(ChoiceListOptionEditorTask));
+				Dialogs.FindControl(list, "txtTitle").Text = "Engraving";
+				sameTitle = Refusal(wizard);
+				Dialogs.FindControl(list, "txtTitle").Text = "Handle";
+				noItems = Refusal(wizard);
+				((Button) Dialogs.FindControl(list, "btnPrevious")).PerformClick();
+				choiceShown = Child(wizard, typeof(ChooseOptionEditorTask)) != null;
+				wizard.Cancel();
+			});
+
+			Assert.Equal("This product already has an option with this title.", sameTitle);
+			Assert.Equal("Please add at least one item to the list.", noItems);
+			Assert.True(choiceShown);
+		}
+
 		[Fact]
 		public void PreviousInTheOptionEditorShowsTheTypeChoiceAgain()
 		{
@@ -172,13 +229,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		[Fact]
 		public void EditedOptionIsSavedWithTheOkButtonItsEditorShowsAndDroppedWithCancel()
 		{
-			Product rake = blank.NewProduct("A1", "Rake", blank.NewCategory("Garden", null));
-			AddOption(rake, "rbText", delegate(ITask wizard)
-			{
-				ITask text = Child(wizard, typeof(TextOptionEditorTask));
-				Dialogs.FindControl(text, "txtTitle").Text = "Engraving";
-				text.Finish();
-			});
+			Product rake = RakeWithEngraving();
 			RootTask root = TaskFlowTests.StartRootTask();
 			ProductEditorTask editor = EditFirstProduct(root, rake.CategoryId);
 
