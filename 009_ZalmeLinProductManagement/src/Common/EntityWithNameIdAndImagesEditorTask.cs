@@ -66,6 +66,18 @@ namespace ZalmeLin.ProductManagement.Common
 		}
 
 		/// <summary>
+		/// A media editor started with this task may hold the activation while this task finishes: its
+		/// end then activates the list that started this task before the row is saved. The list is
+		/// activated again, or checked again if it kept the activation, so that it shows the saved row.
+		/// </summary>
+		protected override void Store()
+		{
+			base.Store();
+			Context.ParentTask.Activate();
+			Context.ParentTask.CheckOutOfDate();
+		}
+
+		/// <summary>
 		/// Starts a media editor on the given data along with this task.
 		/// </summary>
 		protected void AddPostponedMediaEditorTask(MediaEditorData mediaEditorData)

@@ -320,7 +320,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		}
 
 		[Fact]
-		public void PictureChosenFromTheMediaLibraryIsStoredWithTheNewProductAndShownWhenItIsEditedAgain()
+		public void PictureChosenFromTheMediaLibraryIsStoredWithTheNewProductListedAtOnceAndShownWhenItIsEditedAgain()
 		{
 			// the media library classes its files by the active website's pages
 			ZalmeLin.WebsiteManagement.Website website = TestWebsite.Open();
@@ -349,6 +349,8 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			timer.Dispose();
 			Assert.Equal("rake.png", ShownPictures(editor));
 			editor.Finish();
+			Assert.Single(products.Data.DefaultView);
+			Assert.True(products.IsEditOperationAllowed);
 
 			ProductImage image = (ProductImage) Assert.Single(ProductManagement.Catalogue.ActiveInstance.GetProductByStockItemId("A1").ProductImageCollection.Rows);
 			Assert.Same(photo, library.Usages[image.ImageId].File);
