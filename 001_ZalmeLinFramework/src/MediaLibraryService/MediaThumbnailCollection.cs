@@ -38,9 +38,13 @@ namespace ZalmeLin.Framework.MediaLibraryService
 			get { return (MediaThumbnail)List[index]; }
 		}
 
+		/// <summary>
+		/// Adds the thumbnail unless the collection holds one of the same file already; gives the index of the file's thumbnail.
+		/// </summary>
 		public virtual int Add(MediaThumbnail thumbnail)
 		{
-			return List.Add(thumbnail);
+			int index = List.IndexOf(thumbnail);
+			return index >= 0 ? index : List.Add(thumbnail);
 		}
 
 		public ImageList ImageList

@@ -14,6 +14,7 @@ using ZalmeLin.HtmlEditor;
 using ZalmeLin.HtmlEditor.CustomHtmlEditor;
 using ZalmeLin.MediaLibraryManagement;
 using ZalmeLin.MediaLibraryManagement.MediaEditor;
+using ZalmeLin.ProductManagement;
 using ZalmeLin.Tests.Framework.EditFlow;
 using ZalmeLin.WebsiteManagement;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement;
@@ -194,6 +195,48 @@ namespace ZalmeLin.Tests.MediaLibrary
 			root.Cancel();
 
 			Assert.Equal(100, filled);
+		}
+
+		/// <summary>
+		/// The photo is a brand's thumbnail and a product's image: the selector lists it once in its group.
+		/// </summary>
+		[Fact]
+		public void APictureOfABrandAndAProductIsListedOnceInItsGroup()
+		{
+			Brand brand = new Brand();
+			brand.Id = 1;
+			Product product = new Product();
+			product.Id = 1;
+			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
+			{
+				photo.Usages.AddNew(brand);
+				photo.Usages.AddNew(product);
+			}
+			RootTask root = TaskFlowTests.StartRootTask();
+			MediaEditorDataBuilder builder = new MediaEditorDataBuilder(imageSection);
+			builder.ImagesOnly = true;
+			MediaEditorData data = builder.Result();
+			MediaEditorTask mediaEditor = (MediaEditorTask)FeatureSet.Features.MediaLibraryFeatures.CreateEditor();
+			mediaEditor.Start(root.CreateChildTaskContext(mediaEditor, data));
+			int listed = 0;
+
+			Timer timer = Dialogs.AnswerDialog(delegate(Form dialog)
+			{
+				Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "photo.png");
+				foreach (ListViewItem item in ((ListView)dialog.Controls.Find("lvThumbnails", true)[0]).Items)
+				{
+					listed += item.Text == "photo.png" ? 1 : 0;
+				}
+			});
+			using (IMediaLibraryEditingScope scope = website.MediaLibrary.CreateEditingScope())
+			{
+				mediaEditor.AddMediaFile();
+			}
+			timer.Dispose();
+			root.Cancel();
+
+			Assert.Equal(1, listed);
+			Assert.Same(photo, data.MediaUsage.File);
 		}
 
 		[Fact]
