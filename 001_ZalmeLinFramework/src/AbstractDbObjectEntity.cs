@@ -274,7 +274,7 @@ namespace ZalmeLin.Framework
 					exd=true;
 					foreach (DictionaryEntry item in collumValues)
 						{
-						if (!entity.GetProperty(((string)item.Key)).Equals(item.Value))
+						if (!object.Equals(entity.GetProperty(((string)item.Key)), item.Value))
 							{
 							exd=false;
 							break;
@@ -456,7 +456,9 @@ namespace ZalmeLin.Framework
 			copy.EnsureCapacity(rows.Count);
 			foreach (AbstractDbRowEntity r in rows)
 				{
-				copy.Rows.Add(r.CreateCopy());
+				AbstractDbRowEntity rowCopy=(AbstractDbRowEntity)r.CreateCopy();
+				rowCopy.Parent=copy;
+				copy.Rows.Add(rowCopy);
 				}
 			return copy;
 			}
