@@ -136,7 +136,7 @@ namespace ZalmeLin.Framework
 
 		public override int GetHashCode()
 			{
-			IList pkNames=GetPkNames().Count>0?GetPkNames():null;
+			IList pkNames=GetPkNames().Count>0?GetPkNames():StorablePropertiesNames;
 			if (pkNames==null)
 				return base.GetHashCode();
 			int intResult=0;
