@@ -324,7 +324,9 @@ using System.Text;
         /// Clone the current entity : do a shallow copy.
         /// </summary>
         public virtual object Clone() {
-            return this.MemberwiseClone();
+            AbstractEntity clone = (AbstractEntity)this.MemberwiseClone();
+            clone.identicalPropertyValues = (System.Collections.Hashtable)this.identicalPropertyValues.Clone();
+            return clone;
         }
         #endregion
 
@@ -502,7 +504,7 @@ using System.Text;
                 System.Collections.IEnumerator e = this.StorablePropertiesNames.GetEnumerator();
                 while (e.MoveNext()) {
                     string propertyName = (string)e.Current;
-                    if (propertyNamesList.Contains(propertyName)) {
+                    if (propertyNamesList.Contains(propertyName) && (propertyList == null || propertyList.Contains(propertyName))) {
                         entity.SetProperty(propertyName, GetProperty(propertyName));
                     }
                 }
@@ -551,7 +553,7 @@ using System.Text;
             while (e.MoveNext()) {
                 string name = (string)e.Current;
                 object property = GetProperty(name);
-                sb.Append(name + " == " + (property == null ? "[Null]" : property.ToString() + '\n'));
+                sb.Append(name + " == " + (property == null ? "[Null]" : property.ToString()) + '\n');
             } // while
             sb.Append('\n');
             sb.Append("}\n");
