@@ -32,7 +32,7 @@ namespace ZalmeLin.Framework
 			for(int i=0;i<itemCollection.Count;i++)
 				{
 				IEntityWithId entity = (IEntityWithId)itemCollection[i];
-				if (entity.Id.Equals(id)) return i;
+				if (entity.Id != null && entity.Id.Equals(id)) return i;
 				}
 			return -1;
 			}
