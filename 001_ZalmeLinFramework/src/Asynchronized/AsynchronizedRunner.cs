@@ -29,9 +29,13 @@ namespace ZalmeLin.Framework.Asynchronized {
                 while (true) {
                     Thread.Sleep(100);
                     task.Execute();
-                    if (RepeatOperation) {
-                        RepeatOperation = false;
-                        continue;
+                    lock (typeof(AsynchronizedRunner)) {
+                        if (RepeatOperation) {
+                            RepeatOperation = false;
+                            continue;
+                        }
+                        if (thread == Thread.CurrentThread)
+                            thread = null;
                     }
                     break;
                 }
