@@ -117,11 +117,11 @@ namespace ZalmeLin.Framework.AttachedImages
 
 			using(Bitmap bitmap = new Bitmap(11, 11))
 			{
-				SolidBrush brush = new SolidBrush(Color.White);
+				using(SolidBrush brush = new SolidBrush(Color.White))
+				using(Pen pen = new Pen(Color.Red, 1))
 				using(Graphics grfx = Graphics.FromImage(bitmap))
 				{
 					grfx.FillRectangle(brush, 0, 0, bitmap.Size.Width, bitmap.Size.Height);
-					Pen pen = new Pen(Color.Red, 1);
 					grfx.DrawRectangle(pen, 0, 0, bitmap.Size.Width - 1, bitmap.Size.Height - 1);
 					grfx.DrawLine(pen, 0, 0, bitmap.Size.Width - 1, bitmap.Size.Height - 1);
 					grfx.DrawLine(pen, bitmap.Size.Width - 1, 0, 0, bitmap.Size.Height - 1);
