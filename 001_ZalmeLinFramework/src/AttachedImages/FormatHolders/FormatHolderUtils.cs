@@ -24,8 +24,11 @@ namespace ZalmeLin.Framework.AttachedImages.FormatHolders
 
 			for(int i = 0; i < codecInfoEncoders.Length; i++) 
 			{ 
-				if(codecInfoEncoders[i].FilenameExtension.ToLower() == extension) 
-					return codecInfoEncoders[i];
+				foreach(string pattern in codecInfoEncoders[i].FilenameExtension.ToLower().Split(';'))
+				{
+					if(pattern.Trim().TrimStart('*', '.') == extension.Trim().TrimStart('*', '.'))
+						return codecInfoEncoders[i];
+				}
 			} 
 			return null;
 		}
