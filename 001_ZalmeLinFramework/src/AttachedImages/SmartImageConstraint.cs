@@ -84,9 +84,9 @@ namespace ZalmeLin.Framework.AttachedImages
                 return value;
 
             if (value.Width > value.Height)
-                return new Size(this.MaxDimension, (value.Height*this.MaxDimension) / value.Width);
+                return new Size(this.MaxDimension, Math.Max(1, (value.Height*this.MaxDimension) / value.Width));
 			else
-                return new Size((value.Width*this.MaxDimension) / value.Height , this.MaxDimension);
+                return new Size(Math.Max(1, (value.Width*this.MaxDimension) / value.Height) , this.MaxDimension);
         }
         #endregion
     }   
