@@ -1,6 +1,6 @@
 /*
  * Turns bound objects into UIComboBoxItem entries that carry an image index, a caption and the
- * object itself, and reads the object back from such an entry. The overrides append to, clear and
+ * object itself, and reads the object back from such an entry. The overrides insert into, clear and
  * refresh the item collection exposed as CollectionProperty. An optional shared entry can stand
  * for null.
  */
@@ -59,8 +59,8 @@ namespace ZalmeLin.Framework.Binding.PropertyTypeBridge
         protected override void InsertViewItem(object view, int index)
         {
             UIComboBoxItemCollection col = (UIComboBoxItemCollection)CollectionProperty;
-            // The index argument is ignored, so entries always go to the end of the list.
-            col.Add((UIComboBoxItem)view);
+            // The entry is placed at the requested index, or appended for -1, so the list order follows the model.
+            ((IList)col).Insert(index > -1 ? index : col.Count, (UIComboBoxItem)view);
         }
 
         protected override void ClearView()
