@@ -136,7 +136,7 @@ namespace ZalmeLin.Framework.CommonUtils
 			{
 				object thisOne = x.GetValue(i);
 				object otherOne = y.GetValue(i);
-				if (thisOne != otherOne)
+				if (!Equals(thisOne, otherOne))
 				{
 					return false;
 				}
