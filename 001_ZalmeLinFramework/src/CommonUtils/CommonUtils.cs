@@ -123,7 +123,7 @@ namespace ZalmeLin.Framework.CommonUtils
 
             //Detail arithmetic,2005-07-19
             long nTickRemain = d.Ticks % 10000;
-            d.AddTicks(0 - nTickRemain);
+            d = d.AddTicks(0 - nTickRemain);
 
             return d;
 		}
@@ -275,7 +275,7 @@ namespace ZalmeLin.Framework.CommonUtils
 				// The folder is cut so folder, separator and shortened name together fit the space
 				// the folder had; in the example 23 - 10 - 3 for "..." leaves "C:\Data\Re" and the
 				// result is quote, "C:\Data\Re...", "eport.xlsx", quote.
-				folder = folder.Substring(0 , folder.Length - filename.Length - separator.Length);
+				folder = folder.Substring(0 , Math.Max(0, folder.Length - filename.Length - separator.Length));
 				folder += separator;
 			}
 
@@ -337,10 +337,9 @@ namespace ZalmeLin.Framework.CommonUtils
 					// characters after the start token; otherwise the buffer comes back unchanged.
 					if( tagend > tagstart + 3)
 					{
-						// The cut runs from the start of tokenStart to three characters past the
-						// start of tokenEnd, so it removes the whole end token when that token is
-						// three characters long.
-						tagend += 3;
+						// The cut runs from the start of tokenStart to the end of tokenEnd, so it
+						// removes the whole end token.
+						tagend += tokenEnd.Length;
 						//and remove the section between tag '/open' and '/end'
 						buffer=buffer.Remove(tagstart, tagend - tagstart);
 					}
@@ -960,9 +959,9 @@ namespace ZalmeLin.Framework.CommonUtils
                 arrays = FindFirstControl(control, condition, stopOnFirst);
                 controls.AddRange(arrays);
 
-                // Returns as soon as any child subtree yields a match, so the result is the first
-                // match in depth-first order and holds at most one control.
-                if (controls.Count > 0)
+                // With stopOnFirst, returns as soon as any child subtree yields a match, so the
+                // result is the first match in depth-first order and holds at most one control.
+                if (stopOnFirst && controls.Count > 0)
                 {
                     return controls;
                 }
