@@ -269,7 +269,7 @@ namespace ZalmeLin.Framework.CommonUtils.Files {
 			try {
 
 				fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-				byte[] buff = new byte[maxLength];
+				byte[] buff = new byte[Math.Min(fs.Length, maxLength)];
 				if (fs.Length < maxLength) {
 					fs.Position = 0;
 					fs.Read(buff, 0, buff.Length);
@@ -319,7 +319,7 @@ namespace ZalmeLin.Framework.CommonUtils.Files {
 				return string.Empty;
 			}
 			while (true) {
-				int pos = fileName.IndexOfAny(Path.InvalidPathChars);
+				int pos = fileName.IndexOfAny(Path.GetInvalidFileNameChars());
 				if (pos < 0) {
 					break;
 				}
@@ -402,8 +402,8 @@ namespace ZalmeLin.Framework.CommonUtils.Files {
 		}
 
 		public static bool TryClearFolder(string folder) {
-			bool result = true;
-			if (FileUtils.EnsureFolderIsClear(folder)) {
+			bool result = FileUtils.EnsureFolderIsClear(folder);
+			if (result) {
 				DirectoryInfo folderInfo = new DirectoryInfo(folder);
 				foreach (DirectoryInfo subdir in folderInfo.GetDirectories()) {
 					result = result && FileUtils.TryRemoveFilesInFolder(subdir.FullName);
