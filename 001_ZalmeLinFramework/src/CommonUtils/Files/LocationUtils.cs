@@ -302,7 +302,7 @@ namespace ZalmeLin.Framework.CommonUtils.Files {
 		public static String TemplateXmlFileName(string folder) {
 			string templateXmlFileName = String.Empty;
 			string[] fileUnitTemplateArray = Directory.GetFiles(folder, "*.unitemplate");
-			templateXmlFileName = (fileUnitTemplateArray.Length > 0) ? fileUnitTemplateArray[0] : "unitemplate.xml";
+			templateXmlFileName = (fileUnitTemplateArray.Length > 0) ? fileUnitTemplateArray[0] : Path.Combine(folder, "unitemplate.xml");
 			return templateXmlFileName;
 		}
 	}
