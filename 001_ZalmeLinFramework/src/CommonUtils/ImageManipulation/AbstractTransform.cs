@@ -55,6 +55,7 @@ namespace ZalmeLin.Framework.CommonUtils.ImageManipulation
 			{
 				// Runs in finally so the copy is unlocked even if SecondPass throws.
 				copy32.UnlockBits(writeData);				
+				copy32.Dispose();
 			}
 
 			return dest;
