@@ -102,6 +102,7 @@ namespace ZalmeLin.Framework.CommonUtils.ImageManipulation
                 // Only the bottom and right edges are drawn, in a fixed colour.
                 graphics.DrawLine(pen, left, bottom, right, bottom);
                 graphics.DrawLine(pen, right, top, right, bottom);
+                pen.Dispose();
             }
             return copy;
         }
