@@ -17,10 +17,10 @@ namespace ZalmeLin.Framework.CommonUtils.Performance
 		#region Constructor & Finalizer
 		public TimeCalculator() { Initialize(true, null); }
 		/// <summary>
-		/// An instance that is never disposed is still reported, because the finalizer also calls
-		/// Dispose.
+		/// An instance that is never disposed is still reported, because the finalizer writes the
+		/// same text to the trace output.
 		/// </summary>
-		~TimeCalculator() { Dispose(); }
+		~TimeCalculator() { if (showMessageOnDispose) System.Diagnostics.Trace.WriteLine(string.Format("{0}Time Spent: {1}", (StringUtils.IsEmpty(additionalMessage) ? string.Empty : "[" + additionalMessage + "] "), Result)); }
 
 		public TimeCalculator(bool showMessageOnDispose) { Initialize(showMessageOnDispose, null); }
 		public TimeCalculator(bool showMessageOnDispose, string additionalMessage) { Initialize(showMessageOnDispose, additionalMessage); }
