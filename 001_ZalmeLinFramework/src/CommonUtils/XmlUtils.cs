@@ -359,7 +359,9 @@ namespace ZalmeLin.Framework.CommonUtils {
                     string styleValue = element.GetAttribute(attributeName);
                     if (styleValue != null && styleValue.IndexOf(attributeValue) != -1) {
                         foundElements.Add(element);
-                        break;
+                        if (stopByFirst) {
+                            break;
+                        }
                     }
                 }
                 if (stopByFirst && foundElements.Count > 0) {
