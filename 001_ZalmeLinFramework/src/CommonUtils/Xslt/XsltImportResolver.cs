@@ -84,11 +84,11 @@ namespace ZalmeLin.Framework.CommonUtils.Xslt
 				{
 					Logger.Debug("GetEntity case override {0}", fileName);
 					char[] buffer = new char[stream.Length];
-					StreamReader reader = new StreamReader(stream);
+					StreamReader reader = new StreamReader(stream, Encoding.GetEncoding(28591), false);
 					int charsRead = reader.Read(buffer, 0, buffer.Length);
 					reader.Close();
 					MemoryStream result = new MemoryStream(buffer.Length);
-					StreamWriter sr = new StreamWriter(result);
+					StreamWriter sr = new StreamWriter(result, Encoding.GetEncoding(28591));
 					sr.Write(buffer, 0, charsRead);
 					sr.Flush();
 					result.Seek(0,SeekOrigin.Begin);
