@@ -63,10 +63,15 @@ namespace ZalmeLin.Framework.CommonUtils.Zip
                 if (!Directory.Exists(fileName))
                 {
                     filesOnlyWithLongNames.Add(fileName);
-                    string parentDir = Path.GetDirectoryName(Path.GetFullPath(fileName));
-                    if (parentDir.Length < basePath.Length)
+                    string parentDir = Path.GetDirectoryName(fileName);
+                    while (basePath.Length > 0 && !FileUtils.AddLastSlash(parentDir).StartsWith(FileUtils.AddLastSlash(basePath), StringComparison.OrdinalIgnoreCase))
                     {
-                        basePath = parentDir;
+                        string upDir = Path.GetDirectoryName(basePath);
+                        if (upDir == null)
+                        {
+                            break;
+                        }
+                        basePath = upDir;
                     }
                 }
             }
