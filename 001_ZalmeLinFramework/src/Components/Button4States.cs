@@ -46,6 +46,7 @@ namespace ZalmeLin.Framework.Components
             buttonStateToImage.Add(ButtonStates.ActiveHover, stateImages.Images[1]);
             buttonStateToImage.Add(ButtonStates.Inactive, stateImages.Images[2]);
             buttonStateToImage.Add(ButtonStates.InactiveHover, stateImages.Images[3]);
+            ButtonState = buttonState;
 
             // Focus changes trigger a repaint so the focus rectangle appears or disappears;
             // KeyDown provides keyboard activation.
@@ -144,10 +145,10 @@ namespace ZalmeLin.Framework.Components
 
         private void Button4States_MouseEnter(object sender, System.EventArgs e)
         {
-            // Only Active maps to ActiveHover; every other state, ActiveHover included, becomes
+            // Active and ActiveHover map to ActiveHover; every other state becomes
             // InactiveHover.
             ButtonState =
-                (buttonState == ButtonStates.Active)
+                (buttonState == ButtonStates.Active || buttonState == ButtonStates.ActiveHover)
                     ? ButtonStates.ActiveHover
                     : ButtonStates.InactiveHover;
         }
@@ -190,6 +191,7 @@ namespace ZalmeLin.Framework.Components
                 ControlPaint.DrawFocusRectangle(bg, r);
                 bg.Dispose();
                 g.DrawImage(image, ClientRectangle);
+                image.Dispose();
                 
                 
             }
