@@ -111,6 +111,7 @@ namespace ZalmeLin.Framework.Components
 			if (prevNode != null)
 			{
 				this.PaintNode(prevNode, false);
+				prevNode = null;
 			}
 				
 		}
@@ -140,6 +141,7 @@ namespace ZalmeLin.Framework.Components
 				if (prevNode != null)
 				{
 					this.PaintNode(prevNode, false);
+					prevNode = null;
 				}
 				drgevent.Effect = DragDropEffects.None;
 				return;
@@ -150,6 +152,7 @@ namespace ZalmeLin.Framework.Components
 			{
 				if (prevNode != null && prevNode == nodeAtMouse)
 				{
+					drgevent.Effect = DragDropEffects.Move;
 					return;
 				}
 
