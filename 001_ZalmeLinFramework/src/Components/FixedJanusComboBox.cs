@@ -14,7 +14,7 @@ namespace ZalmeLin.Framework.Components
 		/// <param name="e"></param>
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
-			if ( (e.KeyCode & System.Windows.Forms.Keys.F4) != System.Windows.Forms.Keys.F4)
+			if (e.KeyCode != System.Windows.Forms.Keys.F4)
 			{
 				base.OnKeyDown(e);
 			}
