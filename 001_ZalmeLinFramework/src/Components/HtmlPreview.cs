@@ -165,12 +165,12 @@ namespace ZalmeLin.Framework.Components
 		{
 			get 
 			{
-				if (postData != null) 
+				if (postData == null) 
 				{
-					return postData;
+					postData = new NameValueCollection();
 				}
 
-				return new NameValueCollection();
+				return postData;
 			}
 			set
 			{
@@ -322,7 +322,7 @@ namespace ZalmeLin.Framework.Components
 				StringBuilder str = new StringBuilder();
 				foreach (string key in PostData)
 				{
-					str.AppendFormat("{0}={1}&", key, PostData[key]);
+					str.AppendFormat("{0}={1}&", Uri.EscapeDataString(key ?? string.Empty), Uri.EscapeDataString(PostData[key] ?? string.Empty));
 				}
 
 				postDataBytes = System.Text.Encoding.ASCII.GetBytes(str.ToString());
@@ -455,7 +455,7 @@ namespace ZalmeLin.Framework.Components
 			}
 
 
-			IHTMLElementCollection coll = Document.getElementsByName("head");
+			IHTMLElementCollection coll = Document.getElementsByTagName("head");
 
 			if (coll.length > 0)
 			{
