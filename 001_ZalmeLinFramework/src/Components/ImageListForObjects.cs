@@ -9,8 +9,11 @@ namespace ZalmeLin.Framework.Components
 	{
 		#region constructors
 		public ImageListForObjects() : this(new Size(64, 64)) {}
-		public ImageListForObjects(Size imageSize) : this(imageSize, 
-			ImageListForObjects.CreateDefaultImage(imageSize)) {}
+		public ImageListForObjects(Size imageSize) : this(imageSize, null) {
+			ownedDefaultImage = ImageListForObjects.CreateDefaultImage(imageSize);
+			imageList.Images.Add(ownedDefaultImage);
+			hasDefaultImage = true;
+		}
 
 		public ImageListForObjects(Size imageSize, Image defaultImage) {
 			imageList = new ImageList();
@@ -37,6 +40,7 @@ namespace ZalmeLin.Framework.Components
 		private ImageList imageList = new ImageList();
 		private Hashtable objToImageIndex = new Hashtable();
 		private bool hasDefaultImage;
+		private Image ownedDefaultImage;
 		#endregion 
 
 
@@ -44,6 +48,10 @@ namespace ZalmeLin.Framework.Components
 			if (imageList != null) {
 				imageList.Dispose();
 				imageList = null;
+			}
+			if (ownedDefaultImage != null) {
+				ownedDefaultImage.Dispose();
+				ownedDefaultImage = null;
 			}
 
 			objToImageIndex.Clear();
