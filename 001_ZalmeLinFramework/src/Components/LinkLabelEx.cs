@@ -238,12 +238,12 @@ namespace ZalmeLin.Framework.Components
 			{
 				if (pbImage.Image != value)
 				{
-					pbImage.Image = value;
 					if (value != null)
 					{
 						ImageIndex = -1;
 						ImageList = null;
 					}
+					pbImage.Image = value;
 					this.Invalidate();
 				}
 			}
@@ -323,7 +323,7 @@ namespace ZalmeLin.Framework.Components
 				if (ImageIndex != value)
 				{
 					imageIndex = value;
-					pbImage.Image = (imageIndex != -1) ? ImageList.Images[ImageIndex] : null;
+					pbImage.Image = (imageIndex != -1 && ImageList != null) ? ImageList.Images[ImageIndex] : null;
 					this.Invalidate();
 				}
 			}
@@ -662,7 +662,7 @@ namespace ZalmeLin.Framework.Components
 			height = (height < llMain.ClientSize.Height)? llMain.ClientSize.Height:height;
 			width += llMain.ClientSize.Width;
 
-			return new Size(width + 3, height); // 3 is the word space
+			return new Size(width + ImageTextSpacing, height); // spacing between image and text
 		}
 
 		private void SetAutoSize()
@@ -730,7 +730,7 @@ namespace ZalmeLin.Framework.Components
 
 		private void OnLinkClicked()
 		{
-			if (linkClicked != null)
+			if (linkClicked != null && llMain.Links.Count > 0)
 				linkClicked(this, new LinkLabelLinkClickedEventArgs(llMain.Links[0]));
 		}
 
