@@ -93,14 +93,19 @@ namespace ZalmeLin.Framework.Components.LookAndFeel
 			
 			Bitmap result = new Bitmap(viewRectangle.Width, viewRectangle.Height);
 			Graphics controlPixelsGrapics = Graphics.FromImage(result);
-			controlPixelsGrapics.FillRectangle(new SolidBrush(Color.Transparent), viewRectangle  );
-			controlPixelsGrapics.DrawImage(background, viewRectangle);
-			controlPixelsGrapics.DrawString(text, font, new SolidBrush(secondaryTextColor), viewRectangle, format);
-			viewRectangle.Offset(0 - shadowSpace, 0 - shadowSpace);
-			controlPixelsGrapics.DrawString(text, font, new SolidBrush(primaryTextColor), viewRectangle, format);
+			using (SolidBrush transparentBrush = new SolidBrush(Color.Transparent))
+			using (SolidBrush secondaryBrush = new SolidBrush(secondaryTextColor))
+			using (SolidBrush primaryBrush = new SolidBrush(primaryTextColor)) {
+				controlPixelsGrapics.FillRectangle(transparentBrush, viewRectangle  );
+				controlPixelsGrapics.DrawImage(background, viewRectangle);
+				controlPixelsGrapics.DrawString(text, font, secondaryBrush, viewRectangle, format);
+				viewRectangle.Offset(0 - shadowSpace, 0 - shadowSpace);
+				controlPixelsGrapics.DrawString(text, font, primaryBrush, viewRectangle, format);
+			}
 			
 			
 			controlPixelsGrapics.Dispose();
+			format.Dispose();
 
 			return result;
 		}
@@ -125,14 +130,19 @@ namespace ZalmeLin.Framework.Components.LookAndFeel
 			
 			Bitmap result = new Bitmap(viewRectangle.Width, viewRectangle.Height);
 			Graphics controlPixelsGrapics = Graphics.FromImage(result);
-			controlPixelsGrapics.FillRectangle(new SolidBrush(Color.Transparent), viewRectangle  );
-			controlPixelsGrapics.DrawImage(background, viewRectangle);
-			controlPixelsGrapics.DrawString(text, font, new SolidBrush(secondaryTextColor), viewRectangle, format);
-			viewRectangle.Offset(0 - shadowSpace, 0 - shadowSpace);
-			controlPixelsGrapics.DrawString(text, font, new SolidBrush(primaryTextColor), viewRectangle, format);
+			using (SolidBrush transparentBrush = new SolidBrush(Color.Transparent))
+			using (SolidBrush secondaryBrush = new SolidBrush(secondaryTextColor))
+			using (SolidBrush primaryBrush = new SolidBrush(primaryTextColor)) {
+				controlPixelsGrapics.FillRectangle(transparentBrush, viewRectangle  );
+				controlPixelsGrapics.DrawImage(background, viewRectangle);
+				controlPixelsGrapics.DrawString(text, font, secondaryBrush, viewRectangle, format);
+				viewRectangle.Offset(0 - shadowSpace, 0 - shadowSpace);
+				controlPixelsGrapics.DrawString(text, font, primaryBrush, viewRectangle, format);
+			}
 			viewRectangle.Inflate(-2,-2);
 			ControlPaint.DrawFocusRectangle(controlPixelsGrapics, viewRectangle, primaryTextColor, secondaryTextColor);
 			controlPixelsGrapics.Dispose();
+			format.Dispose();
 
 			return result;
 		}
