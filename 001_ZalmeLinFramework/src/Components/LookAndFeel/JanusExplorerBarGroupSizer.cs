@@ -92,6 +92,7 @@ namespace ZalmeLin.Framework.Components.LookAndFeel
             set
             {
                 spaceConsumer = value;
+                if (ZalmeLin.Framework.CommonUtils.WinUtils.IsDesignMode(this)) return;
                 // Setting the group alone re-runs sizing at once if a bar is already served.
                 Init();
             }
