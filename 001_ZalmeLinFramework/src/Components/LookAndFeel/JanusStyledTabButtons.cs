@@ -135,6 +135,7 @@ namespace ZalmeLin.Framework.Components.LookAndFeel
             set 
             {                
                 servedTab = value;
+                if (value == null) cmpJanusStyledTabButtons.ServedTab = null;
 
                 // apply style
                 ApplyStyle();
