@@ -101,10 +101,13 @@ namespace ZalmeLin.Framework.Components
             Graphics g = pevent.Graphics;
             // BackColor is filled only outside the image rectangle, so the image area is painted
             // once.
-            Region r = new Region(ClientRectangle);
-            r.Exclude(backRect);
+            using (Region r = new Region(ClientRectangle))
+            using (SolidBrush brush = new SolidBrush(BackColor))
+            {
+                r.Exclude(backRect);
 
-            g.FillRegion(new SolidBrush(BackColor), r);
+                g.FillRegion(brush, r);
+            }
 
             g.DrawImage(BackgroundImage, backRect, srcRect, GraphicsUnit.Pixel);
         }
