@@ -98,7 +98,8 @@ namespace ZalmeLin.Framework.Components
             Rectangle bounds = new Rectangle(dpad, dpad,
                 Size.Width - width, Size.Height - width);
 
-            g.DrawRectangle(new Pen(BorderColor, DockPadding.All), bounds);
+            using (Pen pen = new Pen(BorderColor, DockPadding.All))
+                g.DrawRectangle(pen, bounds);
 
         }
 
@@ -115,7 +116,8 @@ namespace ZalmeLin.Framework.Components
             Rectangle bounds = new Rectangle(dpad, dpad,
                                         Size.Width - width, Size.Height - width);
 
-            g.DrawRectangle(new Pen(BorderColor, DockPadding.All), bounds);
+            using (Pen pen = new Pen(BorderColor, DockPadding.All))
+                g.DrawRectangle(pen, bounds);
         }
 
         public override DockStyle Dock
