@@ -69,7 +69,8 @@ namespace ZalmeLin.Framework.Components
 			if(Image!=null)
 			{
 				Graphics g = e.Graphics;
-				g.FillRectangle (new SolidBrush(this.BackColor), this.ClientRectangle); 
+				using (SolidBrush backBrush = new SolidBrush(this.BackColor))
+					g.FillRectangle (backBrush, this.ClientRectangle); 
 
 				// Per-axis fit factors, capped at 1 so a small image keeps its natural size; both
 				// use the outer Bounds rather than the client area.
