@@ -47,7 +47,7 @@ namespace ZalmeLin.Framework.Components
 			this.pnlBack = new ProgressBarEx.PanelEx();
 			this.timer = new System.Windows.Forms.Timer(this.components);
 			this.SuspendLayout();
-			this.pnlBack.BackColor = System.Drawing.SystemColors.Control;
+			this.pnlBack.BackColor = System.Drawing.Color.White;
 			this.pnlBack.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.pnlBack.Location = new System.Drawing.Point(1, 1);
 			this.pnlBack.Name = "pnlBack";
@@ -85,8 +85,6 @@ namespace ZalmeLin.Framework.Components
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad (e);			
-			// Any ProgressBackColor set before the control loads is replaced with white here.
-			pnlBack.BackColor =Color.White;
 			InitMarker();
 		}
 		protected override void OnSizeChanged(EventArgs e)
