@@ -79,8 +79,6 @@ namespace ZalmeLin.Framework.Components
 		}
 		public void Add(UIRadioButton radioButton, object tagValue)
 		{
-			radioButton.CheckedChanged +=new EventHandler(radioButton_CheckedChanged);
-
 			// A null tag throws; a tag equal to another button's tag throws, while the same button
 			// with its own tag passes.
 			if(tagValue==null)
@@ -95,6 +93,7 @@ namespace ZalmeLin.Framework.Components
 					"Cannot add radioButton button with same tag value \""
 					+ tagValue.ToString() + "\".");
 			this.radioButtons.Add(radioButton);
+			radioButton.CheckedChanged +=new EventHandler(radioButton_CheckedChanged);
 
 			radioButton.Tag = tagValue;
 			// A button that is already checked becomes the chosen one, which unchecks any earlier
@@ -106,7 +105,10 @@ namespace ZalmeLin.Framework.Components
 		public void Remove(UIRadioButton radioButton)
 		{
 			radioButton.CheckedChanged -=new EventHandler(radioButton_CheckedChanged);
+			bool wasChosen = (chosenTag!=null) && (GetRadioButtonByTag(chosenTag)==radioButton);
 			this.radioButtons.Remove(radioButton);
+			if(wasChosen)
+				this.chosenTag=NullChosenTag;
 		}
 
 		private void radioButton_CheckedChanged(object sender, EventArgs e)
@@ -193,8 +195,10 @@ namespace ZalmeLin.Framework.Components
 		}
 		public void Clear()
 		{
+			foreach(UIRadioButton r in this.radioButtons)
+				r.CheckedChanged -=new EventHandler(radioButton_CheckedChanged);
 			this.radioButtons.Clear();
-			// Bypasses the setter: no button is unchecked, handlers stay attached and
+			// Bypasses the setter: no button is unchecked and
 			// ChosenTagChanged is not raised.
 			this.chosenTag=NullChosenTag;
 		}
