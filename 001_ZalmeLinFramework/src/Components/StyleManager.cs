@@ -155,7 +155,12 @@ namespace ZalmeLin.Framework.Components
 			if (this.BackColor != Color.Empty)
 			{
 				try{ctrl.BackColor = this.BackColor;}
-				catch(ArgumentException){TurnOnTransparentStyle(ctrl);}
+				catch(ArgumentException)
+				{
+					TurnOnTransparentStyle(ctrl);
+					try{ctrl.BackColor = this.BackColor;}
+					catch(ArgumentException){}
+				}
 			}			
 		}
 		
