@@ -86,6 +86,7 @@ namespace ZalmeLin.Framework.Components
         
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
             Point p = new Point(e.X, e.Y);
 
             if (isMouseDown)
@@ -124,7 +125,7 @@ namespace ZalmeLin.Framework.Components
                 }
                 
                 this.value = value;
-                ValueDrag = value;
+                valueDrag = value;
                 OnValueChanged();
                 Invalidate();
             }
@@ -152,12 +153,13 @@ namespace ZalmeLin.Framework.Components
         }
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            base.OnKeyDown(e);
             if (e.KeyCode == Keys.Right)
             {
                 if (Value < MaximumValue)
                 {
                     Value++;
-                    ValueDrag = Value;
+                    valueDrag = Value;
                 }
             }
 
@@ -166,7 +168,7 @@ namespace ZalmeLin.Framework.Components
                 if (Value >= 1)
                 {
                     Value--;
-                    ValueDrag = Value;
+                    valueDrag = Value;
                 }
             }
         }
@@ -312,13 +314,10 @@ namespace ZalmeLin.Framework.Components
         protected override void OnPaintBackground(PaintEventArgs pevent)
         {
             Graphics g = pevent.Graphics;
-            if (TrackerFocused)
+            if (TrackerFocused && BackgroundImageFocused != null)
             {
-                if (BackgroundImageFocused != null)
-                {
-                    g.DrawImage(BackgroundImageFocused, ClientRectangle);
-                    return;
-                }
+                g.DrawImage(BackgroundImageFocused, ClientRectangle);
+                return;
             }
             else  if (this.BackgroundImage != null)
             {
