@@ -133,9 +133,13 @@ namespace ZalmeLin.Framework.Components
 					Image img = (ImageList!=null && index > -1 && index < ImageList.Images.Count ? ImageList.Images[index] : null);
 					if (img!=null)
 						g.DrawImage(img,0,0);
-					g.DrawString(node.Text,this.Font,new SolidBrush(this.ForeColor),Indent,1); 
+					using (SolidBrush textBrush=new SolidBrush(this.ForeColor))
+						g.DrawString(node.Text,this.Font,textBrush,Indent,1);
 				}
 				ilDrag.Images.Add(b);
+				// Creating the handle copies the bitmap into the list, so the bitmap can be released.
+				IntPtr dragImagesHandle=ilDrag.Handle;
+				b.Dispose();
 
 				Point p=PointToScreen(node.Bounds.Location);
 				int offsetX=0;
@@ -188,9 +192,9 @@ namespace ZalmeLin.Framework.Components
 		protected override void OnDragEnter(DragEventArgs drgevent)
 		{
 			base.OnDragEnter (drgevent);
-			// Converts the drop point by subtracting the control's Left and Top before showing the
-			// drag image.
-			DragHelper.ImageList_DragEnter(this.Handle, drgevent.X-Left,drgevent.Y - Top);		
+			// Converts the screen drop point to client coordinates before showing the drag image.
+			Point enterPos=PointToClient(new Point(drgevent.X,drgevent.Y));
+			DragHelper.ImageList_DragEnter(this.Handle, enterPos.X,enterPos.Y);
 
 			if (IsDragDropDataValid(drgevent))
 				drgevent.Effect=DragDropEffects.Copy;
