@@ -149,7 +149,9 @@ namespace ZalmeLin.Framework.Components.TreeViewExSupport
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (sourceNode == null ? 0 : sourceNode.GetHashCode()) ^
+                (targetParentNode == null ? 0 : targetParentNode.GetHashCode() * 31) ^
+                targetInsertIndex;
         }
 
         public bool DraggedNodeDoesNotChangePosition
