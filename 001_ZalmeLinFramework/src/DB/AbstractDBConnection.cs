@@ -59,12 +59,12 @@ namespace ZalmeLin.Framework.DB
 
         }
         /// <summary>
-        /// Calls Dispose, which closes and disposes the connection; Dispose suppresses
+        /// Leaves the managed connection to its own finalizer; Dispose suppresses
         /// finalization, so after an explicit Dispose this does not run.
         /// </summary>
         ~AbstractDBConnection()
         {
-            Dispose();
+            Dispose(false);
         }
         /// <summary>
         /// Subclasses return the provider's adapter for a raw command; the protected DBCommand
@@ -162,9 +162,15 @@ namespace ZalmeLin.Framework.DB
         {
             // Because Close swallows errors, the connection is still disposed after a failed
             // close; the transaction field is left as it is.
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void Dispose(bool disposing)
+        {
+            if (!disposing) return;
             Close();
             connection.Dispose();
-            GC.SuppressFinalize(this);
         }
 
         /// <summary>
