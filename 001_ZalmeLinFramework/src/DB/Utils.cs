@@ -64,7 +64,7 @@ namespace ZalmeLin.Framework.DB
 
 		public static string TrimSpace(string s)
 		{
-			return s.Trim(new char[] {' ', '\n', '\r', '\t'});
+			return (s == null) ? null : s.Trim(new char[] {' ', '\n', '\r', '\t'});
 		}
 		public static string TrimPrefix(string s, string prefix)
 		{
@@ -168,17 +168,31 @@ namespace ZalmeLin.Framework.DB
 				return queryText;
 			}
 			// Example: select * from t where a=1 with b=2 becomes select * from t where (  a=1 ),
-			// then a line break and AND (b=2). With no WHERE, the condition is appended as a new
-			// WHERE.
+			// then a line break and AND (b=2). With no WHERE, the condition is added as a new
+			// WHERE before any GROUP BY or ORDER BY.
 			int whereIndex = FindToken(queryText, "WHERE");
+			int tailIndex = FindToken(queryText, "GROUP BY");
+			if(tailIndex == -1)
+			{
+				tailIndex = FindToken(queryText, "ORDER BY");
+			}
+			if(tailIndex == -1 || tailIndex < whereIndex)
+			{
+				tailIndex = queryText.Length;
+			}
+			string tail = queryText.Substring(tailIndex);
+			if(tail.Length > 0)
+			{
+				tail = "\r\n" + tail;
+			}
 			if(whereIndex == -1)
 			{
-				return queryText + "\r\n" + " WHERE (" + where + ")";
+				return queryText.Substring(0, tailIndex) + "\r\n" + " WHERE (" + where + ")" + tail;
 			}
 			else
 			{
 				return queryText.Substring(0, whereIndex + 5)
-					+ " ( " + queryText.Substring(whereIndex + 5) + " )\r\n" + " AND (" + where + ")";
+					+ " ( " + queryText.Substring(whereIndex + 5, tailIndex - whereIndex - 5) + " )\r\n" + " AND (" + where + ")" + tail;
 			}
 		}
 		public static string ComposeWhereClause(string where1, string where2)
