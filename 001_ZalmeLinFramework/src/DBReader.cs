@@ -283,7 +283,10 @@ namespace ZalmeLin.Framework
 				{
 					Logger.WarnException("Execute Query Failed", e);
 
-					DbRelatedValidation((AbstractDbEntity)source, e);
+					if (source is AbstractDbEntity)
+					{
+						DbRelatedValidation((AbstractDbEntity)source, e);
+					}
 
 					throw new WriteEntityFailedException(source, e);
 				}
@@ -770,12 +773,41 @@ namespace ZalmeLin.Framework
 		public int ReadRowsCount() 
 		{
 			string theQuery = ComposeQuery();
-			theQuery = theQuery.ToUpper();
-			int iFrom = theQuery.IndexOf("FROM");
+			int iFrom = IndexOfTopLevel(theQuery, "FROM");
+			string fromPart = theQuery.Substring(iFrom);
+			int iOrder = IndexOfTopLevel(fromPart, "ORDER BY");
+			if (iOrder >= 0)
+			{
+				fromPart = fromPart.Substring(0, iOrder);
+			}
 			string theQuery2 = String.Format("{0}{1}", "SELECT Count(*) AS RowsCount ",
-				theQuery.Substring(iFrom));
+				fromPart);
 			DataTable dt = connection.GetQueryResult(theQuery2, param);
 			return (int) dt.Rows[0][0];
+		}
+
+		private static int IndexOfTopLevel(string text, string keyword)
+		{
+			int depth = 0;
+			for (int i = 0; i < text.Length; i++)
+			{
+				char c = text[i];
+				if (c == '(') depth++;
+				else if (c == ')') depth--;
+				else if (depth == 0
+					&& String.Compare(text, i, keyword, 0, keyword.Length, StringComparison.OrdinalIgnoreCase) == 0
+					&& (i == 0 || !IsWordChar(text[i - 1]))
+					&& (i + keyword.Length >= text.Length || !IsWordChar(text[i + keyword.Length])))
+				{
+					return i;
+				}
+			}
+			return -1;
+		}
+
+		private static bool IsWordChar(char c)
+		{
+			return Char.IsLetterOrDigit(c) || c == '_' || c == '[' || c == ']';
 		}
 
 	}
