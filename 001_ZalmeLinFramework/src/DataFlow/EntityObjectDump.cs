@@ -47,12 +47,12 @@ namespace ZalmeLin.Framework.DataFlow
 				return false;
 			}
 			EntityObjectDump that = (EntityObjectDump)obj;
-			return this.stringWriter.ToString().Equals( that.stringWriter.ToString() );
+			return string.Equals( this.HasDump ? this.stringWriter.ToString() : null, that.HasDump ? that.stringWriter.ToString() : null );
 		}
 
 		public override int GetHashCode()
 		{
-			return this.stringWriter.GetHashCode(); 
+			return HasDump ? this.stringWriter.ToString().GetHashCode() : 0; 
 		}
 	}
 }
