@@ -105,6 +105,10 @@ namespace ZalmeLin.Framework.DataFlow.XmlDataSource.Deserialize
             }
             else
             {
+                if (reader.IsEmptyElement)
+                {
+                    return null;
+                }
                 reader.ReadStartElement();
                 XmlSerializer serializer = new XmlSerializer(valueType);
                 object result = serializer.Deserialize(reader);
