@@ -121,6 +121,10 @@ namespace ZalmeLin.Framework.DataFlow.XmlDataSource
                 IEnumerator enumerator = values.GetEnumerator();
                 enumerator.MoveNext();
                 object item = enumerator.Current;
+                while (item == null && enumerator.MoveNext())
+                {
+                    item = enumerator.Current;
+                }
                 Type commonType = null;
                 if (item is IEntityObject)
                 {
@@ -132,7 +136,7 @@ namespace ZalmeLin.Framework.DataFlow.XmlDataSource
                 }
                 else
                 {
-                    commonType = item.GetType();
+                    commonType = (item != null) ? item.GetType() : typeof(object);
                 }
                 this.SerializeProperty(writer, XmlSerializeUtils.ICollectionTypeNameTag, typeof(String), commonType.FullName);
                 foreach (object subItem in values)
