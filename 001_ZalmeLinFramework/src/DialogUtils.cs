@@ -192,7 +192,7 @@ namespace ZalmeLin.Framework
                 return;
             }
             int index = listBox.SelectedIndex;
-            listBox.Items.Remove(listBox.SelectedItem);
+            listBox.Items.RemoveAt(index);
             if (listBox.Items.Count > 0)
             {
                 listBox.SelectedIndex = ((index == listBox.Items.Count) ? index - 1 : index);
@@ -294,7 +294,7 @@ namespace ZalmeLin.Framework
             if (m.Success)
             {
                 int from = name.LastIndexOf("(");
-                string firstPart = name.Substring(0, from - 1);
+                string firstPart = name.Substring(0, (from > 0 && name[from - 1] == ' ') ? from - 1 : from);
                 string integer = name.Substring(from + 1, name.Length - from - 2);
                 int i = ObjectUtils.ParseInt(integer, 1);
                 return GetUniqueName(existingNames, string.Format("{0} ({1})", firstPart, i + 1));
