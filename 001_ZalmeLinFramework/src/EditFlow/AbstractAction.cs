@@ -87,6 +87,7 @@ namespace ZalmeLin.Framework.EditFlow
 				else
 				{
 					Logger.Warn("Trying to execute disabled action. Key {0}, Type {1}", Key, GetType());
+					return false;
 				}
 			}
 			catch(Exception e)
