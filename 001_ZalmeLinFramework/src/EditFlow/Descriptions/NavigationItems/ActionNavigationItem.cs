@@ -40,6 +40,7 @@ namespace ZalmeLin.Framework.EditFlow.Descriptions.NavigationItems
 			base.DeInitializing();
 			this.action.PropertyChanged -= new PropertyChangedEventHandler(action_PropertyChanged);
 			this.action = null;
+			this.Text = this.defaultText;
 		}
 		public IAction Action { get { if (this.action == null) throw new NullReferenceException(String.Concat("Action is null. key \"", this.ActionKey, "\", Task \"", this.OwnerTask, "\"")); return this.action; } }
 		#endregion
