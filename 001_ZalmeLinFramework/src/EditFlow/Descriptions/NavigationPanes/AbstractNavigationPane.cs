@@ -151,6 +151,7 @@ namespace ZalmeLin.Framework.EditFlow.Descriptions.NavigationPanes
 				item.Navigated -= new EventHandler(navigationItem_Navigated);
 				item.PropertyChanged -= new PropertyChangedEventHandler(NavigationItem_PropertyChanged);
 			}
+			this.instelledItems.Clear();
 			this.keyToUi.Clear();
 		}
 		#region Navigation synchronization
