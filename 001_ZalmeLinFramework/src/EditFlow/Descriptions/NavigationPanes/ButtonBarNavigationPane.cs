@@ -27,6 +27,15 @@ namespace ZalmeLin.Framework.EditFlow.Descriptions.NavigationPanes
 		protected override void BeginInstall()
 		{
 			base.BeginInstall ();
+			foreach (ButtonBarGroup group in this.TargetButtonBar.Groups)
+			{
+				if (group.ContainerControl != null)
+				{
+					this.TargetButtonBar.Controls.Remove(group.ContainerControl);
+					group.ContainerControl.Controls.Clear();
+					group.ContainerControl.Dispose();
+				}
+			}
 			this.TargetButtonBar.Groups.Clear();
 			if (this.HaveImageList)
 				this.TargetButtonBar.SmallImageList = this.ImageList;
