@@ -131,7 +131,9 @@ namespace ZalmeLin.Framework.EditFlow
 			{
 				// The image is stored on the page's own selected style, so each page keeps the
 				// header generated for it at its last selection.
+				Image oldImage = e.Page.StateStyles.SelectedFormatStyle.BackgroundImage;
 				e.Page.StateStyles.SelectedFormatStyle.BackgroundImage = (Image)imageGenerator.Generate(g);
+				if(oldImage != null) oldImage.Dispose();
 			}
 			// Fill stretches the image over the whole header, and transparent text colours keep
 			// the control from drawing the caption over the caption already painted into the
