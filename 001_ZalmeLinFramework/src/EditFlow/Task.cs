@@ -171,6 +171,8 @@ namespace ZalmeLin.Framework.EditFlow
                 }
                 catch (Exception exception)
                 {
+                    isAlive = false;
+                    taskResult = TaskResult.None;
                     Logger.WarnException("Start Failed", exception);
                     Logger.Warn("Task Start Failed {0}", this);
                     if (exception is CoreTaskOperationException)
