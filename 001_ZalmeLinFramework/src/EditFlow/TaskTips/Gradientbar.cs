@@ -34,6 +34,10 @@ namespace ZalmeLin.Framework.EditFlow.TaskTips
 		/// </summary>
 		private void UpdateBrush()
 		{
+			if(backBrush != null)
+			{
+				backBrush.Dispose();
+			}
 			backBrush=new LinearGradientBrush(this.ClientRectangle,firstColor,secondColor,LinearGradientMode.Vertical);
 		}
 
@@ -47,6 +51,11 @@ namespace ZalmeLin.Framework.EditFlow.TaskTips
 				if(components != null)
 				{
 					components.Dispose();
+				}
+				if(backBrush != null)
+				{
+					backBrush.Dispose();
+					backBrush = null;
 				}
 			}
 			base.Dispose( disposing );
