@@ -74,6 +74,14 @@ namespace ZalmeLin.Framework.EditFlow.TaskTips
 				{
 					components.Dispose();
 				}
+				if(tipsProvider != null)
+				{
+					tipsProvider.TipsChanged -= new EventHandler(tipsProvider_TipsChanged);
+				}
+				if(tipForm != null)
+				{
+					tipForm.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
