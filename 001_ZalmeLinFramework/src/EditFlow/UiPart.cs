@@ -187,7 +187,7 @@ namespace ZalmeLin.Framework.EditFlow
         {
             // Focus moves to the host before hiding, so it does not stay on a control that is
             // leaving.
-            if (this.Focused)
+            if (this.ContainsFocus)
                 this.place.Focus();
             this.Visible = false;
             this.place.Controls.Remove(this);
