@@ -28,7 +28,7 @@ namespace ZalmeLin.Framework.EntityFlow
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			return 0;
 		}
 
 		public virtual object Clone()
