@@ -163,6 +163,10 @@ namespace ZalmeLin.Framework.EntityFlow
         protected internal void InternalSetItem (int index, object item)
         {
             CheckCanWrite ();
+            if (item == null)
+                throw new ArgumentNullException ("Cannot add null object to collection \"" + this + "\"");
+            if (!itemType.IsAssignableFrom (item.GetType ()))
+                throw new ArgumentException ("Invalid item type \"" + item.GetType () + "\", expected \"" + itemType + "\".");
             object currentItem = items [index];
             if (currentItem == item)
                 return; // nothing to do
@@ -175,6 +179,7 @@ namespace ZalmeLin.Framework.EntityFlow
             catch 
             {
                 items [index] = currentItem;
+                RegistryItem (currentItem);
                 throw;
             }
         }
