@@ -276,12 +276,17 @@ namespace ZalmeLin.Framework.EntityFlow
 				}
 				else if (IsReadOnly(propertyName))
 				{
-					GetComplexProperty(propertyName).OperationsProperties.
-						FullCopyTo(otherProperties.GetComplexProperty(propertyName));
+					IEntityObject complexValue = GetComplexProperty(propertyName);
+					if (complexValue != null)
+					{
+						complexValue.OperationsProperties.
+							FullCopyTo(otherProperties.GetComplexProperty(propertyName));
+					}
 				}
 				else
 				{
-					otherProperties.SetProperty(propertyName, GetComplexProperty(propertyName).Clone());
+					IEntityObject complexValue = GetComplexProperty(propertyName);
+					otherProperties.SetProperty(propertyName, complexValue == null ? null : complexValue.Clone());
 				}
 			}
 			if (HasParent)
