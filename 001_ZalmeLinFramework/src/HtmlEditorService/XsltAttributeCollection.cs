@@ -37,9 +37,9 @@ namespace ZalmeLin.Framework.HtmlEditorService
 
             Clear();
 
-            XPathNavigator current = attributes.Current;
+            XPathNavigator current = attributes.Current.Clone();
 
-            current.MoveToFirstAttribute();
+            if (current.MoveToFirstAttribute())
             do
             {
                 AttributeElement.SetAttribute(current.Name, current.Value);
