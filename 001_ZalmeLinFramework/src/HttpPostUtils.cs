@@ -104,11 +104,10 @@ namespace ZalmeLin.Framework
 		}
 		public static string GetResponseAsString( WebResponse response )
 		{
-            const string RESPONSE = "Response in UTF-8: ";
 			// Get the response in a char array
 			byte[] responseBuffer = GetResponseAsBytes( response );
 			// Save 
-            string logStr = RESPONSE;
+            string logStr = string.Empty;
             logStr += new string( Encoding.UTF8.GetChars( responseBuffer ) );
             return logStr;
 		}
@@ -160,6 +159,7 @@ namespace ZalmeLin.Framework
 
         #region Implementation
 
+        [ThreadStatic]
         protected static string DoPostRequestTicks = null;
 
         protected static string GetContentDelimiter()
@@ -364,15 +364,21 @@ namespace ZalmeLin.Framework
             }
                 // Get the response handle, we have no true response yet
                 WebResponse webResponse = webRequest.GetResponse();
+                HttpStatusCode httpResponseStatusCode;
+                string responseWhole;
+                try
+                {
+                    httpResponseStatusCode = ((HttpWebResponse)webResponse).StatusCode;
 
-                HttpStatusCode httpResponseStatusCode = ((HttpWebResponse)webResponse).StatusCode;
+                    Logger.Info("Status code is: {0}", httpResponseStatusCode);
 
-                Logger.Info("Status code is: {0}", httpResponseStatusCode);
-
-                string responseWhole = GetResponseAsString(webResponse);
-                Logger.Info("Respose is: {0}", responseWhole);
-
-                webResponse.Close();
+                    responseWhole = GetResponseAsString(webResponse);
+                    Logger.Info("Respose is: {0}", responseWhole);
+                }
+                finally
+                {
+                    webResponse.Close();
+                }
                 if (IsResponseSuccess(httpResponseStatusCode, responseWhole))
                 {
                     return responseWhole;
@@ -445,7 +451,10 @@ namespace ZalmeLin.Framework
                                 cnt += bytes_read;
                                 
                                 args.State = FileSynchronizeState.InProgress;
-                                args.Progress = (float)cnt/(float)(args.FileSize);
+                                if (args.FileSize > 0)
+                                {
+                                    args.Progress = (float)cnt/(float)(args.FileSize);
+                                }
 
                                 OnProgressChanged(args);
 
@@ -460,6 +469,12 @@ namespace ZalmeLin.Framework
 
                         stream.Close();
                     }
+                }
+                if (FileSynchronizeState.Cancel == args.State)
+                {
+                    File.Delete(localFile);
+                    OnProgressChanged(args);
+                    return;
                 }
                 args.State = FileSynchronizeState.End;
                 args.Progress = 1;
