@@ -69,7 +69,7 @@ namespace ZalmeLin.Framework.LongTimeOperations {
                 currentOperationIndex++;
 
                 startProgress = 0;
-                for ( int i = 0; i < currentOperationIndex; i++ )
+                for ( int i = 0; i < currentOperationIndex && i < operationWeights.Length; i++ )
                 {
                     startProgress += operationWeights[i];
                 }
@@ -88,7 +88,8 @@ namespace ZalmeLin.Framework.LongTimeOperations {
 
         private void Dispatch(OperationProgressEventArgs e)
         {
-            double progressEvaluation = startProgress + operationWeights[currentOperationIndex] * e.Progress;
+            double weight = (currentOperationIndex < operationWeights.Length) ? operationWeights[currentOperationIndex] : 0;
+            double progressEvaluation = startProgress + weight * e.Progress;
             string message = (dontShowProgressMessages) ? String.Empty : e.Message;
 
             if ( Progress != null ) {
