@@ -73,6 +73,10 @@ namespace ZalmeLin.Framework.MediaLibraryService
 				Hashtable oldUsagesIdsToNewUsages = new Hashtable();
 				foreach (string oldUsageId in MediaUtils.GetMediaUsagesIds(htmlText))
 				{
+					if (oldUsagesIdsToNewUsages.ContainsKey(oldUsageId))
+					{
+						continue;
+					}
 					string newUsageId = oldUsageId;
 					// The blank placeholder id has no usage to duplicate, so it maps to itself.
 					if (!IsBlank(oldUsageId))
