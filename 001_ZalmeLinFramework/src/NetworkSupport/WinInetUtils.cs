@@ -56,6 +56,10 @@ namespace ZalmeLin.Framework.NetworkSupport
         [DllImport("wininet", SetLastError = true, CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)] public
         static extern bool DeleteUrlCacheGroup(long GroupId, int dwFlags, IntPtr lpReserved);
 
+        // closes cache enumeration handle
+        [DllImport("wininet", SetLastError = true, CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)] private
+        static extern bool FindCloseUrlCache(IntPtr hEnumHandle);
+
         // gets cache entry
         [DllImport("wininet", EntryPoint = "FindFirstUrlCacheEntryA", SetLastError = true, CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall )] public
         static extern IntPtr FindFirstUrlCacheEntry([MarshalAs(UnmanagedType.LPTStr)] string lpszUrlSearchPattern, IntPtr lpFirstCacheEntryInfo, ref int lpdwFirstCacheEntryInfoBufferSize);
@@ -117,11 +121,6 @@ namespace ZalmeLin.Framework.NetworkSupport
 
             GroupPtr = FindFirstUrlCacheGroup(0, CACHEGROUP_SEARCH_ALL, IntPtr.Zero, 0, ref GroupId, IntPtr.Zero);
 
-            if ((GroupPtr != IntPtr.Zero) && (ERROR_NO_MORE_ITEMS == Marshal.GetLastWin32Error()))
-            {
-                return;
-            }
-
             do
             {
                 DeleteStatus = DeleteUrlCacheGroup(GroupId, CACHEGROUP_FLAG_FLUSHURL_ONDELETE, IntPtr.Zero);
@@ -131,9 +130,12 @@ namespace ZalmeLin.Framework.NetworkSupport
                     DeleteStatus = FindNextUrlCacheGroup(GroupPtr, ref GroupId, IntPtr.Zero);
                 }
           } 
-          while (DeleteStatus || 
-                 ((ERROR_NO_MORE_ITEMS != Marshal.GetLastWin32Error()) &&
-                 (ERROR_FILE_NOT_FOUND != Marshal.GetLastWin32Error())));
+          while ((GroupPtr != IntPtr.Zero) && DeleteStatus);
+
+            if (GroupPtr != IntPtr.Zero)
+            {
+                FindCloseUrlCache(GroupPtr);
+            }
             #endregion
 
             #region delete url cache entries
@@ -142,7 +144,7 @@ namespace ZalmeLin.Framework.NetworkSupport
             // (BufferSize is out parameter)
             GroupPtr = FindFirstUrlCacheEntry(null, IntPtr.Zero, ref BufferSize);
 
-            if ((GroupPtr != IntPtr.Zero) && (ERROR_NO_MORE_ITEMS == Marshal.GetLastWin32Error()))
+            if ((GroupPtr == IntPtr.Zero) && (ERROR_NO_MORE_ITEMS == Marshal.GetLastWin32Error()))
             {
                 return;
             }
@@ -190,6 +192,11 @@ namespace ZalmeLin.Framework.NetworkSupport
                         DeleteStatus = FindNextUrlCacheEntry(GroupPtr, CacheEntryPtr, ref BufferSize);
                     }
                 }   
+
+                if (GroupPtr != IntPtr.Zero)
+                {
+                    FindCloseUrlCache(GroupPtr);
+                }
 
                 Marshal.FreeHGlobal(CacheEntryPtr);
 
