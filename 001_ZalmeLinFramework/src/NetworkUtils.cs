@@ -112,6 +112,8 @@ namespace ZalmeLin.Framework
             }
 
             Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Raw, ProtocolType.Icmp);
+            try
+            {
             socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 5000);
 
             IPEndPoint destEndPoint = new IPEndPoint(IPHost.AddressList[0], 0);
@@ -229,9 +231,12 @@ namespace ZalmeLin.Framework
                 result[count].ReceivedBytes = nBytes;
             }
 
-            socket.Close();
-
             return result;
+            }
+            finally
+            {
+                socket.Close();
+            }
         }
         #endregion
     }
