@@ -360,7 +360,15 @@ namespace ZalmeLin.Framework
 				{
 					MethodInfo method = valueType.GetMethod(ParseMethodName, new Type[] { typeof(string) });
 					
-					object result = method.Invoke(null, new object[] { val });
+					object result;
+					try
+					{
+						result = method.Invoke(null, new object[] { val });
+					}
+					catch (TargetInvocationException e)
+					{
+						throw e.InnerException;
+					}
 					
 					return result;
 				}
@@ -828,6 +836,10 @@ namespace ZalmeLin.Framework
 				prev += 2;
 				pos = s.IndexOf('"', prev);
 			}
+			if (pos == -1)
+			{
+				res.Append(s.Substring(prev));
+			}
 			return res.ToString();
 		}	
 		
@@ -1245,9 +1257,12 @@ namespace ZalmeLin.Framework
 					Stream s = File.OpenWrite(fileName);
 					s?.Dispose();
 				} 
-				Stream sw = File.Create(fileName);
-				sw?.Dispose();
-				File.Delete(fileName);
+				else
+				{
+					Stream sw = File.Create(fileName);
+					sw?.Dispose();
+					File.Delete(fileName);
+				}
 			}
 			catch (Exception e)
 			{
@@ -1261,7 +1276,7 @@ namespace ZalmeLin.Framework
 			for (int i = 0; i < charsToReplace.Length; i ++)
 			{
 				string charToReplace = new string(charsToReplace[i], 1);
-				string charReplacement = (i < replacementChars.Length - 1? new string(replacementChars[i], 1) : "");
+				string charReplacement = (i < replacementChars.Length? new string(replacementChars[i], 1) : "");
 				
 				result = result.Replace(charToReplace, charReplacement);
 			}
@@ -1383,7 +1398,7 @@ namespace ZalmeLin.Framework
 		public static string RemoveLastSlash(string path)
 		{
 			string s = GetDirSeparator(path);
-			if (path.Length < 4 && path.Substring(1, 1) == ":")
+			if (path.Length > 1 && path.Length < 4 && path.Substring(1, 1) == ":")
 			{
 				return path;
 			}
