@@ -87,11 +87,13 @@ namespace ZalmeLin.Framework.Password
 			string dataToDecrypt = encodedPassword;
 			if(encodedPassword != null && encodedPassword.Length > 0)
 			{
-				RSACryptoServiceProvider rsaEncryptor = new RSACryptoServiceProvider();
-				rsaEncryptor.ImportParameters(privateKeyParameters);
-				byte[] toDyncriptBytes = Convert.FromBase64String(encodedPassword);
-				byte[] decrypted =rsaEncryptor.Decrypt(toDyncriptBytes, false);
-				dataToDecrypt = UTF8Encoding.UTF8.GetString(decrypted); 
+				using (RSACryptoServiceProvider rsaEncryptor = new RSACryptoServiceProvider())
+				{
+					rsaEncryptor.ImportParameters(privateKeyParameters);
+					byte[] toDyncriptBytes = Convert.FromBase64String(encodedPassword);
+					byte[] decrypted =rsaEncryptor.Decrypt(toDyncriptBytes, false);
+					dataToDecrypt = UTF8Encoding.UTF8.GetString(decrypted); 
+				}
 			}
 			return dataToDecrypt;
 		}
