@@ -50,7 +50,7 @@ namespace ZalmeLin.Framework
                 {
                     XmlDocument doc = CommonUtils.XmlUtils.LoadDocument(FileName);
 
-                    element = (XmlElement)doc.DocumentElement.SelectSingleNode(TargetNodeName);
+                    element = doc.DocumentElement;
                 }
                 return element;
             }
@@ -107,6 +107,12 @@ namespace ZalmeLin.Framework
 			foreach (string propName in source.StorablePropertiesNames) 
 			{
 				object value = source.GetProperty(propName);
+
+				string elName = GetColumnName(propName);
+				while (target[elName] != null)
+				{
+					target.RemoveChild(target[elName]);
+				}
 
 				if (ShouldBeWritten (source, propName, value))
 				{
