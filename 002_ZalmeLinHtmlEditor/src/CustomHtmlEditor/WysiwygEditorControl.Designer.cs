@@ -1324,7 +1324,7 @@ namespace ZalmeLin.HtmlEditor.CustomHtmlEditor {
     private void cbColorPicker_SelectedColorChanged(object sender, EventArgs e) {
       this.wysiwygEditorControlCore.Focus();
       /// Style.RRGGBB / argb
-      var color = Color.FromArgb(cbColorPicker.SelectedColor.B, cbColorPicker.SelectedColor.G, cbColorPicker.SelectedColor.R);
+      var color = Color.FromArgb(0, cbColorPicker.SelectedColor.B, cbColorPicker.SelectedColor.G, cbColorPicker.SelectedColor.R);
       int rGB = color.ToArgb();
       this.wysiwygEditorControlCore.ExecuteCommand("ForeColor", rGB);
     }
