@@ -166,12 +166,14 @@ namespace ZalmeLin.ImageEditor
     /// </summary>
     public string AddImage(IAttachedImagesOwner attachedImagesOwner, SmartImageType type)
     {
-      ImageEditorView form = new ImageEditorView();
-      form.Model.ImageCatalogue = this;
-      form.Model.AddImage(type);
-      if (form.Model.CurrentImage != null)
+      using (ImageEditorView form = new ImageEditorView())
       {
-        return AddImage(attachedImagesOwner, form.Model.SmartImage, form.Model.AddedImageSourceFileName);
+        form.Model.ImageCatalogue = this;
+        form.Model.AddImage(type);
+        if (form.Model.CurrentImage != null)
+        {
+          return AddImage(attachedImagesOwner, form.Model.SmartImage, form.Model.AddedImageSourceFileName);
+        }
       }
       return null;
     }
@@ -188,15 +190,17 @@ namespace ZalmeLin.ImageEditor
     /// </summary>
     public bool EditImage(string id)
     {
-      ImageEditorView form = new ImageEditorView();
-      form.Model.SmartImage = store.GetImage(id);
-      bool done = form.ShowDialogUnderTopFrame() == DialogResult.OK;
-      if (done)
+      using (ImageEditorView form = new ImageEditorView())
       {
-        store.UpdateImage(id, form.Model.SmartImage);
-        SaveImageCatalogue();
+        form.Model.SmartImage = store.GetImage(id);
+        bool done = form.ShowDialogUnderTopFrame() == DialogResult.OK;
+        if (done)
+        {
+          store.UpdateImage(id, form.Model.SmartImage);
+          SaveImageCatalogue();
+        }
+        return done;
       }
-      return done;
     }
 
     public void RemoveImage(string id)
