@@ -233,7 +233,7 @@ namespace ZalmeLin.ImageEditor
     
             lblAddImage.Location = new Point(padding, y);
             lblDeleteImage.Location = new Point(lblAddImage.Right + padding, y);
-            lblUndoLastChange.Location = new Point(Right - lblUndoLastChange.Width - padding, y);
+            lblUndoLastChange.Location = new Point(Width - lblUndoLastChange.Width - padding, y);
             lblRevertAllChanges.Location = new Point(lblUndoLastChange.Location.X - lblRevertAllChanges.Width - padding, y);
 
         }
