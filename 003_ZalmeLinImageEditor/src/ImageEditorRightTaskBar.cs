@@ -544,7 +544,10 @@ namespace ZalmeLin.ImageEditor
         private void numWidth_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
+            {
                 lblByteSize.Focus();
+                NumWidthValue = (int) numWidth.Value;
+            }
         }
 
         private void numHeight_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
