@@ -108,6 +108,7 @@ namespace ZalmeLin.ImageEditor
 			Model.RevertAllChangesEnableChanged += new EventHandler(Model_RevertAllChangesEnableChanged);
 			Model.ImageAlignOperationsApplicable = false;
 			this.abDefault.RevertAllChangesButtonEnabled = false;
+			base.OnLoad(e);
 		}
 
 		public ImageEditorModel Model
