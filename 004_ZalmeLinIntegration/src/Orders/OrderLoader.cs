@@ -28,7 +28,7 @@ namespace ZalmeLin.Integration.Orders {
         private Thread thread;
         private DateTime downloadDateTime;
 
-        private static readonly TimeSpan dayTimeSpan = new TimeSpan(23, 59, 59, 999);
+        private static readonly TimeSpan dayTimeSpan = new TimeSpan(0, 23, 59, 59, 999);
 
         private bool abortThread = false;
 
