@@ -381,8 +381,10 @@ namespace ZalmeLin.Integration {
         private void SynchronizePerforming(SynchronizePerformingEventArgs e) {
             lock (this) {
                 // assign new values to controls
-                if (e.HasPublishBase)
+                if (e.HasPublishBase) {
+                    this.publishBase = e.PublishBase;
                     this.SetCaption(e.PublishBase);
+                }
                 this.lblCaption.Text = e.Title;
                 this.lblCrInfo.Text = e.Message;
                 // show new performing value
