@@ -231,7 +231,8 @@ namespace ZalmeLin.Integration
       {
         using (IInternetConnector internetConnector = InternetConnectionUtils.CreateInternetConnector())
         {
-          // Subscribed at each run; Abort removes this handler again.
+          // Subscribed once a run: an earlier run's subscription is removed first; Abort removes it too.
+          uploadOperationManager.Progress -= new OperationProgressEventHandler(this.translator_Progress);
           uploadOperationManager.Progress += new OperationProgressEventHandler(this.translator_Progress);
 
           uploadOperationManager.Initialize();
@@ -256,9 +257,9 @@ namespace ZalmeLin.Integration
           // checking all operations
           uploadOperationManager.CheckConditionsAll();
 
-          // Sends a zero-progress event carrying the active website's publish base path before any
+          // Sends a zero-progress event carrying the published website's publish base path before any
           // operation executes.
-          this.progressGuardian_SynchronizePerforming(this, new SynchronizePerformingEventArgs(string.Empty, string.Empty, 0, WebsiteManager.Instance.ActiveWebsite.PublishPath.Base));
+          this.progressGuardian_SynchronizePerforming(this, new SynchronizePerformingEventArgs(string.Empty, string.Empty, 0, this.website.PublishPath.Base));
 
           uploadOperationManager.ExecuteAll();
 
