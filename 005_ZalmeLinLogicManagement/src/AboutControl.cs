@@ -130,6 +130,16 @@ namespace ZalmeLin.LogicManagement
                 {
                     components.Dispose();
                 }
+                if (customBackgroundImage != null)
+                {
+                    customBackgroundImage.Dispose();
+                    customBackgroundImage = null;
+                }
+                if (customBackgroundStream != null)
+                {
+                    customBackgroundStream.Dispose();
+                    customBackgroundStream = null;
+                }
             }
 			base.Dispose( disposing );
 		}
@@ -211,6 +221,7 @@ namespace ZalmeLin.LogicManagement
         #endregion
 
         Image customBackgroundImage = null;
+        System.IO.Stream customBackgroundStream = null;
 
         protected override void OnLoad(EventArgs e)
         {
@@ -220,8 +231,9 @@ namespace ZalmeLin.LogicManagement
 
             this.dpi = this.GetDpi();
 
+            this.customBackgroundStream = FileUtils.RequireAttachedFile (this.GetType (), "ZalmeLin.LogicManagement.AboutBackgound.png");
             this.customBackgroundImage = Image.FromStream
-                (FileUtils.RequireAttachedFile (this.GetType (), "ZalmeLin.LogicManagement.AboutBackgound.png"));
+                (this.customBackgroundStream);
         }
 
         private void btnOk_Click(object sender, System.EventArgs e)
