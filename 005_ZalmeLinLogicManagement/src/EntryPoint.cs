@@ -163,6 +163,11 @@ namespace ZalmeLin.LogicManagement
 				{
                     ExceptionHandler.HandleException(typeof(EntryPoint), ex);
 
+                    if (Logger == null)
+                    {
+                        Logger = LogUtils.GetEnabledLoggerFor(typeof(EntryPoint));
+                    }
+
                     Logger.ErrorException("Main Failed", ex);
 
                     Logger.Info("Uninstall handlers");
