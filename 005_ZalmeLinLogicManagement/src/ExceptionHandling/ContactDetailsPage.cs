@@ -303,6 +303,7 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
 				SystemInfo.PremiumLicense = PremiumLicense;
 
 				OnValidateResult(new ValidateResultEventArgs(step, true ,stepType, string.Empty));
+				return;
 			}
 
 			OnValidateResult(new ValidateResultEventArgs(step, true ,stepType, string.Empty));
