@@ -118,6 +118,7 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
 
             string tempFilename = Path.GetTempFileName();
             endFile = Path.Combine(TempFolder, Path.GetFileName(tempFilename));
+            File.Delete(tempFilename);
 
             try
             {
@@ -176,8 +177,8 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
                 if (sw != null)
                 {
                     sw.Close();
-                    Logger.ErrorException("SystemInfo.CreateSystemInfoFile Failed", e);
                 }
+                Logger.ErrorException("SystemInfo.CreateSystemInfoFile Failed", e);
             }
         }
 
@@ -336,14 +337,21 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
         {
             Framework.CommonUtils.Files.WebsiteFiles fileTool = new Framework.CommonUtils.Files.WebsiteFiles();
             string websiteXmlFileName = fileTool.MediaLibraryFiles.XmlFileName;
+            string placeholderFile = null;
             if (!File.Exists(websiteXmlFileName))
-                CreateEmptyLogFile(websiteXmlFileName, MediaLibraryXmlFileName);
+            {
+                placeholderFile = Path.Combine(Path.Combine(tempDirectory, additionalFolder), Path.GetFileName(websiteXmlFileName));
+                CreateEmptyLogFile(placeholderFile, MediaLibraryXmlFileName);
+                websiteXmlFileName = placeholderFile;
+            }
 
             string zipFileName = string.Empty;
             try
             {
                 zipFileName = Path.Combine(Path.Combine(tempDirectory, additionalFolder), MediaLibraryXmlFileName);
                 Framework.CommonUtils.Zip.ZipUtils.AddFilesToZip(zipFileName, websiteXmlFileName);
+                if (placeholderFile != null)
+                    File.Delete(placeholderFile);
             }
             catch (Exception e)
             {
@@ -458,9 +466,13 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
 
                 Microsoft.Win32.RegistryKey ieKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer");
                 
-                ieBuildName = ieKey.GetValue("Build").ToString();
-                ieVersionName = ieKey.GetValue("Version").ToString();
-                ieMkName = ieKey.GetValue("MkEnabled").ToString();
+                if (ieKey != null)
+                {
+                    ieBuildName = Convert.ToString(ieKey.GetValue("Build"));
+                    ieVersionName = Convert.ToString(ieKey.GetValue("Version"));
+                    ieMkName = Convert.ToString(ieKey.GetValue("MkEnabled"));
+                    ieKey.Close();
+                }
                 
                 ieBuild.InnerText = ieBuildName;
                 ieVersion.InnerText = ieVersionName;
@@ -481,6 +493,7 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
                     Microsoft.Win32.RegistryKey subKey = netKey.OpenSubKey(subKeyName);
                     msiName = subKey.GetValue("MSI", "N/A").ToString();
                     spName = subKey.GetValue("SP", "N/A").ToString();
+                    subKey.Close();
                 
                     XmlElement tChild = Framework.CommonUtils.XmlUtils.CreateElement(netElements, "Framework" + i);
                     XmlNode tChildVersion = Framework.CommonUtils.XmlUtils.CreateElement(tChild, "Version");
@@ -492,6 +505,7 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
                     tChildVersion.InnerText = subKeyName;
                     i++;
                 }
+                netKey.Close();
                 
 
             
@@ -514,9 +528,8 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
                 XmlElement root = doc.DocumentElement;
                 foreach (string name in names)
                 {
-                    ManagementObjectSearcher mngObjSearch = new ManagementObjectSearcher("select Caption from Win32_" + name);
-                    ManagementObjectCollection mngObjCol = mngObjSearch.Get();
-
+                    using (ManagementObjectSearcher mngObjSearch = new ManagementObjectSearcher("select Caption from Win32_" + name))
+                    using (ManagementObjectCollection mngObjCol = mngObjSearch.Get())
                     foreach (ManagementObject mngObj in mngObjCol)
                     {
                         foreach (PropertyData prop in mngObj.Properties)
@@ -557,10 +570,9 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
                 XmlElement root = doc.DocumentElement;
                 foreach (string name in names)
                 {
-                    ManagementObjectSearcher mngObjSearch = new ManagementObjectSearcher("select * from Win32_" + name);
                     XmlElement child = Framework.CommonUtils.XmlUtils.CreateElement(root, name);
-
-                    ManagementObjectCollection mngObjCol = mngObjSearch.Get();
+                    using (ManagementObjectSearcher mngObjSearch = new ManagementObjectSearcher("select * from Win32_" + name))
+                    using (ManagementObjectCollection mngObjCol = mngObjSearch.Get())
                     foreach (ManagementObject mngObj in mngObjCol)
                     {
                         foreach (PropertyData prop in mngObj.Properties)
