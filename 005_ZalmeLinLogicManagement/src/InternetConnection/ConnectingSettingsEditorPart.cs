@@ -444,7 +444,7 @@ namespace ZalmeLin.LogicManagement.InternetConnection{
 				this.txtUserName.Location = new System.Drawing.Point(96, 88);
 				this.txtUserName.Name = "txtUserName";
 				this.txtUserName.Size = new System.Drawing.Size(312, 21);
-				this.txtUserName.TabIndex = 0;
+				this.txtUserName.TabIndex = 5;
 				this.txtUserName.TextAlignment = Janus.Windows.GridEX.TextAlignment.Near;
 				// 
 				// label4
