@@ -99,11 +99,11 @@ namespace ZalmeLin.LogicManagement.InternetConnection
 	{
 		public int dwSize;
 		public IntPtr hrasconn;
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 20 + 1)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256 + 1)]
 		public string szEntryName;
 		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16 + 1)]
 		public string szDeviceType;
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32 + 1)]
+		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128 + 1)]
 		public string szDeviceName;
 		[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
 		public string szPhonebook;
