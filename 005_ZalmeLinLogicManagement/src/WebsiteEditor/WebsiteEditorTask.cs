@@ -313,10 +313,12 @@ namespace ZalmeLin.LogicManagement.WebsiteEditor
                             startInfo.Arguments = string.Format("-au{0} -AppMenu", productCode);
                             startInfo.UseShellExecute = true;
 
-                            System.Diagnostics.Process updateAgent = new System.Diagnostics.Process();
-                            updateAgent.StartInfo = startInfo;
-                            updateAgent.Start();
-                            updateAgent.WaitForExit();
+                            using (System.Diagnostics.Process updateAgent = new System.Diagnostics.Process())
+                            {
+                                updateAgent.StartInfo = startInfo;
+                                updateAgent.Start();
+                                updateAgent.WaitForExit();
+                            }
                         }
                         else
                         {
