@@ -112,7 +112,7 @@ namespace ZalmeLin.LogicManagement
 			{
 				string backupFileName = string.Format("{0}_backup_{1}{2}",
 					FileUtils.RemoveExtension(FileName),
-					DateTime.Now.ToString("yyyy-MM-dd_hh-mm"),
+					DateTime.Now.ToString("yyyy-MM-dd_HH-mm"),
 					Path.GetExtension(FileName));
 
 				Logger.Info("Creating backup {0} for {1}", FileName, backupFileName);
