@@ -362,6 +362,7 @@ namespace ZalmeLin.LogicManagement
 			{
 				website.WebsiteNameChanged -= website_WebsiteNameChanged;
 				website.Close();
+				website.Dispose();
 				website = null;
 			}
 			LocationUtils.ReInitializeTempFolder(true);
