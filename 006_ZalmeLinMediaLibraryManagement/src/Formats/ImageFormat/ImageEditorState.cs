@@ -122,6 +122,9 @@ namespace ZalmeLin.MediaLibraryManagement.Formats.ImageFormat {
 			if(newImage.Width > MediaImageConstraintCollection.MaxDimension ||
 				newImage.Height > MediaImageConstraintCollection.MaxDimension ) {
 				this.image = ImageTransformUtils.Create32argbCopy(newImage,MediaImageConstraintCollection.MaxDimension,false);
+				if(this.size.Width > this.image.Width || this.size.Height > this.image.Height) {
+					this.size = this.image.Size;
+				}
 			}
 			else {
 				this.image = ImageTransformUtils.Create32argbCopy(newImage);
