@@ -61,7 +61,6 @@ namespace ZalmeLin.MediaLibraryManagement.Formats.ImageFormat {
 					g.DrawLine(Pens.Red, 0,0,img.Size.Width - 1, img.Size.Height - 1);
 					g.DrawLine(Pens.Red,img.Size.Width - 1, 0,0 , img.Size.Height - 1);
 				}
-				SaveImage(img);
 				return img;
 			}
 		}
