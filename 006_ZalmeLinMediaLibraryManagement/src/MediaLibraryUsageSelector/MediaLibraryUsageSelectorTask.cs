@@ -249,25 +249,27 @@ namespace ZalmeLin.MediaLibraryManagement.MediaLibraryUsageSelector
 		public void
 		AddMediaFile()
 		{
-			OpenFileDialog openFileDialog = new OpenFileDialog();
-			openFileDialog.Filter = CreateOpenFileFilter();
-			if(openFileDialog.ShowDialog() == DialogResult.OK)
+			using(OpenFileDialog openFileDialog = new OpenFileDialog())
 			{
-				SelectedCategory = null;
-
-				IMediaFile mediaFile;
-				using(IMediaLibraryEditingScope scope = mediaLibrary.CreateEditingScope())
+				openFileDialog.Filter = CreateOpenFileFilter();
+				if(openFileDialog.ShowDialog() == DialogResult.OK)
 				{
-					mediaFile = scope.Files.AddNew(openFileDialog.FileName);
+					SelectedCategory = null;
 
-					IMediaUsage testMediaUsage = mediaFile.Usages.AddNew(mediaEditorData.MediaOwner);
-					mediaFile.DesiredCategoryId = mediaLibrary.Classification.GetDesiredCategoryId(
-							testMediaUsage);
-					testMediaUsage.Remove();
+					IMediaFile mediaFile;
+					using(IMediaLibraryEditingScope scope = mediaLibrary.CreateEditingScope())
+					{
+						mediaFile = scope.Files.AddNew(openFileDialog.FileName);
+
+						IMediaUsage testMediaUsage = mediaFile.Usages.AddNew(mediaEditorData.MediaOwner);
+						mediaFile.DesiredCategoryId = mediaLibrary.Classification.GetDesiredCategoryId(
+								testMediaUsage);
+						testMediaUsage.Remove();
+					}
+
+					Refresh();
+					SelectMediaFile(mediaFile);
 				}
-
-				Refresh();
-				SelectMediaFile(mediaFile);
 			}
 		}
 
