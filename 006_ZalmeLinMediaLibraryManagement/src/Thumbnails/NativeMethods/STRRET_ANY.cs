@@ -6,12 +6,10 @@ using System.Runtime.InteropServices;
 
 namespace ZalmeLin.MediaLibraryManagement.Thumbnails.NativeMethods
 {
-	[StructLayout(LayoutKind.Explicit,CharSet = CharSet.Auto)]
+	[StructLayout(LayoutKind.Sequential,CharSet = CharSet.Auto)]
 	public struct STRRET_ANY
 	{
-		[FieldOffset(0)]
 		public ESTRRET uType;
-		[FieldOffset(4)]
 		public IntPtr pOLEString;
 	}    
 }
