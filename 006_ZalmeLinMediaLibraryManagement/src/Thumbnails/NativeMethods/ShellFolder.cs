@@ -119,14 +119,6 @@ namespace ZalmeLin.MediaLibraryManagement.Thumbnails.NativeMethods
 			{
 				throw new NullReferenceException("IEnumIDList is null");
 			}
-			comInterface.EnumObjects(
-				IntPtr.Zero,
-				ESHCONTF.SHCONTF_FOLDERS | ESHCONTF.SHCONTF_NONFOLDERS,
-				ref enumerator);
-			if (enumerator == null)
-			{
-				throw new NullReferenceException("IEnumIDList is null");
-			}
 			ShellItem item = null;
 			try
 			{
