@@ -32,6 +32,8 @@ namespace ZalmeLin.MediaLibraryManagement.Thumbnails.NativeMethods
 		/// </summary>
 		private static Guid IidExtractImage = Marshal.GenerateGuidForType(typeof(IExtractImage));
 		private static Guid IidExtractIcon = Marshal.GenerateGuidForType(typeof(IExtractIcon));
+		[DllImport("user32.dll")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
 		private ShellFolder shellFolder;
 		/// <summary>
 		/// Child PIDL owned by this item; Dispose frees it once and then sets it to zero.
@@ -182,18 +184,18 @@ namespace ZalmeLin.MediaLibraryManagement.Thumbnails.NativeMethods
 						}
 					}
 					// A clone is returned because the finally block below passes both raw handles
-					// to Api.DeleteObject.
+					// to DestroyIcon.
 					return (Icon)retVal.Clone();
 				}
 				finally
 				{
 					if (largeIcon != IntPtr.Zero)
 					{
-						Api.DeleteObject(largeIcon);
+						DestroyIcon(largeIcon);
 					}
 					if (smallIcon != IntPtr.Zero)
 					{
-						Api.DeleteObject(smallIcon);
+						DestroyIcon(smallIcon);
 					}
 				}
 			}
@@ -237,7 +239,10 @@ namespace ZalmeLin.MediaLibraryManagement.Thumbnails.NativeMethods
 				Logger.Warn("Shell Item: {0}", this.Path);
 				// The error is drawn onto the canvas and the bitmap is still returned, so the
 				// caller gets an image rather than an exception from this path.
-				g.DrawString(e.Message, new Font("Tahoma", 8), Brushes.Red, new RectangleF(0, 0, image.Width, image.Height));
+				using (Font font = new Font("Tahoma", 8))
+				{
+					g.DrawString(e.Message, font, Brushes.Red, new RectangleF(0, 0, image.Width, image.Height));
+				}
 			}
 			finally
 			{
@@ -284,7 +289,14 @@ namespace ZalmeLin.MediaLibraryManagement.Thumbnails.NativeMethods
 				}
 
 				// Builds a GDI+ Bitmap from the handle the extractor returned.
-				return Image.FromHbitmap(hBmp);
+				try
+				{
+					return Image.FromHbitmap(hBmp);
+				}
+				finally
+				{
+					Api.DeleteObject(hBmp);
+				}
 			}
 			finally
 			{
