@@ -69,6 +69,14 @@ namespace ZalmeLin.MediaLibraryManagement.Thumbnails
 		//======================================================================
 		public void Dispose()
 		{
+			lock (this)
+			{
+				if (this.currentThumbnailCreator != null)
+				{
+					this.currentThumbnailCreator.Dispose();
+					this.currentThumbnailCreator = null;
+				}
+			}
 			if (desktop != null)
 			{
 				this.desktop.Dispose();
@@ -95,10 +103,11 @@ namespace ZalmeLin.MediaLibraryManagement.Thumbnails
 			{
 				Bitmap errorBitmap = new Bitmap(this.ThumbnailSize.Width, this.ThumbnailSize.Height);
 				using (Graphics g = Graphics.FromImage(errorBitmap))
+				using (Font errorFont = new Font("Tahoma", 8))
 				{
 					// The exception message is written in red inside a rectangle the size of the
 					// bitmap, wrapping as needed.
-					g.DrawString(string.Format("Error: {0}", e.Message), new Font("Tahoma", 8), Brushes.Red, new RectangleF(0, 0, errorBitmap.Width, errorBitmap.Height));
+					g.DrawString(string.Format("Error: {0}", e.Message), errorFont, Brushes.Red, new RectangleF(0, 0, errorBitmap.Width, errorBitmap.Height));
 				}
 				return errorBitmap;
 			}
