@@ -103,8 +103,10 @@ namespace ZalmeLin.OrderManagement
 		protected AbstractDbEntity CreateAndReadDbObject(Type dbObjectType, params object[] param)
 		{
 			AbstractDbEntity result = (AbstractDbEntity)ObjectUtils.CreateInstance(dbObjectType);
-			IReader reader = new DBReader(Connection, result.DefaultSelectQuery, param);
-			result.Read(reader);
+			using (IReader reader = new DBReader(Connection, result.DefaultSelectQuery, param))
+			{
+				result.Read(reader);
+			}
 			return result;
 		}
 
@@ -572,9 +574,9 @@ namespace ZalmeLin.OrderManagement
 
 		public DateTime DaylightSavingTimeToLocal(DateTime date)
 		{
-			if (TimeZone.CurrentTimeZone.IsDaylightSavingTime(System.DateTime.Now))
+			if (TimeZone.CurrentTimeZone.IsDaylightSavingTime(date))
 			{
-				int h = TimeZone.CurrentTimeZone.GetDaylightChanges(DateTime.Now.Year).Delta.Hours;
+				int h = TimeZone.CurrentTimeZone.GetDaylightChanges(date.Year).Delta.Hours;
 				date = date.AddHours(-h);
 			}
 			return date;
@@ -582,9 +584,9 @@ namespace ZalmeLin.OrderManagement
 
 		public DateTime DaylightSavingTimeToUniversal(DateTime date)
 		{
-			if (TimeZone.CurrentTimeZone.IsDaylightSavingTime(System.DateTime.Now))
+			if (TimeZone.CurrentTimeZone.IsDaylightSavingTime(date))
 			{
-				int h = TimeZone.CurrentTimeZone.GetDaylightChanges(DateTime.Now.Year).Delta.Hours;
+				int h = TimeZone.CurrentTimeZone.GetDaylightChanges(date.Year).Delta.Hours;
 				date = date.AddHours(h);
 			}
 			return date;
