@@ -51,6 +51,7 @@ namespace ZalmeLin.OrderManagement.OrderCatalogueEditor
 		{
 			if( disposing )
 			{
+				OrderCatalogue.NewOrderCountChanged -= new EventHandler(OrderCatalogue_NewOrderCountChanged);
 				if(components != null)
 				{
 					components.Dispose();
