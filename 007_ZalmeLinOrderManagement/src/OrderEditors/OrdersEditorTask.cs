@@ -71,6 +71,16 @@ namespace ZalmeLin.OrderManagement.OrderEditors
     }
 
 
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+      {
+        OrderCatalogue.LastDownloadChanged -= new EventHandler(ActiveInstance_LastDownloadChanged);
+      }
+      base.Dispose(disposing);
+    }
+
+
     /// <summary>
     /// Gets Orders object
     /// </summary>
