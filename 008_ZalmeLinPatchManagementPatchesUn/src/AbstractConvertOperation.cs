@@ -31,7 +31,10 @@ namespace ZalmeLin.PatchManagement.Patches.UniWebsite
                 if (srcToMediaIdTransform == null)
                 {
                     XmlDocument transform = new XmlDocument();
-                    transform.Load(new System.IO.StreamReader(FileUtils.RequireAttachedFile(typeof(AbstractConvertOperation), "ZalmeLin.PatchManagement.Patches.UniWebsite.ConvertSrcToMediaFileId.xslt")));
+                    using (System.IO.StreamReader reader = new System.IO.StreamReader(FileUtils.RequireAttachedFile(typeof(AbstractConvertOperation), "ZalmeLin.PatchManagement.Patches.UniWebsite.ConvertSrcToMediaFileId.xslt")))
+                    {
+                        transform.Load(reader);
+                    }
                     srcToMediaIdTransform = new XslTransform();
                     srcToMediaIdTransform.Load(transform, null, null);
                 }
