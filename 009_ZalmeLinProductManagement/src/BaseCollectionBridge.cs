@@ -169,7 +169,7 @@ namespace ZalmeLin.ProductManagement
 					}
 				}
 				//strip of trailing "AND"
-				where = where.Substring(0, where.Length-4);
+				where = where.EndsWith(" AND") ? where.Substring(0, where.Length-4) : "";
 
 				int orderByPos = cmdTxt.ToLower().IndexOf("order by");
 				if (orderByPos == -1)
@@ -498,7 +498,7 @@ namespace ZalmeLin.ProductManagement
 				if (forcedOrderColumnValue > Convert.ToInt32(forcedOrder))
 				{
 					if (aResult == null || 
-						(aResult!= null && int.Parse(aResult[forcedOrderColumnName].ToString()) < Convert.ToInt32(forcedOrder)))
+						(aResult!= null && Convert.ToInt32((aResult[forcedOrderColumnName]!= DBNull.Value)?aResult[forcedOrderColumnName]:0) < Convert.ToInt32(forcedOrder)))
 					{
 						aResult = dataRow;
 					}
@@ -779,7 +779,9 @@ namespace ZalmeLin.ProductManagement
 			string filter = "";
 			foreach (string fltr in FilterColumns)
 			{
-				filter += string.Format("{0}={1} AND ", fltr,GetFilterColumnValue(fltr).ToString());
+				object fltrValue = GetFilterColumnValue(fltr);
+				string fltrText = (fltrValue is string) ? "'" + ((string)fltrValue).Replace("'", "''") + "'" : fltrValue.ToString();
+				filter += string.Format("{0}={1} AND ", fltr, fltrText);
 			}
 			if (filter.Length > 0)
 			{
