@@ -125,13 +125,17 @@ namespace ZalmeLin.ProductManagement{
 				int index = query.IndexOf("where");
 				query = query.Remove(index, query.Length - index);
 				query += " where " + columnName + "=" + value;
-				DBReader r = new DBReader(Connection, query, new object[0], dbObjectValue is AbstractDbObjectEntity);
-				dbObjectValue.Read(r);
+				using (DBReader r = new DBReader(Connection, query, new object[0], dbObjectValue is AbstractDbObjectEntity))
+				{
+					dbObjectValue.Read(r);
+				}
 				return dbObjectValue;
 			}
 
-			DBReader reader = new DBReader( Connection, dbObjectValue.DefaultSelectQuery + condition, new object[0], dbObjectValue is AbstractDbObjectEntity );
-			dbObjectValue.Read( reader );
+			using( DBReader reader = new DBReader( Connection, dbObjectValue.DefaultSelectQuery + condition, new object[0], dbObjectValue is AbstractDbObjectEntity ) )
+			{
+				dbObjectValue.Read( reader );
+			}
 
             return dbObjectValue;
 		}
@@ -142,8 +146,10 @@ namespace ZalmeLin.ProductManagement{
 
 			string escapedValue = value == null ? null : value.Replace("'", "''");
 			string condition =string.Format("SELECT * FROM [{0}] WHERE {1} like '{2}'", dbObjectValue.DbObject, columnName, escapedValue );
-			DBReader r = new DBReader( Catalogue.ActiveInstance.Connection, condition, new object[0], dbObjectValue is AbstractDbObjectEntity );
-			dbObjectValue.Read( r );
+			using( DBReader r = new DBReader( Catalogue.ActiveInstance.Connection, condition, new object[0], dbObjectValue is AbstractDbObjectEntity ) )
+			{
+				dbObjectValue.Read( r );
+			}
 			return dbObjectValue;
 		}
 		
@@ -186,17 +192,20 @@ namespace ZalmeLin.ProductManagement{
 
 		AbstractDbRowEntity GetDbObject( HashedDbObjects dbObjectName, Type dbObjectType, params object[] param )
 		{
-			AbstractDbRowEntity dbObject = (AbstractDbRowEntity)GetHashedValue( dbObjectName);
-			if( dbObject == null )
+			lock( Connection )
 			{
-				dbObject= (AbstractDbRowEntity)CreateAndReadDbObject( dbObjectType, param);
-				PutValueToHash( dbObjectName, dbObject);
+				AbstractDbRowEntity dbObject = (AbstractDbRowEntity)GetHashedValue( dbObjectName);
+				if( dbObject == null )
+				{
+					dbObject= (AbstractDbRowEntity)CreateAndReadDbObject( dbObjectType, param);
+					PutValueToHash( dbObjectName, dbObject);
+				}
+				if( dbObject.GetType() != dbObjectType )
+				{
+					throw new ArgumentException( "Invalid " + dbObjectName + " for " + dbObjectType );
+				}
+				return dbObject;
 			}
-			if( dbObject.GetType() != dbObjectType )
-			{
-				throw new ArgumentException( "Invalid " + dbObjectName + " for " + dbObjectType );
-			}
-			return dbObject;
 		}
 		
 		#endregion
@@ -531,8 +540,10 @@ namespace ZalmeLin.ProductManagement{
 			{
 				c.QueryCondition = string.Format(" ParentId={0}", parentId);
 			}
-			DBReader r = new DBReader( Connection, c.DefaultSelectQuery, new object[0] );
-			c.Read( r );
+			using( DBReader r = new DBReader( Connection, c.DefaultSelectQuery, new object[0] ) )
+			{
+				c.Read( r );
+			}
 			return c;			
 		}
 
@@ -734,14 +745,14 @@ namespace ZalmeLin.ProductManagement{
 		{
 			ProductComponentCollection c = new ProductComponentCollection();
 			ProductCollection p = new ProductCollection();
-			using( DBReader r = new DBReader( ActiveInstance.Connection, c.ComponentSelectQuery(productId)))
+			using( DBReader r = new DBReader( Connection, c.ComponentSelectQuery(productId)))
 			{
 				c.Read(r);
 			}
 			foreach (ProductComponent pc in c.Rows)
 			{
 				Product product = new Product();
-				using( DBReader r = new DBReader( ActiveInstance.Connection, product.DefaultSelectQuery, pc.ProductId ))
+				using( DBReader r = new DBReader( Connection, product.DefaultSelectQuery, pc.ProductId ))
 				{
 					product.Read(r);
                     p.Add(product);
@@ -863,7 +874,10 @@ namespace ZalmeLin.ProductManagement{
 		
 		void ResetHash()
 		{
-			hashedValues.Clear();
+			lock( Connection )
+			{
+				hashedValues.Clear();
+			}
 		}
 		
 		protected object GetHashedValue( object hashName )
