@@ -365,6 +365,7 @@ namespace ZalmeLin.ProductManagement.CsvImport
             set 
             { 
                 items = value;
+                listStat.Items.Clear();
                 for (int i = 0; i < value.Length; i++)
                 {
                     int icoN = 0;
