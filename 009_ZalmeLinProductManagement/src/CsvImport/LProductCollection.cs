@@ -80,11 +80,11 @@ namespace ZalmeLin.ProductManagement.CsvImport
 
 		private void product_MustBeCreated(object sender, MustBeCreatedEventArgs e)
 		{
-			if (! this.mustBeCreate.Contains(e.PropertyValue))
+			if (! this.mustBeCreate.Contains(new DictionaryEntry(e.PropertyName, e.PropertyValue)))
 			{
 				MustBeCreateError error = new MustBeCreateError(e.PropertyName);
 				statistics.AddError(error);
-				mustBeCreate.Add(e.PropertyValue);
+				mustBeCreate.Add(new DictionaryEntry(e.PropertyName, e.PropertyValue));
 			}
 		}
 
