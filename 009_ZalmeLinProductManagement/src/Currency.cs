@@ -429,6 +429,9 @@ namespace ZalmeLin.ProductManagement {
         public string GetDisplayFormatForXSLT() {
             string target = FormatPrice(1000);
             int targetSignIndex = target.LastIndexOf("00");
+            if (targetSignIndex < 0) {
+                return target;
+            }
             target = target.Remove(targetSignIndex, 2);
             target = target.Replace('0', FormatPriceDigit);
             target = target.Replace('1', FormatPriceDigitBeforePoint);
@@ -458,7 +461,7 @@ namespace ZalmeLin.ProductManagement {
         public int CompareTo(object obj) {
             Currency cur = (Currency) obj;
             if (cur.Id == UnitedKingdomPoundsId) {
-                return 1;
+                return Id == UnitedKingdomPoundsId ? 0 : 1;
             }
             if (Id == UnitedKingdomPoundsId) {
                 return -1;
