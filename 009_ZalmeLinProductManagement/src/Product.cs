@@ -425,7 +425,7 @@ namespace ZalmeLin.ProductManagement
 					isNew = false;
 					foreach (ProductShipping shippingRow in ProductShippingCollection.Rows)
 					{
-						if (shippingRow.Shipping.Equals(shipping))
+						if (shippingRow.Status != EntityStatus.Deleted && shippingRow.Shipping.Equals(shipping))
 						{
 							isNew = true;
 						}
