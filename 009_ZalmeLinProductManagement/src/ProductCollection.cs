@@ -54,8 +54,10 @@ namespace ZalmeLin.ProductManagement {
             foreach(int i in idArray) {
                 result.Append(String.Format("Id={0} OR ", i));
             }
-            if (result.Length >= 3) {
+            if (idArray.Length > 0) {
                 result.Remove(result.Length-3, 3);
+            } else {
+                result.Append("1=0 ");
             }
             return result.ToString();
         }
