@@ -378,7 +378,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
       }
       set{ 
         this.nameOfSelectedOption = value;
-        foreach (ProductOption po in this.options)
+        foreach (ProductOption po in this.Options)
         {
           if (po.Name.Equals(nameOfSelectedOption))
           {
@@ -506,6 +506,8 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
         // so we have to notify the gui to show proper ListOrder
         // this occurs if the option was added, but not saved in the DB
         FixOptionsSortOrder();
+        if (SelectedOption.ListOrder == 1)
+          return;
       }
       ProductOption pv = SelectedOption;
       for (int i = 0; i < options.Length; i++)
@@ -929,7 +931,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
             i++;
           }
         Options = newOptions;
-        if (newOptions.Length - 1 == 0) SelectedOption = null;
+        SelectedOption = null;
         FixOptionsSortOrder();
         NotifyOptionOperationsAllowedChanged();
       }
