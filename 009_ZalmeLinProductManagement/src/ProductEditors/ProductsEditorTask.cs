@@ -179,7 +179,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 		{
 			bool res = false;
 			
-			if (SelectedRows.Length <= 1)
+			if (SelectedRows == null || SelectedRows.Length <= 1)
 			{
 				res = this.DeleteRow(this.CurrentRow, true);
 			}
@@ -324,8 +324,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 				}
 			}
 						
-			base.DeleteRow (row, askQuestion);
-			return true;
+			return base.DeleteRow (row, askQuestion);
 		}
 
 		private void DeleteItems(AbstractDbObjectEntity list)
