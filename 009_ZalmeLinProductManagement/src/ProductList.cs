@@ -197,8 +197,18 @@ public class ProductList : ZalmeLin.ProductManagement.Common.DbRowEntity {
             products.Read(reader);
             
             IList productsAsList = products.GetItemsAsList();
-            object[] result = new object[productsAsList.Count];
-            productsAsList.CopyTo(result, 0);
+            ArrayList inListIds = new ArrayList();
+            if (productListProducts != null) {
+                foreach (Product p in ProductsInList)
+                    inListIds.Add(p.Id);
+            }
+            ArrayList notInList = new ArrayList();
+            foreach (Product p in productsAsList) {
+                if (!inListIds.Contains(p.Id))
+                    notInList.Add(p);
+            }
+            object[] result = new object[notInList.Count];
+            notInList.CopyTo(result, 0);
             return result;
 		}
 	}
