@@ -193,7 +193,10 @@ namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 		public void ClearImage()
 		{
 			mediaEditorTask.RemoveMediaFile();
-			RemoveMediaItem(SelectedMediaItem);
+			if (SelectedMediaItem != null)
+			{
+				RemoveMediaItem(SelectedMediaItem);
+			}
 			SelectedMediaItem = mediaItems.ThumbnailImage;
 		}
 
