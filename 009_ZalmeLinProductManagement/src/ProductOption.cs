@@ -229,10 +229,10 @@ public double PriceServer
             XmlDocument serializedValues = new XmlDocument();
             if (entity != null)
             {
-                using (EntityXmlReader epr = new EntityXmlReader(serializedValues.DocumentElement))
+                using (EntityXmlReader epr = new EntityXmlReader(serializedValues))
                     entity.Write(epr);
             }
-            return serializedValues.ToString();
+            return XmlUtils.DocToString(serializedValues);
         }
             
         #endregion
