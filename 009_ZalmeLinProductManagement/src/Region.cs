@@ -197,7 +197,7 @@ namespace ZalmeLin.ProductManagement
                 if (tmp.Status == EntityStatus.Deleted)
                 {
                     //previously was removed, allow to add again
-                    tmp.SetStatus(EntityStatus.New);
+                    tmp.SetStatus(EntityStatus.Updated);
                 }
                 else
                 {
