@@ -101,7 +101,7 @@ namespace ZalmeLin.ProductManagement.RegionEditors
 				object objStrict = (CurrentRow != null) ? CurrentRow["Strict"] : DBNull.Value;
 				bool strict = ( objStrict != DBNull.Value ) ? (bool)objStrict : false;
 
-				return CurrentRow != null && !strict && base.IsDeleteOperationAllowed;
+				return CurrentRow != null && !strict && base.IsEditOperationAllowed;
 			}
 		}
 	}
