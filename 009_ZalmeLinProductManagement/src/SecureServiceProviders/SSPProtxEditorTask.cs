@@ -120,7 +120,7 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
     {
       base.Validate ();
 
-		  Regex regex = new Regex(@"[0-9]+");
+		  Regex regex = new Regex(@"^[0-9]+\z");
 			if (PreAuthorizationEnabled && !regex.IsMatch(PreAuthorizationAccountId))
 				Messages.ThrowValidationException("#pre_authrisation_account_id_is_invalid");
 		  if (StringUtils.IsEmpty(PaymentMode))
