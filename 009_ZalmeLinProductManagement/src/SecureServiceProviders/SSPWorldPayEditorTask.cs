@@ -266,7 +266,7 @@ namespace ZalmeLin.ProductManagement.SecureServiceProviders
 		{
 			base.Validate();
 
-			System.Text.RegularExpressions.Regex regEx = new System.Text.RegularExpressions.Regex( @"[0-9]+" );
+			System.Text.RegularExpressions.Regex regEx = new System.Text.RegularExpressions.Regex( @"^[0-9]+\z" );
 
 			if ( ! regEx.IsMatch( this.MerchantId ) )
 			{
