@@ -386,6 +386,11 @@ namespace ZalmeLin.ProductManagement
 						if(shisgh.Tax.Equals(t))
 						{
 							found=true;
+							if(shisgh.Status==EntityStatus.Deleted)
+							{
+								shisgh.SetStatus(EntityStatus.Updated);
+							}
+							break;
 						}
 					}
 					if(!found)
