@@ -54,11 +54,11 @@ namespace ZalmeLin.ProductManagement
 				int result=0;
 				if(Shipping.ShippingTypeId==Shipping.OrderValueShippingTypeId)
 				{
-					result= (int)(value*100);
+					result= (int)Math.Round(value*100);
 				}
 				if(Shipping.ShippingTypeId==Shipping.OrderWeightShippingTypeId)
 				{
-					result = (int)(value*1000);
+					result = (int)Math.Round(value*1000);
 				}
 				return result;
 			}
@@ -114,6 +114,10 @@ namespace ZalmeLin.ProductManagement
 			if(Value<sd.Value)
 			{
 				return -1;
+			}
+			else if(Value==sd.Value)
+			{
+				return 0;
 			}
 			else
 			{
