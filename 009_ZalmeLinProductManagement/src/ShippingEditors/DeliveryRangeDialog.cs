@@ -251,7 +251,7 @@ namespace ZalmeLin.ProductManagement.ShippingEditors
 			}
 			else if(shippingTypeId == ShippingType.OrderValueShippingTypeId)
 			{
-				CommonConstraints.ValidateRangeDouble(null, "Maximum Value", HightBound, 0, CommonConstraints.ProductQuantityMax);
+				CommonConstraints.ValidateRangeDouble(null, "Maximum Value", HightBound, 0, CommonConstraints.PriceMax);
 			}
 			DialogResult = DialogResult.OK;
 		}
