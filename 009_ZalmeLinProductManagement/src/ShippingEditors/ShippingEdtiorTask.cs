@@ -333,6 +333,9 @@ public class ShippingEdtiorTask : BaseRowBridge
 		editedRange.LowBound =  rangeDialog.LowBound ;
 		editedRange.HightBound = rangeDialog.HightBound ;
 		editedRange.Price = rangeDialog.Price ;
+
+		if (FindRange (rangeDialog.HightBound) != null && rangeDialog.HightBound != SelectedRange.HightBound) 
+			throw new PlannedException (ResourceMgr.GetRS (this.GetType(), "range_already_exists"));
 		
 		DeleteRangeImpl (SelectedRange);
 		AddRangeImpl (editedRange);
