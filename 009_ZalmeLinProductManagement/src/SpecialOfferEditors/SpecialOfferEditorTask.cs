@@ -741,6 +741,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 				catch (Exception ex)
 				{
 					Logger.InfoException ("DeleteEditProduct failed", ex);
+					throw;
 				}
 			}
 		}
