@@ -139,7 +139,7 @@ namespace ZalmeLin.ProductManagement.TaxEditors
             this.numFlat.Text = "0.04";
             this.numFlat.TextAlignment = Janus.Windows.GridEX.TextAlignment.Far;
             this.numFlat.Value = 0.04;
-            this.numFlat.ValueType = Janus.Windows.GridEX.NumericEditValueType.Percentage;
+            this.numFlat.ValueType = Janus.Windows.GridEX.NumericEditValueType.Double;
             // 
             // TaxValueEditor
             // 
