@@ -479,7 +479,7 @@ namespace ZalmeLin.ProductManagement
 			{
 				object theItem = node.Tag;
 				
-				if (theItem is Product)
+				if (!(theItem is Category))
 					continue;
 				
 				Category nodeItem = (Category)theItem;
@@ -550,19 +550,19 @@ namespace ZalmeLin.ProductManagement
 		private void trAvailable_DoubleClick(object sender, System.EventArgs e)
 		{
 			Add();
-			UpdateBounds();
+			UpdateButtons();
 		}
 
 		protected virtual void btAdd_Click(object sender, System.EventArgs e)
 		{
 			Add();
-			UpdateBounds();
+			UpdateButtons();
 		}
 
 		private void Add()
 		{
 			if (trAvailable.SelectedNode == null) { return; }
-			if (trAvailable.SelectedNode.Tag is Category) { return; }
+			if (!(trAvailable.SelectedNode.Tag is Product)) { return; }
 	
 			TreeNode  node    = trAvailable.SelectedNode;
 			Product   product = (Product)node.Tag;
@@ -613,10 +613,11 @@ namespace ZalmeLin.ProductManagement
 
 		protected void SetSelectedItems(object[] objArray)
 		{
+			if (lvSelected.Items.Count > 0)
+				return;
+
 			try
 			{
-				if (lvSelected.Items.Count > 0)
-					return;
 				
 				lvSelected.BeginUpdate();
 
