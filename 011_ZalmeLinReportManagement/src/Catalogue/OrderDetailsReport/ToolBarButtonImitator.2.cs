@@ -62,7 +62,7 @@ namespace ZalmeLin.ReportManagement.Catalogue.OrderDetailsReport
 			}
 
 			if (!mouseEnter && !capture) {
-				graphics.FillRectangle(new SolidBrush(SystemColors.Control), ClientRectangle);
+				graphics.FillRectangle(SystemBrushes.Control, ClientRectangle);
 			}
 
 
