@@ -88,6 +88,8 @@ namespace ZalmeLin.ReportManagement
 
 		private void CreateCheckList(GridEXColumnCollection clmns)
 		{
+			for (int j = panel1.Controls.Count - 1; j >= 0; j--)
+				panel1.Controls[j].Dispose();
 			panel1.Controls.Clear();
             
 			for(int i = clmns.Count - 1; i >= 0; i--) 
@@ -121,7 +123,7 @@ namespace ZalmeLin.ReportManagement
 			checkBox.Text = clm.Caption;
 			if (checkBox.Text.IndexOf(Environment.NewLine) != -1)
 			{
-				checkBox.Text = checkBox.Text.Split('\n')[0];
+				checkBox.Text = checkBox.Text.Split('\n')[0].TrimEnd('\r');
 			}
 			checkBox.Dock = System.Windows.Forms.DockStyle.Top;
 			checkBox.Tag = clm.Index;
