@@ -331,6 +331,7 @@ namespace ZalmeLin.ReportManagement
 					DialogUtils.ShowInformation("#printer_not_vailable", true);
 				}				
 
+				dlg.Dispose();
 			}
 			else
 			{
@@ -378,6 +379,7 @@ namespace ZalmeLin.ReportManagement
 				{
 					DialogUtils.ShowInformation("#printer_not_vailable", true);
 				}
+				dlg.Dispose();
 			}
 			else
 			{
