@@ -107,6 +107,7 @@ namespace ZalmeLin.ReportManagement
 				CreateFooter(gridEXPrintDocument);
 				RangeHeaders(gridEXPrintDocument);
 				RangeFooters(gridEXPrintDocument);
+				gridEXPrintDocument.BeginPrint += new PrintEventHandler(document_BeginPrint);
 				gridEXPrintDocument.PrintPage += new PrintPageEventHandler(document_PrintPage);
 				return gridEXPrintDocument;
 			}
@@ -193,6 +194,11 @@ namespace ZalmeLin.ReportManagement
 				text = "\n" + text;
 			}
 			return text;
+		}
+
+		private void document_BeginPrint(object sender, PrintEventArgs e)
+		{
+			pageNumber = 0;
 		}
 
 		private void document_PrintPage(object sender, PrintPageEventArgs e)
