@@ -2,6 +2,7 @@
 
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using NLog;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
@@ -82,7 +83,7 @@ namespace ZalmeLin.ReportManagement
                 {
                     query = base.GetDefaultSelectQuery() +
                         string.Format(" WHERE (PlacedDate >= {0} AND PlacedDate <= {1})",
-                                      minDate.ToString("#MM/dd/yyyy#"), maxDate.ToString("#MM/dd/yyyy#"));
+                                      minDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture), maxDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture));
                     Logger.Debug("DefaultSelectQuery {0}", query);
                     return query;
                 }
