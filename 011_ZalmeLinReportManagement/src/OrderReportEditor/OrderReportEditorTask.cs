@@ -221,7 +221,7 @@ namespace ZalmeLin.ReportManagement.OrderReportEditor
 			{
 				if (this.Collection.Rows.Count>0)
 				{
-					System.DateTime maxDate = System.DateTime.Now; 
+					System.DateTime maxDate = System.DateTime.MinValue; 
 					foreach(Order item in this.Collection.Rows)
 					{
 						if(maxDate<item.PlacedDate)
