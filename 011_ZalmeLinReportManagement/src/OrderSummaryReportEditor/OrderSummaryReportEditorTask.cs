@@ -157,6 +157,7 @@ namespace ZalmeLin.ReportManagement.OrderSummaryReportEditor
             {
                 dateFrom = value;
 				ApplyFilters();
+				NotifyDateFromChanged();
             }
 		}
 
@@ -183,6 +184,7 @@ namespace ZalmeLin.ReportManagement.OrderSummaryReportEditor
             {
                 dateTo = value;
                 ApplyFilters();
+                NotifyDateToChanged();
             }
 		}
 
