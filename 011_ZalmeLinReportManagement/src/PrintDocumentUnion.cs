@@ -81,6 +81,8 @@ namespace ZalmeLin.ReportManagement
 				PreviewPageInfo[] pageInfo = controller.GetPreviewPageInfo();
 				if (pageInfo.Length > 0) 
 					e.Graphics.DrawImage (pageInfo[0].Image,e.PageBounds.X, e.MarginBounds.Height/2);
+				foreach (PreviewPageInfo info in pageInfo)
+					info.Image.Dispose();
 			}
 		}
 
