@@ -107,6 +107,7 @@ namespace ZalmeLin.ReportManagement {
 
 			graphics.FillRectangle(Brushes.Blue, rctSite);
 			graphics.DrawString(caption, fontCaption, Brushes.White, rctSite);
+			fontCaption.Dispose();
 		}
 
 		private void PrintHrader(PrintPageEventArgs e, ref Rectangle margins) {
@@ -128,6 +129,7 @@ namespace ZalmeLin.ReportManagement {
 			graphics.DrawString(webSite, fontHeader, Brushes.Black, rctSite, format);
 			format.Alignment = StringAlignment.Far;
 			graphics.DrawString(dateStr, fontHeader, Brushes.Black, rctSite, format);
+			fontHeader.Dispose();
 
 			printable.Position = margins.Y + (int)webSiteSize.Height;
 		}
@@ -156,19 +158,23 @@ namespace ZalmeLin.ReportManagement {
 				"");
 
 			graphics.DrawString(str, fontFooter, Brushes.Black, rctFooter, format);
+			fontFooter.Dispose();
 
-			graphics.DrawLine(new Pen(Color.Blue, 3),
+			Pen pen = new Pen(Color.Blue, 3);
+
+			graphics.DrawLine(pen,
 				e.MarginBounds.X, margins.Bottom + 2,
 				e.MarginBounds.X + e.MarginBounds.Width, margins.Bottom + 2);
 
-			graphics.DrawLine(new Pen(Color.Blue, 3),
+			graphics.DrawLine(pen,
 				e.MarginBounds.X, e.MarginBounds.Y,
 				e.MarginBounds.X, margins.Bottom + 3);
 
 			//право
-			graphics.DrawLine(new Pen(Color.Blue, 3),
+			graphics.DrawLine(pen,
 				e.MarginBounds.X + e.MarginBounds.Width, e.MarginBounds.Y,
 				e.MarginBounds.X + e.MarginBounds.Width, margins.Bottom + 3);
+			pen.Dispose();
 		}
 
 		public PrintDocument Document {
