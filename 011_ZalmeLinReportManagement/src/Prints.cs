@@ -375,8 +375,8 @@ namespace ZalmeLin.ReportManagement
 				hasMorePages = true;
 				return;
 			}
-			paintData.Margins = new Rectangle(paintData.Margins.X + 10 + marginsInflate, paintData.Margins.Y,
-				paintData.Margins.Width - 20 - MarginsInflate, paintData.Margins.Height);
+			paintData.Margins = new Rectangle(paintData.Margins.X + 10, paintData.Margins.Y,
+				paintData.Margins.Width - 20, paintData.Margins.Height);
 
 			base.Paint(paintData);
 
@@ -385,9 +385,9 @@ namespace ZalmeLin.ReportManagement
 			if (marginsInflate != 0)
 			{
 				paintData.Graphics.DrawLine(penLine, paintData.Margins.X - marginsInflate, paintData.Top,
-					paintData.Margins.X - marginsInflate, rect.Bottom);
+					paintData.Margins.X - marginsInflate, this.Top);
 				paintData.Graphics.DrawLine(penLine, paintData.Margins.Right + marginsInflate, paintData.Top,
-					paintData.Margins.Right + marginsInflate, rect.Bottom);
+					paintData.Margins.Right + marginsInflate, this.Top);
 			}
 			if (endLine)
 			{
