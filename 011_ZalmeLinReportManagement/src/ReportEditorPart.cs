@@ -22,6 +22,13 @@ namespace ZalmeLin.ReportManagement {
 			InitializeComponent();
 		}
 
+		protected override void Dispose(bool disposing) {
+			if (disposing && components != null) {
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		#region Component Designer generated code
 
 		private void InitializeComponent() {
