@@ -19,6 +19,8 @@ namespace ZalmeLin.ReportManagement
 		/// </summary>
 		private int allPagesCount;
 
+		private bool headerAndFooterCreated;
+
 		public ReportTemplate()
 		{
 		}
@@ -27,8 +29,12 @@ namespace ZalmeLin.ReportManagement
 		{
 			get
 			{
-				CreateReportHeader();
-				CreateReportFooter();
+				if (!headerAndFooterCreated)
+				{
+					CreateReportHeader();
+					CreateReportFooter();
+					headerAndFooterCreated = true;
+				}
 				return base.GridEXPrintDocument;
 			}
 		}
