@@ -37,6 +37,7 @@ namespace ZalmeLin.ReportManagement
 			b.Dock = System.Windows.Forms.DockStyle.Bottom;
 
 			b.Click +=new System.EventHandler(b_Click);
+			this.Controls.Add(b);
 			dlg = new PrintPreviewDialog();
 
 			table.Columns.Add("id", typeof(int));
