@@ -32,6 +32,7 @@ namespace ZalmeLin.TemplateManagement
                         double vv = (double)hsl.H;
                         vv += ((double)tor / 255.0);
                         vv = (vv > 1.0) ? vv - 1.0 : vv;
+                        vv = (vv < 0.0) ? vv + 1.0 : vv;
                         hsl.H = vv;
                         scheme.Items[item].Attributes[attr].StrictTypeValue = ColorUtils.HSL_to_RGB(hsl);
                     }
