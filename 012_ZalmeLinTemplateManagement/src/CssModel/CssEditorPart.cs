@@ -195,6 +195,7 @@ namespace ZalmeLin.TemplateManagement.CssModel
 			{
 				return;
 			}
+			tvStyleRules.Nodes.Clear();
 			foreach (CssRule cssRule in css.Rules) 
 			{
 				tvStyleRules.Nodes.Add(cssRule.SelectorText);
