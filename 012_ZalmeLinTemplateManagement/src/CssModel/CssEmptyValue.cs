@@ -46,7 +46,7 @@ namespace ZalmeLin.TemplateManagement.CssModel
 				case "font-size":	return "<no-size>";
 				case "font-family":   return "<no-family>";
 				case "background-position-x":   return "<no-value>";
-				case "background-position-y":
+				case "background-position-y":   return "<no-value>";
 				case "list-style-type":   return "<no-type>";
 			}		
 			return string.Empty;
