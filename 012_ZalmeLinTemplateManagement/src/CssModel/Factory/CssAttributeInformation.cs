@@ -27,6 +27,7 @@ namespace ZalmeLin.TemplateManagement.CssModel.Factory
 			}
 			catch
 			{
+				throw;
 				
 			}
 		}
