@@ -41,7 +41,7 @@ namespace ZalmeLin.TemplateManagement.CssModel {
         }
 
         public SpaceSeparatedValues(string spaceSeparatedValues)
-            : this(new ArrayList()) {
+            : this(Create(spaceSeparatedValues).parts) {
         }
        
         public string this[int index] {
@@ -104,9 +104,12 @@ namespace ZalmeLin.TemplateManagement.CssModel {
 
         public int IndexOf(SpaceSeparatedValues findingValues) {
             if (findingValues.Count > 0) {
-                for (int i = 0; i < Count; i++) {
-                    string currentValue = this[i];
-                    if (currentValue == findingValues[0]) {
+                for (int i = 0; i + findingValues.Count <= Count; i++) {
+                    int j = 0;
+                    while (j < findingValues.Count && this[i + j] == findingValues[j]) {
+                        j++;
+                    }
+                    if (j == findingValues.Count) {
                         return i;
                     }
                 }
