@@ -14,8 +14,9 @@ namespace ZalmeLin.TemplateManagement.CssModel {
 
         public override void PaintValue(PaintValueEventArgs e) {
             IStringValueCollection collection = (IStringValueCollection)e.Value;
-            Font f = new Font("Times New Roman", 10);
-            e.Graphics.DrawString(collection.ToString(), f, SystemBrushes.ControlText, e.Bounds);
+            using (Font f = new Font("Times New Roman", 10)) {
+                e.Graphics.DrawString(collection.ToString(), f, SystemBrushes.ControlText, e.Bounds);
+            }
         }
     }
 }
