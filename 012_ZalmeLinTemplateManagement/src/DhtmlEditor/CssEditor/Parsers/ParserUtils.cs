@@ -51,7 +51,7 @@ namespace DhtmlEditor.CssEditor.Parsers
 
 		public static IParser CreateLengthParser(string htmlName)
 		{
-			return new RegexParser(htmlName,@"^(([+-]?[0-9]+(.[0-9]+)?(em|ex|in|cm|mm|pt|pc){1})|([+-]?[0-9]+(%|px)?))$");
+			return new RegexParser(htmlName,@"^(([+-]?[0-9]+(\.[0-9]+)?(em|ex|in|cm|mm|pt|pc){1})|([+-]?[0-9]+((\.[0-9]+)?(%|px))?))$");
 		}
 
 		public static IParser CombineExclusiveOr(IParser first, IParser second)
