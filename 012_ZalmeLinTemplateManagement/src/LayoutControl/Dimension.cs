@@ -41,7 +41,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl {
 
         private void SetSpan(DimensionDirection dimensionDirection, object value) {
             object oldValue = GetSpan(dimensionDirection);
-            if (oldValue == value) {
+            if (object.Equals(oldValue, value)) {
                 return;
             }            
             OnBeforeSpanChanged(CreateEvent(dimensionDirection, value));
