@@ -52,7 +52,11 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 			}
 			set
 			{
-				items[index] = value;
+				LayoutItem old = (LayoutItem) items[index];
+				if(old==value)
+					return;
+				Remove(old);
+				Insert(index, value);
 			}
 		}
 
