@@ -100,7 +100,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 			offset[this.SecondaryDirection] = location[SecondaryDirection];
 			Dimension size = new Dimension();
 			size[this.PrimaryDirection] = itemSpacing[this.PrimaryDirection];
-			size[this.SecondaryDirection] = destributedSize[this.SecondaryDirection]+itemSpacing[this.PrimaryDirection];
+			size[this.SecondaryDirection] = destributedSize[this.SecondaryDirection]+itemSpacing[this.SecondaryDirection];
 			return new Rectangle(offset.ToPoint, size.ToSize);
 		}
 
