@@ -122,7 +122,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 			int avaliablePrimarySize = (Size[primaryDirection] - ChildDelitemers[primaryDirection]*(MaximumChildrenCount+1))/ MaximumChildrenCount;
 			Dimension existedSize = new Dimension();
 			existedSize[primaryDirection] = Math.Max(itemWeight[primaryDirection]*avaliablePrimarySize, LayoutItem.DefaultMinimunSpan);
-			existedSize[secondaryDirection] = Math.Max(Size[secondaryDirection]-ChildDelitemers[primaryDirection]*2, LayoutItem.DefaultMinimunSpan);
+			existedSize[secondaryDirection] = Math.Max(Size[secondaryDirection]-ChildDelitemers[secondaryDirection]*2, LayoutItem.DefaultMinimunSpan);
 			return existedSize;
 		}
 
