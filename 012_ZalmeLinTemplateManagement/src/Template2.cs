@@ -467,11 +467,11 @@ namespace ZalmeLin.TemplateManagement
 				styleScheme.Dispose();
 			}
 
-			contentBlockPatterns.Clear();
-			webpagePatterns.Clear();
-			imageCatalogue.Dispose();
-			pageGenerator.Reset();
-			layoutInformation.Clear();
+			if (contentBlockPatterns != null) contentBlockPatterns.Clear();
+			if (webpagePatterns != null) webpagePatterns.Clear();
+			if (imageCatalogue != null) imageCatalogue.Dispose();
+			if (pageGenerator != null) pageGenerator.Reset();
+			if (layoutInformation != null) layoutInformation.Clear();
 			xsltVariants.Clear();
 			
 			if (isTemporaryFolder && Directory.Exists(templateFolder))
@@ -514,7 +514,7 @@ namespace ZalmeLin.TemplateManagement
 
 				using (Graphics g = Graphics.FromImage(image)) 
 				{
-					g.FillRectangle(new SolidBrush(Color.White), 0, 0, 100, 100);
+					g.FillRectangle(Brushes.White, 0, 0, 100, 100);
 				}
 			}
 
