@@ -69,6 +69,14 @@ namespace ZalmeLin.Tests.Framework.Data
 			}
 		}
 
+		public class Items : AbstractDbObjectEntity
+		{
+			protected override string RowClassName
+			{
+				get { return typeof(Item).AssemblyQualifiedName; }
+			}
+		}
+
 		private string fileName = Path.GetTempFileName();
 		private IConnection connection;
 
@@ -157,6 +165,21 @@ namespace ZalmeLin.Tests.Framework.Data
 			Assert.Equal(2, items.Rows.Count);
 			Assert.Equal("b", ((Item)items.Rows[0]).Name);
 			Assert.Equal("a", ((Item)items.Rows[1]).Name);
+		}
+
+		[Fact]
+		public void RowsCountKeepsTheConditionsTextAsWritten()
+		{
+			Write("b");
+			Write("skip");
+			Write("a");
+
+			Items items = new Items();
+			items.QueryCondition = "Name <> 'skip'";
+			using (DBReader reader = new DBReader(connection, items.DefaultSelectQuery))
+			{
+				Assert.Equal(2, reader.ReadRowsCount());
+			}
 		}
 
 		[Fact]
