@@ -90,6 +90,11 @@ namespace ZalmeLin.Tests.Framework.Data
 
 			Assert.Equal(EntityStatus.Updated, contact.Status);
 			Assert.Equal(0, contact.GetIdenticalPropertyValue("Visits"));
+
+			Contact clone = (Contact)contact.Clone();
+			clone.Name = "Bob";
+			ObjectUtils.SaveEntityToFile(clone, fileName);
+			Assert.Equal("Ann", contact.GetIdenticalPropertyValue("Name"));
 		}
 	}
 }
