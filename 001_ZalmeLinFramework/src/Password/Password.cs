@@ -76,10 +76,12 @@ namespace ZalmeLin.Framework.Password
 
 		private string EncodePassword(string dataToEncrypt)
 		{
-			RSACryptoServiceProvider rsaEncryptor = new RSACryptoServiceProvider();
-			rsaEncryptor.ImportParameters(publicKeyParameters);
-			byte[] output = rsaEncryptor.Encrypt( UTF8Encoding.UTF8.GetBytes(dataToEncrypt), false);
-			return Convert.ToBase64String(output);
+			using (RSACryptoServiceProvider rsaEncryptor = new RSACryptoServiceProvider())
+			{
+				rsaEncryptor.ImportParameters(publicKeyParameters);
+				byte[] output = rsaEncryptor.Encrypt( UTF8Encoding.UTF8.GetBytes(dataToEncrypt), false);
+				return Convert.ToBase64String(output);
+			}
 		}
 
 		public string DecodePassword()
