@@ -138,9 +138,8 @@ namespace ZalmeLin.Framework.Components
 
         private void Button4States_MouseLeave(object sender, System.EventArgs e)
         {
-            // Only ActiveHover returns to Active; every other state, Active included, becomes
-            // Inactive.
-            ButtonState = (buttonState == ButtonStates.ActiveHover ? ButtonStates.Active : ButtonStates.Inactive);
+            // Active and ActiveHover return to Active; every other state becomes Inactive.
+            ButtonState = (buttonState == ButtonStates.ActiveHover || buttonState == ButtonStates.Active ? ButtonStates.Active : ButtonStates.Inactive);
         }
 
         private void Button4States_MouseEnter(object sender, System.EventArgs e)
