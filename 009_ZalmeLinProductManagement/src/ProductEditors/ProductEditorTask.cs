@@ -552,6 +552,8 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
         // so we have to notify the gui to show proper options collection
         // this occurs if the option was added, but not saved in the DB
         FixOptionsSortOrder();
+        if (SelectedOption.ListOrder == Options.Length)
+          return;
       }
       ProductOption pv = SelectedOption;
       for (int i = 0; i < options.Length; i++)
