@@ -146,7 +146,7 @@ namespace ZalmeLin.ProductManagement{
 
 			string escapedValue = value == null ? null : value.Replace("'", "''");
 			string condition =string.Format("SELECT * FROM [{0}] WHERE {1} like '{2}'", dbObjectValue.DbObject, columnName, escapedValue );
-			using( DBReader r = new DBReader( Catalogue.ActiveInstance.Connection, condition, new object[0], dbObjectValue is AbstractDbObjectEntity ) )
+			using( DBReader r = new DBReader( Connection, condition, new object[0], dbObjectValue is AbstractDbObjectEntity ) )
 			{
 				dbObjectValue.Read( r );
 			}
