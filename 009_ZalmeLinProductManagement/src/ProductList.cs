@@ -193,8 +193,8 @@ public class ProductList : ZalmeLin.ProductManagement.Common.DbRowEntity {
 		get {
             ProductCollection products = (ProductCollection)ObjectUtils.CreateInstance(typeof(ProductCollection));
             products.ShowAllProducts = true;
-			DBReader reader = new DBReader(Catalogue.ActiveInstance.Connection, products.DefaultSelectQuery);
-            products.Read(reader);
+			using (DBReader reader = new DBReader(Catalogue.ActiveInstance.Connection, products.DefaultSelectQuery))
+                products.Read(reader);
             
             IList productsAsList = products.GetItemsAsList();
             ArrayList inListIds = new ArrayList();
