@@ -91,8 +91,8 @@ namespace ZalmeLin.ReportManagement
                 {
                     query = base.GetDefaultSelectQuery() + " where (IsArchived=" + ((FilterIsArchived) ? "True" : "False") +
                             " and OrderState='" + FilterState + "' ) " +
-                            string.Format(" AND PlacedDate >= {0} AND PlacedDate <= {1}", minDate.ToString("#MM/dd/yyyy#"),
-                                      maxDate.ToString("#MM/dd/yyyy#"));
+                            string.Format(" AND PlacedDate >= {0} AND PlacedDate <= {1}", minDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture),
+                                      maxDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture));
                     Logger.Debug("DefaultSelectQuery {0}", query);
                     return query;
                 }
@@ -106,7 +106,7 @@ namespace ZalmeLin.ReportManagement
             {
                 string query = base.GetDefaultSelectQuery() +
                     " where " + string.Format(" PlacedDate >= {0} AND PlacedDate <= {1}",
-                                minDate.ToString("#MM/dd/yyyy#"), maxDate.ToString("#MM/dd/yyyy#"));
+                                minDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture), maxDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture));
                 Logger.Debug("DefaultSelectQuery {0}", query);
                 return query;
             }
