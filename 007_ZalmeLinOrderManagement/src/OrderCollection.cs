@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data.SqlClient;
 using ZalmeLin.ProductManagement;
 using ZalmeLin.Framework;
@@ -32,9 +33,9 @@ namespace ZalmeLin.OrderManagement
                 return base.GetDefaultSelectQuery()
 
                                 + " where (  PlacedDate >= " +
-                                    minDate.ToString("#MM/dd/yyyy#")
+                                    minDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture)
                                 + " AND PlacedDate <= " +
-                                    maxDate.ToString("#MM/dd/yyyy#")
+                                    maxDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture)
                                 + " )";
 
             } else if (HasDateTimeFilter) {
@@ -42,9 +43,9 @@ namespace ZalmeLin.OrderManagement
 
                                 + " where (IsArchived=" + (this.IsArchivedFilter ? "True" : "False") + " and OrderState='" + this.StateFilter + "'" +
                                 " AND   PlacedDate >= " +
-                                    minDate.ToString("#MM/dd/yyyy#")
+                                    minDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture)
                                 + " AND PlacedDate <= " +
-                                    maxDate.ToString("#MM/dd/yyyy#")
+                                    maxDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture)
                                 + " )";
             } else {
                 string filterQuery = " where (" + "IsArchived=" + (this.IsArchivedFilter ? "True" : "False") + " and OrderState='" + this.StateFilter + "'" + " )";
