@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using Janus.Windows.EditControls;
@@ -446,6 +447,29 @@ namespace ZalmeLin.Tests.Orders
 
 			Assert.Equal(2, report.OrderCount);
 			Assert.Equal(30.5, report.TotalValue, 6);
+		}
+
+		[Fact]
+		public void OrdersReportCountsTheOrdersOfTheChosenDaysInAnyCalendar()
+		{
+			NewOrder(1, 2, OrderState.Completed, 10.5);
+			NewOrder(2, 1, OrderState.Completed, 20.0);
+			NewOrder(3, 0, OrderState.Completed, 5.0);
+			CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+			try
+			{
+				OrderReportEditorTask report = new OrderReportEditorTask();
+				report.StateFilter = OrderState.Completed;
+				report.DateFrom = DateTime.Today.AddDays(-2);
+				report.DateTo = DateTime.Today.AddDays(-1);
+
+				Assert.Equal(2, report.OrderCount);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]
