@@ -374,12 +374,14 @@ namespace ZalmeLin.ImageEditor
       {
         if (DialogResult.Yes == DialogUtils.ShowYesNoDialog(ResourceMgr.GetRS(GetType(), "#cannot_find_media_folder")))
         {
-          FolderBrowserDialog folderDialog = new FolderBrowserDialog();
-          if (DialogResult.OK == folderDialog.ShowDialog(BaseForm.DefaultDailogOwner))
+          using (FolderBrowserDialog folderDialog = new FolderBrowserDialog())
           {
-            store.ExpliciteFilesFolder = folderDialog.SelectedPath;
-            if (Directory.Exists(store.ExpliciteFilesFolder))
-              return;
+            if (DialogResult.OK == folderDialog.ShowDialog(BaseForm.DefaultDailogOwner))
+            {
+              store.ExpliciteFilesFolder = folderDialog.SelectedPath;
+              if (Directory.Exists(store.ExpliciteFilesFolder))
+                return;
+            }
           }
         }
         // If the user declines or the chosen path is missing, the user is informed and
