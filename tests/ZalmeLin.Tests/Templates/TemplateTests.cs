@@ -431,5 +431,18 @@ namespace ZalmeLin.Tests.Templates
 			Assert.Contains("url(http://www.example.com/img/top.png)", text);
 			Assert.Contains("#123456", text);
 		}
+
+		/// <summary>
+		/// Lengths with decimals in pixels and percent are kept.
+		/// </summary>
+		[Fact]
+		public void CssParseKeepsDecimalPixelAndPercentLengths()
+		{
+			Css css = new Css();
+			css.Parse(".box\n{\n\tfont-size:10.5px;\n\twidth:33.3%;\n}");
+			string text = css.CssText.ToLower();
+			Assert.Contains("10.5px", text);
+			Assert.Contains("33.3%", text);
+		}
 	}
 }
