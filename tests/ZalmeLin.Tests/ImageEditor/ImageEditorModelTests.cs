@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using ZalmeLin.Framework;
@@ -42,6 +43,21 @@ namespace ZalmeLin.Tests.ImageEditor
 			Assert.True(model.HasUndo);
 			model.UndoLastChange();
 			Assert.Equal(new Size(800, 600), model.CurrentImage.Size);
+		}
+
+		/// <summary>
+		/// A width typed in the task bar's width box is applied when Return is pressed.
+		/// </summary>
+		[Fact]
+		public void WidthTypedInTheTaskBarIsAppliedOnReturn()
+		{
+			ModelWithImage(800, 600);
+			Control numWidth = ((Control)model.RightTaskBarAsUiControl).Controls.Find("numWidth", true)[0];
+
+			numWidth.Text = "200";
+			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(numWidth, new object[] { new KeyEventArgs(Keys.Return) });
+
+			Assert.Equal(new Size(200, 150), model.CurrentImage.Size);
 		}
 
 		[Fact]
