@@ -480,7 +480,7 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
                     
                     
                 Microsoft.Win32.RegistryKey netKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP");
-                string[] subKeyNames = netKey.GetSubKeyNames();
+                string[] subKeyNames = netKey == null ? new string[0] : netKey.GetSubKeyNames();
                 
                 string msiName = String.Empty;
                 string spName = String.Empty;
@@ -505,7 +505,8 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
                     tChildVersion.InnerText = subKeyName;
                     i++;
                 }
-                netKey.Close();
+                if (netKey != null)
+                    netKey.Close();
                 
 
             
