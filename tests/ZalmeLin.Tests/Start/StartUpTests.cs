@@ -389,6 +389,7 @@ namespace ZalmeLin.Tests.Start
 			{
 				System.Collections.Generic.List<string> entries = new System.Collections.Generic.List<string>();
 				string request = null;
+				string data = null;
 				ArrayList shown = program.Run("ShowSupportRequestWizard", delegate(Form dialog)
 				{
 					if (!(dialog is SupportRequestWizardForm))
@@ -408,6 +409,7 @@ namespace ZalmeLin.Tests.Start
 					next.PerformClick();
 					SystemInfo info = ((BaseSupportWizardPage)DialogUtils.FindTypedParent(Find<Control>(dialog, "txtNotes"), typeof(BaseSupportWizardPage))).SystemInfo;
 					request = info.RequestFileName;
+					data = info.DataFile;
 					using (ZipFile zip = new ZipFile(request))
 					{
 						foreach (ZipEntry entry in zip)
@@ -427,6 +429,7 @@ namespace ZalmeLin.Tests.Start
 				Assert.Contains("ut_request.xml", entries);
 				Assert.Contains("Ann Smith", request);
 				Assert.Contains("The preview does not open.", request);
+				Assert.Contains("<OSVersion>", data);
 			}
 		}
 
