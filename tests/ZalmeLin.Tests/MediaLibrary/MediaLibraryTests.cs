@@ -141,6 +141,20 @@ namespace ZalmeLin.Tests.MediaLibrary
 		}
 
 		[Fact]
+		public void AnImageFileThatCannotBeReadKeepsItsContentWhenItsThumbnailIsMade()
+		{
+			IMediaLibrary library = features.CreateMediaLibrary(websiteFolder);
+			IMediaFile image = Add(library, SourceFile("scan.jpg", "not a picture"));
+
+			using (Image thumbnail = image.CreateThumbnail())
+			{
+				Assert.Equal(library.ThumbnailFactory.ThumbnailSize, thumbnail.Size);
+			}
+
+			Assert.Equal("not a picture", File.ReadAllText(image.LocalPath));
+		}
+
+		[Fact]
 		public void ThumbnailsAreMadeInTheBackgroundImagesScaledIntoTheSquare()
 		{
 			IMediaLibrary library = features.CreateMediaLibrary(websiteFolder);
