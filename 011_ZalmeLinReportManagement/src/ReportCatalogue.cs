@@ -50,15 +50,16 @@ namespace ZalmeLin.ReportManagement
 
 		protected AbstractDbEntity CreateAndReadDbObject(Type dbObjectType, params object[] param) {
 			AbstractDbEntity dbObject = (AbstractDbEntity) ObjectUtils.CreateInstance(dbObjectType);
-			DBReader reader = new DBReader(Connection, dbObject.DefaultSelectQuery, param);
-
-			dbObject.Read(reader);
+			using (DBReader reader = new DBReader(Connection, dbObject.DefaultSelectQuery, param)) {
+				dbObject.Read(reader);
+			}
 			return dbObject;
 		}
 
 		public AbstractDbEntity ReadDbObject(AbstractDbEntity objectToRead) {
-			DBReader reader = new DBReader(Connection, objectToRead.DefaultSelectQuery);
-			objectToRead.Read(reader);
+			using (DBReader reader = new DBReader(Connection, objectToRead.DefaultSelectQuery)) {
+				objectToRead.Read(reader);
+			}
 			return objectToRead;
 		}
 
