@@ -131,7 +131,7 @@ namespace ZalmeLin.TemplateManagement
 
 				using (Graphics g = Graphics.FromImage(image)) 
 				{
-					g.FillRectangle(new SolidBrush(Color.White), 0, 0, 100, 100);
+					g.FillRectangle(Brushes.White, 0, 0, 100, 100);
 				}
 			}
 
