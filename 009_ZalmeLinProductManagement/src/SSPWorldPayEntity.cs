@@ -87,7 +87,7 @@ namespace ZalmeLin.ProductManagement
 		{
 			get 
 			{
-				if(!this.testModeToServerTestMode.Contains(TestMode))
+				if(TestMode == null || !this.testModeToServerTestMode.Contains(TestMode))
 				{
 					return String.Empty;
 				}
