@@ -75,14 +75,16 @@ namespace ZalmeLin.LogicManagement
 			base.OnStarted(e);
 			if (ShowFileDialog)
 			{
-				FileDialog dlg = CreateFileDialog();
-				InitFileDialog(dlg);
-				if (dlg.ShowDialog(BaseForm.DefaultDailogOwner) != DialogResult.OK)
+				using (FileDialog dlg = CreateFileDialog())
 				{
-					Cancel();
-					return;
+					InitFileDialog(dlg);
+					if (dlg.ShowDialog(BaseForm.DefaultDailogOwner) != DialogResult.OK)
+					{
+						Cancel();
+						return;
+					}
+					fileName = Path.GetFullPath(dlg.FileName);
 				}
-				fileName = Path.GetFullPath(dlg.FileName);
 			}
 			using (new WaitCursor())
 			{
