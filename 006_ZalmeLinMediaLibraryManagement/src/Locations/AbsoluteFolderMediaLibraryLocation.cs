@@ -49,9 +49,11 @@ namespace ZalmeLin.MediaLibraryManagement.Locations
                 // ask if user needs to find it
                 if (DialogResult.Yes == DialogUtils.ShowYesNoDialog(ResourceMgr.GetRS(GetType(), "#cannot_find_media_folder")))
                 {
-                    FolderBrowserDialog dialog = new FolderBrowserDialog();
-                    if (DialogResult.OK == dialog.ShowDialog(BaseForm.DefaultDailogOwner))
-                        absoluteFilesPath = FileUtils.GetLongFolderPath(dialog.SelectedPath);
+                    using (FolderBrowserDialog dialog = new FolderBrowserDialog())
+                    {
+                        if (DialogResult.OK == dialog.ShowDialog(BaseForm.DefaultDailogOwner))
+                            absoluteFilesPath = FileUtils.GetLongFolderPath(dialog.SelectedPath);
+                    }
                 }
 
                 if (!Directory.Exists(FilesPath))
