@@ -67,12 +67,14 @@ namespace ZalmeLin.WebsiteManagement.MoreInformation
 
 		public void ChooseFolder()
 		{
-			FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-			folderBrowserDialog.SelectedPath = SelectedPath;
-
-			if(folderBrowserDialog.ShowDialog(BaseForm.DefaultDailogOwner) == DialogResult.OK)
+			using(FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
 			{
-				SelectedPath = folderBrowserDialog.SelectedPath;
+				folderBrowserDialog.SelectedPath = SelectedPath;
+
+				if(folderBrowserDialog.ShowDialog(BaseForm.DefaultDailogOwner) == DialogResult.OK)
+				{
+					SelectedPath = folderBrowserDialog.SelectedPath;
+				}
 			}
 		}
 
