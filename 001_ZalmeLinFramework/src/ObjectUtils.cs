@@ -795,7 +795,7 @@ namespace ZalmeLin.Framework
 				return;
 			}
 			int index = listBox.SelectedIndex;
-			listBox.Items.Remove(listBox.SelectedItem);
+			listBox.Items.RemoveAt(index);
 			
 			if (listBox.Items.Count > 0)
 			{
