@@ -183,7 +183,7 @@ namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 
 		public void ChangeImage()
 		{
-			if (mediaEditorTask.AddMediaFile())
+			if (SelectedMediaItem != null && mediaEditorTask.AddMediaFile())
 			{
 				UpdateMediaItemThubmnailImage(SelectedMediaItem);
 				NotifyProductImageUpdated(SelectedMediaItem);
