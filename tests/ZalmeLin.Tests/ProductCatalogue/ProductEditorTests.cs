@@ -330,6 +330,7 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			using (Bitmap bitmap = new Bitmap(30, 20))
 			{
 				bitmap.Save(path, ImageFormat.Png);
+				bitmap.Save(path.Replace("rake", "hoe"), ImageFormat.Png);
 			}
 			IMediaFile photo;
 			using (IMediaLibraryEditingScope scope = library.CreateEditingScope())
@@ -354,7 +355,18 @@ namespace ZalmeLin.Tests.ProductCatalogue
 
 			ProductImage image = (ProductImage) Assert.Single(ProductManagement.Catalogue.ActiveInstance.GetProductByStockItemId("A1").ProductImageCollection.Rows);
 			Assert.Same(photo, library.Usages[image.ImageId].File);
-			Assert.Equal("rake.png", ShownPictures(EditFirstProduct(root, garden.Id)));
+			ProductEditorTask again = EditFirstProduct(root, garden.Id);
+			Assert.Equal("rake.png", ShownPictures(again));
+
+			// the reopened product has no picture selected, so Change has nothing to change
+			using (IMediaLibraryEditingScope scope = library.CreateEditingScope())
+			{
+				scope.Files.AddNew(path.Replace("rake", "hoe"));
+			}
+			timer = Dialogs.AnswerDialog(delegate(Form dialog) { MediaUsageTests.Choose(dialog, MediaClassificationBuilder.UnattachedMediaCategoryName, "hoe.png"); });
+			Dialogs.Answering(DialogResult.No, delegate { ((ProductMediaContentEditorTask) Child(again, typeof(ProductMediaContentEditorTask))).ChangeImage(); return true; });
+			timer.Dispose();
+			Assert.Equal("rake.png", ShownPictures(again));
 			root.Cancel();
 			TestWebsite.Close(website);
 		}
