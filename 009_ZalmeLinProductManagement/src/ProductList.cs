@@ -193,12 +193,22 @@ public class ProductList : ZalmeLin.ProductManagement.Common.DbRowEntity {
 		get {
             ProductCollection products = (ProductCollection)ObjectUtils.CreateInstance(typeof(ProductCollection));
             products.ShowAllProducts = true;
-			DBReader reader = new DBReader(Catalogue.ActiveInstance.Connection, products.DefaultSelectQuery);
-            products.Read(reader);
+			using (DBReader reader = new DBReader(Catalogue.ActiveInstance.Connection, products.DefaultSelectQuery))
+                products.Read(reader);
             
             IList productsAsList = products.GetItemsAsList();
-            object[] result = new object[productsAsList.Count];
-            productsAsList.CopyTo(result, 0);
+            ArrayList inListIds = new ArrayList();
+            if (productListProducts != null) {
+                foreach (Product p in ProductsInList)
+                    inListIds.Add(p.Id);
+            }
+            ArrayList notInList = new ArrayList();
+            foreach (Product p in productsAsList) {
+                if (!inListIds.Contains(p.Id))
+                    notInList.Add(p);
+            }
+            object[] result = new object[notInList.Count];
+            notInList.CopyTo(result, 0);
             return result;
 		}
 	}

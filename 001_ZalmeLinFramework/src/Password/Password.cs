@@ -76,10 +76,12 @@ namespace ZalmeLin.Framework.Password
 
 		private string EncodePassword(string dataToEncrypt)
 		{
-			RSACryptoServiceProvider rsaEncryptor = new RSACryptoServiceProvider();
-			rsaEncryptor.ImportParameters(publicKeyParameters);
-			byte[] output = rsaEncryptor.Encrypt( UTF8Encoding.UTF8.GetBytes(dataToEncrypt), false);
-			return Convert.ToBase64String(output);
+			using (RSACryptoServiceProvider rsaEncryptor = new RSACryptoServiceProvider())
+			{
+				rsaEncryptor.ImportParameters(publicKeyParameters);
+				byte[] output = rsaEncryptor.Encrypt( UTF8Encoding.UTF8.GetBytes(dataToEncrypt), false);
+				return Convert.ToBase64String(output);
+			}
 		}
 
 		public string DecodePassword()
@@ -87,11 +89,13 @@ namespace ZalmeLin.Framework.Password
 			string dataToDecrypt = encodedPassword;
 			if(encodedPassword != null && encodedPassword.Length > 0)
 			{
-				RSACryptoServiceProvider rsaEncryptor = new RSACryptoServiceProvider();
-				rsaEncryptor.ImportParameters(privateKeyParameters);
-				byte[] toDyncriptBytes = Convert.FromBase64String(encodedPassword);
-				byte[] decrypted =rsaEncryptor.Decrypt(toDyncriptBytes, false);
-				dataToDecrypt = UTF8Encoding.UTF8.GetString(decrypted); 
+				using (RSACryptoServiceProvider rsaEncryptor = new RSACryptoServiceProvider())
+				{
+					rsaEncryptor.ImportParameters(privateKeyParameters);
+					byte[] toDyncriptBytes = Convert.FromBase64String(encodedPassword);
+					byte[] decrypted =rsaEncryptor.Decrypt(toDyncriptBytes, false);
+					dataToDecrypt = UTF8Encoding.UTF8.GetString(decrypted); 
+				}
 			}
 			return dataToDecrypt;
 		}

@@ -183,7 +183,7 @@ namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 
 		public void ChangeImage()
 		{
-			if (mediaEditorTask.AddMediaFile())
+			if (SelectedMediaItem != null && mediaEditorTask.AddMediaFile())
 			{
 				UpdateMediaItemThubmnailImage(SelectedMediaItem);
 				NotifyProductImageUpdated(SelectedMediaItem);
@@ -193,7 +193,10 @@ namespace ZalmeLin.ProductManagement.ProductMediaContentEditor
 		public void ClearImage()
 		{
 			mediaEditorTask.RemoveMediaFile();
-			RemoveMediaItem(SelectedMediaItem);
+			if (SelectedMediaItem != null)
+			{
+				RemoveMediaItem(SelectedMediaItem);
+			}
 			SelectedMediaItem = mediaItems.ThumbnailImage;
 		}
 
