@@ -259,7 +259,8 @@ namespace ZalmeLin.TemplateManagement
             {
                 first = (ITemplateDescriptor)obj;
 
-                if (String.Compare(this.TemplateName, first.TemplateName, true) == 0)
+                result = String.Compare(this.TemplateName, first.TemplateName, true);
+                if (result == 0)
                 {
                     result = TemplateVersionObj.CompareTo(first.TemplateVersionObj);
                 }
