@@ -230,14 +230,14 @@ namespace ZalmeLin.TemplateManagement
                 try
                 {
                     descriptor = new TemplateFileDescriptor(file);
-                    if (descriptor.State != EnumTemplateFileDescriptorState.IsValid)
+                    if (descriptor.State == EnumTemplateFileDescriptorState.IsValid)
                     {
-                        ITemplateFileDescriptor validTemplate = (ITemplateFileDescriptor)TemplateCollection.FindTemplate(templates, descriptor.Name);
+                        ITemplateFileDescriptor validTemplate = (ITemplateFileDescriptor)TemplateCollection.FindTemplate(templates, descriptor.TemplateName);
                         if (validTemplate != null)
                         {
                             ITemplateFileDescriptor fileToDelete = validTemplate;
                             Logger.Info("Delete older template from Core Templates Folder");
-                            if (descriptor.CompareTo(validTemplate) <= 0)
+                            if (TemplateDescriptor.CompareTo(descriptor, validTemplate) <= 0)
                             {
                                 fileToDelete = descriptor;
                                 descriptor = null;
@@ -313,7 +313,7 @@ namespace ZalmeLin.TemplateManagement
                         TemplateFileDescriptor descriptorNewer = new TemplateFileDescriptor(new FileInfo(descriptorOlder.StorageFullName));
                         if ((descriptorNewer.CheckSum != descriptorOlder.CheckSum) && (descriptorNewer.State == EnumTemplateFileDescriptorState.IsValid))
                         {
-                            this.DeleteTemplateFileDescriptor(descriptorOlder);
+                            this.templates.Remove(descriptorOlder);
                             this.templates.Add(descriptorNewer);
                         }
                     }
