@@ -365,7 +365,7 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 				this.httpRequest = null;
 				this.currentTask = null;
 			}
-			LoadOnLineGalleryPage();
+			this.BeginInvoke(new MethodInvoker(LoadOnLineGalleryPage));
 		}
 
 		private void InstallFileToInlineGallery(string temporaryFileName,
@@ -375,8 +375,15 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 
 			extractedTemplateDescriptor = new TemplateFileDescriptor(new FileInfo(temporaryFileName));
 
-			if(!TemplateManager.GetInstance().IsValidProxy(extractedTemplateDescriptor))
-				throw new ValidationException(Task.ResourceCollection.RequireString("#viewonlinegallery_templatecorrupted"));
+			try
+			{
+				if(!TemplateManager.GetInstance().IsValidProxy(extractedTemplateDescriptor))
+					throw new ValidationException(Task.ResourceCollection.RequireString("#viewonlinegallery_templatecorrupted"));
+			}
+			finally
+			{
+				((IDisposable)extractedTemplateDescriptor).Dispose();
+			}
 
 			if(TemplateManager.GetInstance().Templates.Exists(predictedTemplateDescriptor.TemplateName))
 				TemplateManager.GetInstance().RemoveTemplate(predictedTemplateDescriptor);
@@ -411,6 +418,17 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 
 		private void httpRequest_ProgressChanged(object sender, FileSynchronizeEventArgs args)
 		{
+			if(this.InvokeRequired)
+			{
+				// the request goes on changing the same args, so a copy is posted
+				FileSynchronizeEventArgs copy = new FileSynchronizeEventArgs();
+				copy.FileName = args.FileName;
+				copy.State = args.State;
+				copy.Progress = args.Progress;
+				this.BeginInvoke(new FileSynchronizedEventHandler(httpRequest_ProgressChanged), new object[] { sender, copy });
+				return;
+			}
+
 			switch(args.State)
 			{
 				case FileSynchronizeState.Start:
@@ -432,14 +450,15 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 
         private void btnCancel_Click(object sender, EventArgs e)
 		{
-			if( this.currentTask != null )
+			Thread task = this.currentTask;
+			if( task != null )
 			{
 				if( this.httpRequest != null)
 				{
 					this.httpRequest.IsCancel = true;
 				}
 
-				this.currentTask.Join();
+				task.Join();
 				this.currentTask = null;
 
 				SetVisibleStateForDownloadInfo(false);
