@@ -570,8 +570,8 @@ namespace ZalmeLin.WebsiteManagement.AddContentBlock
         {
             base.OnSizeChanged(e);
 
-            System.Drawing.Size size = explorerBarContainerControl1.Size;
-            size.Height = expLeftPart.ClientSize.Height - 150;
+            System.Drawing.Size size = explorerBarContainerControl2.Size;
+            size.Height = expLeftPart.ClientSize.Height - explorerBarContainerControl2.Top - explorerBarContainerControl2.Left;
             explorerBarContainerControl2.Size = size;
 
             RestoreControlLayout();
