@@ -300,6 +300,7 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.FeaturedProductListS
 				{
 					rbTable.Checked = true;
 					rbThumbnail.Checked = false;
+					MakeAdditionalFeaturesDisabled();
 				}
 				else if (value == ProductListViewType.Thumbnail)
 				{
