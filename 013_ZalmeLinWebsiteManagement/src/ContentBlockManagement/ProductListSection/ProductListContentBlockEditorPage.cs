@@ -302,6 +302,7 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.ProductListSection
 				{
 					rbTable.Checked = true;
 					rbThumbnail.Checked = false;
+					MakeAdditionalFeaturesDisabled();
 				}
 				if (value == ProductListViewType.Thumbnail)
 				{
