@@ -143,7 +143,10 @@ namespace ZalmeLin.WebsiteManagement.MoreInformation
 					throw;
 				}
 
-				if(!FileUtils.IsFolderIsClear(SelectedPath))
+				bool isCurrentLocation = MediaLibrary.Location.Mode == LocationMode.Absolute
+					&& FileUtils.IsFolderPathEquals(SelectedPath, MediaLibrary.Location.FilesPath);
+
+				if(!isCurrentLocation && !FileUtils.IsFolderIsClear(SelectedPath))
                 {
 					Messages.ThrowValidationException("#please_enter_media_path_empty_or_new");
 				}
