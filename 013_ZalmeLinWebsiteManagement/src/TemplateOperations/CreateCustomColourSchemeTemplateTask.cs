@@ -94,6 +94,7 @@ namespace ZalmeLin.WebsiteManagement.TemplateOperations
 				Schema = ColourSchemaNames.Custom;
 			}
 
+			Image oldImage = adjustImage;
 			adjustImage = 
 				ImageTransformUtils.HueTransform(
 					Template.Preview,
@@ -101,6 +102,11 @@ namespace ZalmeLin.WebsiteManagement.TemplateOperations
 
 			NotifyAdjustmentChanged();
 			NotifyAdjustImageChanged();
+
+			if (oldImage != null && oldImage != adjustImage)
+			{
+				oldImage.Dispose();
+			}
 		}
 
 		////////////////////////////////////////////////////////////////////////////////
