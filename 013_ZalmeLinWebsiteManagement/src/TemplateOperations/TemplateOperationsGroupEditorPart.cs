@@ -25,6 +25,21 @@ namespace ZalmeLin.WebsiteManagement.TemplateOperations
 			InitializeComponent();
 		}
 
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
 		#region Initialize
 		/// <summary>
 		/// Required method for Designer support.
