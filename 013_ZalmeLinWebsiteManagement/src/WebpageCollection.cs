@@ -116,7 +116,7 @@ namespace ZalmeLin.WebsiteManagement
 			Hashtable names = new Hashtable ();
 			foreach (IWebpage child in this)
 			{
-				names.Add (child.Name, child);
+				names[child.Name] = child;
 			}
 			return NamingUtils.CreateUnconflictedName (names, baseName);
 		}
@@ -189,6 +189,7 @@ namespace ZalmeLin.WebsiteManagement
 			
 			public IEnumerator GetEnumerator()
 			{
+				children.Reset ();
 				return this;
 			}
 		}
