@@ -689,12 +689,13 @@ namespace ZalmeLin.WebsiteManagement
 								{
 									ApplyTemplate(bestCompatibilityTemplate);
 								}
-								finally
+								catch
 								{
-									if (bestCompatibilityTemplate != null)
+									if (bestCompatibilityTemplate != null && template != bestCompatibilityTemplate)
 									{
 										bestCompatibilityTemplate.Dispose();
 									}
+									throw;
 								}
 								templateIsReplaced = true;
 								break;
