@@ -30,7 +30,16 @@ namespace ZalmeLin.WebsiteManagement.WebsiteBuilder
 				return null;
 			}
 
-			return GetDescriptionById(descriptionId, (WebpageDescription)this.hierarchicalCollection[0]);
+			foreach( WebpageDescription rootDescription in this.hierarchicalCollection )
+			{
+				WebpageDescription result = GetDescriptionById(descriptionId, rootDescription);
+
+				if (result != null)
+				{
+					return result;
+				}
+			}
+			return null;
 		}
 
 		private WebpageDescription GetDescriptionById(string descriptionId, WebpageDescription parentDescription)
