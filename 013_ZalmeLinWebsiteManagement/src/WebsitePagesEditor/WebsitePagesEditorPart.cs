@@ -631,7 +631,13 @@ namespace ZalmeLin.WebsiteManagement.WebsitePagesEditor
 				Font font = new Font("Tahoma", 8.25F);
 				this.tvWebsiteMap.SelectedNode.NodeFont = new System.Drawing.Font(font, System.Drawing.FontStyle.Italic);
 				if(nodeItalic!=null)
+				{
+					Font oldFont = this.nodeItalic.NodeFont;
 					this.nodeItalic.NodeFont = new System.Drawing.Font(font, System.Drawing.FontStyle.Regular);
+					if(oldFont != null)
+						oldFont.Dispose();
+				}
+				font.Dispose();
 				nodeItalic = this.tvWebsiteMap.SelectedNode;
 				CutWebpage();	
 				return;
