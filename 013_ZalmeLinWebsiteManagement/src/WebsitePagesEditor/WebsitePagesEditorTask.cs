@@ -289,6 +289,11 @@ namespace ZalmeLin.WebsiteManagement.WebsitePagesEditor {
 
 		private void PasteWebpage(bool subpage) {
 			if (webpageInBuffer.Move) {
+				for (IWebpage target = SelectedWebpage; target != null; target = target.Parent) {
+					if (object.Equals(target.Id, webpageInBuffer.Page.Id)) {
+						return;
+					}
+				}
 				RemoveCutWebpage();
 			}
 
