@@ -122,7 +122,10 @@ namespace ZalmeLin.TemplateManagement
 			{
 				using (Stream stream = ZipUtils.ExtractStream(StorageFullName, "preview.png", true))
 				{
-					image = Image.FromStream(stream); 
+					using (Image source = Image.FromStream(stream))
+					{
+						image = new Bitmap(source);
+					}
 				}
 			} 
 			catch (Exception) 
