@@ -499,7 +499,10 @@ namespace ZalmeLin.TemplateManagement
 						FileUtils.CopyStreamToStream(stream, tempStream);
 						
 						tempStream.Seek(0, SeekOrigin.Begin);
-						image = Image.FromStream(tempStream); 
+						using (Image source = Image.FromStream(tempStream))
+						{
+							image = new Bitmap(source);
+						}
 
 						tempStream.Close(); 
 					}
