@@ -67,6 +67,22 @@ namespace ZalmeLin.Tests.Templates
 		}
 
 		/// <summary>
+		/// The Books package in another template version and schema version, laid in CoreTemplates as
+		/// the given file.
+		/// </summary>
+		private static string CopyBooksPackage(string fileName, string version, string schemaVersion)
+		{
+			File.Delete(CreateBooksPackage());
+			string info = Path.Combine(Path.Combine(Path.GetTempPath(), "zl-template-install"), "Template.unitemplate");
+			File.WriteAllText(info, File.ReadAllText(info)
+				.Replace("<TemplateVersion>1.0<", "<TemplateVersion>" + version + "<")
+				.Replace("<TemplateSchemaVersion>1.3<", "<TemplateSchemaVersion>" + schemaVersion + "<"));
+			string file = Path.Combine(LocationUtils.CoreTemplateFolder, fileName);
+			new FastZip().CreateZip(file, Path.GetDirectoryName(info), true, null);
+			return file;
+		}
+
+		/// <summary>
 		/// The wizard's gallery lists the installed Default Template in every category; a package given
 		/// as 005 EntryPoint does for -template&lt;file&gt; is installed into CoreTemplates, listed under its
 		/// own category after the gallery is read again, and not installed a second time.
@@ -103,6 +119,32 @@ namespace ZalmeLin.Tests.Templates
 			{
 				manager.RemoveTemplate(descriptor);
 				File.Delete(package);
+			}
+		}
+
+		/// <summary>
+		/// Of two template files in CoreTemplates with one template name, the gallery read again keeps
+		/// and lists the later version, whatever the file names, and deletes the older file.
+		/// </summary>
+		[Fact]
+		public void GalleryKeepsLaterOfTwoFilesOfOneTemplate()
+		{
+			FeatureSet.Initialize(features);
+			TemplateManager manager = TemplateManager.GetInstance();
+			string later = CopyBooksPackage("ABooksTemplate.uwt", "2.0", "1.3");
+			string older = CopyBooksPackage("BooksTemplate.uwt", "1.0", "1.3");
+			try
+			{
+				manager.RestoreGalleryFromIndexFile(true);
+				Assert.True(File.Exists(later));
+				Assert.False(File.Exists(older));
+				Assert.Equal("2.0", manager.Templates.FindTemplate("Books Template").TemplateVersion);
+			}
+			finally
+			{
+				File.Delete(later);
+				File.Delete(older);
+				manager.RestoreGalleryFromIndexFile(true);
 			}
 		}
 
