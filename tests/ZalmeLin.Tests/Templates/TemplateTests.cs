@@ -149,6 +149,32 @@ namespace ZalmeLin.Tests.Templates
 		}
 
 		/// <summary>
+		/// A template file in CoreTemplates that the gallery's index holds as not valid (its schema
+		/// version past the bounds), replaced in place by a valid one, is kept and listed on the next read.
+		/// </summary>
+		[Fact]
+		public void ReplacedInvalidTemplateFileIsKeptAndListed()
+		{
+			FeatureSet.Initialize(features);
+			TemplateManager manager = TemplateManager.GetInstance();
+			string file = CopyBooksPackage("BooksTemplate.uwt", "1.0", "9.0");
+			try
+			{
+				manager.RestoreGalleryFromIndexFile(true);
+				Assert.False(Lists(manager.Templates, "Books Template"));
+				CopyBooksPackage("BooksTemplate.uwt", "1.0", "1.3");
+				manager.RestoreGalleryFromIndexFile();
+				Assert.True(File.Exists(file));
+				Assert.True(Lists(manager.Templates, "Books Template"));
+			}
+			finally
+			{
+				File.Delete(file);
+				manager.RestoreGalleryFromIndexFile(true);
+			}
+		}
+
+		/// <summary>
 		/// A template extracted for a new site has the shared patterns and builds a page from its
 		/// description and the base one; a colour scheme shifts the colours of the generated CSS (the
 		/// same each time it is applied), a site's saved template information keeps the shift on a fresh
