@@ -2,10 +2,15 @@ using System;
 using System.IO;
 using Xunit;
 using ZalmeLin.Framework.CommonUtils.Files;
+using ZalmeLin.Framework.EditFlow;
 using ZalmeLin.ProductManagement;
 using ZalmeLin.TemplateManagement;
 using ZalmeLin.WebsiteManagement;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement;
+using ZalmeLin.WebsiteManagement.ContentBlockManagement.EditFlow;
+using ZalmeLin.WebsiteManagement.ContentBlockManagement.ProductListSection;
+using ZalmeLin.WebsiteManagement.WebpageEditor;
+using ZalmeLin.WebsiteManagement.WebsitePagesEditor;
 
 namespace ZalmeLin.Tests.WebsiteManagement
 {
@@ -83,6 +88,32 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			productPage.CurrentProductId = product.Id;
 			productPage.ForceContentChanged();
 			Assert.Contains("<h2>Rake</h2>", PreviewHtml(productPage));
+		}
+
+		[Fact]
+		public void ProductListSectionSavedInTableViewOpensWithShortDescriptionDisabled()
+		{
+			Webpage page = (Webpage)website.Template.WebpageFactory.CreateWebpage("page");
+			website.RootPage.Children.Add(page);
+			ProductListContentBlock list = (ProductListContentBlock)website.Template.ContentBlockFactory.CreateContentBlock("product-list");
+			list.ViewType = ProductListViewType.Table;
+			((ContentBlockContainer)page.Content.FindContentBlockById("content")).Children.Add(list);
+			RootTask root = ZalmeLin.Tests.Framework.EditFlow.TaskFlowTests.StartRootTask();
+			try
+			{
+				WebsitePagesEditorTask pages = new WebsitePagesEditorTask();
+				Assert.True(pages.Start(root.CreateChildTaskContext(pages, website)));
+				pages.SelectedWebpage = page;
+				pages.EditWebpage();
+				WebpageEditorTask pageEditor = (WebpageEditorTask)WebsiteEditingTests.ChildOf(pages, typeof(WebpageEditorTask));
+				pageEditor.SelectedContentBlock = list;
+
+				Assert.False(Dialogs.FindControl(WebsiteEditingTests.ChildOf(pageEditor, typeof(ContentBlockEditorTask)), "cbxShowShortDescription").Enabled);
+			}
+			finally
+			{
+				root.Cancel();
+			}
 		}
 	}
 }
