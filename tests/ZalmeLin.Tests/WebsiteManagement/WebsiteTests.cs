@@ -19,6 +19,7 @@ using ZalmeLin.TemplateManagement.Cms;
 using ZalmeLin.WebsiteManagement;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement;
 using ZalmeLin.WebsiteManagement.ContentBlockManagement.TextSection;
+using ZalmeLin.WebsiteManagement.MoreInformation;
 
 namespace ZalmeLin.Tests.WebsiteManagement
 {
@@ -71,6 +72,30 @@ namespace ZalmeLin.Tests.WebsiteManagement
 	{
 		public override BusinessObjectives BusinessObjectives { get { return BusinessObjectives.ShoppingCart; } }
 		public override bool PaymentsOnline { get { return false; } }
+	}
+
+	/// <summary>
+	/// Runs before WebsiteTests, whose website is left in the temp folder.
+	/// </summary>
+	[Collection("EditFlow")]
+	public class WebsiteInformationTests : EditedWebsiteTests
+	{
+		[Fact]
+		public void MoreInformationSavesTheNewNameWhileTheMediaFilesStayInTheirOwnFolder()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "zl-media-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			website.MediaLibrary.MoveTo(FeatureSet.Features.MediaLibraryFeatures.CreateAbsoluteLocation(FileUtils.GetLongFolderPath(folder)));
+			File.WriteAllText(Path.Combine(folder, "photo.png"), "photo");
+			MoreInformationTask information = new MoreInformationTask();
+			Assert.True(information.Start(root.CreateChildTaskContext(information, website)));
+
+			Dialogs.FindControl(information, "txtWebsiteName").Text = "Corner Shop";
+			information.Finish();
+
+			Assert.Equal("Corner Shop", website.Name);
+			Assert.True(File.Exists(Path.Combine(folder, "photo.png")));
+		}
 	}
 
 	[Collection("EditFlow")]
