@@ -96,6 +96,22 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			Assert.Equal("Corner Shop", website.Name);
 			Assert.True(File.Exists(Path.Combine(folder, "photo.png")));
 		}
+
+		[Fact]
+		public void WebsiteWhoseTemplateIsMissingOpensWithACompatibleTemplateAndPreviews()
+		{
+			WebsiteManager.Instance.SetActiveWebsite(null);
+			website.Close();
+			string xml = Path.Combine(LocationUtils.UnpackedWebsiteFiles.WebsiteFolder, WebsiteFiles.WebsiteXmlFileName);
+			File.WriteAllText(xml, File.ReadAllText(xml).Replace(">Default Template<", ">Retired Template<"));
+
+			Dialogs.Answering(System.Windows.Forms.DialogResult.OK, delegate { website = WebsiteManager.Instance.ReadUnpackedUniWebsite(); return true; });
+
+			Assert.Equal("Default Template", website.Template.TemplateName);
+			Webpage home = (Webpage)website.RootPage;
+			home.GenerateLocalPreview();
+			Assert.Contains("Test Shop", File.ReadAllText(FileUtils.FileNameFromUri(home.LocalPreviewUri)));
+		}
 	}
 
 	[Collection("EditFlow")]
