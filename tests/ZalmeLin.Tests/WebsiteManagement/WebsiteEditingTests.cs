@@ -77,6 +77,20 @@ namespace ZalmeLin.Tests.WebsiteManagement
 		}
 
 		[Fact]
+		public void CutPagePastedNextToItselfStaysInTheSiteMap()
+		{
+			Webpage goods = AddPage("Goods");
+			WebsitePagesEditorTask editor = StartPagesEditor();
+
+			editor.SelectedWebpage = goods;
+			editor.CutWebpage();
+			editor.PasteWebpage();
+
+			Assert.Same(goods, website.FindWebpageById(goods.Id));
+			Assert.Same(website.RootPage, goods.Parent);
+		}
+
+		[Fact]
 		public void PagesGoOnlyWhereTheirLocationRuleAllows()
 		{
 			Webpage goods = AddPage("Goods");
