@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the licence servers the registration part (010) calls: the registration web page shown in
+"""Stand-in for the licence servers the registration part (ZalmeLin.Registration) calls: the registration web page shown in
 HtmlRegistrationForm and the SOAP validation service of WebReference/ValidationService.
 
 It always refuses: the registration page never reaches the wizard's final step (no "#finish-wizard" button),

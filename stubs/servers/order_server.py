@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 """Stand-in for the shop's order download endpoint (<shop>/manager/order/download) that the order
-download of the integration part (004, HttpOrder/OrderLoader) calls.
+download of the integration part (ZalmeLin.Integration, HttpOrder/OrderLoader) calls.
 
 It answers a GET query or a POST form with hostName, shopDigest, startDate, endDate
 ("yyyy-MM-dd HH:mm:ss", UTC), status and onlyNew: every <order> of a local XML file whose date lies

@@ -185,7 +185,7 @@ namespace ZalmeLin.Tests.Start
 			start.UseShellExecute = false;
 			start.EnvironmentVariables["HOME"] = home;
 			start.EnvironmentVariables["TMPDIR"] = temp;
-			start.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(RepositoryRoot(), Path.Combine("014_UniWebsite", Path.Combine("bin", Path.Combine("Debug", "AppData"))));
+			start.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(RepositoryRoot(), Path.Combine("UniWebsite", Path.Combine("bin", Path.Combine("Debug", "AppData"))));
 			string log = Path.Combine(Path.Combine(temp, "ZalmeLinLogs"), "debug.log");
 			string wizardStarted = "Start Task " + typeof(CreateWebsiteWizardTask).FullName;
 
