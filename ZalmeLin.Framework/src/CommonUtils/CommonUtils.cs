@@ -95,9 +95,7 @@ namespace ZalmeLin.Framework.CommonUtils
             NumberFormatInfo format = new NumberFormatInfo();
             format.NumberDecimalSeparator = ".";
 
-            double dertd = Convert.ToDouble(s, format);
-
-            return dertd;
+            return Convert.ToDouble(s, format);
 		}
 
         public static string FormatDouble(double d)
