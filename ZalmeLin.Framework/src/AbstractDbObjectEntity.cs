@@ -456,7 +456,7 @@ namespace ZalmeLin.Framework
 			copy.EnsureCapacity(rows.Count);
 			foreach (AbstractDbRowEntity r in rows)
 				{
-				AbstractDbRowEntity rowCopy=(AbstractDbRowEntity)r.CreateCopy();
+				AbstractDbRowEntity rowCopy=r.CreateCopy();
 				rowCopy.Parent=copy;
 				copy.Rows.Add(rowCopy);
 				}

@@ -610,7 +610,7 @@ namespace ZalmeLin.Framework
             }
             else if (control is RadioButton)
             {
-                ((RadioButton) control).Checked = (bool) Convert.ToBoolean(value);
+                ((RadioButton) control).Checked = Convert.ToBoolean(value);
             }
             else if (control is ComboBox && ((ComboBox) control).DropDownStyle == ComboBoxStyle.DropDownList)
             {

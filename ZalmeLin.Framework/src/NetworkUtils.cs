@@ -64,7 +64,7 @@ namespace ZalmeLin.Framework
 
             if (Index != PacketSize)
             {
-                retcode = unchecked((int)(SOCKET_ERROR));
+                retcode = SOCKET_ERROR;
                 return retcode;
             }
 
@@ -117,11 +117,11 @@ namespace ZalmeLin.Framework
             socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 5000);
 
             IPEndPoint destEndPoint = new IPEndPoint(IPHost.AddressList[0], 0);
-            EndPoint destEP = (EndPoint)destEndPoint;
+            EndPoint destEP = destEndPoint;
             
             sourceHost = Dns.GetHostByName(Dns.GetHostName());
             IPEndPoint sourceEndPoint = new IPEndPoint(sourceHost.AddressList[0], 0);
-            EndPoint sourceEP = (EndPoint)sourceEndPoint;
+            EndPoint sourceEP = sourceEndPoint;
 
             int PacketSize = 0;
             

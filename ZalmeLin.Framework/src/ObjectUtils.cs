@@ -1347,7 +1347,7 @@ namespace ZalmeLin.Framework
 				foreach (XmlElement valueElement in row.ChildNodes)
 				{
 					string columnName = valueElement.Name.ToUpper();
-					DataColumn sqlColumn = (DataColumn)table.Columns[columnName];
+					DataColumn sqlColumn = table.Columns[columnName];
 					string val = StringUtils.TrimSpace(XmlUtils.ReadTextElement(row, columnName));
 					
 					object value = StringUtils.IsEmpty(val)? DBNull.Value

@@ -438,7 +438,7 @@ namespace ZalmeLin.Framework.Components
 				string elementName = GetElementName(propName);
 				// The indexer returns the first child element with exactly this name, or null; a
 				// <backcolor> element does not match BackColor.
-				System.Xml.XmlElement elem = ((System.Xml.XmlElement)parent)[elementName];
+				System.Xml.XmlElement elem = parent[elementName];
 				// Properties with no element keep their current values.
 				if (elem != null)
 					SetProperty(propName, elem!=null ? 

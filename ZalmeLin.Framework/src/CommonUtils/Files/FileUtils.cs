@@ -241,7 +241,7 @@ namespace ZalmeLin.Framework.CommonUtils.Files {
 
 		public static string ConvertSize(long size) {
 			string ch = "";
-			double dsize = (double)size;
+			double dsize = size;
 
 			if ((dsize / 1024) >= 1) {
 				dsize = dsize / 1024;
