@@ -495,7 +495,7 @@ namespace ZalmeLin.Framework
 
        private static bool IsResponseSuccess(HttpStatusCode statusCode, string response)
         {
-            if (200 != (int)statusCode || null == response)
+            if (HttpStatusCode.OK != statusCode || null == response)
             {
                 return false;
             }
