@@ -266,21 +266,21 @@ namespace ZalmeLin.Framework
 		/// <returns>The first matching entity or null if there is none.</returns>
 		public AbstractDbEntity SelectFirst(DictionaryEntry[] collumValues, bool selectDeleted)
 			{
-			bool exd;
+			bool matches;
 			foreach (AbstractDbEntity entity in rows)
 				{
 				if (selectDeleted || entity.Status!=EntityStatus.Deleted)
 					{
-					exd=true;
+					matches=true;
 					foreach (DictionaryEntry item in collumValues)
 						{
 						if (!object.Equals(entity.GetProperty(((string)item.Key)), item.Value))
 							{
-							exd=false;
+							matches=false;
 							break;
 							}
 						}
-					if (exd) return entity;
+					if (matches) return entity;
 					}
 				}
 			return null;

@@ -53,17 +53,17 @@ using System.Text;
         public AbstractEntity() {
 			this.entityDescripor = Entity.EntityDescriptorManager2.GetEntityDescriptor( this.GetType() );
 
-            System.Collections.Hashtable tt = new System.Collections.Hashtable();
+            System.Collections.Hashtable defaults = new System.Collections.Hashtable();
 
 			foreach( string propertyName in this.StorablePropertiesNames ) {
 				object propertyDefaultValue = this.CreateDefaultValue( propertyName );
 					
 				propertyDefaultValue = CommonUtils.ReflectionUtils.EnsurePropertyValueType( this.entityDescripor.GetPropertyDescriptor( propertyName ), propertyDefaultValue);
 
-				tt.Add( propertyName, propertyDefaultValue );
+				defaults.Add( propertyName, propertyDefaultValue );
 			}
 
-			this.defaultValues = tt;
+			this.defaultValues = defaults;
 			this.Clear();
         }
 

@@ -780,9 +780,9 @@ namespace ZalmeLin.Framework
 			{
 				fromPart = fromPart.Substring(0, iOrder);
 			}
-			string theQuery2 = String.Format("{0}{1}", "SELECT Count(*) AS RowsCount ",
+			string countQuery = String.Format("{0}{1}", "SELECT Count(*) AS RowsCount ",
 				fromPart);
-			DataTable dt = connection.GetQueryResult(theQuery2, param);
+			DataTable dt = connection.GetQueryResult(countQuery, param);
 			return (int) dt.Rows[0][0];
 		}
 

@@ -249,15 +249,15 @@ namespace ZalmeLin.Framework
 
 			if (first is ICollection && second is ICollection)
 			{
-				ICollection second2 = (ICollection)second;
-				ICollection first2 = (ICollection)first;
-				if (second2.Count != first2.Count)
+				ICollection secondCollection = (ICollection)second;
+				ICollection firstCollection = (ICollection)first;
+				if (secondCollection.Count != firstCollection.Count)
 				{
 					return false;
 				}
 
-				IEnumerator firstEnumerator = first2.GetEnumerator();
-				IEnumerator otherEnumerator = second2.GetEnumerator();
+				IEnumerator firstEnumerator = firstCollection.GetEnumerator();
+				IEnumerator otherEnumerator = secondCollection.GetEnumerator();
 				while (firstEnumerator.MoveNext())
 				{
 					otherEnumerator.MoveNext();
@@ -1012,7 +1012,7 @@ namespace ZalmeLin.Framework
 		{
 			//   transform the file name into relative path to the current project			
 			string ds = Path.DirectorySeparatorChar.ToString();
-			string dspdsp = ".." + ds;
+			string parentFolderStep = ".." + ds;
 			
 			string relWME = path.ToLower();
 			string result = path;
@@ -1047,7 +1047,7 @@ namespace ZalmeLin.Framework
 								basePath = "";
 								for (int i = 0; i <= cnt; i ++)
 								{
-									basePath += dspdsp;
+									basePath += parentFolderStep;
 								}
 
 								relWME = basePath + relWME;

@@ -99,8 +99,8 @@ namespace ZalmeLin.Framework.DataFlow.XmlDataSource.Deserialize
                 result.Key = this.Deserialize(reader, keyType, true);
 
                 string valueTypeString = (string)this.Deserialize(reader, typeof(string), true);
-                Type valueType2 = ZalmeLin.Framework.CommonUtils.ReflectionUtils.RequireType(valueTypeString);
-                result.Value = this.Deserialize(reader, valueType2, true);
+                Type entryValueType = ZalmeLin.Framework.CommonUtils.ReflectionUtils.RequireType(valueTypeString);
+                result.Value = this.Deserialize(reader, entryValueType, true);
                 return result;
             }
             else
