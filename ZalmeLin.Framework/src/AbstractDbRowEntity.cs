@@ -182,13 +182,13 @@ namespace ZalmeLin.Framework
 			AbstractDbRowEntity copy=(AbstractDbRowEntity)MemberwiseClone();
 			copy.Insert();
 			CopyToWoSequences(copy);
-			AbstractDbObjectEntity exC;
+			AbstractDbObjectEntity childCopy;
 			foreach (string name in copy.CompositeStorablePropertyNames)
 				{
-				exC=(AbstractDbObjectEntity)copy.GetProperty(name);
-				exC=((AbstractDbObjectEntity)GetProperty(name)).CreateCopy();
-				exC.ParentEntity=copy;
-				copy.SetProperty(name, exC);
+				childCopy=(AbstractDbObjectEntity)copy.GetProperty(name);
+				childCopy=((AbstractDbObjectEntity)GetProperty(name)).CreateCopy();
+				childCopy.ParentEntity=copy;
+				copy.SetProperty(name, childCopy);
 				}
 			copy.AfterCreateCopy();
 			return copy;

@@ -899,9 +899,9 @@ namespace ZalmeLin.Framework
         /// <returns></returns>
         public static DialogResult ShowConfirmationSavingDialog(string message)
         {
-            string captionScus =
+            string caption =
                 ResourceMgr.GetRS(Assembly.GetAssembly(typeof (DialogUtils)), "dialogue_confirmation_captionsdf");
-            return ShowConfirmationSavingDialog(message, captionScus);
+            return ShowConfirmationSavingDialog(message, caption);
         }
 
         /// <summary>

@@ -158,10 +158,10 @@ namespace ZalmeLin.Framework.CommonUtils.Files {
 		} 
 		
 		private static void InitUnpackedFolders() {
-			string warpFolder = FileUtils.CombineFolderPath(tempFolder, "UniWebsite");
-			FileUtils.EnsureFolderExists(warpFolder);
-			warpFolder = FileUtils.GetLongFolderPath(warpFolder);
-			unpackedWebsiteFiles = new UnpackedWebsiteFiles(warpFolder);
+			string unpackedFolder = FileUtils.CombineFolderPath(tempFolder, "UniWebsite");
+			FileUtils.EnsureFolderExists(unpackedFolder);
+			unpackedFolder = FileUtils.GetLongFolderPath(unpackedFolder);
+			unpackedWebsiteFiles = new UnpackedWebsiteFiles(unpackedFolder);
 			FileUtils.EnsureFolderExists(unpackedWebsiteFiles.WebsiteFolder);
 			FileUtils.EnsureFolderExists(unpackedWebsiteFiles.TemplateFolder);
 		}

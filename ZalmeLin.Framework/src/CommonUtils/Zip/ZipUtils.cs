@@ -28,8 +28,8 @@ namespace ZalmeLin.Framework.CommonUtils.Zip
 		/// <param name="outputFolder">The extraction folder</param>
 		public static void DecompressZip(string zipfile, string outputFolder) 
 		{
-			IFilesOperation vyOp = new DecompressFilesFromZipOperation(zipfile, outputFolder);
-			vyOp.Execute();
+			IFilesOperation filesOp = new DecompressFilesFromZipOperation(zipfile, outputFolder);
+			filesOp.Execute();
 		}
 
 		/// <summary>
