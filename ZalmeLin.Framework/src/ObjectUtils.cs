@@ -1147,7 +1147,7 @@ namespace ZalmeLin.Framework
 				{
 					if (val is decimal)
 					{
-						result = FormatTimeSpan(new TimeSpan((long)(Convert.ToDouble((decimal)val) * 24 * 60 * 60 * (10000/*ticks per millisecond*/ * 1000/* milliseconds per second*/) 	)));
+						result = FormatTimeSpan(new TimeSpan((long)(Convert.ToDouble((decimal)val) * 24 * 60 * 60 * (TicksPerMillisecond * 1000/* milliseconds per second*/) 	)));
 					}
 					else
 					{
@@ -1171,7 +1171,7 @@ namespace ZalmeLin.Framework
 			value is DateTime? 
 			FormatTimeSpan(((DateTime)value).Subtract(new DateTime(1900, 1, 1))) :
 			value is decimal? 
-			FormatTimeSpan(new TimeSpan((long)(Convert.ToDouble((decimal)value) * 24 * 60 * 60 * (10000 * 1000) 	)))
+			FormatTimeSpan(new TimeSpan((long)(Convert.ToDouble((decimal)value) * 24 * 60 * 60 * (TicksPerMillisecond * 1000) 	)))
 			: "";
 
 			return result;
