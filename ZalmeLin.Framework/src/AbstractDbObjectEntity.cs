@@ -421,8 +421,8 @@ namespace ZalmeLin.Framework
 			XmlElement xeSelf=XmlUtils.CreateElement(maper.GenerateAs);
             if (operationType != OperationType.Delete)
             {
-                foreach (IUpdatableObject xmlSelf in Rows)
-                        XmlUtils.AppendNotEmptyElement(xeSelf, xmlSelf.ToXml(maper, operationType));
+                foreach (IUpdatableObject row in Rows)
+                        XmlUtils.AppendNotEmptyElement(xeSelf, row.ToXml(maper, operationType));
             }
             else
 				{
