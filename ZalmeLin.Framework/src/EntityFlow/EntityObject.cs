@@ -38,23 +38,23 @@ namespace ZalmeLin.Framework.EntityFlow
 		
 		public override string ToString()
 		{
-			StringBuilder tseSb = new StringBuilder();
-			tseSb.Append(OperationsProperties.EntityType.FullName+"{\n");
-			object tseO;
-            foreach (string tsePropertyName in OperationsProperties.StorablePropertyNames)
+			StringBuilder sb = new StringBuilder();
+			sb.Append(OperationsProperties.EntityType.FullName+"{\n");
+			object value;
+            foreach (string propertyName in OperationsProperties.StorablePropertyNames)
 			{
-				tseO = OperationsProperties.GetProperty(tsePropertyName);
-				if (OperationsProperties.IsSimple(tsePropertyName) )
-                    tseSb.Append("\"" + tsePropertyName + "\" = \"" + tseO + "\";\n");
+				value = OperationsProperties.GetProperty(propertyName);
+				if (OperationsProperties.IsSimple(propertyName) )
+                    sb.Append("\"" + propertyName + "\" = \"" + value + "\";\n");
 				else
 				{
-                    tseSb.Append("\"" + tsePropertyName + "\"");
-					tseSb.Append(tseO == null ? " is null" : " is not null");
-					tseSb.Append(";\n");
+                    sb.Append("\"" + propertyName + "\"");
+					sb.Append(value == null ? " is null" : " is not null");
+					sb.Append(";\n");
 				}
 			}
-			tseSb.Append("}");
-            return tseSb.ToString();
+			sb.Append("}");
+            return sb.ToString();
 		}
 	}
 }

@@ -96,9 +96,9 @@ namespace ZalmeLin.Framework.EntityFlow
         {
             get
             {
-                ArrayList columnNames = new ArrayList();
-                columnNames.Add(listEntityObject.ItemType.FullName);
-                return columnNames;
+                ArrayList itemClassNames = new ArrayList();
+                itemClassNames.Add(listEntityObject.ItemType.FullName);
+                return itemClassNames;
             }
         }
 
