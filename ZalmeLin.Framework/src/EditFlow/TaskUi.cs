@@ -160,7 +160,7 @@ namespace ZalmeLin.Framework.EditFlow
 
 			if (parts != null)
 			{
-				parts.PleasePartsPlases();
+				parts.ReleasePartsPlaces();
 				parts = null;
 			}
 

@@ -134,7 +134,7 @@ namespace ZalmeLin.Framework.EditFlow
 		/// <summary>
 		/// Releases the places of the parts and disposes them.
 		/// </summary>
-		public void PleasePartsPlases()
+		public void ReleasePartsPlaces()
 		{
 			foreach (IUiPart part in this)
 			{
