@@ -205,7 +205,7 @@ namespace ZalmeLin.Framework.EntityFlow
         {
             StringBuilder ret = new StringBuilder ();
             ret.Append ("Collection size = \"" + Count + "\", " + OperationsProperties.EntityType.FullName + "{\n");
-            foreach (object element in (IEnumerable) this)
+            foreach (object element in this)
                 ret.Append (element.ToString () + ";\n");
             ret.Append ("}");
             return ret.ToString();
