@@ -132,7 +132,7 @@ namespace ZalmeLin.Framework.EditFlow
 				// The image is stored on the page's own selected style, so each page keeps the
 				// header generated for it at its last selection.
 				Image oldImage = e.Page.StateStyles.SelectedFormatStyle.BackgroundImage;
-				e.Page.StateStyles.SelectedFormatStyle.BackgroundImage = (Image)imageGenerator.Generate(g);
+				e.Page.StateStyles.SelectedFormatStyle.BackgroundImage = imageGenerator.Generate(g);
 				if(oldImage != null) oldImage.Dispose();
 			}
 			// Fill stretches the image over the whole header, and transparent text colours keep
@@ -161,7 +161,7 @@ namespace ZalmeLin.Framework.EditFlow
 			{
 				using (Graphics g = CreateGraphics()) 
 				{
-					tcMain.SelectedTab.StateStyles.SelectedFormatStyle.BackgroundImage = (Image)imageGenerator.Generate(g);
+					tcMain.SelectedTab.StateStyles.SelectedFormatStyle.BackgroundImage = imageGenerator.Generate(g);
 				}
 			}
 			tcMain.TabsStateStyles.SelectedFormatStyle.BackgroundImageDrawMode = BackgroundImageDrawMode.Fill;

@@ -187,7 +187,7 @@ namespace ZalmeLin.Framework.EditFlow
 			}
 			else
 			{
-				child_context = ((ITask)Instance.RootTask).CreateChildTaskContext(task, taskObjectModel);
+				child_context = Instance.RootTask.CreateChildTaskContext(task, taskObjectModel);
 			}
 			return task.StartModal(child_context);
 		}

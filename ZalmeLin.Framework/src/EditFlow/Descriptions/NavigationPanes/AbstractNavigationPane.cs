@@ -189,7 +189,7 @@ namespace ZalmeLin.Framework.EditFlow.Descriptions.NavigationPanes
 			get
 			{
 				if (HaveImageList)
-					return (System.Windows.Forms.ImageList)this.OwnerTask.ResourceCollection.RequireImageList(this.ImageListKey);
+					return this.OwnerTask.ResourceCollection.RequireImageList(this.ImageListKey);
 				return null;
 			}
 		}
