@@ -118,8 +118,7 @@ namespace ZalmeLin.Framework.EditFlow
                 throw new Exception("Task is alive \"" + childTask + "\"");
             }
             ITaskUiContext uiContext = taskUi.IsTaskUiContext ? taskUi.GetTaskUiContext() : Context.TaskUiContext;
-            TaskContext childTaskContext = new TaskContext(childTask.GetType(), childTaskModelObject, this, context.rootTask, uiContext, taskAction);
-            return childTaskContext;
+            return new TaskContext(childTask.GetType(), childTaskModelObject, this, context.rootTask, uiContext, taskAction);
         }
 
 

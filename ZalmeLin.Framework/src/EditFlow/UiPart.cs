@@ -307,8 +307,7 @@ namespace ZalmeLin.Framework.EditFlow
         {
             // The Hashtable indexer returns null for an unknown key, so a missing target comes
             // back null.
-            IComponent result = (IComponent)this.keyToTargetUi[key];
-            return result;
+            return (IComponent)this.keyToTargetUi[key];
         }
 
         public IComponent FindTargetUi(Enum key)
