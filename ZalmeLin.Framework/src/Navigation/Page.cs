@@ -277,8 +277,7 @@ namespace ZalmeLin.Framework.Navigation
 			{
 				// DpiX*100/StadardDpi/100 equals DpiX/96; at 120 DPI this gives 1.25, and at 96
 				// DPI exactly 1.
-				SizeF sc=new SizeF(g.DpiX*100/StadardDpi/100, g.DpiY*100/StadardDpi/100);
-				return sc;
+				return new SizeF(g.DpiX*100/StadardDpi/100, g.DpiY*100/StadardDpi/100);
 			}
 		}
 
