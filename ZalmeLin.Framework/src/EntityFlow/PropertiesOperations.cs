@@ -297,8 +297,7 @@ namespace ZalmeLin.Framework.EntityFlow
 
 		public bool IsSimple(string propertyName)
 		{
-			Type entityObject = typeof(IEntityObject);
-			return !entityObject.IsAssignableFrom(RequrePropertyDescriptor(propertyName).PropertyType);
+			return !typeof(IEntityObject).IsAssignableFrom(RequrePropertyDescriptor(propertyName).PropertyType);
 		}
 
 		public bool IsStorable(string propertyName)
