@@ -119,14 +119,12 @@ namespace ZalmeLin.Framework.Entity
 
         private static StorageState GetPropertyStorableState(PropertyInfo property)
         {
-            StorageState ret;
             object[] attributes = System.Attribute.GetCustomAttributes(property, true);
             foreach (Attribute attribute in attributes)
             {
                 if (attribute.GetType() == typeof(StorageAttributeState))
                 {
-                    ret = ((StorageAttributeState)attribute).State;
-                    return ret;
+                    return ((StorageAttributeState)attribute).State;
                 }
             }
             return StorageState.Default;
