@@ -9,7 +9,7 @@ namespace ZalmeLin.Framework.Settings
 		#region IDialUpSettings Members
 
 		private bool useDialUp, hangUpAfterTransfer;
-		private string сonnectionName;
+		private string connectionName;
 
 		public bool UseDialUp
 		{
@@ -41,11 +41,11 @@ namespace ZalmeLin.Framework.Settings
 		{
 			get
 			{
-				return this.сonnectionName;
+				return this.connectionName;
 			}
 			set
 			{
-				this.сonnectionName = value;
+				this.connectionName = value;
 			}
 		}
 
