@@ -77,8 +77,7 @@ namespace ZalmeLin.Framework.Settings
 
 		private IRasConnector CreateRasConnector()
 		{
-			IRasConnector result = (IRasConnector) ReflectionUtils.CreateObject("ZalmeLin.LogicManagement.InternetConnection.RasConnector");
-			return result;
+			return (IRasConnector) ReflectionUtils.CreateObject("ZalmeLin.LogicManagement.InternetConnection.RasConnector");
 		}
 	}
 }
