@@ -41,7 +41,6 @@ namespace ZalmeLin.Framework.Settings
 				if (StringUtils.IsEmpty(this.openWebsiteFile))
 				{
 					this.installTemplateFile = ReadStringParameter("template");
-					this.installTemplateFile = this.installTemplateFile;
 					if (!StringUtils.IsEmpty(this.installTemplateFile))
 					{
 						if (StringUtils.IsEmpty(ZipUtils.FindTemplateInfoFileName(this.installTemplateFile)))
