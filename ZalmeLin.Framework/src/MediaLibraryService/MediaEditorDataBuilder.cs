@@ -18,7 +18,7 @@ namespace ZalmeLin.Framework.MediaLibraryService
 		private bool hasMediaAlign = false;
 		private MediaEditorData.Align mediaAlign = MediaEditorData.Align.Left;
 		private MediaEditorStyle editorStyle = MediaEditorStyle.AllParts;
-		private MediaSizeType mediaMediaSizeStyle = MediaSizeType.Default;
+		private MediaSizeType mediaSizeType = MediaSizeType.Default;
 
 		public MediaEditorDataBuilder(IMediaOwner mediaOwner)
 		{
@@ -60,8 +60,8 @@ namespace ZalmeLin.Framework.MediaLibraryService
 		
 		public MediaSizeType MediaSizeType 
 		{
-			get { return mediaMediaSizeStyle; }
-			set { mediaMediaSizeStyle = value; }
+			get { return mediaSizeType; }
+			set { mediaSizeType = value; }
 		}
 
 		public MediaEditorData Result()
