@@ -190,8 +190,8 @@ namespace ZalmeLin.Framework.EditFlow
             {
                 isModal = true;
                 TaskForm taskForm = new TaskForm();
-                TaskContext childTask = new TaskContext(taskContext.TaskType, taskContext.ObjectEditor.Model, (Task)taskContext.ParentTask, (RootTask)taskContext.RootTask, taskForm.TaskUiContext, TaskAction.Edit);
-                if (!Start(childTask))
+                TaskContext modalTaskContext = new TaskContext(taskContext.TaskType, taskContext.ObjectEditor.Model, (Task)taskContext.ParentTask, (RootTask)taskContext.RootTask, taskForm.TaskUiContext, TaskAction.Edit);
+                if (!Start(modalTaskContext))
                 {
                     return TaskResult.None;
                 }
