@@ -72,7 +72,7 @@ namespace ZalmeLin.ProductManagement
 
 			if (_value > MaxValue)
 			{
-				throw new PropertyMustBeLess(entity, Name , ((int) MaxValue).ToString());
+				throw new PropertyMustBeLess(entity, Name , MaxValue.ToString());
 			}
         }
 
@@ -95,7 +95,7 @@ namespace ZalmeLin.ProductManagement
 
             if (_value > MaxValue)
             {
-                throw new PropertyMustBeLess(entity, Name, ((double)MaxValue).ToString());
+                throw new PropertyMustBeLess(entity, Name, MaxValue.ToString());
             }
         }
 
