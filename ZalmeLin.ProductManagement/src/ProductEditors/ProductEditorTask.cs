@@ -419,7 +419,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
       OnImagesChanged();
       SelectedImage = Images.Length > 0 ? Images[0]: null;
       OnSelectedImageChanged();
-      oldStateShowOnWeb = (bool)Product.ShowOnWeb;
+      oldStateShowOnWeb = Product.ShowOnWeb;
       
       if (DeleteRowIfCancelled)
       {
@@ -808,7 +808,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
       Product.UpdateProductComponentByComponentsInProduct();
       Product.Options = options;
       Product.SetImages(Images);
-      if (!(bool)Product.UseOverrideTaxValues) {
+      if (!Product.UseOverrideTaxValues) {
         Product.UpdateProductTax(ZalmeLin.Framework.CommonUtils.CollectionUtils.EmptyArrayList);
       } else { 
         Product.UpdateProductTax(productOverrideTaxListTask.ProductTaxList);
@@ -818,7 +818,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
       if (oldStateShowOnWeb != Product.ShowOnWeb)
       {
         // query for save all subcomponents
-        if ((bool)Product.ShowOnWeb == true && HasComponents())
+        if (Product.ShowOnWeb == true && HasComponents())
         {
           bool isExists= false;
           ExistsUncheckShowOnWebForSubComponents(ComponentsInProduct, ref isExists);
@@ -834,7 +834,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
         }
         
         // query for enable show on web
-        if ((bool)Product.ShowOnWeb == false && IsComponent())
+        if (Product.ShowOnWeb == false && IsComponent())
         {
           string prod = string.Empty;
           ProductCollection pc = Catalogue.ActiveInstance.GetProductCollectionByComponentProductId(Id);
@@ -924,7 +924,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
         return;
       if (DialogUtils.ShowDeleteDialog(string.Format("{0} {1}",
                                                       ResourceMgr.GetRS(this.GetType(), "productoption"),
-                                                      (string)SelectedOption.Name)) == DialogResult.Yes) {
+                                                      SelectedOption.Name)) == DialogResult.Yes) {
         ProductOption[] newOptions = new ProductOption[Options.Length];
         int i = 0;
         foreach(ProductOption po in Options)
