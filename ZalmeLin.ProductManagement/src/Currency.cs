@@ -448,7 +448,7 @@ namespace ZalmeLin.ProductManagement {
         /// Formats 1 in the real layout and turns every '1' into '0', so "£ 1.00" becomes "£ 0.00".
         /// </summary>
         public string GetDisplayFormatLessOneForXSLT() {
-            string target = FormatPrice((float) 1);
+            string target = FormatPrice(1);
             target = target.Replace('1', '0');
             Logger.Debug("GetDisplayFormatLessOneForXSLT is {0}", target);
             return target;
