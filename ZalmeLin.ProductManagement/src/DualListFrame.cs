@@ -314,7 +314,7 @@ namespace ZalmeLin.ProductManagement
 				if (objArray != null)
 				{
 					for(int idx = 0; idx < objArray.Length; idx++)									
-						indexTable[objArray[idx]] = (object) idx;									
+						indexTable[objArray[idx]] = idx;									
 				}
 
 				//Clear the list items
