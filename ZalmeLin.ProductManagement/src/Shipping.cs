@@ -290,12 +290,12 @@ namespace ZalmeLin.ProductManagement
 			}
 			set
 			{
-				foreach(ShippingRegion shisgh in ShippingRegionCollection.Rows)
+				foreach(ShippingRegion shippingRegion in ShippingRegionCollection.Rows)
 				{
 					bool found=false;
 					foreach(Region t in value)
 					{
-						if(t.Equals(shisgh.Region))
+						if(t.Equals(shippingRegion.Region))
 						{
 							found=true;
 							break;
@@ -303,31 +303,31 @@ namespace ZalmeLin.ProductManagement
 					}
 					if(!found)
 					{
-						shisgh.Delete();
+						shippingRegion.Delete();
 					}
 				}
 
 				foreach(Region t in value)
 				{
 					bool found=false;
-					foreach(ShippingRegion shisgh in ShippingRegionCollection.Rows)
+					foreach(ShippingRegion shippingRegion in ShippingRegionCollection.Rows)
 					{
-						if(shisgh.Region.Equals(t))
+						if(shippingRegion.Region.Equals(t))
 						{
 							found=true;
-							if(shisgh.Status==EntityStatus.Deleted)
+							if(shippingRegion.Status==EntityStatus.Deleted)
 							{
-								shisgh.SetStatus(EntityStatus.Updated);
+								shippingRegion.SetStatus(EntityStatus.Updated);
 							}
 							break;
 						}
 					}
 					if(!found)
 					{
-						ShippingRegion newShisgh = new ShippingRegion();
-						newShisgh.RegionId=t.Id;
-						newShisgh.ShippingId=Id;
-						ShippingRegionCollection.Rows.Add(newShisgh);
+						ShippingRegion newShippingRegion = new ShippingRegion();
+						newShippingRegion.RegionId=t.Id;
+						newShippingRegion.ShippingId=Id;
+						ShippingRegionCollection.Rows.Add(newShippingRegion);
 					}
 				}
 			}
@@ -361,12 +361,12 @@ namespace ZalmeLin.ProductManagement
 			}
 			set
 			{
-				foreach(ShippingTax shisgh in ShippingTaxCollection.Rows)
+				foreach(ShippingTax shippingTax in ShippingTaxCollection.Rows)
 				{
 					bool found=false;
 					foreach(Tax t in value)
 					{
-						if(t.Equals(shisgh.Tax))
+						if(t.Equals(shippingTax.Tax))
 						{
 							found=true;
 							break;
@@ -374,31 +374,31 @@ namespace ZalmeLin.ProductManagement
 					}
 					if(!found)
 					{
-						shisgh.Delete();
+						shippingTax.Delete();
 					}
 				}
 
 				foreach(Tax t in value)
 				{
 					bool found=false;
-					foreach(ShippingTax shisgh in ShippingTaxCollection.Rows)
+					foreach(ShippingTax shippingTax in ShippingTaxCollection.Rows)
 					{
-						if(shisgh.Tax.Equals(t))
+						if(shippingTax.Tax.Equals(t))
 						{
 							found=true;
-							if(shisgh.Status==EntityStatus.Deleted)
+							if(shippingTax.Status==EntityStatus.Deleted)
 							{
-								shisgh.SetStatus(EntityStatus.Updated);
+								shippingTax.SetStatus(EntityStatus.Updated);
 							}
 							break;
 						}
 					}
 					if(!found)
 					{
-						ShippingTax newShisgh = new ShippingTax();
-						newShisgh.TaxId=t.Id;
-						newShisgh.ShippingId=Id;
-						ShippingTaxCollection.Rows.Add(newShisgh);
+						ShippingTax newShippingTax = new ShippingTax();
+						newShippingTax.TaxId=t.Id;
+						newShippingTax.ShippingId=Id;
+						ShippingTaxCollection.Rows.Add(newShippingTax);
 					}
 				}
 			}
@@ -452,14 +452,12 @@ namespace ZalmeLin.ProductManagement
 
 		private static ShippingDetailCollection GenerateInitialOrderWeightDetails()
 		{
-			ShippingDetailCollection result = new ShippingDetailCollection();
-			return result;
+			return new ShippingDetailCollection();
 		}
 
 		private static ShippingDetailCollection GenerateInitialOrderValueDetails()
 		{
-			ShippingDetailCollection result = new ShippingDetailCollection();
-			return result;
+			return new ShippingDetailCollection();
 		}
 		
 		public ShippingDetailCollection DefaultDetails
