@@ -63,8 +63,7 @@ namespace ZalmeLin.ProductManagement {
         }
 
         public Product GetRelatedProduct() {
-            Product product = Catalogue.ActiveInstance.GetProductById(ProductId);
-            return product;
+            return Catalogue.ActiveInstance.GetProductById(ProductId);
         }
 
 

@@ -27,8 +27,7 @@ namespace ZalmeLin.ProductManagement.ProductOptions
 
 		protected ProductOptionValue CreateOptionValue(object optionValue, double price)
 		{
-			ProductOptionValue productOptionValue = new ProductOptionValue(productOption, optionValue, price);
-			return productOptionValue;
+			return new ProductOptionValue(productOption, optionValue, price);
 		}
 
 		public void Parse(ProductOption productOption, string optionValue)
