@@ -263,10 +263,10 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 			if (HasDependecy)
 			{
 				// only product component belongs to one product
-				int goruProductId = ((ProductComponent)pcc.Rows[0]).ProductId;
-				Product goruProduct = Catalogue.ActiveInstance.GetProductById(goruProductId);
+				int ownerProductId = ((ProductComponent)pcc.Rows[0]).ProductId;
+				Product ownerProduct = Catalogue.ActiveInstance.GetProductById(ownerProductId);
 				
-				string confirmMessage = string.Format(ResourceMgr.GetRS(GetType(),"delete_component_part_message"), goruProduct.Name);
+				string confirmMessage = string.Format(ResourceMgr.GetRS(GetType(),"delete_component_part_message"), ownerProduct.Name);
 				DialogUtils.ShowModalDialogue(confirmMessage, "Error", MessageBoxButtons.OK, MessageBoxIcon.Information,
 				                              MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
 				return false;
@@ -428,8 +428,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 		public override ITaskContext CreateChildTaskContext(ITask childTask, object childTaskModelObject, TaskAction taskAction)
 		{			
 			ITaskContext autoCreatedTaskContext = base.CreateChildTaskContext (childTask, childTaskModelObject, taskAction);
-			ITaskContext newChildTaskContext = new TaskContext(autoCreatedTaskContext.TaskType,autoCreatedTaskContext.ObjectEditor.Model,autoCreatedTaskContext.ParentTask,autoCreatedTaskContext.RootTask,base.Context.ParentTask.Context.TaskUiContext,autoCreatedTaskContext.TaskAction);
-			return newChildTaskContext;
+			return new TaskContext(autoCreatedTaskContext.TaskType,autoCreatedTaskContext.ObjectEditor.Model,autoCreatedTaskContext.ParentTask,autoCreatedTaskContext.RootTask,base.Context.ParentTask.Context.TaskUiContext,autoCreatedTaskContext.TaskAction);
 		}
 	}
 }
