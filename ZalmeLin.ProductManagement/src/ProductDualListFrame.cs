@@ -20,18 +20,18 @@ namespace ZalmeLin.ProductManagement
 			get{return this.lvSelected.Items;}
 		}
 
-		private EventHandler et;
+		private EventHandler selectedProductChanged;
 		public event EventHandler SelectedProductChanged
 		{
-			add { et = (EventHandler)Delegate.Combine(et, value);  }
-			remove {et = (EventHandler)Delegate.Remove(et, value); }
+			add { selectedProductChanged = (EventHandler)Delegate.Combine(selectedProductChanged, value);  }
+			remove {selectedProductChanged = (EventHandler)Delegate.Remove(selectedProductChanged, value); }
 		}
 
 		protected override void DoOnSelecteObjectListChanged()
 		{
 			base.DoOnSelecteObjectListChanged ();
-			if(et!=null)
-				et(this, System.EventArgs.Empty);
+			if(selectedProductChanged!=null)
+				selectedProductChanged(this, System.EventArgs.Empty);
 		}
 	}
 
@@ -40,11 +40,11 @@ namespace ZalmeLin.ProductManagement
 	public class ComponentDualListFrame: ProductDualListFrame
 	{
       private ZalmeLin.Framework.Components.TreeViewEx trAvailable;
-		private SelectedComponentChangedHandler eu;
+		private SelectedComponentChangedHandler selectedComponentChanged;
 		public event SelectedComponentChangedHandler SelectedComponentChanged
 		{
-			add { eu = (SelectedComponentChangedHandler)Delegate.Combine(eu, value);  }
-			remove {eu = (SelectedComponentChangedHandler)Delegate.Remove(eu, value); }
+			add { selectedComponentChanged = (SelectedComponentChangedHandler)Delegate.Combine(selectedComponentChanged, value);  }
+			remove {selectedComponentChanged = (SelectedComponentChangedHandler)Delegate.Remove(selectedComponentChanged, value); }
 		}
 		private ArrayList selectedItems = new ArrayList();
 	   private int currentProductId;
@@ -83,9 +83,9 @@ namespace ZalmeLin.ProductManagement
 
 		protected virtual void OnSelectedComponentChanged(SelectedComponentChangedEventArgs e)
 		{
-         if (eu != null)
+         if (selectedComponentChanged != null)
 			{
-				eu(this, e);
+				selectedComponentChanged(this, e);
 			}
 		}
 

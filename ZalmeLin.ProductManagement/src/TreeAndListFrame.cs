@@ -34,13 +34,13 @@ namespace ZalmeLin.ProductManagement
 		protected System.Windows.Forms.ImageList images = null;
 		protected System.Collections.Hashtable indexTable = new Hashtable();
 		private System.ComponentModel.IContainer components = null;
-		private EventHandler ev     = null;
+		private EventHandler selectedObjectListChanged = null;
 		
 		
 		public event EventHandler SelectedObjectListChanged 
 		{ 
-			add { ev += value; }
-			remove { ev -= value; }
+			add { selectedObjectListChanged += value; }
+			remove { selectedObjectListChanged -= value; }
 		}
 		
 		public TreeAndListFrame()
@@ -604,9 +604,9 @@ namespace ZalmeLin.ProductManagement
 		
 		protected virtual void OnSelecteObjectListChanged()
 		{
-			if (ev != null) 
+			if (selectedObjectListChanged != null) 
 			{			
-				ev(this, EventArgs.Empty);
+				selectedObjectListChanged(this, EventArgs.Empty);
 			}
 		}
 
