@@ -674,7 +674,7 @@ namespace ZalmeLin.ProductManagement
 		{
 			get
 			{
-				return ProductSellingTypeId != 0 && ProductSellingTypeId != 1;
+				return ProductSellingTypeId != Catalogue.NormalProductSellingTypeId && ProductSellingTypeId != Catalogue.FeaturedProductSellingTypeId;
 			}
 		}
 
