@@ -61,7 +61,7 @@ namespace ZalmeLin.ProductManagement
 					string componentQntity1 =((ProductComponent)compProds[0]).QuantityInProduct.ToString();
 					string componentQntity2 =((ProductComponent)compProds[1]).QuantityInProduct.ToString();
 					int pRuleId = ((ProductComponent)compProds[1]).PriceRuleId;
-					string pPriceRule = (pRuleId==2)?
+					string pPriceRule = (pRuleId==(int)SpecialOfferEditors.ProductComponentPriceRuleEnum.DiscountPercenage)?
 						ResourceMgr.GetRS(GetType(),"percent_discount"):
 						ResourceMgr.GetRS(GetType(),"fixed_price");
 					return String.Format(ResourceMgr.GetRS(GetType(),"selling_type_td_3"),componentQntity1,componentName1,componentQntity2,componentName2,pPriceRule);

@@ -333,7 +333,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 			{
 				firstInit = true;
 
-				if (pc.PriceRuleId == 1)
+				if (pc.PriceRuleId == (int)ProductComponentPriceRuleEnum.ByThisProductToGetDiscount)
 				{
 					SelectedOffered1 =  Catalogue.ActiveInstance.GetProductById(pc.ComponentId);
 					Offered1Count = pc.QuantityInProduct;
@@ -345,14 +345,14 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 					}
 				}
 
-				if (pc.PriceRuleId == 3 
-					|| pc.PriceRuleId == 2 )
+				if (pc.PriceRuleId == (int)ProductComponentPriceRuleEnum.DiscountFlat 
+					|| pc.PriceRuleId == (int)ProductComponentPriceRuleEnum.DiscountPercenage )
 				{
 					SelectedOffered2 = Catalogue.ActiveInstance.GetProductById(pc.ComponentId);
 					Offered2Count = pc.QuantityInProduct;
 					OfferedProduct2Name = ((Product)SelectedOffered2).Name;
 					Product2DiscountValue = pc.PriceRuleValue;
-					BuyDiscountedType = pc.PriceRuleId == 3 
+					BuyDiscountedType = pc.PriceRuleId == (int)ProductComponentPriceRuleEnum.DiscountFlat 
 						? DiscountType.FlatValue 
 						: DiscountType.Percent;
 
@@ -374,7 +374,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 			{
 				firstInit = true;
 
-				if (pc.PriceRuleId == 5)
+				if (pc.PriceRuleId == (int)ProductComponentPriceRuleEnum.ByThisProductToGetFree)
 				{
 					SelectedOffered1 =  Catalogue.ActiveInstance.GetProductById(pc.ComponentId);
 					Offered1Count = pc.QuantityInProduct;
@@ -386,7 +386,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 					}
 				}
 
-				if (pc.PriceRuleId == 6)
+				if (pc.PriceRuleId == (int)ProductComponentPriceRuleEnum.FreeProduct)
 				{
 					SelectedOffered2 = Catalogue.ActiveInstance.GetProductById(pc.ComponentId);
 					Offered2Count = pc.QuantityInProduct;
@@ -414,7 +414,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 			selectedWizardType = WizardType.BuyDiscounted;
 			stepPageTypes = buyDiscountedPagesEdit;
 
-			if (pComp.PriceRuleId == 2)
+			if (pComp.PriceRuleId == (int)ProductComponentPriceRuleEnum.DiscountPercenage)
 			{
 				BuyDiscountedType = DiscountType.Percent;
 				BuyPersentValue = pComp.PriceRuleValue;
@@ -844,7 +844,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 			pc.ComponentId = saveProduct.Id;
 			pc.QuantityInProduct = 1;
 
-			pc.PriceRuleId = BuyDiscountedType == DiscountType.FlatValue ? 3 : 2;
+			pc.PriceRuleId = BuyDiscountedType == DiscountType.FlatValue ? (int)ProductComponentPriceRuleEnum.DiscountFlat : (int)ProductComponentPriceRuleEnum.DiscountPercenage;
 			pc.PriceRuleValue = BuyDiscountedType == DiscountType.FlatValue ? buyFlatValue : buyPersentValue; 
 			pc.Save();
 
@@ -869,7 +869,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 
 			plp.Insert();
 			plp.ProductId = productId;
-			plp.ProductListId = 1;
+			plp.ProductListId = Catalogue.SpecialOffersProductsListId;
 			
 			plp.Validate();
 			plp.Save();
@@ -1084,7 +1084,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 			pc.ComponentId = ((Product)SelectedOffered1).Id;
 			pc.QuantityInProduct = offered1Count;
 
-			pc.PriceRuleId = 1;
+			pc.PriceRuleId = (int)ProductComponentPriceRuleEnum.ByThisProductToGetDiscount;
 			pc.PriceRuleValue = 0;
 			pc.Save();
 			
@@ -1094,7 +1094,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 			pc.ComponentId = ((Product)SelectedOffered2).Id;
 			pc.QuantityInProduct = offered2Count;
 
-			pc.PriceRuleId = BuyDiscountedType == DiscountType.FlatValue ? 3 : 2;
+			pc.PriceRuleId = BuyDiscountedType == DiscountType.FlatValue ? (int)ProductComponentPriceRuleEnum.DiscountFlat : (int)ProductComponentPriceRuleEnum.DiscountPercenage;
 			pc.PriceRuleValue = Product2DiscountValue;
 
 			pc.Save();
@@ -1174,7 +1174,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
       pc.ComponentId = ((Product)SelectedOffered1).Id;
       pc.QuantityInProduct = offered1Count;
 
-      pc.PriceRuleId = 5;  //MAGIC NUMBER
+      pc.PriceRuleId = (int)ProductComponentPriceRuleEnum.ByThisProductToGetFree;
       pc.PriceRuleValue = 0;
       pc.Save (true);
 			
@@ -1184,7 +1184,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
       pc.ComponentId = ((Product)SelectedOffered2).Id;
       pc.QuantityInProduct = offered2Count;
 
-      pc.PriceRuleId = 6; //MAGIC NUMBER
+      pc.PriceRuleId = (int)ProductComponentPriceRuleEnum.FreeProduct;
       pc.PriceRuleValue = 0;
 
       pc.Save (true);
