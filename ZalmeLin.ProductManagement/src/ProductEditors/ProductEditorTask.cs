@@ -431,7 +431,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors {
     }
 
     ProductImage[] CreateImages() {
-      ProductImageCollection productImageCollection = (ProductImageCollection)Product.ProductImageCollection;
+      ProductImageCollection productImageCollection = Product.ProductImageCollection;
       ArrayList arrayList = new ArrayList(productImageCollection.Rows.Count);
       return (ProductImage[])arrayList.ToArray(typeof(ProductImage));
     }
