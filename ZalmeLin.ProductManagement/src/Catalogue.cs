@@ -145,8 +145,8 @@ namespace ZalmeLin.ProductManagement{
 			AbstractDbEntity dbObjectValue = (AbstractDbEntity)ObjectUtils.CreateInstance(dbObjectType);
 
 			string escapedValue = value == null ? null : value.Replace("'", "''");
-			string condition =string.Format("SELECT * FROM [{0}] WHERE {1} like '{2}'", dbObjectValue.DbObject, columnName, escapedValue );
-			using( DBReader r = new DBReader( Connection, condition, new object[0], dbObjectValue is AbstractDbObjectEntity ) )
+			string query =string.Format("SELECT * FROM [{0}] WHERE {1} like '{2}'", dbObjectValue.DbObject, columnName, escapedValue );
+			using( DBReader r = new DBReader( Connection, query, new object[0], dbObjectValue is AbstractDbObjectEntity ) )
 			{
 				dbObjectValue.Read( r );
 			}
@@ -406,7 +406,7 @@ namespace ZalmeLin.ProductManagement{
 
 		public ShippingType GetDefaultShippingType() 
 		{
-			return (ShippingType)GetShippingTypeById(DEFAULT_SHIPPING_TYPE_ID);
+			return GetShippingTypeById(DEFAULT_SHIPPING_TYPE_ID);
 		}
 
         public ShippingType[] AllShippingTypes
