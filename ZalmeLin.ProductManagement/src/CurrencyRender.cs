@@ -7,9 +7,9 @@ namespace ZalmeLin.ProductManagement
 	{
 		public override string GetText(object obj)
 		{
-			Currency par = (Currency)obj;
+			Currency currency = (Currency)obj;
 
-			return par.Name;
+			return currency.Name;
 		}
 
 		public CurrencyRender()
