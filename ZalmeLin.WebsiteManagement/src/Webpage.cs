@@ -215,7 +215,7 @@ namespace ZalmeLin.WebsiteManagement
 			{
 				return false;
 			}
-			foreach (IWebpage child in new ArrayList((ICollection)children.CollectionContent))
+			foreach (IWebpage child in new ArrayList(children.CollectionContent))
 			{
 				if (!child.Traverse(handler))
 				{

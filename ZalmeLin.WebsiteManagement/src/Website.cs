@@ -584,7 +584,7 @@ namespace ZalmeLin.WebsiteManagement
 			if (RootPage != null)
 			{
 				Logger.Info("ApplyRootPageTemplate Start.");
-                ((IWebpage)RootPage).Template = template;
+                RootPage.Template = template;
 				Logger.Info("ApplyRootPage Template Ended.");
 			}
 
@@ -774,7 +774,7 @@ namespace ZalmeLin.WebsiteManagement
 
 		public Webpage GetPageByPatternName(string patternName)
 		{
-			return FindWebpage(patternName, (Webpage) rootPage);
+			return FindWebpage(patternName, rootPage);
 		}
 
 		/// <summary>

@@ -123,7 +123,7 @@ namespace ZalmeLin.WebsiteManagement
 			ITemplateManager templateManager = TemplateManager.GetInstance();
 			if(!templateManager.Templates.Exists(TemplateDescriptorInfo.TemplateName))
 				throw new TemplateNotFound(TemplateDescriptorInfo.TemplateName);
-			template = (ITemplate)templateManager.Extract(TemplateDescriptorInfo);
+			template = templateManager.Extract(TemplateDescriptorInfo);
 			WebsiteFiles websiteFiles = new WebsiteFiles();
 			if(System.IO.Directory.Exists(websiteFiles.BaseFolder))
 			{
