@@ -21,7 +21,7 @@ namespace ZalmeLin.WebsiteManagement.MediaClassifier
 
         public bool Handle(IWebpage page)
         {
-            ((IContentBlock)page.Content).Traverse(this);
+            page.Content.Traverse(this);
             return true;
         }
 
@@ -67,7 +67,7 @@ namespace ZalmeLin.WebsiteManagement.MediaClassifier
         public void Reset()
         {
             contentBlockIndexer.Reset();
-            ((IWebpage)WebsiteManager.Instance.ActiveWebsite.RootPage).Traverse((IWebpageHandler)contentBlockIndexer);
+            WebsiteManager.Instance.ActiveWebsite.RootPage.Traverse(contentBlockIndexer);
             webpage = null;
             icon = null;
         }
@@ -76,7 +76,7 @@ namespace ZalmeLin.WebsiteManagement.MediaClassifier
         {
             if (webpage == null || webpage.Id != categoryId)
             {
-                webpage = (IWebpage)WebsiteManager.Instance.ActiveWebsite.FindWebpageById(categoryId);
+                webpage = WebsiteManager.Instance.ActiveWebsite.FindWebpageById(categoryId);
                 if (webpage == null)
                 {
                     return false;
