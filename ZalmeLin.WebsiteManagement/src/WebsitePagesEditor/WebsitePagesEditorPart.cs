@@ -729,7 +729,7 @@ namespace ZalmeLin.WebsiteManagement.WebsitePagesEditor
 		public void UpdateMenu()
 		{
 			Webpage page = (Webpage)Task.SelectedWebpage;
-			Webpage webPage = (Webpage)(Task.BufferPage != null ? Task.BufferPage.Page : null);
+			Webpage webPage = Task.BufferPage != null ? Task.BufferPage.Page : null;
 			
 			SetPasteEnableStatus(page, webPage);
 			SetPasteAsSubpageEnableStatus(page, webPage);
