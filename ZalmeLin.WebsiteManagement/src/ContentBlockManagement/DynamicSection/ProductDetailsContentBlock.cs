@@ -241,9 +241,7 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.DynamicSection
 
                 xmlDocument.LoadXml(defaultXml);
 
-                XmlElement xmlElement = xmlDocument.DocumentElement;
-
-                return xmlElement;
+                return xmlDocument.DocumentElement;
             }
         }
 

@@ -156,9 +156,7 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.ProductListSection
 			XmlDocument xmlDocument = new XmlDocument();
 			xmlDocument.LoadXml(productListDefault);
 
-			XmlElement xmlElement = xmlDocument.DocumentElement;
-
-			return xmlElement;
+			return xmlDocument.DocumentElement;
 		}
 
 		public bool ShowNormalPriceForSpecialOffers
