@@ -14,8 +14,7 @@ namespace ZalmeLin.WebsiteManagement.WebsiteHyperlinkSelector
 				return null;
 			}
 
-			string webpageHref = generationContext.Path.GetWebpageAbsolutePath(webpage.RelativeUri);
-			return webpageHref;
+			return generationContext.Path.GetWebpageAbsolutePath(webpage.RelativeUri);
 		}
 	}
 }
