@@ -158,7 +158,7 @@ namespace ZalmeLin.WebsiteManagement.WebsiteBuilder
 				throw new InvalidOperationException("Container expected by id \"" + location.ContainerId + "\"");
 			}
 
-			((IContentBlockContainer) parentContentBlock).Children.Add((IContentBlock) block);
+			((IContentBlockContainer) parentContentBlock).Children.Add(block);
 
 		}
 	}
