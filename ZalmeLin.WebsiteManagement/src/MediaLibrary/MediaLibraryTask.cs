@@ -1,5 +1,5 @@
 /*
- * The image editor's "add image" dialog (003 creates it by name and runs it modally): it lists the
+ * The image editor's "add image" dialog (ZalmeLin.ImageEditor creates it by name and runs it modally): it lists the
  * images of the active website's media library, or takes an image file from disk, and hands the
  * chosen file's path back through PathToSelectedMediaFile.
  */
