@@ -729,10 +729,10 @@ namespace ZalmeLin.WebsiteManagement.WebsitePagesEditor
 		public void UpdateMenu()
 		{
 			Webpage page = (Webpage)Task.SelectedWebpage;
-			Webpage webPage = Task.BufferPage != null ? Task.BufferPage.Page : null;
+			Webpage pageInBuffer = Task.BufferPage != null ? Task.BufferPage.Page : null;
 			
-			SetPasteEnableStatus(page, webPage);
-			SetPasteAsSubpageEnableStatus(page, webPage);
+			SetPasteEnableStatus(page, pageInBuffer);
+			SetPasteAsSubpageEnableStatus(page, pageInBuffer);
 			SetCutAndCopyEnableStatus(page);
 		}
 
