@@ -12,18 +12,18 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement
 		
 		protected void SetSharedValue(string propertyName, string value)
 		{
-			Website tmp = Website;
-			if (tmp == null)
+			Website website = Website;
+			if (website == null)
 				return;
-			tmp.SharedValues[this.GetType(), propertyName] = value;
+			website.SharedValues[this.GetType(), propertyName] = value;
 		}
 		
 		protected object GetSharedValue(string propertyName)
 		{
-			Website tmp = Website;
-			if (tmp == null)
+			Website website = Website;
+			if (website == null)
 				return null;
-			return tmp.SharedValues[this.GetType(), propertyName];
+			return website.SharedValues[this.GetType(), propertyName];
 		}
 
 		protected override string CalcContentBlockId()

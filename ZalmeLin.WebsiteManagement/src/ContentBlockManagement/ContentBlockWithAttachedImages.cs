@@ -32,8 +32,8 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement
 		{
 			get
 			{
-				Website tmp = Website;
-				return tmp == null ? null : tmp.MediaLibrary;
+				Website website = Website;
+				return website == null ? null : website.MediaLibrary;
 			}
 		}
 		
