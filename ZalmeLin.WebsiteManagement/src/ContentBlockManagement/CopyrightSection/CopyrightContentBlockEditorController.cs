@@ -20,7 +20,7 @@ namespace ZalmeLin.WebsiteManagement.ContentBlockManagement.CopyrightSection
 		{
 			get 
 			{			
-				return (string)CopyrightContentBlock.Text; 
+				return CopyrightContentBlock.Text; 
 			}
 			set
 			{
