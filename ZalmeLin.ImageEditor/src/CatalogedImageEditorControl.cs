@@ -62,10 +62,10 @@ namespace ZalmeLin.ImageEditor
       model.ImageAlignOperationsApplicable = true;
 
       InitializeComponent();
-      ((Control) model.MainArea).Dock = DockStyle.Fill;
+      model.MainArea.Dock = DockStyle.Fill;
       // The model's MainArea is cast to Control, docked to fill, and hosted as this control's
       // content.
-      Controls.Add((Control) model.MainArea);
+      Controls.Add(model.MainArea);
     }
 
 		/// <summary> 
