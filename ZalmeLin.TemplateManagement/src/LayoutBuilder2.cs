@@ -80,11 +80,11 @@ namespace ZalmeLin.TemplateManagement
 		
 		private LayoutItem InternalBuildItem(ILayoutItemDescription itemDescription, bool root)
 		{		
-			IContentBlockPattern contentBlockPattern = (IContentBlockPattern)template.ContentBlockPatterns[itemDescription.PatternName];		
+			IContentBlockPattern contentBlockPattern = template.ContentBlockPatterns[itemDescription.PatternName];		
 			LayoutItem newItem;
 			if (contentBlockPattern.CoreLayoutInformation.Container)
 			{
-				LayoutItemContainer newItemContainer = root ? (LayoutItemContainer) new RootLayoutItemContainer() : (LayoutItemContainer) new LayoutItemContainer();
+				LayoutItemContainer newItemContainer = root ? (LayoutItemContainer) new RootLayoutItemContainer() : new LayoutItemContainer();
 				newItem = newItemContainer;
 			} 
 			else 

@@ -84,7 +84,7 @@ namespace ZalmeLin.TemplateManagement
 				// Content
 				foreach (string patternName in usedContentBlockPatterns) 
 				{
-					IContentBlockPattern pattern = (IContentBlockPattern)this.ContentBlockPatterns[patternName];
+					IContentBlockPattern pattern = this.ContentBlockPatterns[patternName];
 					if (!pattern.HasXslt)
 					{
 						Logger.Debug("Pattern {0} has no xslt", pattern.Name);
@@ -103,7 +103,7 @@ namespace ZalmeLin.TemplateManagement
 
 				foreach (string patternName in usedWebpagePatterns)
 				{
-					var pattern = (IWebpagePattern) this.WebpagePatterns[patternName];
+					var pattern = this.WebpagePatterns[patternName];
 
 					if (generationType == GenerationTypes.Draft && patternName == WebpagePattern.CorePagePatternName)
 					{

@@ -358,7 +358,7 @@ namespace ZalmeLin.TemplateManagement
             bool result = false;
             result = (descriptor != null) 
                         && (descriptor.GetState() != EnumTemplateFileDescriptorState.Unknown) 
-                        && (this.IsValide((ITemplateDescriptor) descriptor));
+                        && (this.IsValide(descriptor));
             return result;
         }
 
@@ -470,7 +470,7 @@ namespace ZalmeLin.TemplateManagement
                     templateFileDescriptor = this.Templates[descriptor.TemplateName];
                 }
 
-                if ((templateFileDescriptor == null) || !IsValide(templateFileDescriptor) || (((ITemplateDescriptor)templateFileDescriptor).TemplateVersionObj < descriptor.TemplateVersionObj))
+                if ((templateFileDescriptor == null) || !IsValide(templateFileDescriptor) || (templateFileDescriptor.TemplateVersionObj < descriptor.TemplateVersionObj))
                 {
                     Logger.Info("ShouldInstallTemplate. You should install template from website to template gallery.");
                     return true;
@@ -508,7 +508,7 @@ namespace ZalmeLin.TemplateManagement
                     templateFileDescriptor = this.Templates[descriptor.TemplateName];
                 }
 
-                if ((templateFileDescriptor == null) || !IsValide(templateFileDescriptor) || (((ITemplateDescriptor)templateFileDescriptor).TemplateVersionObj < descriptor.TemplateVersionObj))
+                if ((templateFileDescriptor == null) || !IsValide(templateFileDescriptor) || (templateFileDescriptor.TemplateVersionObj < descriptor.TemplateVersionObj))
                 {
                     Logger.Info("ShouldInstallTemplate. You should install template from website to template gallery.");
                     return true;

@@ -67,7 +67,7 @@ namespace ZalmeLin.TemplateManagement.TemplateSwitching
 
 		protected Cms.IContentBlockContainer FindDestinationContainer()
 		{
-			string containerId = ((Cms.IContentBlock)sourceBlock.Parent).Id;
+			string containerId = sourceBlock.Parent.Id;
 			IContentBlockPattern destinationPattern = result.Template.ContentBlockPatterns[sourceBlock.PatternName];
 			TemplateManagement.Layout.ContentBlockLocationCollection locations = 
 				destinationPattern.TemplateLayoutInformation.AvaliableLocations;

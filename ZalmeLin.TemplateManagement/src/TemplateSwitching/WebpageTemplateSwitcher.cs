@@ -21,7 +21,7 @@ namespace ZalmeLin.TemplateManagement.TemplateSwitching
         {
             Cms.IWebpage result = switcher.CreateDestinationPage(page.PatternName);
             blockRegistry.Reset();
-            ((IContentBlock)result.Content).Traverse(blockRegistry);
+            result.Content.Traverse(blockRegistry);
             IContentBlockMerger merger = switcher.FindMergerFor(page.Content);
             merger.Merge(page.Content, result);
             page.Content = result.Content;

@@ -305,7 +305,7 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 					{
 						#region Predicted template exists in repository, check version
 
-						switch (((IComparable)predictedTemplateDescriptor).CompareTo(existingTemplateDescriptor))
+						switch (predictedTemplateDescriptor.CompareTo(existingTemplateDescriptor))
 						{
 							case 1: 
 							// predictedTemplateDescriptor is later than existing in repository
@@ -360,7 +360,7 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 			{
 				if(File.Exists(temporaryFileName)) File.Delete(temporaryFileName);
 				if(predictedTemplateDescriptor!=null)
-					((IDisposable)predictedTemplateDescriptor).Dispose();
+					predictedTemplateDescriptor.Dispose();
 
 				this.httpRequest = null;
 				this.currentTask = null;
@@ -382,7 +382,7 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 			}
 			finally
 			{
-				((IDisposable)extractedTemplateDescriptor).Dispose();
+				extractedTemplateDescriptor.Dispose();
 			}
 
 			if(TemplateManager.GetInstance().Templates.Exists(predictedTemplateDescriptor.TemplateName))
