@@ -272,9 +272,7 @@ namespace ZalmeLin.TemplateManagement
 			{
 				var val = this.Managed ? 1 : 0;
 				val += this.CoreLayoutInformation.Side == ContentBlockSide.Server ? 2 : 0;
-				var result = (PatternXsltTypes)val;
-
-				return result;
+				return (PatternXsltTypes)val;
 			}
 		}
 
@@ -323,9 +321,7 @@ namespace ZalmeLin.TemplateManagement
         {
             get
             {
-                var result = !(this.XsltType == PatternXsltTypes.Client);
-                
-                return result;
+                return !(this.XsltType == PatternXsltTypes.Client);
             }
         }
 
@@ -335,8 +331,7 @@ namespace ZalmeLin.TemplateManagement
         {
             get
             {
-                var result = this.Template.LayoutInformation[this.name];
-                return result;
+                return this.Template.LayoutInformation[this.name];
             }
         }
 
@@ -346,8 +341,7 @@ namespace ZalmeLin.TemplateManagement
 		{
 			get
 			{
-                var result = CoreLayoutInformationCollection.GetInstance()[this.CoreLayoutName];
-				return result;
+                return CoreLayoutInformationCollection.GetInstance()[this.CoreLayoutName];
 			}
 		}
 
@@ -357,8 +351,7 @@ namespace ZalmeLin.TemplateManagement
 		{
 			get
 			{
-				bool result = !StringUtils.IsEmpty(this.EditorControllerClassName) && !this.EditorControllerClassName.Equals(StaticHtmlEditorControllerTypeName);
-				return result;
+				return !StringUtils.IsEmpty(this.EditorControllerClassName) && !this.EditorControllerClassName.Equals(StaticHtmlEditorControllerTypeName);
 			}
 		}
 
@@ -368,9 +361,7 @@ namespace ZalmeLin.TemplateManagement
 		{
 			get
 			{
-				bool result = this.CoreLayoutInformation.AllowAddRemove && this.TemplateLayoutInformation.AvaliableLocations.Count != 0;
-
-				return result;
+				return this.CoreLayoutInformation.AllowAddRemove && this.TemplateLayoutInformation.AvaliableLocations.Count != 0;
 			}
 		}
 

@@ -146,8 +146,7 @@ namespace ZalmeLin.TemplateManagement
 			get
 			{
 				string path = this.GetFileName(this.ProxyXsltFileName);
-				bool result = File.Exists(path);
-                return result;
+				return File.Exists(path);
             }
 		}
 
@@ -165,8 +164,7 @@ namespace ZalmeLin.TemplateManagement
 		{
 			get
 			{
-				string result = this.XsltBaseName + ".xslt";
-				return result;
+				return this.XsltBaseName + ".xslt";
 
 			}
 		}
@@ -175,8 +173,7 @@ namespace ZalmeLin.TemplateManagement
 		{
 			get
 			{
-				bool iRes =  File.Exists(this.GetFileName(this.XsltFullFileName));
-				return iRes;
+				return File.Exists(this.GetFileName(this.XsltFullFileName));
 			}
 		}
 
