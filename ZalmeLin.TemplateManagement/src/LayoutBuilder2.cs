@@ -74,8 +74,7 @@ namespace ZalmeLin.TemplateManagement
 		
 		public LayoutItem BuildItem(ILayoutItemDescription itemDescription)
 		{
-			LayoutItem result = this.InternalBuildItem(itemDescription, false);
-			return result;
+			return this.InternalBuildItem(itemDescription, false);
 		}
 		
 		private LayoutItem InternalBuildItem(ILayoutItemDescription itemDescription, bool root)

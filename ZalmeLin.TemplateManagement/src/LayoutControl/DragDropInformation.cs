@@ -56,8 +56,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl {
 
 		public int DroppedChildIndex {
 			get {
-				int result = DroppedContainer != null ? DroppedContainer.GetAddingChildIndex(DroppedLocation, DraggedItem) : 0 ;
-				return result;
+				return DroppedContainer != null ? DroppedContainer.GetAddingChildIndex(DroppedLocation, DraggedItem) : 0;
 			}
 		}
 		

@@ -24,8 +24,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 		public override int MaximumChildrenCount
 		{
 			get{
-				int chmax = this.Description.MaximumChildrenCount>0?this.Description.MaximumChildrenCount:this.Rule.DefaultMaximumChildrenCount;
-				return chmax;
+				return this.Description.MaximumChildrenCount>0?this.Description.MaximumChildrenCount:this.Rule.DefaultMaximumChildrenCount;
 			}
 		}
 

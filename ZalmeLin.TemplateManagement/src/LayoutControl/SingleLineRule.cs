@@ -107,8 +107,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 		private Dimension MaximumLineSize
 		{
 			get{
-				Dimension result = new Dimension(this.GetMaximumSpan(DimensionDirection.X), this.GetMaximumSpan(DimensionDirection.Y));
-				return result;
+				return new Dimension(this.GetMaximumSpan(DimensionDirection.X), this.GetMaximumSpan(DimensionDirection.Y));
 			}
 		}
 
