@@ -53,8 +53,7 @@ namespace ZalmeLin.TemplateManagement.TemplateSwitching
 
 		protected Cms.IContentBlock FindDestinationContentBlock()
 		{
-			Cms.IContentBlock destinationBlock = result.Content.FindContentBlockByPatternName(sourceBlock.PatternName);
-			return destinationBlock;
+			return result.Content.FindContentBlockByPatternName(sourceBlock.PatternName);
 		}
 
 		protected IContentBlockPattern DestinationPattern

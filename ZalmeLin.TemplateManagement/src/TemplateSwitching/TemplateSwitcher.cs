@@ -27,8 +27,7 @@ namespace ZalmeLin.TemplateManagement.TemplateSwitching
 		
 		public IWebpage CreateDestinationPage(string patternName)
 		{
-			IWebpage page = destinationTemplate.WebpageFactory.CreateWebpage(patternName);
-			return page;
+			return destinationTemplate.WebpageFactory.CreateWebpage(patternName);
 		}
 
 		public bool IsGeneratedByDestinationPage(Cms.IContentBlock block)
