@@ -136,9 +136,7 @@ namespace ZalmeLin.TemplateManagement
 				Logger.Debug("Xslt Document Before {0}", xsltDoc.InnerXml);
 				Logger.Debug("Xml Data  {0}", data.InnerXml);
 
-				string result = XsltTransformHelper.Transform(data, xsltDoc, this.XsltImportResolver);
-			
-				return result;
+				return XsltTransformHelper.Transform(data, xsltDoc, this.XsltImportResolver);
 			}
 			catch (Exception ex) 
 			{

@@ -280,9 +280,7 @@ namespace ZalmeLin.TemplateManagement
 			string fileName = FileUtils.FileNameFromUri(XsltImportResolver.ResolveUri(null, localname));
 			File.Delete(fileName);
 			Stream       stream = new FileStream(fileName, FileMode.CreateNew);
-			StreamWriter writer = new StreamWriter(stream, System.Text.Encoding.UTF8);
-
-			return writer;
+			return new StreamWriter(stream, System.Text.Encoding.UTF8);
 		}
 
 		private void ApplyAdjustmentToStyleScheme()

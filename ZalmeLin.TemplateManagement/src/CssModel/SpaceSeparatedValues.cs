@@ -36,8 +36,7 @@ namespace ZalmeLin.TemplateManagement.CssModel {
                     }
                 }
             }
-            SpaceSeparatedValues result = new SpaceSeparatedValues(items);
-            return result;
+            return new SpaceSeparatedValues(items);
         }
 
         public SpaceSeparatedValues(string spaceSeparatedValues)

@@ -55,9 +55,7 @@ namespace ZalmeLin.TemplateManagement.TemplateScheme
             }
 
             SchemeItem schemeItem = (SchemeItem)component;
-            SchemeItemAttribute item = schemeItem.Attributes[this.Name];
-
-            return item;     
+            return schemeItem.Attributes[this.Name];
         }
 
         public override object GetValue(object component)
