@@ -113,9 +113,9 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 				{
 					if(item is LayoutItemContainer)
 					{
-						LayoutItemContainer item2 = (LayoutItemContainer) item;
-						LayoutItem item3 = item2.GetChildrenFromPoint(new Point(localPoint.X - item.Location.X, localPoint.Y - item.Location.Y));
-						return item3!=null? item3: item2;
+						LayoutItemContainer container = (LayoutItemContainer) item;
+						LayoutItem child = container.GetChildrenFromPoint(new Point(localPoint.X - item.Location.X, localPoint.Y - item.Location.Y));
+						return child!=null? child: container;
 					}
 					else
 						return item;

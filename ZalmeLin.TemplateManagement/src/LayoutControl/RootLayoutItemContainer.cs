@@ -70,9 +70,9 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 		{
 			this.Location.X = bounds.X;
 			this.Location.Y = bounds.Y;
-			int difference = Math.Min(bounds.Width, bounds.Height);
-			int decimal0 = difference/75+1;
-			this.DefaultChildDelimeters = new Dimension(decimal0, decimal0);
+			int smallerSide = Math.Min(bounds.Width, bounds.Height);
+			int childDelimiter = smallerSide/75+1;
+			this.DefaultChildDelimeters = new Dimension(childDelimiter, childDelimiter);
 			Dimension newSize = new Dimension(bounds.Size);
 			this.PreferSize(DimensionDirection.X, newSize.X);
 			this.PreferSize(DimensionDirection.Y, newSize.Y);
