@@ -19,8 +19,8 @@ namespace ZalmeLin.ImageEditor.Actions
     {
       // Example: current 200 and requested 50 give (256 + 50 - 200) % 256 = 106; the added 256
       // keeps the result non-negative when the request is below the current value.
-      int adjustmentAdjustment = (256 + adjustment - newState.Adjustment) % 256;
-      newState.UpdateImage(ImageTransformUtils.HueTransform(newState.SmartImage.OriginalImage, adjustmentAdjustment));
+      int hueDifference = (256 + adjustment - newState.Adjustment) % 256;
+      newState.UpdateImage(ImageTransformUtils.HueTransform(newState.SmartImage.OriginalImage, hueDifference));
       newState.Adjustment = adjustment;
     }
   }
