@@ -21,18 +21,18 @@ namespace ZalmeLin.TemplateManagement
 		{
 			get
 			{
-				TemplateCollection validAddins = new TemplateCollection();
+				TemplateCollection validTemplates = new TemplateCollection();
 				foreach(ITemplateDescriptor descriptor in this)
 				{
 					if(	!(descriptor is ITemplateFileDescriptor) || 
 						 (descriptor is ITemplateFileDescriptor && 
 						 ((ITemplateFileDescriptor)descriptor).State == EnumTemplateFileDescriptorState.IsValid))
 					{
-						validAddins.Add(descriptor);
+						validTemplates.Add(descriptor);
 					}
 				}
 			
-				return validAddins;
+				return validTemplates;
 			}
 		}
 		private string applicationVersion = string.Empty;
