@@ -198,24 +198,24 @@ namespace ZalmeLin.TemplateManagement
         private DirectoryInfo[] GetCoreTemplatesFolderCollection(CorerTemplatesFolderFilter filter)
         {
             ArrayList list = new ArrayList();
-            DirectoryInfo[] customersFolderArray = new DirectoryInfo(ZalmeLin.Framework.CommonUtils.Files.LocationUtils.CoreTemplateFolder).GetDirectories();
+            DirectoryInfo[] folders = new DirectoryInfo(ZalmeLin.Framework.CommonUtils.Files.LocationUtils.CoreTemplateFolder).GetDirectories();
             if (CorerTemplatesFolderFilter.All != filter)
             {
-                foreach (DirectoryInfo info in customersFolderArray)
+                foreach (DirectoryInfo info in folders)
                 {
                     if (((CorerTemplatesFolderFilter.System == filter) && info.Name.StartsWith("_")) || ((CorerTemplatesFolderFilter.Templates == filter) && !info.Name.StartsWith("_")))
                     {
                         list.Add(info);
                     }
                 }
-                customersFolderArray = new DirectoryInfo[list.Count];
-                list.CopyTo(customersFolderArray);
+                folders = new DirectoryInfo[list.Count];
+                list.CopyTo(folders);
             }
-            if (customersFolderArray == null)
+            if (folders == null)
             {
-                customersFolderArray = new DirectoryInfo[0];
+                folders = new DirectoryInfo[0];
             }
-            return customersFolderArray;
+            return folders;
         }
 
         private void FillTemplateCollection()
