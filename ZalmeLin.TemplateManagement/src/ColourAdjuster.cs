@@ -21,7 +21,6 @@ namespace ZalmeLin.TemplateManagement
         
 		public Scheme AdjustScheme(Scheme scheme, int adjustment)
 		{
-            int tor = adjustment;
             HSL hsl = new HSL();
             for (int item = 0; item < scheme.Items.Count; item++)
                 for (int attr = 0; attr < scheme.Items[item].Attributes.Count; attr++)
@@ -29,11 +28,11 @@ namespace ZalmeLin.TemplateManagement
                     if (scheme.Items[item].Attributes[attr].StrictType == typeof(Color))
                     {
                         hsl = ColorUtils.RGB_to_HSL((Color)scheme.Items[item].Attributes[attr].StrictTypeValue);
-                        double vv = (double)hsl.H;
-                        vv += ((double)tor / 255.0);
-                        vv = (vv > 1.0) ? vv - 1.0 : vv;
-                        vv = (vv < 0.0) ? vv + 1.0 : vv;
-                        hsl.H = vv;
+                        double hue = (double)hsl.H;
+                        hue += ((double)adjustment / 255.0);
+                        hue = (hue > 1.0) ? hue - 1.0 : hue;
+                        hue = (hue < 0.0) ? hue + 1.0 : hue;
+                        hsl.H = hue;
                         scheme.Items[item].Attributes[attr].StrictTypeValue = ColorUtils.HSL_to_RGB(hsl);
                     }
                 }
