@@ -6,7 +6,6 @@ using ZalmeLin.Framework.EntityFlow;
 using ZalmeLin.TemplateManagement.CssModel.Factory;
 using System.Windows.Forms;
 using ZalmeLin.TemplateManagement.CssModel.Attributes;
-using VM=ZalmeLin.TemplateManagement.TemplateScheme.Scheme2;
 
 
 namespace ZalmeLin.TemplateManagement.CssModel

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using ZalmeLin.Framework.EditFlow;
-using VM=ZalmeLin.TemplateManagement.TemplateScheme.Scheme2;
 
 
 

@@ -1,5 +1,5 @@
 using ZalmeLin.Framework.EditFlow;
-using VM=ZalmeLin.TemplateManagement.TemplateScheme.Scheme2;
+using ZalmeLin.TemplateManagement.TemplateScheme;
 
 namespace ZalmeLin.TemplateManagement.CssModel
 {
@@ -7,7 +7,7 @@ namespace ZalmeLin.TemplateManagement.CssModel
 	{
 		public ZalmeLin.TemplateManagement.CssModel.Css CSS
 		{
-			get { return ((VM)((Template2)base.ObjectEditor.Model).StyleScheme).Css; }
+			get { return ((Scheme2)((Template2)base.ObjectEditor.Model).StyleScheme).Css; }
 		}
 		public void Apply()
 		{
