@@ -39,8 +39,8 @@ namespace ZalmeLin.TemplateManagement.CssModel.Attributes.Font
 			ParseResult beforeParseResult = beforeFontSizeParser.Parse(beforeValues);
 			if(beforeParseResult.HasParsedValues) AddParsedValues(beforeParseResult.ParsedValues);
 			AddParsedValues(fontSizeParseResult.ParsedValues);
-			beforeParseResult = afterFontSizeParser.Parse(afterValues);
-			if(beforeParseResult.HasParsedValues) AddParsedValues(beforeParseResult.ParsedValues);
+			ParseResult afterParseResult = afterFontSizeParser.Parse(afterValues);
+			if(afterParseResult.HasParsedValues) AddParsedValues(afterParseResult.ParsedValues);
 		}
 		private void ParseWithoutFontSize()
 		{
