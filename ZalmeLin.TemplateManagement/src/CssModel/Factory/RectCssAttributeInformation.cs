@@ -28,15 +28,15 @@ namespace ZalmeLin.TemplateManagement.CssModel.Factory
 		}
 		private void AddChildrenRectAttribute(string subName)
 		{
-			CssAttributeInformation cssai = (CssAttributeInformation)objectCash[subName];
-			if (cssai == null)
+			CssAttributeInformation childInformation = (CssAttributeInformation)objectCash[subName];
+			if (childInformation == null)
 			{
-				cssai = new CssAttributeInformation();
-				EntityDumpHelper.RevertFromDumpObject(cssai, EntityDumpHelper.DumpObject(itemPrototypeInformation));
-				cssai.HtmlName = string.Format(itemPrototypeInformation.HtmlName, subName);
-				objectCash[subName] = cssai;
+				childInformation = new CssAttributeInformation();
+				EntityDumpHelper.RevertFromDumpObject(childInformation, EntityDumpHelper.DumpObject(itemPrototypeInformation));
+				childInformation.HtmlName = string.Format(itemPrototypeInformation.HtmlName, subName);
+				objectCash[subName] = childInformation;
 			}
-			((Attributes.RectComposite.RectCssAttribute)CurrentCssAttribute).Children.Add(cssai.Create(CurrentCssStyleOwner));
+			((Attributes.RectComposite.RectCssAttribute)CurrentCssAttribute).Children.Add(childInformation.Create(CurrentCssStyleOwner));
 		}
 	}
 }
