@@ -25,10 +25,10 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 			if(item.Parent!=null)
 				item.Parent.Children.Remove(item);
 			item.SetParent(owner);
-			int T = items.Add(item);
+			int index = items.Add(item);
 			if(owner.RootContainer!=null)
-				owner.RootContainer.NotifyItemInserted(owner, item, T);
-			return T;
+				owner.RootContainer.NotifyItemInserted(owner, item, index);
+			return index;
 		}
 
 		public void Remove(LayoutItem item)
@@ -37,11 +37,11 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 				return;
 			if(item.Parent!=owner)
 				throw new ArgumentException("Item has another parent. ", "item");
-			int T = items.IndexOf(item);
+			int index = items.IndexOf(item);
 			items.Remove(item);
 			item.SetParent(null);
 			if(owner.RootContainer!=null)
-				owner.RootContainer.NotifyItemRemoved(owner, item, T);
+				owner.RootContainer.NotifyItemRemoved(owner, item, index);
 		}
 
 		public LayoutItem this[int index]
@@ -87,16 +87,16 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 
 		public int GetInsertIndexFor(int placeIndex)
 		{
-			for(int T=0; T<items.Count; T++)
+			for(int i=0; i<items.Count; i++)
 			{
-				LayoutItem item = (LayoutItem) items[T];
+				LayoutItem item = (LayoutItem) items[i];
 				LayoutItemPlace place = owner.RootContainer.PlaceProvider.GetPlaceFor(item.Description, this.owner.Description);
 				if(place==null)
 					continue;
 				if(place.Index==placeIndex)
 					return -1;
 				if((place.Index>placeIndex)||place.AnyIndex)
-					return T;
+					return i;
 			}
 			return items.Count;
 		}
