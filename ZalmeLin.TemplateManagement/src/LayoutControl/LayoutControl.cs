@@ -17,7 +17,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 	/// </summary>
 	public class LayoutControl : UserControl
 	{
-		private const int Margin0 = 4;
+		private const int RootMargin = 4;
 
 		public event EventHandler SelectedItemChanged;
 		public event ExItemEventHandler InsertItem;
@@ -136,7 +136,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 			if (this.root != null)
 			{
 				Rectangle area = this.ClientRectangle;
-				area.Inflate(-Margin0, -Margin0);
+				area.Inflate(-RootMargin, -RootMargin);
 				int width = (int)(area.Width * this.zoomFactor);
 				int height = (int)(area.Height * this.zoomFactor);
 				switch (this.stretchMode)
