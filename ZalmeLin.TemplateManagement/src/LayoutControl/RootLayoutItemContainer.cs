@@ -20,7 +20,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 		public event EventHandler EndMoveItem;
 
 		internal Dimension DefaultChildDelimeters = new Dimension(1, 1);
-		private LayoutEditMode navigateMode = LayoutEditMode.Layout;
+		private LayoutEditMode editMode = LayoutEditMode.Layout;
 		private Dimension desingSpacing;
 		private LayoutItem selectedItem;
 		private LayoutItemPlaceProvider placeProvider = new LayoutItemPlaceProvider();
@@ -108,7 +108,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 					--index;
 			}
 			LayoutItemContainer itemParent = item.Parent;
-			int itemIndex2 = item.Index;
+			int oldIndex = item.Index;
 			try
 			{
 				if((itemParent!=null)&&this.BeginMoveItem!=null)
@@ -120,7 +120,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 				if(itemParent == null)
 					item.Remove();
 				else
-					itemParent.Children.Insert(itemIndex2, item);
+					itemParent.Children.Insert(oldIndex, item);
 				throw;
 			}
 			finally
@@ -171,7 +171,7 @@ namespace ZalmeLin.TemplateManagement.LayoutControl
 		}
 
 		public LayoutEditMode EditMode
-		{get{return this.navigateMode;} set{this.navigateMode = value;}
+		{get{return this.editMode;} set{this.editMode = value;}
 		}
 
 		public LayoutItem FindLayoutItemByDescription(ILayoutItemDescription description)
