@@ -79,11 +79,9 @@ namespace ZalmeLin.TemplateManagement.TemplateScheme
         
         public ColourSchemaInformation CreateColourSchemaInformation()
         {
-            ColourSchemaInformation info = new ColourSchemaInformation(
+            return new ColourSchemaInformation(
                                 IsCustom ? ((ColourSchemaItem) adjustment[CurrentSchemaName]).Adjustment : 0,
                             			CurrentSchemaName);
-
-            return info;
         }
 		
         public void ApplyColourSchemaInformation(ColourSchemaInformation info)

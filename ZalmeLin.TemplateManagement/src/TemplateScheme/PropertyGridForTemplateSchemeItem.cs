@@ -171,7 +171,7 @@ namespace ZalmeLin.TemplateManagement.TemplateScheme
         {
             try
             {
-                PropertyDescriptor newPd = new SchemeItemAttributePropertyDescriptor(
+                return new SchemeItemAttributePropertyDescriptor(
                     itemAttribute.Name, 
                     itemAttribute.StrictType, 
                     itemAttribute.TypeConverter,
@@ -179,8 +179,6 @@ namespace ZalmeLin.TemplateManagement.TemplateScheme
                     itemAttribute.DefaultValue,    
                     attributes
                 );
-
-                return newPd;
             }
             catch (Exception e)
             {
