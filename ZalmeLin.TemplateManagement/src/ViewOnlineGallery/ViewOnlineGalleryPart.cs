@@ -87,17 +87,17 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 			axWebBrowser.NavigateComplete2 += new AxSHDocVw.DWebBrowserEvents2_NavigateComplete2EventHandler(axWebBrowser_NavigateComplete2);
 
 			object urlObject = this.onLineGalleryListUrl;
-			object const1 = null;
-			object const2 = String.Empty;
-			object const3 = null;
-			object const4 = String.Empty;
+			object flags = null;
+			object targetFrameName = String.Empty;
+			object postData = null;
+			object headers = String.Empty;
 
 			axWebBrowser.Navigate2(
 				ref urlObject, 
-				ref const1, 
-				ref const2, 
-				ref const3, 
-				ref const4);
+				ref flags, 
+				ref targetFrameName, 
+				ref postData, 
+				ref headers);
 
 			SetVisibleStateForDownloadInfo(false);
 		}
