@@ -26,7 +26,7 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 		private AxSHDocVw.AxWebBrowser axWebBrowser;
 		private string onLineGalleryListUrl;
 
-		string cURL;
+		string downloadUrl;
 
 		public override FormWindowState WindowState { get { return FormWindowState.Maximized; } }
 		public override Size MininumSize { get { return new Size(600,600); } }
@@ -292,7 +292,7 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 			try
 			{
 				temporaryFileName = Path.GetTempFileName();
-				predictedTemplateDescriptor =  GetPredictedTemplateProxyDescriptor(this.cURL);
+				predictedTemplateDescriptor =  GetPredictedTemplateProxyDescriptor(this.downloadUrl);
 
 				TemplateCollection coll = TemplateManager.GetInstance().Templates;
 
@@ -342,7 +342,7 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 				httpRequest = new HttpRequestEx();
 				httpRequest.IsCancel = false;
 				httpRequest.ProgressChanged += new FileSynchronizedEventHandler(httpRequest_ProgressChanged);
-				httpRequest.DownloadFileBinary(temporaryFileName, cURL);
+				httpRequest.DownloadFileBinary(temporaryFileName, downloadUrl);
 				httpRequest.ProgressChanged -= new FileSynchronizedEventHandler(httpRequest_ProgressChanged);
 
 				if(!httpRequest.IsCancel)
@@ -481,7 +481,7 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
                     if (SecurityUtils.CanWriteToTemplateFolder)
                     {
 
-                        this.cURL = e.bstrUrl.ToString();
+                        this.downloadUrl = e.bstrUrl.ToString();
 
                         currentTask = new Thread(new ThreadStart(DownloadProc));
                         currentTask.Name = GetType().Name;
