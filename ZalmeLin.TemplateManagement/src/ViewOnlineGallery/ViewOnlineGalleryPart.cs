@@ -288,7 +288,7 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 			string temporaryFileName = String.Empty;
 			string messageCode = String.Empty;
 
-			MessageBoxButtons co = MessageBoxButtons.OK;
+			MessageBoxButtons buttons = MessageBoxButtons.OK;
 			try
 			{
 				temporaryFileName = Path.GetTempFileName();
@@ -317,7 +317,7 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 							case 0:
 								// Template is already installed.
 								messageCode = "#viewonlinegallery_uploadagain";
-								co = MessageBoxButtons.YesNo;
+								buttons = MessageBoxButtons.YesNo;
 								break;
 						}
 
@@ -333,7 +333,7 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 				{
 					DialogResult dr = DialogUtils.ShowModalDialogue(Task.ResourceCollection.RequireString(messageCode),
 						ObjectUtils.PROGRAMMTITLE, 
-						co , 
+						buttons , 
 						MessageBoxIcon.Exclamation, 
 						MessageBoxDefaultButton.Button1 ,MessageBoxOptions.DefaultDesktopOnly);
 					if(dr == DialogResult.OK || dr == DialogResult.No) return;
