@@ -117,7 +117,7 @@ namespace ZalmeLin.ReportManagement.OrderSummaryReportEditor
 							minDate = order.PlacedDate;
 					}
 
-					return ((OrderCatalogue)OrderCatalogue.ActiveInstance).DaylightSavingTimeToLocal(minDate);
+					return OrderCatalogue.ActiveInstance.DaylightSavingTimeToLocal(minDate);
 				}
 
 				return DateTime.Now;
@@ -138,7 +138,7 @@ namespace ZalmeLin.ReportManagement.OrderSummaryReportEditor
 							maxDate = order.PlacedDate;
 					}
 
-					return ((OrderCatalogue)OrderCatalogue.ActiveInstance).DaylightSavingTimeToLocal(maxDate);
+					return OrderCatalogue.ActiveInstance.DaylightSavingTimeToLocal(maxDate);
 				}
 
 				return DateTime.Now.AddDays(1);
@@ -299,7 +299,7 @@ namespace ZalmeLin.ReportManagement.OrderSummaryReportEditor
 
                 foreach (Order order in Collection.Rows)
                 {
-                    totalProductValue += ((OrderCatalogue)OrderCatalogue.ActiveInstance).GetSubTotalByID(order.Id);
+                    totalProductValue += OrderCatalogue.ActiveInstance.GetSubTotalByID(order.Id);
                 }
 
 
@@ -461,7 +461,7 @@ namespace ZalmeLin.ReportManagement.OrderSummaryReportEditor
             PurchasedStatisticsCollection purchasedStaticticsCollection = null;
             try
             {
-                purchasedStaticticsCollection = ((OrderCatalogue)OrderCatalogue.ActiveInstance).Get5MostPurchasedProduct();
+                purchasedStaticticsCollection = OrderCatalogue.ActiveInstance.Get5MostPurchasedProduct();
                 string deletedMessage = ResourceMgr.GetRS(this.GetType(), "deleted");
 
                 foreach (PurchasedStatistics row in (AbstractDbObjectEntity)purchasedStaticticsCollection)

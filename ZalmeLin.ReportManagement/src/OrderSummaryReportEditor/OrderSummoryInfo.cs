@@ -21,7 +21,7 @@ namespace ZalmeLin.ReportManagement.OrderSummaryReportEditor
 		{
 			grandTotal += order.GrandTotal;
 
-			OrderTotalCollection orderTotalCollection = ((OrderCatalogue)OrderCatalogue.ActiveInstance).GetOrderTotals(order.Id);
+			OrderTotalCollection orderTotalCollection = OrderCatalogue.ActiveInstance.GetOrderTotals(order.Id);
 			int count = orderTotalCollection.Rows.Count;
 			for (int i = 0; i < count; i++)
 			{
