@@ -125,7 +125,7 @@ namespace ZalmeLin.ReportManagement.OrderSummaryReportEditor
 		{
 			get
 			{
-				return paymentMethodsCount[0];
+				return paymentMethodsCount[OrderCatalogue.PayByCreditCardOnlineId];
 			}
 		}
 
