@@ -268,18 +268,14 @@ namespace ZalmeLin.ReportManagement
 		private Pen penLine;
 		public DocMultiString()
 		{
-			string[] dummy = new string[] {};
-			columns = dummy;
-			RectangleF[] dummyR = new RectangleF[] {};
-			rects = dummyR;
+			columns = new string[] {};
+			rects = new RectangleF[] {};
 			penLine = new Pen(SystemColors.ControlDark);
 		}
 		public DocMultiString(string[] columns)
 		{
-			string[] dummy = new string[] {};
-			this.columns = dummy;
-			RectangleF[] dummyR = new RectangleF[] {};
-			rects = dummyR;
+			this.columns = new string[] {};
+			rects = new RectangleF[] {};
 			penLine = new Pen(SystemColors.ControlDark);
 			this.columns = columns;
 			rects = new RectangleF[columns.Length];
