@@ -47,7 +47,7 @@ namespace ZalmeLin.ReportManagement
 				this.categoryId = value;
 				if (value != 0)
 				{
-					EntityWithNameIdAndImages category = (EntityWithNameIdAndImages) ProductManagement.Catalogue.ActiveInstance.GetCategoryById(value);
+					EntityWithNameIdAndImages category = ProductManagement.Catalogue.ActiveInstance.GetCategoryById(value);
 					this.categoryName = category.Name;
 				}
 			}
