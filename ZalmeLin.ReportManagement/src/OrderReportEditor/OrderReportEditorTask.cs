@@ -289,9 +289,9 @@ namespace ZalmeLin.ReportManagement.OrderReportEditor
 		void UpdateTotalValue()
 		{
 			totalValue = 0.0;
-			foreach(Order _Order in this.Collection.Rows)
+			foreach(Order order in this.Collection.Rows)
 			{
-				totalValue +=_Order.GrandTotal;
+				totalValue +=order.GrandTotal;
 			}
 			OnTotalValueChanged(EventArgs.Empty);
 			OnOrdersTotalValueChanged(EventArgs.Empty);
