@@ -20,18 +20,18 @@ namespace ZalmeLin.MediaLibraryManagement
 		/// Backing delegate for Disposed; the accessors lock on the instance, so concurrent
 		/// subscribe and unsubscribe calls don't lose handlers.
 		/// </summary>
-		private EventHandler t;
+		private EventHandler disposedHandlers;
 		public event EventHandler Disposed 
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add
 			{
-				t += value;
+				disposedHandlers += value;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				t -= value;
+				disposedHandlers -= value;
 			}
 		}
 			
@@ -151,8 +151,8 @@ namespace ZalmeLin.MediaLibraryManagement
 						changedFile.RollbackChanges();
 				}
 			}
-			if (t != null)
-				t(this, EventArgs.Empty);
+			if (disposedHandlers != null)
+				disposedHandlers(this, EventArgs.Empty);
 		}
 
 		#endregion
