@@ -126,10 +126,10 @@ namespace ZalmeLin.MediaLibraryManagement
 			
 			if (!duplicateIfExists && FileUtils.IsFolderPathEquals(Path.GetDirectoryName(externalFileName), mediaLibrary.Location.FilesPath))
 			{
-				string filePath = Path.GetFileName(externalFileName);
+				string fileName = Path.GetFileName(externalFileName);
 				// attach file that already exists in library Files folder
-				mediaFile.Name = filePath;
-				if (mediaFile.Name != filePath)
+				mediaFile.Name = fileName;
+				if (mediaFile.Name != fileName)
 				{
 					// allocate new name in realtime for file even it is already in Files folder
 					mediaFile.Name = mediaLibrary.Location.AllocateFileName(externalFileName);
