@@ -100,10 +100,10 @@ namespace ZalmeLin.MediaLibraryManagement
 
 		internal void RollbackChanges()
 		{
-			foreach (IMediaUsage item in (IEnumerable)changesMonitor.RollbackAdds)
+			foreach (IMediaUsage item in changesMonitor.RollbackAdds)
 				base.InternalAdd(item);
 
-			foreach (IMediaUsage item in (IEnumerable)changesMonitor.RollbackRemoves)
+			foreach (IMediaUsage item in changesMonitor.RollbackRemoves)
 				base.InternalRemove(item);
 
 			changesMonitor = null;
