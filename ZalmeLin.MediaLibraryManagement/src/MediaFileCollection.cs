@@ -135,8 +135,7 @@ namespace ZalmeLin.MediaLibraryManagement
         {
             // The lookup uses the lowercased form of the name, so "Photo.JPG" is checked as
             // "photo.jpg".
-            string id = name.ToLower();
-            return nameToFiles.Contains(id);
+            return nameToFiles.Contains(name.ToLower());
         }
 
         /// <summary>

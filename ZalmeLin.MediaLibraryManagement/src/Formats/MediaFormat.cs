@@ -71,8 +71,7 @@ namespace ZalmeLin.MediaLibraryManagement.Formats {
 
 		public string FileDialogFilter {
 			get {
-				string filter			= string.Format("{0} ({1})|{2}", this, this.Extensions, this.Extensions);
-				return filter;
+				return string.Format("{0} ({1})|{2}", this, this.Extensions, this.Extensions);
 			}
 		}
 	}

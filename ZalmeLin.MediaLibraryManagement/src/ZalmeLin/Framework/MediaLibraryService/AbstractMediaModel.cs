@@ -39,8 +39,7 @@ namespace ZalmeLin.Framework.MediaLibraryService {
 				if (explicitOutOfDate) {
 					return true;
 				}
-				string curSynchronizeString = GenerateSynchronizeString();
-				return curSynchronizeString != SynchronizeString;
+				return GenerateSynchronizeString() != SynchronizeString;
 			}
 		}
 
