@@ -221,11 +221,11 @@ namespace ZalmeLin.MediaLibraryManagement.Thumbnails
 		{
 			lock (this)
 			{
-				AsynchroneThumbnailCreator currentThumbnailCreatorForLambda = (AsynchroneThumbnailCreator)sender;
-				currentThumbnailCreatorForLambda.Disposed -= currentThumbnailCreator_Disposed;
+				AsynchroneThumbnailCreator disposedCreator = (AsynchroneThumbnailCreator)sender;
+				disposedCreator.Disposed -= currentThumbnailCreator_Disposed;
 				// Only clears the field when the sender is still the current creator: if A is
 				// replaced by B and A's Disposed fires later, B stays referenced.
-				if (currentThumbnailCreatorForLambda == this.currentThumbnailCreator)
+				if (disposedCreator == this.currentThumbnailCreator)
 				{
 					this.currentThumbnailCreator = null;
 				}
