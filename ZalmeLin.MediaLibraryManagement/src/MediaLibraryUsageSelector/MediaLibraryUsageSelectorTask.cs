@@ -63,7 +63,7 @@ namespace ZalmeLin.MediaLibraryManagement.MediaLibraryUsageSelector
 			IMediaFormatCollection formats = mediaLibrary.Formats;
 			mediaFileFilterCollection.Add(new AllMediaThumbnailFilter(formats));
 			foreach(IMediaFormat format in formats)
-				if(format.Id != "mfd_unknown")// It's not unknown format
+				if(format.Id != MediaFormatCollection.UnknownFormatId)// It's not unknown format
 					mediaFileFilterCollection.Add(new MediaFormatFileFilter(format));
 
 			SelectedFileFilter = mediaFileFilterCollection[mediaEditorData.Constrains.DefaultFilterId];
