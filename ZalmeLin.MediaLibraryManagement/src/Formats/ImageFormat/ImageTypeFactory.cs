@@ -30,7 +30,7 @@ namespace ZalmeLin.MediaLibraryManagement.Formats.ImageFormat {
 		}
 
 		public IImageType Create(Image image, string extension) {
-			ImageTypeDescriptor descriptor = GetDescriptorByException(extension);
+			ImageTypeDescriptor descriptor = GetDescriptorByExtension(extension);
 			if(descriptor.RawFormatGuidObject != image.RawFormat.Guid) {
 				return descriptor.Create();
 			}
@@ -56,10 +56,10 @@ namespace ZalmeLin.MediaLibraryManagement.Formats.ImageFormat {
 		}
 
 		public IImageType Create(string extension) {
-		    return GetDescriptorByException(extension).Create();
+		    return GetDescriptorByExtension(extension).Create();
 		}
 
-		private ImageTypeDescriptor GetDescriptorByException(string extension) {
+		private ImageTypeDescriptor GetDescriptorByExtension(string extension) {
             if (extension != null)
             {
                 extension = extension.ToLower();
