@@ -56,7 +56,7 @@ namespace ZalmeLin.MediaLibraryManagement.Formats.ImageFormat.ImageTypes {
 
 		protected override void Initializing() {
 			base.Initializing();
-			colorCount = (int) ImageTypeInformation.PaletteColorCount;
+			colorCount = ImageTypeInformation.PaletteColorCount;
 			if(colorCount < 1) {
 				colorCount = 2;
 			}
