@@ -198,7 +198,7 @@ namespace ZalmeLin.LogicManagement
             TaskCash.Instance.Reset();
 			GC.Collect();
 
-            CreateNewWebsiteWizard.CreateWebsiteWizardTask createTask = (CreateNewWebsiteWizard.CreateWebsiteWizardTask)((ITask)sender);
+            CreateNewWebsiteWizard.CreateWebsiteWizardTask createTask = (CreateNewWebsiteWizard.CreateWebsiteWizardTask)sender;
             Website newWebsite = createTask.Website; 
             LastWebsiteFileName = newWebsite.ZippedWebsiteFile; 
             EditWebsite(newWebsite);

@@ -99,7 +99,7 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
                 }
                 finally
                 {
-                    if (stream != null) ((IDisposable)stream).Dispose();
+                    if (stream != null) stream.Dispose();
                 }
             }
             catch (Exception e)

@@ -495,7 +495,7 @@ namespace ZalmeLin.OrderManagement.OrderEditors
 			System.IO.MemoryStream ms = new System.IO.MemoryStream(500);
 			imageList.Images[index].Save(ms , System.Drawing.Imaging.ImageFormat.Png);
 			byte[] imageData = ms.ToArray();
-			((System.IO.Stream)ms).Close();
+			ms.Close();
 			return imageData;
 		}
 

@@ -251,7 +251,7 @@ namespace ZalmeLin.Integration.Ftp.Ftp
 				XmlNodeList nodesToUpdate = differenceResult.SelectNodes(FtpFileSynchronizer.XPathFiles);
 				foreach (XmlNode node in nodesToUpdate)
 				{
-					node.Attributes["check"].Value = ((EnumFtpContentStatus)EnumFtpContentStatus.Identity).ToString();
+					node.Attributes["check"].Value = EnumFtpContentStatus.Identity.ToString();
 					string fileNameInPointer = Convert.ToString(node.Attributes["serverFileName"].Value);
 					string serverHashInPointer = Convert.ToString(node.Attributes["md5"].Value);
 					if (singeltone.IsEqual(fileNameInPointer, serverHashInPointer) || IsInProgress == false)
