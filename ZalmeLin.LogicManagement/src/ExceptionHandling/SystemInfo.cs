@@ -188,11 +188,11 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
             try
             {
                 ms = new MemoryStream();
-                SoapFormatter objS = new SoapFormatter();
+                SoapFormatter formatter = new SoapFormatter();
 
                 if (exception != null && ms != null)
                 {
-                    objS.Serialize(ms, exception);
+                    formatter.Serialize(ms, exception);
                     Encoding encoding = Encoding.GetEncoding("utf-8");
                     string code = encoding.GetString(ms.ToArray());
                     ms.Close();
@@ -209,11 +209,11 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
             }
         }
 
-        private string PropertiesToXml(object odj, string nodeName)
+        private string PropertiesToXml(object obj, string nodeName)
         {
             XmlDocument doc = Framework.CommonUtils.XmlUtils.CreateDocument(nodeName);
             XmlNode root = doc.DocumentElement;
-            PropertyInfo[] pi = odj.GetType().GetProperties();
+            PropertyInfo[] pi = obj.GetType().GetProperties();
             foreach (PropertyInfo property in pi)
             {
                 XmlNode node = Framework.CommonUtils.XmlUtils.CreateElement(root, property.Name);
