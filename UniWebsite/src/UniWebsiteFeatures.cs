@@ -16,10 +16,8 @@ namespace UniWebsite
 		{
 			get
 			{
-				Icon icon = null;
 				Assembly assembly = Assembly.GetExecutingAssembly();
-				icon = new Icon(assembly.GetManifestResourceStream(this.GetType(), "UniWebsite.ico"));
-				return icon;
+				return new Icon(assembly.GetManifestResourceStream(this.GetType(), "UniWebsite.ico"));
 			}
 		}
 

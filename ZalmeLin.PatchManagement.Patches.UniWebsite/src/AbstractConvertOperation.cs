@@ -16,12 +16,9 @@ namespace ZalmeLin.PatchManagement.Patches.UniWebsite
 
         public string ConvertText(string html)
         {
-            string result = html;
             XmlDocument xhtml = XmlUtils.CreateXHtml(html);
             XslTransform transform = SrcToMediaIdTransform;
-            result = XsltTransformHelper.Transform(xhtml, transform, new XsltTransformExtensionObject("urn:htmlOwner", srcToMediaFileIdConverter));
-
-            return result;
+            return XsltTransformHelper.Transform(xhtml, transform, new XsltTransformExtensionObject("urn:htmlOwner", srcToMediaFileIdConverter));
         }
 
         private static XslTransform SrcToMediaIdTransform

@@ -44,7 +44,6 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
             }
             else
             {
-                ResourceManager resources = new ResourceManager(typeof(FinishPage));
                 imGoodRequest = (Bitmap)pbWebsiteBlue.Image;
                 imBadRequest = (Bitmap)pbWebsiteRed.Image;
             }

@@ -129,8 +129,7 @@ namespace ZalmeLin.OrderManagement.OrderEditors {
             {
                 if (this.order.PaymentMethodId == 0)
                 {
-                    string result = Catalogue.ActiveInstance.GetSSPById(this.Order.SspId).Name;
-                    return result;
+                    return Catalogue.ActiveInstance.GetSSPById(this.Order.SspId).Name;
                 }
 
                 return string.Empty;
