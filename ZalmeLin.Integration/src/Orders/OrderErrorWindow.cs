@@ -71,16 +71,16 @@ namespace ZalmeLin.Integration.Orders
 		#region InitInfoControls()
 		private void InitInfoControls()
 		{
-			Control[] pch =	new Control[]{pnlImg1,pnlImg3};
-			Control[] pch2 = new Control[]{lblInfo1,lblInfo3};
+			Control[] imagePanels =	new Control[]{pnlImg1,pnlImg3};
+			Control[] infoLabels = new Control[]{lblInfo1,lblInfo3};
 			int count = 0;
 			foreach(OrderErrors oe in Enum.GetValues(typeof(OrderErrors)))
 			{
 				if(count == 2) return;
-				pch[(int)oe].Tag = imageList.Images[(int)oe];
-				pch[(int)oe].Paint += new PaintEventHandler(OrderErrorWindow_Paint);
+				imagePanels[(int)oe].Tag = imageList.Images[(int)oe];
+				imagePanels[(int)oe].Paint += new PaintEventHandler(OrderErrorWindow_Paint);
 				string name = Enum.GetName(typeof(OrderErrors),oe);
-				pch2[(int)oe].Text = ResourceMgr.GetRS(this.GetType(),"#"+name+"_info");
+				infoLabels[(int)oe].Text = ResourceMgr.GetRS(this.GetType(),"#"+name+"_info");
 				count++;
 			}
 			
@@ -432,10 +432,10 @@ namespace ZalmeLin.Integration.Orders
 		
 		private byte[] ImageToArray(int index)
 		{
-			MemoryStream millat = new MemoryStream(500);
-			imageList.Images[index].Save(millat,imageFormat);
-			byte[] buffer = millat.ToArray();
-			millat.Close();
+			MemoryStream stream = new MemoryStream(500);
+			imageList.Images[index].Save(stream,imageFormat);
+			byte[] buffer = stream.ToArray();
+			stream.Close();
 			return buffer;
 		}
 		#endregion
