@@ -241,7 +241,7 @@ namespace ZalmeLin.Integration.Ftp.FtpProtocols
 			}
 		}
 
-		public void Download(string serverFileName, Stream localFileName)
+		public void Download(string serverFileName, Stream destination)
 		{
 			using (FtpWebResponse response = GetResponse(CreateRequest(GetFullPath(serverFileName), WebRequestMethods.Ftp.DownloadFile)))
 			{
@@ -251,7 +251,7 @@ namespace ZalmeLin.Integration.Ftp.FtpProtocols
 					int count;
 					while ((count = stream.Read(buffer, 0, buffer.Length)) > 0)
 					{
-						localFileName.Write(buffer, 0, count);
+						destination.Write(buffer, 0, count);
 					}
 				}
 			}

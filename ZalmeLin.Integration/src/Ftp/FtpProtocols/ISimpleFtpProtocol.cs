@@ -68,7 +68,7 @@ namespace ZalmeLin.Integration.Ftp.FtpProtocols
 		/// <param name="localFileName">Name of local file to write. If empty same as server file name.</param>
 		void Download(string serverFileName, string localFileName);
 
-		void Download(string serverFileName, Stream localFileName);
+		void Download(string serverFileName, Stream destination);
 
 		/// <summary>
 		/// Deletes a file on the server.
