@@ -58,8 +58,8 @@ namespace ZalmeLin.Integration
         {
           syncronizer = new Syncronizer();
 
-          // Set progressGuardian events
-          syncronizer.progressNotifier.SynchronizePerforming += new SynchronizePerformingEventHandler(syncronizer.progressGuardian_SynchronizePerforming);
+          // Set progressNotifier events
+          syncronizer.progressNotifier.SynchronizePerforming += new SynchronizePerformingEventHandler(syncronizer.progressNotifier_SynchronizePerforming);
         }
 
         return syncronizer;
@@ -259,7 +259,7 @@ namespace ZalmeLin.Integration
 
           // Sends a zero-progress event carrying the published website's publish base path before any
           // operation executes.
-          this.progressGuardian_SynchronizePerforming(this, new SynchronizePerformingEventArgs(string.Empty, string.Empty, 0, this.website.PublishPath.Base));
+          this.progressNotifier_SynchronizePerforming(this, new SynchronizePerformingEventArgs(string.Empty, string.Empty, 0, this.website.PublishPath.Base));
 
           uploadOperationManager.ExecuteAll();
 
@@ -293,7 +293,7 @@ namespace ZalmeLin.Integration
       {
         Logger.Warn("Exception {0}", counter);
         Logger.InfoException("Synchronizer. PerformStart. Exception.", ex);
-        string temp = string.Empty;
+        string logMessage = string.Empty;
 
         // A thread abort gives Cancelled with no SynchronizeException. A PlannedException gives
         // Cancelled and is still raised. Any other exception gives Failed with its text, for
@@ -301,18 +301,18 @@ namespace ZalmeLin.Integration
         exceptionToThrow = ExceptionUtils.IsThreadAbortException(ex) ? null : ex;
         if (ExceptionUtils.IsThreadAbortException(ex) || ex is PlannedException)
         {
-          temp = ExceptionUtils.IsThreadAbortException(ex) ? "Syncronizer Abort" : "Syncronizer canceled: planned exception, ftpexception, etc.";
+          logMessage = ExceptionUtils.IsThreadAbortException(ex) ? "Syncronizer Abort" : "Syncronizer canceled: planned exception, ftpexception, etc.";
           result = SynchronizeResults.Cancelled;
           resultMessage = "Upload Canceled";
         }
         else
         {
-          temp = "Syncronizer failed.";
+          logMessage = "Syncronizer failed.";
           result = SynchronizeResults.Failed;
           resultMessage = "Upload Fail. Exception: " + ex;
         }
 
-        Logger.InfoException(temp, ex);
+        Logger.InfoException(logMessage, ex);
       }
       finally
       {
@@ -440,7 +440,7 @@ namespace ZalmeLin.Integration
     /// <summary>
     /// Also called directly by PerformStart to send the initial event.
     /// </summary>
-    private void progressGuardian_SynchronizePerforming(object sender, SynchronizePerformingEventArgs e)
+    private void progressNotifier_SynchronizePerforming(object sender, SynchronizePerformingEventArgs e)
     {
       if (this.eventHandlerSynchronizePerforming != null)
       {
