@@ -390,8 +390,7 @@ namespace ZalmeLin.LogicManagement.ExceptionHandling
                 {
                     System.Diagnostics.FileVersionInfo fileInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(dll);
                     XmlElement textElem = Framework.CommonUtils.XmlUtils.CreateElement(root, "file");
-                    XmlElement attr = textElem;
-                    Framework.CommonUtils.XmlUtils.AddAttributes(attr, "name", Path.GetFileName(dll), "version", fileInfo.FileVersion);
+                    Framework.CommonUtils.XmlUtils.AddAttributes(textElem, "name", Path.GetFileName(dll), "version", fileInfo.FileVersion);
                 }
                 return doc.InnerXml + Environment.NewLine;
             }
