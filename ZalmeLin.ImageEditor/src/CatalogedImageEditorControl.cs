@@ -63,8 +63,7 @@ namespace ZalmeLin.ImageEditor
 
       InitializeComponent();
       model.MainArea.Dock = DockStyle.Fill;
-      // The model's MainArea is cast to Control, docked to fill, and hosted as this control's
-      // content.
+      // The model's MainArea is docked to fill and hosted as this control's content.
       Controls.Add(model.MainArea);
     }
 
