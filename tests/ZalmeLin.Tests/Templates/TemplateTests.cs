@@ -37,7 +37,7 @@ namespace ZalmeLin.Tests.Templates
 			features.Initialize();
 			// LocationUtils and the staged CoreTemplates, as WebsiteTests sets them up
 			RuntimeHelpers.RunClassConstructor(typeof(WebsiteTests).TypeHandle);
-			// the folder rights, checked at start as 005 EntryPoint does
+			// the folder rights, checked at start as the LogicManagement EntryPoint does
 			SecurityUtils.Initialize();
 		}
 
@@ -84,7 +84,7 @@ namespace ZalmeLin.Tests.Templates
 
 		/// <summary>
 		/// The wizard's gallery lists the installed Default Template in every category; a package given
-		/// as 005 EntryPoint does for -template&lt;file&gt; is installed into CoreTemplates, listed under its
+		/// as the LogicManagement EntryPoint does for -template&lt;file&gt; is installed into CoreTemplates, listed under its
 		/// own category after the gallery is read again, and not installed a second time.
 		/// </summary>
 		[Fact]
