@@ -467,7 +467,7 @@ using System.Text;
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode ();
+            return 0;
         }
         #region IEditableObject Members
 

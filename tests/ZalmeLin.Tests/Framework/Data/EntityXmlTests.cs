@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Xml;
 using Xunit;
@@ -95,6 +96,22 @@ namespace ZalmeLin.Tests.Framework.Data
 			clone.Name = "Bob";
 			ObjectUtils.SaveEntityToFile(clone, fileName);
 			Assert.Equal("Ann", contact.GetIdenticalPropertyValue("Name"));
+		}
+
+		[Fact]
+		public void EqualContactsFindEachOtherInAHashtable()
+		{
+			Contact ann = new Contact();
+			ann.Name = "Ann";
+			ann.Visits = 3;
+			Contact sameAnn = (Contact)ann.Clone();
+			Hashtable visitsByContact = new Hashtable();
+			visitsByContact[ann] = 3;
+
+			Assert.Equal(ann, sameAnn);
+			Assert.True(visitsByContact.ContainsKey(sameAnn));
+			ann.Visits = 4;
+			Assert.True(visitsByContact.ContainsKey(ann));
 		}
 	}
 }
