@@ -94,12 +94,13 @@ namespace ZalmeLin.Framework.DataFlow.XmlDataSource
                 Logger.Debug("Serialize DictionaryEntry, propertyName {0}", propertyName);
                 writer.WriteStartElement(propertyName);
                 DictionaryEntry entry = (DictionaryEntry)value;
-                if (entry.Value != null)
+                if (entry.Key != null)
                 {
                     this.SerializeProperty(writer, "KeyType", typeof(String), entry.Key.GetType().FullName);
                     this.SerializeProperty(writer, "Key", entry.Key.GetType(), entry.Key);
-                    this.SerializeProperty(writer, "ValueType", typeof(String), entry.Value.GetType().FullName);
-                    this.SerializeProperty(writer, "Value", entry.Value.GetType(), entry.Value);
+                    Type valueType = (entry.Value != null) ? entry.Value.GetType() : typeof(object);
+                    this.SerializeProperty(writer, "ValueType", typeof(String), valueType.FullName);
+                    this.SerializeProperty(writer, "Value", valueType, entry.Value);
                 }
                 writer.WriteEndElement();
             }

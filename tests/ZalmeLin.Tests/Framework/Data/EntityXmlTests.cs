@@ -4,6 +4,8 @@ using System.IO;
 using System.Xml;
 using Xunit;
 using ZalmeLin.Framework;
+using ZalmeLin.Framework.DataFlow;
+using ZalmeLin.Framework.EntityFlow;
 
 namespace ZalmeLin.Tests.Framework.Data
 {
@@ -36,6 +38,17 @@ namespace ZalmeLin.Tests.Framework.Data
 			public string Greeting
 			{
 				get { return "Hello " + name; }
+			}
+		}
+
+		public class Preferences : EntityObject
+		{
+			private ArrayList entries = new ArrayList();
+
+			public ArrayList Entries
+			{
+				get { return entries; }
+				set { entries = value; }
 			}
 		}
 
@@ -112,6 +125,23 @@ namespace ZalmeLin.Tests.Framework.Data
 			Assert.True(visitsByContact.ContainsKey(sameAnn));
 			ann.Visits = 4;
 			Assert.True(visitsByContact.ContainsKey(ann));
+		}
+
+		[Fact]
+		public void SavedEntryWithoutValueIsReadBackWithItsKey()
+		{
+			Preferences saved = new Preferences();
+			saved.Entries.Add(new DictionaryEntry("Colour", null));
+			saved.Entries.Add(new DictionaryEntry("Size", "Large"));
+			EntityDumpHelper.SaveObject(saved, fileName);
+
+			Preferences read = new Preferences();
+			EntityDumpHelper.LoadObject(read, fileName);
+
+			Assert.Equal(2, read.Entries.Count);
+			Assert.Equal("Colour", ((DictionaryEntry)read.Entries[0]).Key);
+			Assert.Null(((DictionaryEntry)read.Entries[0]).Value);
+			Assert.Equal("Large", ((DictionaryEntry)read.Entries[1]).Value);
 		}
 	}
 }
