@@ -36,12 +36,13 @@ namespace ZalmeLin.Framework.Password
 
 		public void SetPassword(string dataToEncrypt)
 		{
-			encodedPassword = EncodePassword(dataToEncrypt);
+			encodedPassword = EncodePassword(dataToEncrypt, null);
 		}
 
 		public bool ValidateInput(string dataToCheck)
 		{
-			 return (DecodePassword() == dataToCheck);
+			 int saltEnd = encodedPassword.IndexOf(':');
+			 return (DecodePassword() == (saltEnd > 0 ? EncodePassword(dataToCheck, encodedPassword.Substring(0, saltEnd)) : dataToCheck));
 		}
 
 		#region Public Properties
@@ -74,20 +75,21 @@ namespace ZalmeLin.Framework.Password
 		#endregion
 		#region 	  	Private Methods
 
-		private string EncodePassword(string dataToEncrypt)
+		private string EncodePassword(string dataToEncrypt, string salt)
 		{
-			using (RSACryptoServiceProvider rsaEncryptor = new RSACryptoServiceProvider())
-			{
-				rsaEncryptor.ImportParameters(publicKeyParameters);
-				byte[] output = rsaEncryptor.Encrypt( UTF8Encoding.UTF8.GetBytes(dataToEncrypt), false);
-				return Convert.ToBase64String(output);
-			}
+			byte[] saltBytes = new byte[16];
+			if (salt == null)
+				new RNGCryptoServiceProvider().GetBytes(saltBytes);
+			else
+				saltBytes = Convert.FromBase64String(salt);
+			byte[] output = new Rfc2898DeriveBytes(UTF8Encoding.UTF8.GetBytes(dataToEncrypt), saltBytes, 1000).GetBytes(20);
+			return Convert.ToBase64String(saltBytes) + ":" + Convert.ToBase64String(output);
 		}
 
 		public string DecodePassword()
 		{
 			string dataToDecrypt = encodedPassword;
-			if(encodedPassword != null && encodedPassword.Length > 0)
+			if(encodedPassword != null && encodedPassword.Length > 0 && encodedPassword.IndexOf(':') < 0)
 			{
 				using (RSACryptoServiceProvider rsaEncryptor = new RSACryptoServiceProvider())
 				{

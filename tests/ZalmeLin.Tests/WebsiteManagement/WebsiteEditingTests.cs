@@ -229,6 +229,21 @@ namespace ZalmeLin.Tests.WebsiteManagement
 			Assert.True(website.WebsitePassword.IsExist);
 		}
 
+		[Fact]
+		public void ProtectedWebsiteKeepsNoReadableCopyOfItsPassword()
+		{
+			website.WebsitePassword.IsExist = true;
+			website.WebsitePassword.SetPassword("secret");
+			Assert.NotEqual("secret", website.WebsitePassword.DecodePassword());
+			Assert.True(website.WebsitePassword.ValidateInput("secret"));
+			Assert.False(website.WebsitePassword.ValidateInput("Secret"));
+
+			// a password as websites protected by earlier versions keep it
+			website.WebsitePassword.EncodedPassword = "a5xuEayq30aHaqaBFJmZifcKWhRnp4nqW7PyvfeAm25oJ6msX2klwj2qhlAM1ETjgrwupCbenoNIWl/Ujz/8bUdGqxVRvXvLc7EWO+VbYd5g4H+u1Fgik66Yk8tRMc95g/7j0Cesc3PUSTnT1PYJRpZq558wvA9K2AIJW/pePIM=";
+			Assert.True(website.WebsitePassword.ValidateInput("secret"));
+			Assert.False(website.WebsitePassword.ValidateInput("Secret"));
+		}
+
 		/// <summary>
 		/// Fills the named box of the task's window (a check box is ticked).
 		/// </summary>
