@@ -793,10 +793,11 @@ namespace ZalmeLin.Framework
         /// You may want to use this to retrieve messages from the resource file, for example:
         /// 
         /// <example>
-        /// ShowYesNoDialogue("comment_RemoveProject", pmob.Name);
+        /// ShowYesNoDialog("comment_RemoveProject", (object) pmob.Name);
         /// </example>
         /// would build the string based on the Resource Message "comment_RemoveProject" and would
-        /// insert the project name into it, wherever "{0}" appears in the string.
+        /// insert the project name into it, wherever "{0}" appears in the string. A single string value
+        /// is passed as object: as a string, the call would go to the message/caption overload.
         /// </para>
         /// </summary>
         /// <param name="resourcesKey"></param>
