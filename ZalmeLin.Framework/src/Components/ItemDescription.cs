@@ -320,13 +320,12 @@ namespace ZalmeLin.Framework.Components
 			{
 				if (pbImage.Image != value)
 				{
-					pbImage.Image = value;
-
 					if (value != null)
 					{
 						ImageIndex = -1;
 						ImageList = null;
 					}
+					pbImage.Image = value;
 
 					Invalidate();
 				};
