@@ -39,14 +39,6 @@ namespace ZalmeLin.Framework.EditFlow.Descriptions
 			// item.
 			children = new ControlItemCollection(this);
 		}
-		/// <summary>
-		/// Runs Dispose only when Dispose was never called explicitly, because Dispose suppresses
-		/// finalization.
-		/// </summary>
-		~ControlItem()
-		{
-			Dispose();
-		}
 		[PartOfCompositeEntity()]
 		public IControlItemDescriptionCollection Children
 		{

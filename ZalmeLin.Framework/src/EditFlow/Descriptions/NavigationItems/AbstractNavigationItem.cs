@@ -15,10 +15,6 @@ namespace ZalmeLin.Framework.EditFlow.Descriptions.NavigationItems
 		public AbstractNavigationItem()
 		{
 		}
-		~AbstractNavigationItem()
-		{
-			Dispose();
-		}
 
 		public bool Navigate()
 		{

@@ -211,10 +211,5 @@ namespace ZalmeLin.Framework.EditFlow.Descriptions.NavigationPanes
 		protected virtual void AfterNavigatiobItemChanged(INavigationItem item)
 		{
 		}
-
-		~AbstractNavigationPane()
-		{
-			Dispose();
-		}
 	}
 }
