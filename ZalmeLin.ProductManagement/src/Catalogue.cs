@@ -117,22 +117,22 @@ namespace ZalmeLin.ProductManagement{
 		{
 			AbstractDbEntity dbObjectValue = (AbstractDbEntity)ObjectUtils.CreateInstance( dbObjectType );
 
-			string condition = " AND " + columnName + "=" + value;
+			string condition = " AND " + columnName + "=:value";
 			
 			if (dbObjectType == typeof(ProductCollection))
 			{
 				string query = dbObjectValue.DefaultSelectQuery;
 				int index = query.IndexOf("where");
 				query = query.Remove(index, query.Length - index);
-				query += " where " + columnName + "=" + value;
-				using (DBReader r = new DBReader(Connection, query, new object[0], dbObjectValue is AbstractDbObjectEntity))
+				query += " where " + columnName + "=:value";
+				using (DBReader r = new DBReader(Connection, query, new object[] { value }, dbObjectValue is AbstractDbObjectEntity))
 				{
 					dbObjectValue.Read(r);
 				}
 				return dbObjectValue;
 			}
 
-			using( DBReader reader = new DBReader( Connection, dbObjectValue.DefaultSelectQuery + condition, new object[0], dbObjectValue is AbstractDbObjectEntity ) )
+			using( DBReader reader = new DBReader( Connection, dbObjectValue.DefaultSelectQuery + condition, new object[] { value }, dbObjectValue is AbstractDbObjectEntity ) )
 			{
 				dbObjectValue.Read( reader );
 			}

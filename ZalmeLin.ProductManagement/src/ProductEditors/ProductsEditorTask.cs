@@ -407,7 +407,7 @@ namespace ZalmeLin.ProductManagement.ProductEditors
 			ProductCollection col;
 			while (true)
 			{
-				col = (ProductCollection)catalogue.Exists(typeof(ProductCollection), columnName, "'" + (id == null ? id : id.Replace("'", "''")) + "'");
+				col = (ProductCollection)catalogue.Exists(typeof(ProductCollection), columnName, id);
 				if (col.Rows.Count == 0)
 				{
 					return id;

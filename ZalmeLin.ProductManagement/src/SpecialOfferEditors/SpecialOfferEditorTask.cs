@@ -890,8 +890,7 @@ namespace ZalmeLin.ProductManagement.SpecialOfferEditors
 
 			do
 			{
-				string quotedValue = tempString == null ? tempString : tempString.Replace ("'", "''");
-				pc =(ProductCollection) catalogue.Exists (typeof (ProductCollection), columnName, "'" + quotedValue + "'");
+				pc =(ProductCollection) catalogue.Exists (typeof (ProductCollection), columnName, tempString);
 			
 				if (pc.Rows.Count == 0)
 				{

@@ -160,6 +160,27 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			root.Cancel();
 		}
 
+		[Fact]
+		public void CopiedProductWithAnApostropheGetsANewNameAndExistsFindsItsName()
+		{
+			Category garden = NewCategory("Garden", null);
+			Product rake = NewProduct("A1", "Gardener's rake", garden);
+			RootTask root = StartRootTask();
+			ProductsEditorTask products = new ProductsEditorTask();
+			Assert.True(products.Start(root.CreateChildTaskContext(products, catalogue)));
+			Select(products, rake);
+			products.CopyProduct();
+			Dialogs.FindControl(products.Children[0], "txtStockItemId").Text = "A2";
+			products.Children[0].Finish();
+			root.Cancel();
+
+			ProductCollection named = (ProductCollection) catalogue.Exists(typeof(ProductCollection), "Name", "Gardener's rake");
+			Assert.Equal(1, named.Rows.Count);
+			ProductCollection copies = (ProductCollection) catalogue.Exists(typeof(ProductCollection), "CategoryId", garden.Id.ToString());
+			Assert.Equal(2, copies.Rows.Count);
+			Assert.StartsWith("Gardener's rake ", ((Product) copies.Rows[1]).Name);
+		}
+
 		private static Control Find(Control parent, string name)
 		{
 			Control[] found = parent.Controls.Find(name, true);
