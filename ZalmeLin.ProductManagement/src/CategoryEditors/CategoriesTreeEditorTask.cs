@@ -199,7 +199,7 @@ namespace ZalmeLin.ProductManagement.CategoryEditors
 			if( SelectedCategory != null )
 			{
 				if( DialogUtils.ShowDeleteDialog( 
-					ResourceMgr.GetRS(GetType(), SelectedCategory.Name)
+					SelectedCategory.Name
 					) == DialogResult.Yes )
 				{
 					SelectedCategory.Delete();

@@ -108,6 +108,21 @@ namespace ZalmeLin.Tests.ProductCatalogue
 		}
 
 		[Fact]
+		public void DeleteAsksWithTheCategoryNameEvenWhenItIsAlsoAStringKey()
+		{
+			RootTask root = TaskFlowTests.StartRootTask();
+			CategoriesTreeEditorTask tree = StartTree(root);
+			Editing(tree, "productoption", true, delegate { tree.AddCategory(); });
+
+			string asked = null;
+			Timer timer = Dialogs.AnswerDialog(typeof(CommonDialogFrame), delegate(Form dialog) { asked = dialog.Controls.Find("lblMessage", true)[0].Text; });
+			tree.DeleteCategory();
+			timer.Dispose();
+			Assert.Equal("Do you really want to delete \"productoption\"?", asked);
+			root.Cancel();
+		}
+
+		[Fact]
 		public void CancelledCategoryRenameLeavesTheCategoryAsItWas()
 		{
 			RootTask root = TaskFlowTests.StartRootTask();
