@@ -257,8 +257,6 @@ namespace ZalmeLin.ProductManagement.CsvImport
 				}
 				
 				csvData = csvReader.Read(csvFile);
-				
-				RenameColumn(csvData);
 
 				if(csvData == null)
 				{
@@ -273,6 +271,8 @@ namespace ZalmeLin.ProductManagement.CsvImport
 					return false;
 				}
 				
+				RenameColumn(csvData);
+
 				if (!csvData.Columns.Contains("<NONE>"))
 				{
 					nullColumn = new DataColumn("<NONE>");
