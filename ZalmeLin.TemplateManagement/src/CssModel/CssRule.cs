@@ -55,7 +55,7 @@ namespace ZalmeLin.TemplateManagement.CssModel
 				string[] attributeValue=attribute.Split(new char[] {':'}, 2);
 				if( attributeValue.Length!=2 )
 				{
-					break;
+					continue;
 				}
 				string name=Regex.Match(attributeValue[0],@"[^\s].*[^\s]").Value.ToLower();
 				string stringValue=string.Empty;
@@ -64,7 +64,7 @@ namespace ZalmeLin.TemplateManagement.CssModel
 				if( name==string.Empty || stringValue==string.Empty )
 				{
 					ParsingScope.CurrentConverterErrors.NotifyEmptyAttributeName(ruleText);
-					break;
+					continue;
 				}
 
 				try

@@ -501,6 +501,21 @@ namespace ZalmeLin.Tests.Templates
 		}
 
 		/// <summary>
+		/// An empty declaration (two semicolons in a row, or a property with no value) is passed over,
+		/// and the rule's later properties are still read.
+		/// </summary>
+		[Fact]
+		public void CssParseReadsPropertiesAfterEmptyDeclaration()
+		{
+			Css css = new Css();
+			css.Parse(".menu\n{\n\tcolor:#123456;;\n\tfont-size:12px;\n\tmargin:;\n\twidth:50%;\n}");
+			string text = css.CssText.ToLower();
+			Assert.Contains("#123456", text);
+			Assert.Contains("12px", text);
+			Assert.Contains("50%", text);
+		}
+
+		/// <summary>
 		/// Lengths with decimals in pixels and percent are kept.
 		/// </summary>
 		[Fact]
