@@ -247,6 +247,8 @@ namespace ZalmeLin.TemplateManagement.ViewOnlineGallery
 
 			try
 			{
+				if(new Uri(URL).Host != new Uri(DefaultOnLineGalleryListUrl).Host)
+					throw new Exception(string.Format("Template url {0} is not on the gallery's host", URL));
 				schemaDescription = StringUtils.GetURLValueByKey(URL, UrlKeySchemaDescription);
 
 				string storageShortName = StringUtils.GetURLValueByKey(URL, UrlKeyTemplateName);
