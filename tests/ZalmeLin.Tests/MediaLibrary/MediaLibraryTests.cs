@@ -141,6 +141,20 @@ namespace ZalmeLin.Tests.MediaLibrary
 		}
 
 		[Fact]
+		public void AModelWhoseFileIsMissingIsOutOfDateAndGetsAnEmptyFile()
+		{
+			IMediaLibrary library = features.CreateMediaLibrary(websiteFolder);
+			IMediaFile document = Add(library, SourceFile("terms.txt", "terms"));
+			AbstractMediaModel model = (AbstractMediaModel)document.MediaModel;
+			model.CheckOutOfData();
+			Assert.False(model.IsOutOfDate);
+			File.Delete(document.LocalPath);
+
+			Assert.True(model.IsOutOfDate);
+			Assert.Equal(0, new FileInfo(document.LocalPath).Length);
+		}
+
+		[Fact]
 		public void AnImageFileThatCannotBeReadKeepsItsContentWhenItsThumbnailIsMade()
 		{
 			IMediaLibrary library = features.CreateMediaLibrary(websiteFolder);

@@ -52,6 +52,7 @@ namespace ZalmeLin.Framework.MediaLibraryService {
 			FileInfo fiOriginal = new FileInfo(mediaFileOwner.LocalPath);
 			if (!fiOriginal.Exists) {
 				FileUtils.EnsureFileExists(fiOriginal.FullName);
+				fiOriginal.Refresh();
 			}
 			return string.Format("{0}, {1}", fiOriginal.LastWriteTimeUtc, fiOriginal.Length);
 		}
