@@ -1,10 +1,13 @@
 using System;
 using System.IO;
+using System.Xml;
 using Xunit;
 using ZalmeLin.Framework;
 using ZalmeLin.Framework.CommonUtils;
 using ZalmeLin.Framework.CommonUtils.Files;
 using ZalmeLin.Framework.CommonUtils.Settings;
+using ZalmeLin.Integration.Ftp;
+using ZalmeLin.Integration.Ftp.Ftp;
 using ZalmeLin.Integration.Operations;
 using ZalmeLin.Registration;
 
@@ -149,6 +152,42 @@ namespace ZalmeLin.Tests.Integration
 			Publish(true);
 
 			Assert.False(IsMarked("index.html"));
+		}
+
+		[Fact]
+		public void TheSameSynchronizerPublishesAgainAfterAFinishedRun()
+		{
+			FtpConnectionSettings settings = new FtpConnectionSettings();
+			settings.Server = "127.0.0.1";
+			settings.Port = server.Port;
+			settings.UserName = "anonymous";
+			settings.Password = "test@example.org";
+			settings.FTPRoot = "/public_html";
+			settings.PublishDirectory = "shop";
+			FtpFileSynchronizer synchronizer = new FtpFileSynchronizer(settings);
+
+			WriteLocal("index.html", "home");
+			Synchronize(synchronizer, settings);
+			WriteLocal("index.html", "home, changed");
+			Synchronize(synchronizer, settings);
+
+			Assert.False(synchronizer.IsInProgress);
+			Assert.Equal("home, changed", File.ReadAllText(ServerFile("index.html")));
+		}
+
+		private void Synchronize(FtpFileSynchronizer synchronizer, FtpConnectionSettings settings)
+		{
+			UploadOperationManager manager = new UploadOperationManager();
+			manager.Add(new PreparingFileOperation(manager, "Starting Update", "Preparing files for upload...", 1.0));
+			manager.Initialize();
+			manager.PropertyBag.Add("FtpConnectionSettings", settings);
+			manager.PropertyBag.Add("OutputFolder", outputFolder);
+			manager.ExecuteAll();
+
+			synchronizer.Initialiaze();
+			synchronizer.FilesToFTP = (LocalFtpFileDataCollection)manager.PropertyBag["FilesToFTP"];
+			synchronizer.LocalJournalFile = (XmlDocument)manager.PropertyBag["LocalJournalFile"];
+			synchronizer.Start();
 		}
 
 		[Fact]

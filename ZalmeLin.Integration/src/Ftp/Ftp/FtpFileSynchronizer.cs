@@ -540,6 +540,10 @@ namespace ZalmeLin.Integration.Ftp.Ftp
 			}
 			finally
 			{
+				lock (this)
+				{
+					taskInProgess = false;
+				}
 				CloseFTPConnection();
 			}
 		}
