@@ -82,8 +82,8 @@ namespace ZalmeLin.ReportManagement
                 if (showAllStatuses)
                 {
                     query = base.GetDefaultSelectQuery() +
-                        string.Format(" WHERE (PlacedDate >= {0} AND PlacedDate <= {1})",
-                                      minDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture), maxDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture));
+                        string.Format(" WHERE (PlacedDate >= {0} AND PlacedDate < {1})",
+                                      minDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture), DateTimeUtils.SafeAddDay(maxDate).ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture));
                     Logger.Debug("DefaultSelectQuery {0}", query);
                     return query;
                 }
@@ -91,8 +91,8 @@ namespace ZalmeLin.ReportManagement
                 {
                     query = base.GetDefaultSelectQuery() + " where (IsArchived=" + ((FilterIsArchived) ? "True" : "False") +
                             " and OrderState='" + FilterState + "' ) " +
-                            string.Format(" AND PlacedDate >= {0} AND PlacedDate <= {1}", minDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture),
-                                      maxDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture));
+                            string.Format(" AND PlacedDate >= {0} AND PlacedDate < {1}", minDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture),
+                                      DateTimeUtils.SafeAddDay(maxDate).ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture));
                     Logger.Debug("DefaultSelectQuery {0}", query);
                     return query;
                 }
@@ -105,8 +105,8 @@ namespace ZalmeLin.ReportManagement
             if (minDate != DateTime.MinValue && maxDate != DateTime.MinValue)
             {
                 string query = base.GetDefaultSelectQuery() +
-                    " where " + string.Format(" PlacedDate >= {0} AND PlacedDate <= {1}",
-                                minDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture), maxDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture));
+                    " where " + string.Format(" PlacedDate >= {0} AND PlacedDate < {1}",
+                                minDate.ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture), DateTimeUtils.SafeAddDay(maxDate).ToString("#MM/dd/yyyy#", CultureInfo.InvariantCulture));
                 Logger.Debug("DefaultSelectQuery {0}", query);
                 return query;
             }
