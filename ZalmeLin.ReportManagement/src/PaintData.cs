@@ -84,8 +84,8 @@ namespace ZalmeLin.ReportManagement
 			if (index == list.Count - 1 && !printable.HasMorePages)
 			{
 				hasMorePages = false;
-				index += 20;
-				return index;
+				index = 0;
+				return list.Count;
 			}
 			hasMorePages = printable.HasMorePages;
 			if (printable is DocSeparator)

@@ -89,6 +89,7 @@ namespace ZalmeLin.ReportManagement {
 			}
 
 			PrintFooter(e, margins);
+			pageNumber = 1;
 		}
 
 		private void PrintCaption(PrintPageEventArgs e, ref Rectangle margins) {

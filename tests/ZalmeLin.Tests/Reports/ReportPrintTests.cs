@@ -1,7 +1,9 @@
+using System;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 using Xunit;
+using ZalmeLin.Framework;
 using ZalmeLin.ReportManagement;
 
 namespace ZalmeLin.Tests.Reports
@@ -29,6 +31,26 @@ namespace ZalmeLin.Tests.Reports
 			PrintDocument document = new DocumentTemplate().GridEXPrintDocument;
 
 			Assert.Equal(FirstPage(document), FirstPage(document));
+		}
+
+		[Fact]
+		public void AnOrdersSheetPrintedAgainPrintsItsOrdersFromPageOneAgain()
+		{
+			try
+			{
+				Assert.NotNull(FeatureSet.Features);
+			}
+			catch (InvalidOperationException)
+			{
+				FeatureSet.Initialize(new DesingTimeFeatures());
+			}
+			PrintSheet sheet = new PrintSheet();
+			sheet.Printable.Add(new DocString("Order Id: 1"));
+			sheet.Printable.Add(new DocSeparator());
+			sheet.Printable.Add(new DocString("Order Id: 2"));
+			sheet.Printable.Add(new DocSeparator());
+
+			Assert.Equal(FirstPage(sheet.Document), FirstPage(sheet.Document));
 		}
 	}
 }
