@@ -40,6 +40,8 @@ namespace ZalmeLin.ReportManagement.Catalogue.OrderDetailsReport
             this.MouseLeave += new System.EventHandler( this.ToolBarButtonImitator_MouseLeave );
             this.MouseEnter += new System.EventHandler( this.ToolBarButtonImitator_MouseEnter );
             this.MouseMove += new System.Windows.Forms.MouseEventHandler( this.ToolBarButtonImitator_MouseMove );
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler( this.ToolBarButtonImitator_MouseDown );
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler( this.ToolBarButtonImitator_MouseUp );
         }
         #endregion       
 
@@ -70,6 +72,21 @@ namespace ZalmeLin.ReportManagement.Catalogue.OrderDetailsReport
                     Refresh();
                 }
             }
+        }
+
+        private void ToolBarButtonImitator_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                isMouseDown = true;
+                Refresh();
+            }
+        }
+
+        private void ToolBarButtonImitator_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            isMouseDown = false;
+            Refresh();
         }
 
 
