@@ -32,5 +32,18 @@ namespace ZalmeLin.ReportManagement.Catalogue.OrderDetailsReport
 		{
 			return new SizeF(0, 100);
 		}
+
+		/// <summary>
+		/// Draws the divider line across the margins in the middle of its printing size.
+		/// </summary>
+		public override void Paint(ZalmeLin.ReportManagement.PaintData paintData)
+		{
+			base.Paint(paintData);
+			if (hasMorePages || paintData.MeasureOnly)
+				return;
+
+			int y = (paintData.Top + top) / 2;
+			paintData.Graphics.DrawLine(pen, paintData.Margins.X, y, paintData.Margins.Right, y);
+		}
 	}
 }
