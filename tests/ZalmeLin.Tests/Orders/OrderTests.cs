@@ -473,6 +473,31 @@ namespace ZalmeLin.Tests.Orders
 		}
 
 		[Fact]
+		public void OrderReportsReadTheOrdersPlacedLaterOnTheirLastDay()
+		{
+			NewOrder(1, 1, OrderState.Completed, 10.5);
+			NewOrder(2, 0, OrderState.Completed, 20.0);
+			NewOrder(3, -1, OrderState.Completed, 5.0);
+			OrderReportCollection orders = new OrderReportCollection();
+			orders.FilterState = OrderState.Completed;
+			orders.MinDate = DateTime.Today.AddDays(-1);
+			orders.MaxDate = DateTime.Now;
+			string[] queries = new string[] { orders.DefaultSelectQuery, orders.GetSummarySelectQuery(), null };
+			orders.ShowAll = true;
+			queries[2] = orders.DefaultSelectQuery;
+
+			foreach (string query in queries)
+			{
+				OrderReportCollection read = new OrderReportCollection();
+				using (DBReader reader = new DBReader(connection, query))
+				{
+					read.Read(reader);
+				}
+				Assert.Equal(2, read.Rows.Count);
+			}
+		}
+
+		[Fact]
 		public void OrdersSummaryAddsTheTotalsAndCountsTheStates()
 		{
 			Order first = NewOrder(1, 0, OrderState.InProgress, 12.0);
