@@ -144,9 +144,8 @@ namespace ZalmeLin.ProductManagement{
 		{
 			AbstractDbEntity dbObjectValue = (AbstractDbEntity)ObjectUtils.CreateInstance(dbObjectType);
 
-			string escapedValue = value == null ? null : value.Replace("'", "''");
-			string query =string.Format("SELECT * FROM [{0}] WHERE {1} like '{2}'", dbObjectValue.DbObject, columnName, escapedValue );
-			using( DBReader r = new DBReader( Connection, query, new object[0], dbObjectValue is AbstractDbObjectEntity ) )
+			string query =string.Format("SELECT * FROM [{0}] WHERE {1} like :value", dbObjectValue.DbObject, columnName );
+			using( DBReader r = new DBReader( Connection, query, new object[] { value }, dbObjectValue is AbstractDbObjectEntity ) )
 			{
 				dbObjectValue.Read( r );
 			}
