@@ -204,6 +204,7 @@ namespace ZalmeLin.ProductManagement.CategoryEditors
 				{
 					SelectedCategory.Delete();
 					SelectedCategory.Save();
+					Catalogue.Categories.Rows.Remove( SelectedCategory );
 					NotifyCategoryRemoved( SelectedCategory );
 				}
 			}

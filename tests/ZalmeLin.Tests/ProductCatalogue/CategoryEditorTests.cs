@@ -104,6 +104,10 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			{
 				Assert.NotEqual(garden.Id, category.Id);
 			}
+
+			Editing(tree, "Kitchen", true, delegate { tree.AddCategory(); });
+			Assert.Equal(0, tree.SelectedCategory.ListPosition);
+			Assert.Equal(new string[] { "Kitchen" }, Array.ConvertAll<Category, string>(catalogue.AllCategories, delegate(Category c) { return c.Name; }));
 			root.Cancel();
 		}
 
