@@ -199,11 +199,12 @@ namespace ZalmeLin.ProductManagement.CategoryEditors
 			if( SelectedCategory != null )
 			{
 				if( DialogUtils.ShowDeleteDialog( 
-					ResourceMgr.GetRS(GetType(), SelectedCategory.Name)
+					SelectedCategory.Name
 					) == DialogResult.Yes )
 				{
 					SelectedCategory.Delete();
 					SelectedCategory.Save();
+					Catalogue.Categories.Rows.Remove( SelectedCategory );
 					NotifyCategoryRemoved( SelectedCategory );
 				}
 			}

@@ -104,6 +104,25 @@ namespace ZalmeLin.Tests.ProductCatalogue
 			{
 				Assert.NotEqual(garden.Id, category.Id);
 			}
+
+			Editing(tree, "Kitchen", true, delegate { tree.AddCategory(); });
+			Assert.Equal(0, tree.SelectedCategory.ListPosition);
+			Assert.Equal(new string[] { "Kitchen" }, Array.ConvertAll<Category, string>(catalogue.AllCategories, delegate(Category c) { return c.Name; }));
+			root.Cancel();
+		}
+
+		[Fact]
+		public void DeleteAsksWithTheCategoryNameEvenWhenItIsAlsoAStringKey()
+		{
+			RootTask root = TaskFlowTests.StartRootTask();
+			CategoriesTreeEditorTask tree = StartTree(root);
+			Editing(tree, "productoption", true, delegate { tree.AddCategory(); });
+
+			string asked = null;
+			Timer timer = Dialogs.AnswerDialog(typeof(CommonDialogFrame), delegate(Form dialog) { asked = dialog.Controls.Find("lblMessage", true)[0].Text; });
+			tree.DeleteCategory();
+			timer.Dispose();
+			Assert.Equal("Do you really want to delete \"productoption\"?", asked);
 			root.Cancel();
 		}
 

@@ -1,8 +1,11 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Xml;
 using Xunit;
 using ZalmeLin.Framework;
+using ZalmeLin.Framework.DataFlow;
+using ZalmeLin.Framework.EntityFlow;
 
 namespace ZalmeLin.Tests.Framework.Data
 {
@@ -35,6 +38,17 @@ namespace ZalmeLin.Tests.Framework.Data
 			public string Greeting
 			{
 				get { return "Hello " + name; }
+			}
+		}
+
+		public class Preferences : EntityObject
+		{
+			private ArrayList entries = new ArrayList();
+
+			public ArrayList Entries
+			{
+				get { return entries; }
+				set { entries = value; }
 			}
 		}
 
@@ -95,6 +109,39 @@ namespace ZalmeLin.Tests.Framework.Data
 			clone.Name = "Bob";
 			ObjectUtils.SaveEntityToFile(clone, fileName);
 			Assert.Equal("Ann", contact.GetIdenticalPropertyValue("Name"));
+		}
+
+		[Fact]
+		public void EqualContactsFindEachOtherInAHashtable()
+		{
+			Contact ann = new Contact();
+			ann.Name = "Ann";
+			ann.Visits = 3;
+			Contact sameAnn = (Contact)ann.Clone();
+			Hashtable visitsByContact = new Hashtable();
+			visitsByContact[ann] = 3;
+
+			Assert.Equal(ann, sameAnn);
+			Assert.True(visitsByContact.ContainsKey(sameAnn));
+			ann.Visits = 4;
+			Assert.True(visitsByContact.ContainsKey(ann));
+		}
+
+		[Fact]
+		public void SavedEntryWithoutValueIsReadBackWithItsKey()
+		{
+			Preferences saved = new Preferences();
+			saved.Entries.Add(new DictionaryEntry("Colour", null));
+			saved.Entries.Add(new DictionaryEntry("Size", "Large"));
+			EntityDumpHelper.SaveObject(saved, fileName);
+
+			Preferences read = new Preferences();
+			EntityDumpHelper.LoadObject(read, fileName);
+
+			Assert.Equal(2, read.Entries.Count);
+			Assert.Equal("Colour", ((DictionaryEntry)read.Entries[0]).Key);
+			Assert.Null(((DictionaryEntry)read.Entries[0]).Value);
+			Assert.Equal("Large", ((DictionaryEntry)read.Entries[1]).Value);
 		}
 	}
 }
