@@ -42,7 +42,9 @@ namespace ZalmeLin.Framework.Password
 		public bool ValidateInput(string dataToCheck)
 		{
 			 int saltEnd = encodedPassword.IndexOf(':');
-			 return (DecodePassword() == (saltEnd > 0 ? EncodePassword(dataToCheck, encodedPassword.Substring(0, saltEnd)) : dataToCheck));
+			 if (saltEnd > 0)
+				 return (encodedPassword == EncodePassword(dataToCheck, encodedPassword.Substring(0, saltEnd)));
+			 return (DecodePassword() == dataToCheck);
 		}
 
 		#region Public Properties
